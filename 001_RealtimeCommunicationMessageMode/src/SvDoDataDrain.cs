@@ -1,0 +1,28 @@
+using System;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace RealtimeCommunication.MessageModels
+{
+    /// <summary>
+    /// Notice that a user triggered a data drain; UserId zero is the default and not written.
+    /// </summary>
+    [ProtoContract(Name = "SvDoDataDrain")]
+    [Serializable]
+    public class SvDoDataDrain : IExtensible
+    {
+        public SvDoDataDrain() { }
+
+        private long _UserId = default(long);
+        [ProtoMember(1, IsRequired = false, Name = @"UserId", DataFormat = DataFormat.TwosComplement)]
+        [DefaultValue(default(long))]
+        public long UserId
+        {
+            get { return _UserId; }
+            set { _UserId = value; }
+        }
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

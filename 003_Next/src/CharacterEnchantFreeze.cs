@@ -1,0 +1,10 @@
+namespace Next{
+	using UnityEngine;
+
+	/**
+	 * 各状態異常クラス
+	 */
+	public class CharacterEnchantFreeze : CharacterEnchantSpeed {
+	
+	}
+}

@@ -1,0 +1,8 @@
+namespace Next{
+	using UnityEngine;
+	/**
+	 * 各状態異常クラス
+	 */
+	public class CharacterEnchantInvalidateDisenchant : CharacterEnchant {
+	}
+}

@@ -1,0 +1,16 @@
+namespace Next{
+	using UnityEngine;
+
+	/**
+	 * 各状態異常クラス
+	 */
+	public class CharacterEnchantSpeed : CharacterEnchant {
+		
+		/**
+		 * フレームごとの処理
+		 */
+		public override void UpdateInferenceAndRestTime(CharacterCtrl ctrl){
+			base.UpdateInferenceAndRestTime(ctrl);
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace Bellero.Sukunahikona
+{
+  /// <summary>
+  /// Read-only counterpart of INamable.
+  /// </summary>
+  public interface INamed
+  {
+    string Name { get; }
+  }
+}

@@ -1,0 +1,69 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+using MiniJSON;
+using System;
+using ModelsUtil;
+using UnityLibs;
+
+namespace Model {
+
+/// <summary>
+/// Shop currency record that holds only its id.
+/// </summary>
+public class ShopCurrency : ModelBase {
+
+public ShopCurrency() {
+}
+
+public override string TableName {
+get {
+return "shopCurrency";
+}
+}
+public long Id { get; set; }
+
+/// <summary>
+/// A missing "id" key makes Id 0, since Convert.ToInt64(null) returns 0.
+/// </summary>
+public static ShopCurrency createShopCurrency(IDictionary<string, System.Object> param) {
+ShopCurrency entity = new ShopCurrency();
+entity.Id = Convert.ToInt64(param.TryGetValue("id"));
+return entity;
+}
+
+/// <summary>
+/// id is TEXT with no primary key, so duplicate ids can be stored as separate rows.
+/// </summary>
+protected override void setSchema (List<Schema> Param) {
+List<Schema> SchemaList = new List<Schema>();
+SchemaList.Add(new Schema("TEXT", "id"));
+base.setSchema(SchemaList);
+}
+
+public override List<Column> serialize() {
+List<Column> column = new List<Column>();
+column.Add(new Column("id", this.Id.ToString(),Column.ConditionType.None,Column.ConjuctionType.None));
+ return base.serialize(column); }
+
+/// <summary>
+/// The stored id must be a numeric string, or long.Parse throws.
+/// </summary>
+public override void deserialize(System.Collections.Hashtable param) {
+base.deserialize(param);
+this.Id = long.Parse((string)param["id"]);
+ return; }
+
+public Dictionary<string, object> createTable() {
+Dictionary<string, object> table = new Dictionary<string, object>();
+table.Add("id", this.Id.ToString());
+return table; }
+
+public static class Constants {
+public const string TableName = "shopCurrency";
+}
+
+}
+
+
+}

@@ -1,0 +1,12 @@
+namespace RealtimeCommunication.Battle
+{
+	/// <summary>
+	/// Carries no data; the notification itself is the whole message.
+	/// </summary>
+	public class DeleteRoomArgument
+	{
+		internal DeleteRoomArgument()
+		{
+		}
+	}
+}
