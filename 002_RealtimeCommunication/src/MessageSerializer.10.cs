@@ -12,7 +12,7 @@ namespace RealtimeCommunication {
         /// </summary>
         private static void Write (RealtimeCommunication.MessageModels.UserDataForBattleLobby obj, ProtoBuf.ProtoWriter writer) {if ((((object) (obj).GetType ()) != (typeof (RealtimeCommunication.MessageModels.UserDataForBattleLobby))))
                 {
-                    ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype (typeof (RealtimeCommunication.MessageModels.UserDataForBattleLobby), (((object) (obj).GetType ())));
+                    ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype (typeof (RealtimeCommunication.MessageModels.UserDataForBattleLobby), ((obj).GetType ()));
                 }
                 {
                     // Each numeric field is written only when it differs from its skipped value.
@@ -22,84 +22,84 @@ namespace RealtimeCommunication {
                     if (((userId) != 0L)) {
                         // The header packs the field number and wire type as (number << 3) | type.
                         // For field 1 as a varint this is (1 << 3) | 0 = 0x08, a single byte.
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (1, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (1, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((userId), writer);
                     }
                 }
                 {
                     long rank = ((obj).Rank);
                     if (((rank) != 0L)) {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (2, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (2, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((rank), writer);
                     }
                 }
                 {
                     long titleId = ((obj).TitleId);
                     if (((titleId) != 0L)) {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (3, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (3, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((titleId), writer);
                     }
                 }
                 {
                     long weaponId = ((obj).WeaponId);
                     if (((weaponId) != 0L)) {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (4, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (4, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((weaponId), writer);
                     }
                 }
                 {
                     long topArmorId = ((obj).TopArmorId);
                     if (((topArmorId) != 0L)) {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (5, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (5, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((topArmorId), writer);
                     }
                 }
                 {
                     long bottomArmorId = ((obj).BottomArmorId);
                     if (((bottomArmorId) != 0L)) {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (6, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (6, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((bottomArmorId), writer);
                     }
                 }
                 {
                     long headArmorId = ((obj).HeadArmorId);
                     if (((headArmorId) != 0L)) {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (7, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (7, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((headArmorId), writer);
                     }
                 }
                 {
                     long backArmorId = ((obj).BackArmorId);
                     if (((backArmorId) != 0L)) {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (8, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (8, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((backArmorId), writer);
                     }
                 }
                 {
                     long characterFormId = ((obj).CharacterFormId);
                     if (((characterFormId) != 0L)) {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (9, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (9, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((characterFormId), writer);
                     }
                 }
                 {
                     long backArmorLocatePoint = ((obj).BackArmorLocatePoint);
                     if (((backArmorLocatePoint) != 0L)) {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (10, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (10, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((backArmorLocatePoint), writer);
                     }
                 }
                 {
                     long headArmorLocatePoint = ((obj).HeadArmorLocatePoint);
                     if (((headArmorLocatePoint) != 0L)) {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (11, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (11, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((headArmorLocatePoint), writer);
                     }
                 }
                 {
                     long headArmorVisibleTop = ((obj).HeadArmorVisibleTop);
                     if (((headArmorVisibleTop) != 0L)) {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (12, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (12, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((headArmorVisibleTop), writer);
                     }
                 }
@@ -119,63 +119,63 @@ namespace RealtimeCommunication {
                 {
                     long baseType = ((obj).BaseType);
                     if (((baseType) != 0L)) {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (17, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (17, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((baseType), writer);
                     }
                 }
                 {
                     long bodySize = ((obj).BodySize);
                     if (((bodySize) != 0L)) {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (18, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (18, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((bodySize), writer);
                     }
                 }
                 {
                     long bustSize = ((obj).BustSize);
                     if (((bustSize) != 0L)) {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (19, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (19, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((bustSize), writer);
                     }
                 }
                 {
                     long hairColor = ((obj).HairColor);
                     if (((hairColor) != 0L)) {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (20, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (20, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((hairColor), writer);
                     }
                 }
                 {
                     long skinColor = ((obj).SkinColor);
                     if (((skinColor) != 0L)) {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (21, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (21, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((skinColor), writer);
                     }
                 }
                 {
                     long eyeColor = ((obj).EyeColor);
                     if (((eyeColor) != 0L)) {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (22, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (22, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((eyeColor), writer);
                     }
                 }
                 {
                     long patternColor = ((obj).PatternColor);
                     if (((patternColor) != 0L)) {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (23, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (23, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((patternColor), writer);
                     }
                 }
                 {
                     long hairId = ((obj).HairId);
                     if (((hairId) != 0L)) {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (24, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (24, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((hairId), writer);
                     }
                 }
                 {
                     long faceId = ((obj).FaceId);
                     if (((faceId) != 0L)) {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (25, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (25, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((faceId), writer);
                     }
                 }
@@ -187,7 +187,7 @@ namespace RealtimeCommunication {
                     // sign-extended to all 64 bits.
                     if (((patternTextureId) != (- 1L)))
                     {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (26, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (26, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((patternTextureId), writer);
                     }
                 }
@@ -197,7 +197,7 @@ namespace RealtimeCommunication {
                     int isHost = ((obj).IsHost);
                     if (((isHost) != 0))
                     {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (27, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (27, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt32 ((isHost), writer);
                     }
                 }
@@ -205,7 +205,7 @@ namespace RealtimeCommunication {
                     int memberNumber = ((obj).MemberNumber);
                     if (((memberNumber) != 0))
                     {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (28, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (28, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt32 ((memberNumber), writer);
                     }
                 }
@@ -216,7 +216,7 @@ namespace RealtimeCommunication {
                     // header byte.
                     if (((hp) != 0))
                     {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (29, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (29, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt32 ((hp), writer);
                     }
                 }
@@ -224,7 +224,7 @@ namespace RealtimeCommunication {
                     int dataDrainEnchantType = ((obj).DataDrainEnchantType);
                     if (((dataDrainEnchantType) != 0))
                     {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (30, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (30, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt32 ((dataDrainEnchantType), writer);
                     }
                 }
@@ -240,7 +240,7 @@ namespace RealtimeCommunication {
                     int totalAttack = ((obj).TotalAttack);
                     if (((totalAttack) != 0))
                     {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (32, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (32, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt32 ((totalAttack), writer);
                     }
                 }
@@ -248,7 +248,7 @@ namespace RealtimeCommunication {
                     int totalDefense = ((obj).TotalDefense);
                     if (((totalDefense) != 0))
                     {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (33, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (33, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt32 ((totalDefense), writer);
                     }
                 }
@@ -303,7 +303,7 @@ namespace RealtimeCommunication {
                     // holds, so that value must be 1 for the round trip to be lossless.
                     if (((leader) != 1))
                     {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (35, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (35, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt32 ((leader), writer);
                     }
                 }
@@ -646,7 +646,7 @@ namespace RealtimeCommunication {
                             System.Collections.Generic.List < RealtimeCommunication.MessageModels.CharacterFormDataForBattleLobby >  party = ((obj).Party);
                             if (((party) == (null)))
                             {
-                                ((party) = (new System.Collections.Generic.List < RealtimeCommunication.MessageModels.CharacterFormDataForBattleLobby > ()));
+                                party = new System.Collections.Generic.List < RealtimeCommunication.MessageModels.CharacterFormDataForBattleLobby > ();
                             }
                             // TryReadFieldHeader needs the number of the field being repeated.
                             // This reuses the header already consumed, so that consecutive party
@@ -666,7 +666,7 @@ namespace RealtimeCommunication {
                                     // items.
                                     RealtimeCommunication.MessageModels.CharacterFormDataForBattleLobby member = Read (((RealtimeCommunication.MessageModels.CharacterFormDataForBattleLobby) (null)), reader);
                                     ProtoBuf.ProtoReader.EndSubItem (token, reader);
-                                    ((list).Add (((RealtimeCommunication.MessageModels.CharacterFormDataForBattleLobby) (member))));
+                                    list.Add (((RealtimeCommunication.MessageModels.CharacterFormDataForBattleLobby) (member)));
                                 }
                             }
                             while (((reader).TryReadFieldHeader (field)));
@@ -687,7 +687,7 @@ namespace RealtimeCommunication {
                         {
                             ProtoBuf.ProtoReader.NoteObject (((object) (obj = new RealtimeCommunication.MessageModels.UserDataForBattleLobby ())), reader);
                         }
-                        ((reader).AppendExtensionData (((ProtoBuf.IExtensible) (obj))));
+                        reader.AppendExtensionData (((ProtoBuf.IExtensible) (obj)));
                         // The break is needed even after the extension call. The C# switch rule
                         // forbids falling through, and the loop then reads the next header.
                         break;
@@ -708,7 +708,7 @@ namespace RealtimeCommunication {
             /// </summary>
             private static void Write (RealtimeCommunication.MessageModels.UserDataForTown obj, ProtoBuf.ProtoWriter writer) {if ((((object) (obj).GetType ()) != (typeof (RealtimeCommunication.MessageModels.UserDataForTown))))
                 {
-                    ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype (typeof (RealtimeCommunication.MessageModels.UserDataForTown), (((object) (obj).GetType ())));
+                    ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype (typeof (RealtimeCommunication.MessageModels.UserDataForTown), ((obj).GetType ()));
                 }
                 {
                     // UserId keeps a skipped value of 0 even in the town record, where every other
@@ -716,7 +716,7 @@ namespace RealtimeCommunication {
                     // ten varint bytes.
                     long userId = ((obj).UserId);
                     if (((userId) != 0L)) {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (1, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (1, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((userId), writer);
                     }
                 }
@@ -728,7 +728,7 @@ namespace RealtimeCommunication {
                     // from the other.
                     if (((rank) != (- 1L)))
                     {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (2, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (2, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((rank), writer);
                     }
                 }
@@ -736,7 +736,7 @@ namespace RealtimeCommunication {
                     long titleId = ((obj).TitleId);
                     if (((titleId) != (- 1L)))
                     {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (3, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (3, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((titleId), writer);
                     }
                 }
@@ -744,7 +744,7 @@ namespace RealtimeCommunication {
                     long weaponId = ((obj).WeaponId);
                     if (((weaponId) != (- 1L)))
                     {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (4, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (4, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((weaponId), writer);
                     }
                 }
@@ -752,7 +752,7 @@ namespace RealtimeCommunication {
                     long topArmorId = ((obj).TopArmorId);
                     if (((topArmorId) != (- 1L)))
                     {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (5, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (5, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((topArmorId), writer);
                     }
                 }
@@ -760,7 +760,7 @@ namespace RealtimeCommunication {
                     long bottomArmorId = ((obj).BottomArmorId);
                     if (((bottomArmorId) != (- 1L)))
                     {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (6, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (6, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((bottomArmorId), writer);
                     }
                 }
@@ -768,7 +768,7 @@ namespace RealtimeCommunication {
                     long headArmorId = ((obj).HeadArmorId);
                     if (((headArmorId) != (- 1L)))
                     {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (7, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (7, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((headArmorId), writer);
                     }
                 }
@@ -776,7 +776,7 @@ namespace RealtimeCommunication {
                     long backArmorId = ((obj).BackArmorId);
                     if (((backArmorId) != (- 1L)))
                     {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (8, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (8, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((backArmorId), writer);
                     }
                 }
@@ -784,7 +784,7 @@ namespace RealtimeCommunication {
                     long characterFormId = ((obj).CharacterFormId);
                     if (((characterFormId) != (- 1L)))
                     {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (9, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (9, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((characterFormId), writer);
                     }
                 }
@@ -792,7 +792,7 @@ namespace RealtimeCommunication {
                     long backArmorLocatePoint = ((obj).BackArmorLocatePoint);
                     if (((backArmorLocatePoint) != (- 1L)))
                     {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (10, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (10, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((backArmorLocatePoint), writer);
                     }
                 }
@@ -800,7 +800,7 @@ namespace RealtimeCommunication {
                     long headArmorLocatePoint = ((obj).HeadArmorLocatePoint);
                     if (((headArmorLocatePoint) != (- 1L)))
                     {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (11, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (11, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((headArmorLocatePoint), writer);
                     }
                 }
@@ -808,7 +808,7 @@ namespace RealtimeCommunication {
                     long headArmorVisibleTop = ((obj).HeadArmorVisibleTop);
                     if (((headArmorVisibleTop) != (- 1L)))
                     {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (12, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (12, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((headArmorVisibleTop), writer);
                     }
                 }
@@ -818,7 +818,7 @@ namespace RealtimeCommunication {
                     // reader given this field would store it as extension data.
                     if (((situationNumber) != (- 1L)))
                     {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (13, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (13, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((situationNumber), writer);
                     }
                 }
@@ -835,7 +835,7 @@ namespace RealtimeCommunication {
                     long baseType = ((obj).BaseType);
                     if (((baseType) != (- 1L)))
                     {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (17, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (17, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((baseType), writer);
                     }
                 }
@@ -843,7 +843,7 @@ namespace RealtimeCommunication {
                     long bodySize = ((obj).BodySize);
                     if (((bodySize) != (- 1L)))
                     {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (18, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (18, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((bodySize), writer);
                     }
                 }
@@ -851,7 +851,7 @@ namespace RealtimeCommunication {
                     long bustSize = ((obj).BustSize);
                     if (((bustSize) != (- 1L)))
                     {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (19, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (19, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((bustSize), writer);
                     }
                 }
@@ -859,7 +859,7 @@ namespace RealtimeCommunication {
                     long hairColor = ((obj).HairColor);
                     if (((hairColor) != (- 1L)))
                     {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (20, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (20, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((hairColor), writer);
                     }
                 }
@@ -867,7 +867,7 @@ namespace RealtimeCommunication {
                     long skinColor = ((obj).SkinColor);
                     if (((skinColor) != (- 1L)))
                     {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (21, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (21, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((skinColor), writer);
                     }
                 }
@@ -875,7 +875,7 @@ namespace RealtimeCommunication {
                     long eyeColor = ((obj).EyeColor);
                     if (((eyeColor) != (- 1L)))
                     {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (22, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (22, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((eyeColor), writer);
                     }
                 }
@@ -883,7 +883,7 @@ namespace RealtimeCommunication {
                     long patternColor = ((obj).PatternColor);
                     if (((patternColor) != (- 1L)))
                     {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (23, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (23, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((patternColor), writer);
                     }
                 }
@@ -891,7 +891,7 @@ namespace RealtimeCommunication {
                     long hairId = ((obj).HairId);
                     if (((hairId) != (- 1L)))
                     {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (24, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (24, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((hairId), writer);
                     }
                 }
@@ -899,7 +899,7 @@ namespace RealtimeCommunication {
                     long faceId = ((obj).FaceId);
                     if (((faceId) != (- 1L)))
                     {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (25, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (25, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((faceId), writer);
                     }
                 }
@@ -907,7 +907,7 @@ namespace RealtimeCommunication {
                     long patternTextureId = ((obj).PatternTextureId);
                     if (((patternTextureId) != (- 1L)))
                     {
-                        ProtoBuf.ProtoWriter.WriteFieldHeader (26, ProtoBuf.WireType.Varint, writer);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader (26, ProtoBuf.WireType.Variant, writer);
                         ProtoBuf.ProtoWriter.WriteInt64 ((patternTextureId), writer);
                     }
                 }

@@ -249,76 +249,76 @@ namespace RealtimeCommunication {
                 // number here breaks compatibility with existing peers.
                 switch (type)
                 {
-                    case global::RealtimeCommunication.MessageModels.ClTypeCode.Unknown:
+                    case global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeAuthenticate:
                         global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                         break;
-                    case global::RealtimeCommunication.MessageModels.ClTypeCode.Authenticate:
+                    case global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeSendPrivateChat:
                         global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                         break;
-                    case global::RealtimeCommunication.MessageModels.ClTypeCode.SendPrivateChat:
+                    case global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeSendPublicChat:
                         global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                         break;
-                    case global::RealtimeCommunication.MessageModels.ClTypeCode.BatelWin:
+                    case global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeUpdateUserDataForTown:
                         global::ProtoBuf.ProtoWriter.WriteInt32(5, dest);
                         break;
-                    case global::RealtimeCommunication.MessageModels.ClTypeCode.BatelLose:
+                    case global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeUpdateUserMoveForTown:
                         global::ProtoBuf.ProtoWriter.WriteInt32(6, dest);
                         break;
-                    case global::RealtimeCommunication.MessageModels.ClTypeCode.BatelDraw:
+                    case global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeInitialUpdateForTown:
                         global::ProtoBuf.ProtoWriter.WriteInt32(7, dest);
                         break;
-                    case global::RealtimeCommunication.MessageModels.ClTypeCode.BatelAbort:
+                    case global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeUpdateChatMessage:
                         global::ProtoBuf.ProtoWriter.WriteInt32(8, dest);
                         break;
-                    case global::RealtimeCommunication.MessageModels.ClTypeCode.FinisherStatus:
+                    case global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeCreateRoom:
                         global::ProtoBuf.ProtoWriter.WriteInt32(9, dest);
                         break;
-                    case global::RealtimeCommunication.MessageModels.ClTypeCode.MeshupCut:
+                    case global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeJoinRoom:
                         global::ProtoBuf.ProtoWriter.WriteInt32(10, dest);
                         break;
-                    case global::RealtimeCommunication.MessageModels.ClTypeCode.ControllerStatus:
+                    case global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeDamage:
                         global::ProtoBuf.ProtoWriter.WriteInt32(11, dest);
                         break;
-                    case global::RealtimeCommunication.MessageModels.ClTypeCode.SendPublicChat:
+                    case global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeDoDataDrain:
                         global::ProtoBuf.ProtoWriter.WriteInt32(16, dest);
                         break;
-                    case global::RealtimeCommunication.MessageModels.ClTypeCode.CreateRoom:
+                    case global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeUpdateEnchant:
                         global::ProtoBuf.ProtoWriter.WriteInt32(19, dest);
                         break;
-                    case global::RealtimeCommunication.MessageModels.ClTypeCode.JonRoom:
+                    case global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeDataDrainDamage:
                         global::ProtoBuf.ProtoWriter.WriteInt32(20, dest);
                         break;
-                    case global::RealtimeCommunication.MessageModels.ClTypeCode.Damage:
+                    case global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeAddDataDrainGauge:
                         global::ProtoBuf.ProtoWriter.WriteInt32(21, dest);
                         break;
-                    case global::RealtimeCommunication.MessageModels.ClTypeCode.DataDrainDamage:
+                    case global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeAddContributedPoint:
                         global::ProtoBuf.ProtoWriter.WriteInt32(22, dest);
                         break;
-                    case global::RealtimeCommunication.MessageModels.ClTypeCode.UpdateEnchant:
+                    case global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeToBattle:
                         global::ProtoBuf.ProtoWriter.WriteInt32(23, dest);
                         break;
-                    case global::RealtimeCommunication.MessageModels.ClTypeCode.AddDataDrainGauge:
+                    case global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeBattleReady:
                         global::ProtoBuf.ProtoWriter.WriteInt32(24, dest);
                         break;
-                    case global::RealtimeCommunication.MessageModels.ClTypeCode.AddContributedPoint:
+                    case global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeBattleDied:
                         global::ProtoBuf.ProtoWriter.WriteInt32(25, dest);
                         break;
-                    case global::RealtimeCommunication.MessageModels.ClTypeCode.RoomOut:
+                    case global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeBattleRevived:
                         global::ProtoBuf.ProtoWriter.WriteInt32(26, dest);
                         break;
-                    case global::RealtimeCommunication.MessageModels.ClTypeCode.LongLost:
+                    case global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeBattleGiveUp:
                         global::ProtoBuf.ProtoWriter.WriteInt32(27, dest);
                         break;
-                    case global::RealtimeCommunication.MessageModels.ClTypeCode.BattleWin:
+                    case global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeUpdateConnection:
                         global::ProtoBuf.ProtoWriter.WriteInt32(28, dest);
                         break;
-                    case global::RealtimeCommunication.MessageModels.ClTypeCode.BattleEnd:
+                    case global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeHeartbeat:
                         global::ProtoBuf.ProtoWriter.WriteInt32(29, dest);
                         break;
-                    case global::RealtimeCommunication.MessageModels.ClTypeCode.ObserverJoin:
+                    case global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeLongLost:
                         global::ProtoBuf.ProtoWriter.WriteInt32(30, dest);
                         break;
-                    case global::RealtimeCommunication.MessageModels.ClTypeCode.SendChatObserver:
+                    case global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeBattleWin:
                         global::ProtoBuf.ProtoWriter.WriteInt32(31, dest);
                         break;
                     // Any enum value without an explicit wire number raises an exception instead

@@ -35,30 +35,30 @@ namespace RealtimeCommunication
 								// Type unset.
 								switch (typeValue)
 								{
-									case 0:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.Ping; break;
-									case 1:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.Authenticate; break;
-									case 2:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.SendPrivateChat; break;
-									case 5:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.SendPublicChatForBattle; break;
-									case 6:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.CreateRoomForBattle; break;
-									case 7:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.JoinRoomForBattle; break;
-									case 8:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.Damage; break;
-									case 9:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.DataDrainDamage; break;
-									case 10:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.UpdateEnchant; break;
-									case 11:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.AddDataDrainGauge; break;
-									case 16:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.AddContributedPointForBattle; break;
-									case 19:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.LongLost; break;
-									case 20:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.BattleWin; break;
-									case 21:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.ClBattle; break;
-									case 22:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.JoinBattle; break;
-									case 23:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.SetRealBattleStart; break;
-									case 24:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.BattleAction; break;
-									case 25:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.ClBattleEnd; break;
-									case 26:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.MatchmakingForBattle; break;
-									case 27:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.ActivateMossBullet; break;
-									case 28:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.EnemyAction; break;
-									case 29:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.PlCBIBAutoAction; break;
-									case 30:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.ForceEnemyAutoAction; break;
-									case 31:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.EnemyAreaSkillMiss; break;
+									case 0:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeAuthenticate; break;
+									case 1:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeSendPrivateChat; break;
+									case 2:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeSendPublicChat; break;
+									case 5:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeUpdateUserDataForTown; break;
+									case 6:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeUpdateUserMoveForTown; break;
+									case 7:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeInitialUpdateForTown; break;
+									case 8:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeUpdateChatMessage; break;
+									case 9:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeCreateRoom; break;
+									case 10:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeJoinRoom; break;
+									case 11:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeDamage; break;
+									case 16:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeDoDataDrain; break;
+									case 19:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeUpdateEnchant; break;
+									case 20:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeDataDrainDamage; break;
+									case 21:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeAddDataDrainGauge; break;
+									case 22:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeAddContributedPoint; break;
+									case 23:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeToBattle; break;
+									case 24:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeBattleReady; break;
+									case 25:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeBattleDied; break;
+									case 26:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeBattleRevived; break;
+									case 27:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeBattleGiveUp; break;
+									case 28:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeUpdateConnection; break;
+									case 29:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeHeartbeat; break;
+									case 30:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeLongLost; break;
+									case 31:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeBattleWin; break;
 									default:
 										source.ThrowEnumException(typeof(global::RealtimeCommunication.MessageModels.ClTypeCode), typeValue); break;
 								}

@@ -116,7 +116,7 @@ namespace RealtimeCommunication {
                         a = clTownRoot7;
                     }
                     // If field 1 appears more than once, the last value wins.
-                    a.Type = Read(ClTypeCode.CL_AUTHENTICATE_REQUEST, b);
+                    a.Type = Read(ClTypeCode.ClTypeCodeAuthenticate, b);
                 }
             }
             // An empty payload still yields a new ClTownRoot with default members, never null.
@@ -137,54 +137,54 @@ namespace RealtimeCommunication {
             // The header is written before the value is checked. An unmapped member therefore
             // throws with the header already passed to the writer, and the whole write has to be
             // treated as failed.
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
-            if (a == ClTypeCode.CL_AUTHENTICATE_REQUEST) {
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
+            if (a == ClTypeCode.ClTypeCodeAuthenticate) {
                 ProtoWriter.WriteInt32(0, b);
-            } else if (a == ClTypeCode.CL_AUTHENTICATE_SUCCESS) {
+            } else if (a == ClTypeCode.ClTypeCodeSendPrivateChat) {
                 ProtoWriter.WriteInt32(1, b);
-            } else if (a == ClTypeCode.CL_AUTHENTICATE_FAILURE) {
+            } else if (a == ClTypeCode.ClTypeCodeSendPublicChat) {
                 ProtoWriter.WriteInt32(2, b);
-            } else if (a == ClTypeCode.CL_BASE_HP_REQUEST) {
+            } else if (a == ClTypeCode.ClTypeCodeUpdateUserDataForTown) {
                 ProtoWriter.WriteInt32(5, b);
-            } else if (a == ClTypeCode.CL_BASE_HP_SUCCESS) {
+            } else if (a == ClTypeCode.ClTypeCodeUpdateUserMoveForTown) {
                 ProtoWriter.WriteInt32(6, b);
-            } else if (a == ClTypeCode.CL_BASE_HP_FAILURE) {
+            } else if (a == ClTypeCode.ClTypeCodeInitialUpdateForTown) {
                 ProtoWriter.WriteInt32(7, b);
-            } else if (a == ClTypeCode.CL_COMMON_USER_DATA_REQUEST) {
+            } else if (a == ClTypeCode.ClTypeCodeUpdateChatMessage) {
                 ProtoWriter.WriteInt32(8, b);
-            } else if (a == ClTypeCode.CL_COMMON_USER_DATA_SUCCESS) {
+            } else if (a == ClTypeCode.ClTypeCodeCreateRoom) {
                 ProtoWriter.WriteInt32(9, b);
-            } else if (a == ClTypeCode.CL_COMMON_USER_DATA_FAILURE) {
+            } else if (a == ClTypeCode.ClTypeCodeJoinRoom) {
                 ProtoWriter.WriteInt32(10, b);
-            } else if (a == ClTypeCode.CL_BATTLE_START_REQUEST) {
+            } else if (a == ClTypeCode.ClTypeCodeDamage) {
                 ProtoWriter.WriteInt32(11, b);
-            } else if (a == ClTypeCode.CL_BATTLE_PAUSE_REQUEST) {
+            } else if (a == ClTypeCode.ClTypeCodeDoDataDrain) {
                 ProtoWriter.WriteInt32(16, b);
-            } else if (a == ClTypeCode.CL_REFLASH_TIME_REQUEST) {
+            } else if (a == ClTypeCode.ClTypeCodeUpdateEnchant) {
                 ProtoWriter.WriteInt32(19, b);
-            } else if (a == ClTypeCode.CL_REFLASH_TIME_SUCCESS) {
+            } else if (a == ClTypeCode.ClTypeCodeDataDrainDamage) {
                 ProtoWriter.WriteInt32(20, b);
-            } else if (a == ClTypeCode.CL_REFLASH_TIME_FAILURE) {
+            } else if (a == ClTypeCode.ClTypeCodeAddDataDrainGauge) {
                 ProtoWriter.WriteInt32(21, b);
-            } else if (a == ClTypeCode.CL_USER_DATA_REQUEST) {
+            } else if (a == ClTypeCode.ClTypeCodeAddContributedPoint) {
                 ProtoWriter.WriteInt32(22, b);
-            } else if (a == ClTypeCode.CL_USER_MOVE_REQUEST) {
+            } else if (a == ClTypeCode.ClTypeCodeToBattle) {
                 ProtoWriter.WriteInt32(23, b);
-            } else if (a == ClTypeCode.CL_SEND_PRIVATE_CHAT) {
+            } else if (a == ClTypeCode.ClTypeCodeBattleReady) {
                 ProtoWriter.WriteInt32(24, b);
-            } else if (a == ClTypeCode.CL_SEND_PUBLIC_CHAT_FOR_TOWN) {
+            } else if (a == ClTypeCode.ClTypeCodeBattleDied) {
                 ProtoWriter.WriteInt32(25, b);
-            } else if (a == ClTypeCode.CL_ASK_PERMISSION_REQUEST) {
+            } else if (a == ClTypeCode.ClTypeCodeBattleRevived) {
                 ProtoWriter.WriteInt32(26, b);
-            } else if (a == ClTypeCode.CL_APPROVE_PERMISSION_REQUEST) {
+            } else if (a == ClTypeCode.ClTypeCodeBattleGiveUp) {
                 ProtoWriter.WriteInt32(27, b);
-            } else if (a == ClTypeCode.CL_REFUSE_PERMISSION_REQUEST) {
+            } else if (a == ClTypeCode.ClTypeCodeUpdateConnection) {
                 ProtoWriter.WriteInt32(28, b);
-            } else if (a == ClTypeCode.CL_RANKING_REQUEST) {
+            } else if (a == ClTypeCode.ClTypeCodeHeartbeat) {
                 ProtoWriter.WriteInt32(29, b);
-            } else if (a == ClTypeCode.CL_SEND_KEY) {
+            } else if (a == ClTypeCode.ClTypeCodeLongLost) {
                 ProtoWriter.WriteInt32(30, b);
-            } else if (a == ClTypeCode.CL_QUESTION) {
+            } else if (a == ClTypeCode.ClTypeCodeBattleWin) {
                 ProtoWriter.WriteInt32(31, b);
             } else {
                 ProtoWriter.ThrowEnumException(b, a);
@@ -199,53 +199,53 @@ namespace RealtimeCommunication {
             ClTypeCode result = default(ClTypeCode);
             int num = b.ReadInt32();
             if (num == 0) {
-                result = ClTypeCode.CL_AUTHENTICATE_REQUEST;
+                result = ClTypeCode.ClTypeCodeAuthenticate;
             } else if (num == 1) {
-                result = ClTypeCode.CL_AUTHENTICATE_SUCCESS;
+                result = ClTypeCode.ClTypeCodeSendPrivateChat;
             } else if (num == 2) {
-                result = ClTypeCode.CL_AUTHENTICATE_FAILURE;
+                result = ClTypeCode.ClTypeCodeSendPublicChat;
             } else if (num == 5) {
-                result = ClTypeCode.CL_BASE_HP_REQUEST;
+                result = ClTypeCode.ClTypeCodeUpdateUserDataForTown;
             } else if (num == 6) {
-                result = ClTypeCode.CL_BASE_HP_SUCCESS;
+                result = ClTypeCode.ClTypeCodeUpdateUserMoveForTown;
             } else if (num == 7) {
-                result = ClTypeCode.CL_BASE_HP_FAILURE;
+                result = ClTypeCode.ClTypeCodeInitialUpdateForTown;
             } else if (num == 8) {
-                result = ClTypeCode.CL_COMMON_USER_DATA_REQUEST;
+                result = ClTypeCode.ClTypeCodeUpdateChatMessage;
             } else if (num == 9) {
-                result = ClTypeCode.CL_COMMON_USER_DATA_SUCCESS;
+                result = ClTypeCode.ClTypeCodeCreateRoom;
             } else if (num == 10) {
-                result = ClTypeCode.CL_COMMON_USER_DATA_FAILURE;
+                result = ClTypeCode.ClTypeCodeJoinRoom;
             } else if (num == 11) {
-                result = ClTypeCode.CL_BATTLE_START_REQUEST;
+                result = ClTypeCode.ClTypeCodeDamage;
             } else if (num == 16) {
-                result = ClTypeCode.CL_BATTLE_PAUSE_REQUEST;
+                result = ClTypeCode.ClTypeCodeDoDataDrain;
             } else if (num == 19) {
-                result = ClTypeCode.CL_REFLASH_TIME_REQUEST;
+                result = ClTypeCode.ClTypeCodeUpdateEnchant;
             } else if (num == 20) {
-                result = ClTypeCode.CL_REFLASH_TIME_SUCCESS;
+                result = ClTypeCode.ClTypeCodeDataDrainDamage;
             } else if (num == 21) {
-                result = ClTypeCode.CL_REFLASH_TIME_FAILURE;
+                result = ClTypeCode.ClTypeCodeAddDataDrainGauge;
             } else if (num == 22) {
-                result = ClTypeCode.CL_USER_DATA_REQUEST;
+                result = ClTypeCode.ClTypeCodeAddContributedPoint;
             } else if (num == 23) {
-                result = ClTypeCode.CL_USER_MOVE_REQUEST;
+                result = ClTypeCode.ClTypeCodeToBattle;
             } else if (num == 24) {
-                result = ClTypeCode.CL_SEND_PRIVATE_CHAT;
+                result = ClTypeCode.ClTypeCodeBattleReady;
             } else if (num == 25) {
-                result = ClTypeCode.CL_SEND_PUBLIC_CHAT_FOR_TOWN;
+                result = ClTypeCode.ClTypeCodeBattleDied;
             } else if (num == 26) {
-                result = ClTypeCode.CL_ASK_PERMISSION_REQUEST;
+                result = ClTypeCode.ClTypeCodeBattleRevived;
             } else if (num == 27) {
-                result = ClTypeCode.CL_APPROVE_PERMISSION_REQUEST;
+                result = ClTypeCode.ClTypeCodeBattleGiveUp;
             } else if (num == 28) {
-                result = ClTypeCode.CL_REFUSE_PERMISSION_REQUEST;
+                result = ClTypeCode.ClTypeCodeUpdateConnection;
             } else if (num == 29) {
-                result = ClTypeCode.CL_RANKING_REQUEST;
+                result = ClTypeCode.ClTypeCodeHeartbeat;
             } else if (num == 30) {
-                result = ClTypeCode.CL_SEND_KEY;
+                result = ClTypeCode.ClTypeCodeLongLost;
             } else if (num == 31) {
-                result = ClTypeCode.CL_QUESTION;
+                result = ClTypeCode.ClTypeCodeBattleWin;
             } else {
                 b.ThrowEnumException(typeof(ClTypeCode), num);
             }
@@ -262,10 +262,10 @@ namespace RealtimeCommunication {
                 // Repeated fields are written unpacked, so every element gets its own field-1
                 // header. A null list writes nothing, and an empty list writes nothing as well.
                 foreach (IdentifierTypeForBattle identifierTypeForBattle in a.WorkerType) {
-                    ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
-                    if (identifierTypeForBattle == IdentifierTypeForBattle.FOR_BATTLE_PLAYER) {
+                    ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
+                    if (identifierTypeForBattle == IdentifierTypeForBattle.IdentifierTypeForBattlePlayer) {
                         ProtoWriter.WriteInt32(0, b);
-                    } else if (identifierTypeForBattle == IdentifierTypeForBattle.FOR_BATTLE_ENEMY) {
+                    } else if (identifierTypeForBattle == IdentifierTypeForBattle.IdentifierTypeForBattleEnemy) {
                         ProtoWriter.WriteInt32(1, b);
                     } else {
                         ProtoWriter.ThrowEnumException(b, identifierTypeForBattle);
@@ -274,7 +274,7 @@ namespace RealtimeCommunication {
             }
             if (a.WorkerIdentifier != null) {
                 foreach (long num in a.WorkerIdentifier) {
-                    ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+                    ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
                     ProtoWriter.WriteInt64(num, b);
                 }
             }
@@ -283,11 +283,11 @@ namespace RealtimeCommunication {
             // An object with every member at its default, and no extension data, therefore writes
             // no bytes.
             IdentifierTypeForBattle targetType = a.TargetType;
-            if (targetType != IdentifierTypeForBattle.FOR_BATTLE_PLAYER) {
-                ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
-                if (targetType == IdentifierTypeForBattle.FOR_BATTLE_PLAYER) {
+            if (targetType != IdentifierTypeForBattle.IdentifierTypeForBattlePlayer) {
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
+                if (targetType == IdentifierTypeForBattle.IdentifierTypeForBattlePlayer) {
                     ProtoWriter.WriteInt32(0, b);
-                } else if (targetType == IdentifierTypeForBattle.FOR_BATTLE_ENEMY) {
+                } else if (targetType == IdentifierTypeForBattle.IdentifierTypeForBattleEnemy) {
                     ProtoWriter.WriteInt32(1, b);
                 } else {
                     ProtoWriter.ThrowEnumException(b, targetType);
@@ -297,7 +297,7 @@ namespace RealtimeCommunication {
             if (targetIdentifier != 0L) {
                 // The header for field 4 as a varint is (4 << 3) | 0 = 0x20. A TargetIdentifier of
                 // 300 follows as the two bytes 0xAC 0x02.
-                ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+                ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
                 ProtoWriter.WriteInt64(targetIdentifier, b);
             }
             int damage = a.Damage;
@@ -305,18 +305,18 @@ namespace RealtimeCommunication {
                 // Example: a Damage of 5 encodes as 0x28 0x05. A negative Damage is written as a
                 // sign-extended 64-bit varint and takes ten bytes. The sign type travels
                 // separately in field 7.
-                ProtoWriter.WriteFieldHeader(5, WireType.Varint, b);
+                ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
                 ProtoWriter.WriteInt32(damage, b);
             }
             EnemyStateAfterDamage enemyState = a.EnemyState;
-            if (enemyState != EnemyStateAfterDamage.DEFAULT) {
-                ProtoWriter.WriteFieldHeader(6, WireType.Varint, b);
+            if (enemyState != EnemyStateAfterDamage.EnemyStateAfterDamageNone) {
+                ProtoWriter.WriteFieldHeader(6, WireType.Variant, b);
                 EnemyStateAfterDamage enemyStateAfterDamage = enemyState;
-                if (enemyStateAfterDamage == EnemyStateAfterDamage.DEFAULT) {
+                if (enemyStateAfterDamage == EnemyStateAfterDamage.EnemyStateAfterDamageNone) {
                     ProtoWriter.WriteInt32(0, b);
-                } else if (enemyStateAfterDamage == EnemyStateAfterDamage.BROKEN) {
+                } else if (enemyStateAfterDamage == EnemyStateAfterDamage.EnemyStateAfterDamageKilled) {
                     ProtoWriter.WriteInt32(1, b);
-                } else if (enemyStateAfterDamage == EnemyStateAfterDamage.COLLAPSED) {
+                } else if (enemyStateAfterDamage == EnemyStateAfterDamage.EnemyStateAfterDamageKnockDown) {
                     ProtoWriter.WriteInt32(2, b);
                 } else {
                     ProtoWriter.ThrowEnumException(b, enemyStateAfterDamage);
@@ -325,12 +325,12 @@ namespace RealtimeCommunication {
             SignType damageSignType = a.DamageSignType;
             // NEGATIVE maps to wire value 0, which is why NEGATIVE is the value omitted here, not
             // POSITIVE.
-            if (damageSignType != SignType.NEGATIVE) {
-                ProtoWriter.WriteFieldHeader(7, WireType.Varint, b);
+            if (damageSignType != SignType.SignTypePositive) {
+                ProtoWriter.WriteFieldHeader(7, WireType.Variant, b);
                 SignType signType = damageSignType;
-                if (signType == SignType.NEGATIVE) {
+                if (signType == SignType.SignTypePositive) {
                     ProtoWriter.WriteInt32(0, b);
-                } else if (signType == SignType.POSITIVE) {
+                } else if (signType == SignType.SignTypeNegative) {
                     ProtoWriter.WriteInt32(1, b);
                 } else {
                     ProtoWriter.ThrowEnumException(b, signType);
@@ -338,7 +338,7 @@ namespace RealtimeCommunication {
             }
             bool isSpecific = a.IsSpecific;
             if (isSpecific) {
-                ProtoWriter.WriteFieldHeader(8, WireType.Varint, b);
+                ProtoWriter.WriteFieldHeader(8, WireType.Variant, b);
                 ProtoWriter.WriteBoolean(isSpecific, b);
             }
             // Unknown fields kept by the reader are written after the known ones, so they survive
@@ -388,9 +388,9 @@ namespace RealtimeCommunication {
                                             }
                                             int num2 = b.ReadInt32();
                                             if (num2 == 0) {
-                                                damageSignType = SignType.NEGATIVE;
+                                                damageSignType = SignType.SignTypePositive;
                                             } else if (num2 == 1) {
-                                                damageSignType = SignType.POSITIVE;
+                                                damageSignType = SignType.SignTypeNegative;
                                             } else {
                                                 b.ThrowEnumException(typeof(SignType), num2);
                                             }
@@ -404,11 +404,11 @@ namespace RealtimeCommunication {
                                         }
                                         int num3 = b.ReadInt32();
                                         if (num3 == 0) {
-                                            enemyState = EnemyStateAfterDamage.DEFAULT;
+                                            enemyState = EnemyStateAfterDamage.EnemyStateAfterDamageNone;
                                         } else if (num3 == 1) {
-                                            enemyState = EnemyStateAfterDamage.BROKEN;
+                                            enemyState = EnemyStateAfterDamage.EnemyStateAfterDamageKilled;
                                         } else if (num3 == 2) {
-                                            enemyState = EnemyStateAfterDamage.COLLAPSED;
+                                            enemyState = EnemyStateAfterDamage.EnemyStateAfterDamageKnockDown;
                                         } else {
                                             b.ThrowEnumException(typeof(EnemyStateAfterDamage), num3);
                                         }
@@ -442,9 +442,9 @@ namespace RealtimeCommunication {
                             }
                             int num4 = b.ReadInt32();
                             if (num4 == 0) {
-                                identifierTypeForBattle = IdentifierTypeForBattle.FOR_BATTLE_PLAYER;
+                                identifierTypeForBattle = IdentifierTypeForBattle.IdentifierTypeForBattlePlayer;
                             } else if (num4 == 1) {
-                                identifierTypeForBattle = IdentifierTypeForBattle.FOR_BATTLE_ENEMY;
+                                identifierTypeForBattle = IdentifierTypeForBattle.IdentifierTypeForBattleEnemy;
                             } else {
                                 b.ThrowEnumException(typeof(IdentifierTypeForBattle), num4);
                             }
@@ -476,7 +476,7 @@ namespace RealtimeCommunication {
                             SubItemToken subItemToken = ProtoReader.StartSubItem(b);
                             // Inside a packed block, values are read until the length prefix is
                             // used up. An empty block adds nothing.
-                            while (ProtoReader.HasSubValue(WireType.Varint, b)) {
+                            while (ProtoReader.HasSubValue(WireType.Variant, b)) {
                                 workerIdentifier.Add(b.ReadInt64());
                             }
                             ProtoReader.EndSubItem(subItemToken, b);
@@ -500,9 +500,9 @@ namespace RealtimeCommunication {
                         do {
                             int num5 = b.ReadInt32();
                             if (num5 == 0) {
-                                identifierTypeForBattle = IdentifierTypeForBattle.FOR_BATTLE_PLAYER;
+                                identifierTypeForBattle = IdentifierTypeForBattle.IdentifierTypeForBattlePlayer;
                             } else if (num5 == 1) {
-                                identifierTypeForBattle = IdentifierTypeForBattle.FOR_BATTLE_ENEMY;
+                                identifierTypeForBattle = IdentifierTypeForBattle.IdentifierTypeForBattleEnemy;
                             } else {
                                 b.ThrowEnumException(typeof(IdentifierTypeForBattle), num5);
                             }
@@ -510,12 +510,12 @@ namespace RealtimeCommunication {
                         } while (b.TryReadFieldHeader(fieldNumber2));
                     } else {
                         SubItemToken subItemToken2 = ProtoReader.StartSubItem(b);
-                        while (ProtoReader.HasSubValue(WireType.Varint, b)) {
+                        while (ProtoReader.HasSubValue(WireType.Variant, b)) {
                             int num6 = b.ReadInt32();
                             if (num6 == 0) {
-                                identifierTypeForBattle = IdentifierTypeForBattle.FOR_BATTLE_PLAYER;
+                                identifierTypeForBattle = IdentifierTypeForBattle.IdentifierTypeForBattlePlayer;
                             } else if (num6 == 1) {
-                                identifierTypeForBattle = IdentifierTypeForBattle.FOR_BATTLE_ENEMY;
+                                identifierTypeForBattle = IdentifierTypeForBattle.IdentifierTypeForBattleEnemy;
                             } else {
                                 b.ThrowEnumException(typeof(IdentifierTypeForBattle), num6);
                             }

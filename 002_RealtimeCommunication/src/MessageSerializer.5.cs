@@ -203,13 +203,13 @@ namespace RealtimeCommunication
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             switch(obj)
             {
-                case global::RealtimeCommunication.MessageModels.EnemyStateAfterDamage.Died:
+                case global::RealtimeCommunication.MessageModels.EnemyStateAfterDamage.EnemyStateAfterDamageNone:
                     ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                     break;
-                case global::RealtimeCommunication.MessageModels.EnemyStateAfterDamage.Bp0:
+                case global::RealtimeCommunication.MessageModels.EnemyStateAfterDamage.EnemyStateAfterDamageKilled:
                     ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
-                case global::RealtimeCommunication.MessageModels.EnemyStateAfterDamage.Damaged:
+                case global::RealtimeCommunication.MessageModels.EnemyStateAfterDamage.EnemyStateAfterDamageKnockDown:
                     ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     break;
                 // A value outside the map cannot be represented, so the writer throws instead of
@@ -232,13 +232,13 @@ namespace RealtimeCommunication
             switch(num)
             {
                 case 0:
-                    result = global::RealtimeCommunication.MessageModels.EnemyStateAfterDamage.Died;
+                    result = global::RealtimeCommunication.MessageModels.EnemyStateAfterDamage.EnemyStateAfterDamageNone;
                     break;
                 case 1:
-                    result = global::RealtimeCommunication.MessageModels.EnemyStateAfterDamage.Bp0;
+                    result = global::RealtimeCommunication.MessageModels.EnemyStateAfterDamage.EnemyStateAfterDamageKilled;
                     break;
                 case 2:
-                    result = global::RealtimeCommunication.MessageModels.EnemyStateAfterDamage.Damaged;
+                    result = global::RealtimeCommunication.MessageModels.EnemyStateAfterDamage.EnemyStateAfterDamageKnockDown;
                     break;
                 default:
                     // A wire number this side has no member for, such as 3, is an error rather
@@ -258,10 +258,10 @@ namespace RealtimeCommunication
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             switch(obj)
             {
-                case global::RealtimeCommunication.MessageModels.IdentifierTypeForBattle.Mission:
+                case global::RealtimeCommunication.MessageModels.IdentifierTypeForBattle.IdentifierTypeForBattlePlayer:
                     ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                     break;
-                case global::RealtimeCommunication.MessageModels.IdentifierTypeForBattle.Event:
+                case global::RealtimeCommunication.MessageModels.IdentifierTypeForBattle.IdentifierTypeForBattleEnemy:
                     ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
                 default:
@@ -276,10 +276,10 @@ namespace RealtimeCommunication
             switch(num)
             {
                 case 0:
-                    result = global::RealtimeCommunication.MessageModels.IdentifierTypeForBattle.Mission;
+                    result = global::RealtimeCommunication.MessageModels.IdentifierTypeForBattle.IdentifierTypeForBattlePlayer;
                     break;
                 case 1:
-                    result = global::RealtimeCommunication.MessageModels.IdentifierTypeForBattle.Event;
+                    result = global::RealtimeCommunication.MessageModels.IdentifierTypeForBattle.IdentifierTypeForBattleEnemy;
                     break;
                 default:
                     reader.ThrowEnumException(typeof(global::RealtimeCommunication.MessageModels.IdentifierTypeForBattle), num);
@@ -296,10 +296,10 @@ namespace RealtimeCommunication
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             switch(obj)
             {
-                case global::RealtimeCommunication.MessageModels.SignType.Increase:
+                case global::RealtimeCommunication.MessageModels.SignType.SignTypePositive:
                     ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                     break;
-                case global::RealtimeCommunication.MessageModels.SignType.Decrease:
+                case global::RealtimeCommunication.MessageModels.SignType.SignTypeNegative:
                     ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
                 default:
@@ -314,10 +314,10 @@ namespace RealtimeCommunication
             switch(num)
             {
                 case 0:
-                    result = global::RealtimeCommunication.MessageModels.SignType.Increase;
+                    result = global::RealtimeCommunication.MessageModels.SignType.SignTypePositive;
                     break;
                 case 1:
-                    result = global::RealtimeCommunication.MessageModels.SignType.Decrease;
+                    result = global::RealtimeCommunication.MessageModels.SignType.SignTypeNegative;
                     break;
                 default:
                     reader.ThrowEnumException(typeof(global::RealtimeCommunication.MessageModels.SignType), num);
@@ -501,6 +501,224 @@ namespace RealtimeCommunication
                 }
             if(obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::RealtimeCommunication.MessageModels.SvBattleRevived(), reader);
             return obj;
+        }
+
+        /// <summary>
+        /// Writes one SvBattleRoot: each header field only when it differs from its default, then each
+        /// payload that is set as a length-delimited sub-message under its own field number,
+        /// then any unknown fields kept from an earlier read.
+        /// </summary>
+        private static void Write(global::RealtimeCommunication.MessageModels.SvBattleRoot obj, global::ProtoBuf.ProtoWriter dest)
+        {
+            if (obj.GetType() != typeof(global::RealtimeCommunication.MessageModels.SvBattleRoot))
+            {
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::RealtimeCommunication.MessageModels.SvBattleRoot), obj.GetType());
+            }
+            global::RealtimeCommunication.MessageModels.SvResultCode result = obj.Result;
+            if (result != global::RealtimeCommunication.MessageModels.SvResultCode.SvResultCodeSuccess)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+                // The model's values are the wire numbers; an undefined value throws.
+                if (global::System.Enum.IsDefined(typeof(global::RealtimeCommunication.MessageModels.SvResultCode), result)) global::ProtoBuf.ProtoWriter.WriteInt32((int)result, dest);
+                else global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, result);
+            }
+            string systemMessage = obj.SystemMessage;
+            if (systemMessage != null && !(systemMessage == ""))
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.ProtoWriter.WriteString(systemMessage, dest);
+            }
+            string errorMessage = obj.ErrorMessage;
+            if (errorMessage != null && !(errorMessage == ""))
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.ProtoWriter.WriteString(errorMessage, dest);
+            }
+            global::RealtimeCommunication.MessageModels.SvErrorActionCode errorAction = obj.ErrorAction;
+            if (errorAction != global::RealtimeCommunication.MessageModels.SvErrorActionCode.SvErrorActionNeglect)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
+                // The model's values are the wire numbers; an undefined value throws.
+                if (global::System.Enum.IsDefined(typeof(global::RealtimeCommunication.MessageModels.SvErrorActionCode), errorAction)) global::ProtoBuf.ProtoWriter.WriteInt32((int)errorAction, dest);
+                else global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, errorAction);
+            }
+            global::RealtimeCommunication.MessageModels.SvTypeCode type = obj.Type;
+            if (type != global::RealtimeCommunication.MessageModels.SvTypeCode.SvTypeCodeAuthenticate)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
+                // The model's values are the wire numbers; an undefined value throws.
+                if (global::System.Enum.IsDefined(typeof(global::RealtimeCommunication.MessageModels.SvTypeCode), type)) global::ProtoBuf.ProtoWriter.WriteInt32((int)type, dest);
+                else global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, type);
+            }
+            global::RealtimeCommunication.MessageModels.SvAuthenticate authenticate = obj.Authenticate;
+            if (authenticate != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token16 = global::ProtoBuf.ProtoWriter.StartSubItem(authenticate, dest);
+                Write(authenticate, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token16, dest);
+            }
+            global::RealtimeCommunication.MessageModels.SvSendPrivateChat sendPrivateChat = obj.SendPrivateChat;
+            if (sendPrivateChat != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(17, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token17 = global::ProtoBuf.ProtoWriter.StartSubItem(sendPrivateChat, dest);
+                Write(sendPrivateChat, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token17, dest);
+            }
+            global::RealtimeCommunication.MessageModels.SvPublicChatWasDeliveredForBattle publicChatWasDelivered = obj.PublicChatWasDelivered;
+            if (publicChatWasDelivered != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(18, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token18 = global::ProtoBuf.ProtoWriter.StartSubItem(publicChatWasDelivered, dest);
+                Write(publicChatWasDelivered, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token18, dest);
+            }
+            global::RealtimeCommunication.MessageModels.SvUpdateChatMessage updateChatMessage = obj.UpdateChatMessage;
+            if (updateChatMessage != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(19, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token19 = global::ProtoBuf.ProtoWriter.StartSubItem(updateChatMessage, dest);
+                Write(updateChatMessage, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token19, dest);
+            }
+            global::RealtimeCommunication.MessageModels.SvSendPublicChatForBattle sendPublicChat = obj.SendPublicChat;
+            if (sendPublicChat != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(20, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token20 = global::ProtoBuf.ProtoWriter.StartSubItem(sendPublicChat, dest);
+                Write(sendPublicChat, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token20, dest);
+            }
+            global::RealtimeCommunication.MessageModels.SvCreateRoomForBattle createRoom = obj.CreateRoom;
+            if (createRoom != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(21, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token21 = global::ProtoBuf.ProtoWriter.StartSubItem(createRoom, dest);
+                Write(createRoom, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token21, dest);
+            }
+            global::RealtimeCommunication.MessageModels.SvJoinRoomForBattle joinRoom = obj.JoinRoom;
+            if (joinRoom != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(22, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token22 = global::ProtoBuf.ProtoWriter.StartSubItem(joinRoom, dest);
+                Write(joinRoom, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token22, dest);
+            }
+            global::RealtimeCommunication.MessageModels.SvHadJoinedInBattle hadJoined = obj.HadJoined;
+            if (hadJoined != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(23, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token23 = global::ProtoBuf.ProtoWriter.StartSubItem(hadJoined, dest);
+                Write(hadJoined, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token23, dest);
+            }
+            global::RealtimeCommunication.MessageModels.SvHasLeft hasLeft = obj.HasLeft;
+            if (hasLeft != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(24, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token24 = global::ProtoBuf.ProtoWriter.StartSubItem(hasLeft, dest);
+                Write(hasLeft, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token24, dest);
+            }
+            global::RealtimeCommunication.MessageModels.DamageForBattle damage = obj.Damage;
+            if (damage != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(25, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token25 = global::ProtoBuf.ProtoWriter.StartSubItem(damage, dest);
+                Write(damage, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token25, dest);
+            }
+            global::RealtimeCommunication.MessageModels.UpdateEnchantForBattle updateEnchant = obj.UpdateEnchant;
+            if (updateEnchant != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(28, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token28 = global::ProtoBuf.ProtoWriter.StartSubItem(updateEnchant, dest);
+                Write(updateEnchant, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token28, dest);
+            }
+            global::RealtimeCommunication.MessageModels.AddDataDrainGaugeForBattle addDataDrainGauge = obj.AddDataDrainGauge;
+            if (addDataDrainGauge != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(29, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token29 = global::ProtoBuf.ProtoWriter.StartSubItem(addDataDrainGauge, dest);
+                Write(addDataDrainGauge, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token29, dest);
+            }
+            global::RealtimeCommunication.MessageModels.AddContributedPointForBattle addContributedPoint = obj.AddContributedPoint;
+            if (addContributedPoint != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(30, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token30 = global::ProtoBuf.ProtoWriter.StartSubItem(addContributedPoint, dest);
+                Write(addContributedPoint, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token30, dest);
+            }
+            global::RealtimeCommunication.MessageModels.SvBattleReady battleReady = obj.BattleReady;
+            if (battleReady != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(31, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token31 = global::ProtoBuf.ProtoWriter.StartSubItem(battleReady, dest);
+                Write(battleReady, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token31, dest);
+            }
+            global::RealtimeCommunication.MessageModels.SvBattleDied battleDied = obj.BattleDied;
+            if (battleDied != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(32, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token32 = global::ProtoBuf.ProtoWriter.StartSubItem(battleDied, dest);
+                Write(battleDied, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token32, dest);
+            }
+            global::RealtimeCommunication.MessageModels.SvBattleRevived battleRevived = obj.BattleRevived;
+            if (battleRevived != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(33, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token33 = global::ProtoBuf.ProtoWriter.StartSubItem(battleRevived, dest);
+                Write(battleRevived, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token33, dest);
+            }
+            global::RealtimeCommunication.MessageModels.SvBattleGiveUp battleGiveUp = obj.BattleGiveUp;
+            if (battleGiveUp != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(34, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token34 = global::ProtoBuf.ProtoWriter.StartSubItem(battleGiveUp, dest);
+                Write(battleGiveUp, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token34, dest);
+            }
+            global::RealtimeCommunication.MessageModels.DataDrainDamage dataDrainDamage = obj.DataDrainDamage;
+            if (dataDrainDamage != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(35, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token35 = global::ProtoBuf.ProtoWriter.StartSubItem(dataDrainDamage, dest);
+                Write(dataDrainDamage, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token35, dest);
+            }
+            global::RealtimeCommunication.MessageModels.SvDoDataDrain doDataDrain = obj.DoDataDrain;
+            if (doDataDrain != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(37, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token37 = global::ProtoBuf.ProtoWriter.StartSubItem(doDataDrain, dest);
+                Write(doDataDrain, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token37, dest);
+            }
+            global::RealtimeCommunication.MessageModels.SvHeartbeat heartbeat = obj.Heartbeat;
+            if (heartbeat != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(38, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token38 = global::ProtoBuf.ProtoWriter.StartSubItem(heartbeat, dest);
+                Write(heartbeat, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token38, dest);
+            }
+            global::RealtimeCommunication.MessageModels.SvBattleWin battleWin = obj.BattleWin;
+            if (battleWin != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(39, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token39 = global::ProtoBuf.ProtoWriter.StartSubItem(battleWin, dest);
+                Write(battleWin, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token39, dest);
+            }
+            global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
         }
     }
 }

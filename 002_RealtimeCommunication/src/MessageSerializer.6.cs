@@ -42,14 +42,14 @@ namespace RealtimeCommunication
                         // ThrowEnumException instead of being stored as an undefined enum value.
                         switch ((global::RealtimeCommunication.MessageModels.SvResultCode)tmp0)
                         {
-                            case global::RealtimeCommunication.MessageModels.SvResultCode.Ok:
-                                tmp3 = global::RealtimeCommunication.MessageModels.SvResultCode.Ok;
+                            case global::RealtimeCommunication.MessageModels.SvResultCode.SvResultCodeSuccess:
+                                tmp3 = global::RealtimeCommunication.MessageModels.SvResultCode.SvResultCodeSuccess;
                                 break;
-                            case global::RealtimeCommunication.MessageModels.SvResultCode.Ng:
-                                tmp3 = global::RealtimeCommunication.MessageModels.SvResultCode.Ng;
+                            case global::RealtimeCommunication.MessageModels.SvResultCode.SvResultCodeInternalError:
+                                tmp3 = global::RealtimeCommunication.MessageModels.SvResultCode.SvResultCodeInternalError;
                                 break;
-                            case global::RealtimeCommunication.MessageModels.SvResultCode.Error:
-                                tmp3 = global::RealtimeCommunication.MessageModels.SvResultCode.Error;
+                            case global::RealtimeCommunication.MessageModels.SvResultCode.SvResultCodeProhibitionMessage:
+                                tmp3 = global::RealtimeCommunication.MessageModels.SvResultCode.SvResultCodeProhibitionMessage;
                                 break;
                             default:
                                 // ThrowEnumException throws, so an unknown result code aborts the
@@ -79,14 +79,14 @@ namespace RealtimeCommunication
                         // pass, and anything else throws.
                         switch ((global::RealtimeCommunication.MessageModels.SvErrorActionCode)tmp4)
                         {
-                            case global::RealtimeCommunication.MessageModels.SvErrorActionCode.None:
-                                tmp6 = global::RealtimeCommunication.MessageModels.SvErrorActionCode.None;
+                            case global::RealtimeCommunication.MessageModels.SvErrorActionCode.SvErrorActionNeglect:
+                                tmp6 = global::RealtimeCommunication.MessageModels.SvErrorActionCode.SvErrorActionNeglect;
                                 break;
-                            case global::RealtimeCommunication.MessageModels.SvErrorActionCode.Msg:
-                                tmp6 = global::RealtimeCommunication.MessageModels.SvErrorActionCode.Msg;
+                            case global::RealtimeCommunication.MessageModels.SvErrorActionCode.SvErrorActionPopupOnly:
+                                tmp6 = global::RealtimeCommunication.MessageModels.SvErrorActionCode.SvErrorActionPopupOnly;
                                 break;
-                            case global::RealtimeCommunication.MessageModels.SvErrorActionCode.Kill:
-                                tmp6 = global::RealtimeCommunication.MessageModels.SvErrorActionCode.Kill;
+                            case global::RealtimeCommunication.MessageModels.SvErrorActionCode.SvErrorActionRelogin:
+                                tmp6 = global::RealtimeCommunication.MessageModels.SvErrorActionCode.SvErrorActionRelogin;
                                 break;
                             default:
                                 source.ThrowEnumException(typeof(global::RealtimeCommunication.MessageModels.SvErrorActionCode), tmp4);
@@ -344,7 +344,7 @@ namespace RealtimeCommunication
             // 0x01.
             if (tmp0 != 0L)
             {
-                ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt64(tmp0, dest);
             }
             double tmp1 = value.BattleTimeInSeconds;
@@ -413,7 +413,7 @@ namespace RealtimeCommunication
             // sign-extended to 64 bits on the wire, so it always takes 10 bytes after the tag.
             if (tmp0 != 0)
             {
-                ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 // A MemberNumber of 4 writes the bytes 0x08 0x04.
                 ProtoWriter.WriteInt32(tmp0, dest);
             }

@@ -22,7 +22,7 @@ namespace RealtimeCommunication
             {
                 // The header for field 1 as a varint is the single byte 0x08, which is (1 << 3) |
                 // 0. For example, UserId 300 then follows as 0xAC 0x02.
-                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 // A negative long is written as a plain int64 varint, which always takes 10 bytes.
                 // A positive value takes fewer.
                 ProtoBuf.ProtoWriter.WriteInt64(val, dest);
@@ -70,16 +70,16 @@ namespace RealtimeCommunication
         /// </summary>
         private static void Write(global::RealtimeCommunication.MessageModels.SvErrorActionCode value, ProtoBuf.ProtoWriter dest)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
             switch (value)
             {
-                case global::RealtimeCommunication.MessageModels.SvErrorActionCode.None:
+                case global::RealtimeCommunication.MessageModels.SvErrorActionCode.SvErrorActionNeglect:
                     ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                     break;
-                case global::RealtimeCommunication.MessageModels.SvErrorActionCode.Force_Disconnect:
+                case global::RealtimeCommunication.MessageModels.SvErrorActionCode.SvErrorActionPopupOnly:
                     ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                     break;
-                case global::RealtimeCommunication.MessageModels.SvErrorActionCode.Invalid_Claim:
+                case global::RealtimeCommunication.MessageModels.SvErrorActionCode.SvErrorActionRelogin:
                     // The wire value here is 4, not 2. Changing it breaks compatibility with peers
                     // that already send 4.
                     ProtoBuf.ProtoWriter.WriteInt32(4, dest);
@@ -101,13 +101,13 @@ namespace RealtimeCommunication
             switch (token)
             {
                 case 0:
-                    result = global::RealtimeCommunication.MessageModels.SvErrorActionCode.None;
+                    result = global::RealtimeCommunication.MessageModels.SvErrorActionCode.SvErrorActionNeglect;
                     break;
                 case 1:
-                    result = global::RealtimeCommunication.MessageModels.SvErrorActionCode.Force_Disconnect;
+                    result = global::RealtimeCommunication.MessageModels.SvErrorActionCode.SvErrorActionPopupOnly;
                     break;
                 case 4:
-                    result = global::RealtimeCommunication.MessageModels.SvErrorActionCode.Invalid_Claim;
+                    result = global::RealtimeCommunication.MessageModels.SvErrorActionCode.SvErrorActionRelogin;
                     break;
                 default:
                     source.ThrowEnumException(typeof(global::RealtimeCommunication.MessageModels.SvErrorActionCode), token); break; // throws
@@ -177,7 +177,7 @@ namespace RealtimeCommunication
             var val = obj.UserId;
             if (val != default(long))
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoBuf.ProtoWriter.WriteInt64(val, dest);
             }
             ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
@@ -218,7 +218,7 @@ namespace RealtimeCommunication
             var val = obj.UserId;
             if (val != default(long))
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoBuf.ProtoWriter.WriteInt64(val, dest);
             }
             ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
@@ -288,7 +288,7 @@ namespace RealtimeCommunication
                 {
                     // The ids are written unpacked, with one header byte 0x18 before each varint.
                     // For example, ids 5 and 7 encode as 18 05 18 07.
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
                     ProtoBuf.ProtoWriter.WriteInt64(item, dest);
                 }
             }
@@ -361,7 +361,7 @@ namespace RealtimeCommunication
                             tok_item = ProtoBuf.ProtoReader.StartSubItem(source);
                             // This loops while the packed block still has bytes left. An empty
                             // packed block adds no ids.
-                            while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, source))
+                            while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source))
                             {
                                 yellList.Add(source.ReadInt64());
                             }
@@ -390,7 +390,7 @@ namespace RealtimeCommunication
             // indistinguishable.
             if (val != default(int))
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 // As with Int64, a negative int is written as a 10-byte varint.
                 ProtoBuf.ProtoWriter.WriteInt32(val, dest);
             }
@@ -459,7 +459,7 @@ namespace RealtimeCommunication
             var val = obj.UserId;
             if (val != default(long))
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
                 ProtoBuf.ProtoWriter.WriteInt64(val, dest);
             }
             var val1 = obj.MessageTime;
@@ -497,7 +497,7 @@ namespace RealtimeCommunication
             var val5 = obj.TargetUserId;
             if (val5 != default(long))
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, dest);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, dest);
                 ProtoBuf.ProtoWriter.WriteInt64(val5, dest);
             }
             var val6 = obj.FriendId;
@@ -509,13 +509,13 @@ namespace RealtimeCommunication
             var val7 = obj.BaseType;
             if (val7 != default(long))
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Varint, dest);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Variant, dest);
                 ProtoBuf.ProtoWriter.WriteInt64(val7, dest);
             }
             var val8 = obj.JobId;
             if (val8 != default(long))
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Varint, dest);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Variant, dest);
                 ProtoBuf.ProtoWriter.WriteInt64(val8, dest);
             }
             ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);

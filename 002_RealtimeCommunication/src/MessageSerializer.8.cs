@@ -26,7 +26,7 @@ namespace RealtimeCommunication
                 // negative id is still written, as a ten-byte varint.
                 if (tmp != default(long))
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteInt64(tmp, writer);
                 }
             }
@@ -81,14 +81,14 @@ namespace RealtimeCommunication
                 var tmp = value.Category;
                 // None maps to 0 and is omitted. Because of this check, the None case below is
                 // never taken here.
-                if (tmp != global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.None)
+                if (tmp != global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.ChatCategoryForBattleSystem)
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
                     switch (tmp)
                     {
-                        case global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.None: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
-                        case global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.Public: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
-                        case global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.RecruitmentBoard: global::ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
+                        case global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.ChatCategoryForBattleSystem: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+                        case global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.ChatCategoryForBattlePlayer: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+                        case global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.ChatCategoryForBattleHitokoto: global::ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
                         // Values outside the three named members throw instead of writing an
                         // integer the reader would reject.
                         default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp); break;
@@ -149,9 +149,9 @@ namespace RealtimeCommunication
                         var enumValue = reader.ReadInt32();
                         switch (enumValue)
                         {
-                            case 0: value.Category = global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.None; break;
-                            case 1: value.Category = global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.Public; break;
-                            case 2: value.Category = global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.RecruitmentBoard; break;
+                            case 0: value.Category = global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.ChatCategoryForBattleSystem; break;
+                            case 1: value.Category = global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.ChatCategoryForBattlePlayer; break;
+                            case 2: value.Category = global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.ChatCategoryForBattleHitokoto; break;
                             default: reader.ThrowEnumException(typeof(global::RealtimeCommunication.MessageModels.ChatCategoryForBattle), enumValue); break;
                         }
                         continue;
@@ -183,7 +183,7 @@ namespace RealtimeCommunication
                 var tmp = value.UserId;
                 if (tmp != default(long))
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteInt64(tmp, writer);
                 }
             }
@@ -203,13 +203,13 @@ namespace RealtimeCommunication
                 // written explicitly as 0, while PrivateExceptFriends leaves field 3 absent. Read
                 // assigns Category only when field 3 is present. So PrivateExceptFriends survives
                 // a round trip only if the receiving object already holds that value.
-                if (tmp != global::RealtimeCommunication.MessageModels.ChatCategoryForTown.PrivateExceptFriends)
+                if (tmp != global::RealtimeCommunication.MessageModels.ChatCategoryForTown.ChatCategoryForTownHitokoto)
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
                     switch (tmp)
                     {
-                        case global::RealtimeCommunication.MessageModels.ChatCategoryForTown.Public: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
-                        case global::RealtimeCommunication.MessageModels.ChatCategoryForTown.PrivateExceptFriends: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+                        case global::RealtimeCommunication.MessageModels.ChatCategoryForTown.ChatCategoryForTownInTown: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+                        case global::RealtimeCommunication.MessageModels.ChatCategoryForTown.ChatCategoryForTownHitokoto: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
                         default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp); break;
                     }
                 }
@@ -260,7 +260,7 @@ namespace RealtimeCommunication
                 var tmp = value.BaseType;
                 if (tmp != default(long))
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteInt64(tmp, writer);
                 }
             }
@@ -269,7 +269,7 @@ namespace RealtimeCommunication
                 var tmp = value.JobId;
                 if (tmp != default(long))
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteInt64(tmp, writer);
                 }
             }
@@ -298,8 +298,8 @@ namespace RealtimeCommunication
                         var enumValue = reader.ReadInt32();
                         switch (enumValue)
                         {
-                            case 0: value.Category = global::RealtimeCommunication.MessageModels.ChatCategoryForTown.Public; break;
-                            case 1: value.Category = global::RealtimeCommunication.MessageModels.ChatCategoryForTown.PrivateExceptFriends; break;
+                            case 0: value.Category = global::RealtimeCommunication.MessageModels.ChatCategoryForTown.ChatCategoryForTownInTown; break;
+                            case 1: value.Category = global::RealtimeCommunication.MessageModels.ChatCategoryForTown.ChatCategoryForTownHitokoto; break;
                             default: reader.ThrowEnumException(typeof(global::RealtimeCommunication.MessageModels.ChatCategoryForTown), enumValue); break;
                         }
                         continue;
@@ -357,7 +357,7 @@ namespace RealtimeCommunication
                 var tmp = value.SenderUserId;
                 if (tmp != default(long))
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteInt64(tmp, writer);
                 }
             }
@@ -403,12 +403,12 @@ namespace RealtimeCommunication
         /// </summary>
         private static void Write(global::RealtimeCommunication.MessageModels.SvResultCode value, global::ProtoBuf.ProtoWriter writer)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             switch (value)
             {
-                case global::RealtimeCommunication.MessageModels.SvResultCode.None: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
-                case global::RealtimeCommunication.MessageModels.SvResultCode.Success: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
-                case global::RealtimeCommunication.MessageModels.SvResultCode.Error: global::ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
+                case global::RealtimeCommunication.MessageModels.SvResultCode.SvResultCodeSuccess: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+                case global::RealtimeCommunication.MessageModels.SvResultCode.SvResultCodeInternalError: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+                case global::RealtimeCommunication.MessageModels.SvResultCode.SvResultCodeProhibitionMessage: global::ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
                 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, value); break;
             }
         }
@@ -421,9 +421,9 @@ namespace RealtimeCommunication
             var enumValue = reader.ReadInt32();
             switch (enumValue)
             {
-                case 0: value = global::RealtimeCommunication.MessageModels.SvResultCode.None; break;
-                case 1: value = global::RealtimeCommunication.MessageModels.SvResultCode.Success; break;
-                case 2: value = global::RealtimeCommunication.MessageModels.SvResultCode.Error; break;
+                case 0: value = global::RealtimeCommunication.MessageModels.SvResultCode.SvResultCodeSuccess; break;
+                case 1: value = global::RealtimeCommunication.MessageModels.SvResultCode.SvResultCodeInternalError; break;
+                case 2: value = global::RealtimeCommunication.MessageModels.SvResultCode.SvResultCodeProhibitionMessage; break;
                 default: reader.ThrowEnumException(typeof(global::RealtimeCommunication.MessageModels.SvResultCode), enumValue); break;
             }
             return value;
@@ -445,7 +445,7 @@ namespace RealtimeCommunication
                 var tmp = value.UserId;
                 if (tmp != default(long))
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteInt64(tmp, writer);
                 }
             }
@@ -486,14 +486,14 @@ namespace RealtimeCommunication
 
             {
                 var tmp = value.Category;
-                if (tmp != global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.None)
+                if (tmp != global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.ChatCategoryForBattleSystem)
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
                     switch (tmp)
                     {
-                        case global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.None: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
-                        case global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.Public: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
-                        case global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.RecruitmentBoard: global::ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
+                        case global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.ChatCategoryForBattleSystem: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+                        case global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.ChatCategoryForBattlePlayer: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+                        case global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.ChatCategoryForBattleHitokoto: global::ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
                         default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp); break;
                     }
                 }
@@ -515,9 +515,9 @@ namespace RealtimeCommunication
                         var enumValue = reader.ReadInt32();
                         switch (enumValue)
                         {
-                            case 0: value.Category = global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.None; break;
-                            case 1: value.Category = global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.Public; break;
-                            case 2: value.Category = global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.RecruitmentBoard; break;
+                            case 0: value.Category = global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.ChatCategoryForBattleSystem; break;
+                            case 1: value.Category = global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.ChatCategoryForBattlePlayer; break;
+                            case 2: value.Category = global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.ChatCategoryForBattleHitokoto; break;
                             default: reader.ThrowEnumException(typeof(global::RealtimeCommunication.MessageModels.ChatCategoryForBattle), enumValue); break;
                         }
                         continue;
@@ -543,13 +543,13 @@ namespace RealtimeCommunication
 
             {
                 var tmp = value.Category;
-                if (tmp != global::RealtimeCommunication.MessageModels.ChatCategoryForTown.PrivateExceptFriends)
+                if (tmp != global::RealtimeCommunication.MessageModels.ChatCategoryForTown.ChatCategoryForTownHitokoto)
                 {
-                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+                    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
                     switch (tmp)
                     {
-                        case global::RealtimeCommunication.MessageModels.ChatCategoryForTown.Public: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
-                        case global::RealtimeCommunication.MessageModels.ChatCategoryForTown.PrivateExceptFriends: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+                        case global::RealtimeCommunication.MessageModels.ChatCategoryForTown.ChatCategoryForTownInTown: global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+                        case global::RealtimeCommunication.MessageModels.ChatCategoryForTown.ChatCategoryForTownHitokoto: global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
                         default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp); break;
                     }
                 }
@@ -571,8 +571,8 @@ namespace RealtimeCommunication
                         {
                             // Same mapping as the delivered town message, with the same round-trip
                             // rule for the omitted PrivateExceptFriends.
-                            case 0: value.Category = global::RealtimeCommunication.MessageModels.ChatCategoryForTown.Public; break;
-                            case 1: value.Category = global::RealtimeCommunication.MessageModels.ChatCategoryForTown.PrivateExceptFriends; break;
+                            case 0: value.Category = global::RealtimeCommunication.MessageModels.ChatCategoryForTown.ChatCategoryForTownInTown; break;
+                            case 1: value.Category = global::RealtimeCommunication.MessageModels.ChatCategoryForTown.ChatCategoryForTownHitokoto; break;
                             default: reader.ThrowEnumException(typeof(global::RealtimeCommunication.MessageModels.ChatCategoryForTown), enumValue); break;
                         }
                         continue;
@@ -583,6 +583,220 @@ namespace RealtimeCommunication
                 }
             }
             if (value == null) { value = new global::RealtimeCommunication.MessageModels.SvSendPublicChatForTown(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+            return value;
+        }
+
+        /// <summary>
+        /// Writes one SvTownRoot: each header field only when it differs from its default, then each
+        /// payload that is set as a length-delimited sub-message under its own field number,
+        /// then any unknown fields kept from an earlier read.
+        /// </summary>
+        private static void Write(global::RealtimeCommunication.MessageModels.SvTownRoot obj, global::ProtoBuf.ProtoWriter dest)
+        {
+            if (obj.GetType() != typeof(global::RealtimeCommunication.MessageModels.SvTownRoot))
+            {
+                global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::RealtimeCommunication.MessageModels.SvTownRoot), obj.GetType());
+            }
+            global::RealtimeCommunication.MessageModels.SvResultCode result = obj.Result;
+            if (result != global::RealtimeCommunication.MessageModels.SvResultCode.SvResultCodeSuccess)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+                // The model's values are the wire numbers; an undefined value throws.
+                if (global::System.Enum.IsDefined(typeof(global::RealtimeCommunication.MessageModels.SvResultCode), result)) global::ProtoBuf.ProtoWriter.WriteInt32((int)result, dest);
+                else global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, result);
+            }
+            string systemMessage = obj.SystemMessage;
+            if (systemMessage != null && !(systemMessage == ""))
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.ProtoWriter.WriteString(systemMessage, dest);
+            }
+            string errorMessage = obj.ErrorMessage;
+            if (errorMessage != null && !(errorMessage == ""))
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.ProtoWriter.WriteString(errorMessage, dest);
+            }
+            global::RealtimeCommunication.MessageModels.SvErrorActionCode errorAction = obj.ErrorAction;
+            if (errorAction != global::RealtimeCommunication.MessageModels.SvErrorActionCode.SvErrorActionNeglect)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
+                // The model's values are the wire numbers; an undefined value throws.
+                if (global::System.Enum.IsDefined(typeof(global::RealtimeCommunication.MessageModels.SvErrorActionCode), errorAction)) global::ProtoBuf.ProtoWriter.WriteInt32((int)errorAction, dest);
+                else global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, errorAction);
+            }
+            global::RealtimeCommunication.MessageModels.SvTypeCode type = obj.Type;
+            if (type != global::RealtimeCommunication.MessageModels.SvTypeCode.SvTypeCodeAuthenticate)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
+                // The model's values are the wire numbers; an undefined value throws.
+                if (global::System.Enum.IsDefined(typeof(global::RealtimeCommunication.MessageModels.SvTypeCode), type)) global::ProtoBuf.ProtoWriter.WriteInt32((int)type, dest);
+                else global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, type);
+            }
+            global::RealtimeCommunication.MessageModels.SvAuthenticate authenticate = obj.Authenticate;
+            if (authenticate != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token16 = global::ProtoBuf.ProtoWriter.StartSubItem(authenticate, dest);
+                Write(authenticate, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token16, dest);
+            }
+            global::RealtimeCommunication.MessageModels.SvHasLeft hasLeft = obj.HasLeft;
+            if (hasLeft != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(17, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token17 = global::ProtoBuf.ProtoWriter.StartSubItem(hasLeft, dest);
+                Write(hasLeft, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token17, dest);
+            }
+            global::RealtimeCommunication.MessageModels.SvInitialSyncForTown initialSyncForTown = obj.InitialSyncForTown;
+            if (initialSyncForTown != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(18, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token18 = global::ProtoBuf.ProtoWriter.StartSubItem(initialSyncForTown, dest);
+                Write(initialSyncForTown, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token18, dest);
+            }
+            global::RealtimeCommunication.MessageModels.UserDataForTown syncUserDataForTown = obj.SyncUserDataForTown;
+            if (syncUserDataForTown != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(19, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token19 = global::ProtoBuf.ProtoWriter.StartSubItem(syncUserDataForTown, dest);
+                Write(syncUserDataForTown, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token19, dest);
+            }
+            global::RealtimeCommunication.MessageModels.UserMoveForTown syncUserMoveForTown = obj.SyncUserMoveForTown;
+            if (syncUserMoveForTown != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(20, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token20 = global::ProtoBuf.ProtoWriter.StartSubItem(syncUserMoveForTown, dest);
+                Write(syncUserMoveForTown, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token20, dest);
+            }
+            global::RealtimeCommunication.MessageModels.SvSendPrivateChat sendPrivateChat = obj.SendPrivateChat;
+            if (sendPrivateChat != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(21, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token21 = global::ProtoBuf.ProtoWriter.StartSubItem(sendPrivateChat, dest);
+                Write(sendPrivateChat, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token21, dest);
+            }
+            global::RealtimeCommunication.MessageModels.SvSendPublicChatForTown sendPublicChat = obj.SendPublicChat;
+            if (sendPublicChat != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(22, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token22 = global::ProtoBuf.ProtoWriter.StartSubItem(sendPublicChat, dest);
+                Write(sendPublicChat, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token22, dest);
+            }
+            global::RealtimeCommunication.MessageModels.SvPublicChatWasDeliveredForTown publicChatWasDelivered = obj.PublicChatWasDelivered;
+            if (publicChatWasDelivered != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(23, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token23 = global::ProtoBuf.ProtoWriter.StartSubItem(publicChatWasDelivered, dest);
+                Write(publicChatWasDelivered, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token23, dest);
+            }
+            global::RealtimeCommunication.MessageModels.SvUpdateChatMessage updateChatMessage = obj.UpdateChatMessage;
+            if (updateChatMessage != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(24, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token24 = global::ProtoBuf.ProtoWriter.StartSubItem(updateChatMessage, dest);
+                Write(updateChatMessage, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token24, dest);
+            }
+            global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
+        }
+
+        /// <summary>
+        /// Reads one SvTownRoot, merging into the passed instance when it is not null. Enum fields go
+        /// through their own readers, so an unknown number throws; unknown fields are kept.
+        /// </summary>
+        private static global::RealtimeCommunication.MessageModels.SvTownRoot Read(global::RealtimeCommunication.MessageModels.SvTownRoot value, global::ProtoBuf.ProtoReader reader)
+        {
+            int field;
+            while ((field = reader.ReadFieldHeader()) > 0)
+            {
+                if (value == null) { value = new global::RealtimeCommunication.MessageModels.SvTownRoot(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
+                switch (field)
+                {
+                    case 1:
+                        value.Result = Read(value.Result, reader);
+                        break;
+                    case 2:
+                        string tmp2 = reader.ReadString();
+                        if (tmp2 != null) value.SystemMessage = tmp2;
+                        break;
+                    case 3:
+                        string tmp3 = reader.ReadString();
+                        if (tmp3 != null) value.ErrorMessage = tmp3;
+                        break;
+                    case 4:
+                        value.ErrorAction = Read(value.ErrorAction, reader);
+                        break;
+                    case 5:
+                        value.Type = Read(value.Type, reader);
+                        break;
+                    case 16:
+                        global::ProtoBuf.SubItemToken token16 = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+                        global::RealtimeCommunication.MessageModels.SvAuthenticate tmp16 = Read(value.Authenticate, reader);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token16, reader);
+                        if (tmp16 != null) value.Authenticate = tmp16;
+                        break;
+                    case 17:
+                        global::ProtoBuf.SubItemToken token17 = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+                        global::RealtimeCommunication.MessageModels.SvHasLeft tmp17 = Read(value.HasLeft, reader);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token17, reader);
+                        if (tmp17 != null) value.HasLeft = tmp17;
+                        break;
+                    case 18:
+                        global::ProtoBuf.SubItemToken token18 = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+                        global::RealtimeCommunication.MessageModels.SvInitialSyncForTown tmp18 = Read(value.InitialSyncForTown, reader);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token18, reader);
+                        if (tmp18 != null) value.InitialSyncForTown = tmp18;
+                        break;
+                    case 19:
+                        global::ProtoBuf.SubItemToken token19 = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+                        global::RealtimeCommunication.MessageModels.UserDataForTown tmp19 = Read(value.SyncUserDataForTown, reader);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token19, reader);
+                        if (tmp19 != null) value.SyncUserDataForTown = tmp19;
+                        break;
+                    case 20:
+                        global::ProtoBuf.SubItemToken token20 = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+                        global::RealtimeCommunication.MessageModels.UserMoveForTown tmp20 = Read(value.SyncUserMoveForTown, reader);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token20, reader);
+                        if (tmp20 != null) value.SyncUserMoveForTown = tmp20;
+                        break;
+                    case 21:
+                        global::ProtoBuf.SubItemToken token21 = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+                        global::RealtimeCommunication.MessageModels.SvSendPrivateChat tmp21 = Read(value.SendPrivateChat, reader);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token21, reader);
+                        if (tmp21 != null) value.SendPrivateChat = tmp21;
+                        break;
+                    case 22:
+                        global::ProtoBuf.SubItemToken token22 = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+                        global::RealtimeCommunication.MessageModels.SvSendPublicChatForTown tmp22 = Read(value.SendPublicChat, reader);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token22, reader);
+                        if (tmp22 != null) value.SendPublicChat = tmp22;
+                        break;
+                    case 23:
+                        global::ProtoBuf.SubItemToken token23 = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+                        global::RealtimeCommunication.MessageModels.SvPublicChatWasDeliveredForTown tmp23 = Read(value.PublicChatWasDelivered, reader);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token23, reader);
+                        if (tmp23 != null) value.PublicChatWasDelivered = tmp23;
+                        break;
+                    case 24:
+                        global::ProtoBuf.SubItemToken token24 = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+                        global::RealtimeCommunication.MessageModels.SvUpdateChatMessage tmp24 = Read(value.UpdateChatMessage, reader);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token24, reader);
+                        if (tmp24 != null) value.UpdateChatMessage = tmp24;
+                        break;
+                    default:
+                        reader.AppendExtensionData(value);
+                        break;
+                }
+            }
+            if (value == null) { value = new global::RealtimeCommunication.MessageModels.SvTownRoot(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
             return value;
         }
     }

@@ -16,100 +16,100 @@ namespace RealtimeCommunication
         /// </summary>
         private static void Write(SvTypeCode obj, ProtoWriter dest)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             switch (obj)
             {
-                case SvTypeCode.None:
+                case SvTypeCode.SvTypeCodeAuthenticate:
                     ProtoWriter.WriteInt32(0, dest);
                     break;
-                case SvTypeCode.SvTimerridestart:
+                case SvTypeCode.SvTypeCodePublicChatWasDelivered:
                     ProtoWriter.WriteInt32(2, dest);
                     break;
-                case SvTypeCode.SvRaidtarget:
+                case SvTypeCode.SvTypeCodeSendPrivateChat:
                     ProtoWriter.WriteInt32(3, dest);
                     break;
-                case SvTypeCode.SvRaideffect:
+                case SvTypeCode.SvTypeCodeSendPublicChat:
                     ProtoWriter.WriteInt32(4, dest);
                     break;
-                case SvTypeCode.ResRaideffect:
+                case SvTypeCode.SvTypeCodeHasLeft:
                     ProtoWriter.WriteInt32(7, dest);
                     break;
-                case SvTypeCode.SvRequestState:
+                case SvTypeCode.SvTypeCodeInitialSyncForTown:
                     ProtoWriter.WriteInt32(8, dest);
                     break;
-                case SvTypeCode.ResRequestState:
+                case SvTypeCode.SvTypeCodeSyncUserDataForTown:
                     ProtoWriter.WriteInt32(9, dest);
                     break;
-                case SvTypeCode.SvMaximize:
+                case SvTypeCode.SvTypeCodeUpdateUserDataForTown:
                     ProtoWriter.WriteInt32(10, dest);
                     break;
-                case SvTypeCode.ResMaximize:
+                case SvTypeCode.SvTypeCodeSyncUserMoveForTown:
                     ProtoWriter.WriteInt32(11, dest);
                     break;
-                case SvTypeCode.SvDecline:
+                case SvTypeCode.SvTypeCodeUpdateUserMoveForTown:
                     ProtoWriter.WriteInt32(12, dest);
                     break;
-                case SvTypeCode.ResDecline:
+                case SvTypeCode.SvTypeCodeHadJoinedInTown:
                     ProtoWriter.WriteInt32(13, dest);
                     break;
-                case SvTypeCode.SvMoney:
+                case SvTypeCode.SvTypeCodeInitialUpdateForTown:
                     ProtoWriter.WriteInt32(14, dest);
                     break;
-                case SvTypeCode.ResMoney:
+                case SvTypeCode.SvTypeCodeUpdateChatMessage:
                     ProtoWriter.WriteInt32(15, dest);
                     break;
-                case SvTypeCode.SvMoneyList:
+                case SvTypeCode.SvTypeCodeYourHost:
                     ProtoWriter.WriteInt32(16, dest);
                     break;
-                case SvTypeCode.ResMoneyList:
+                case SvTypeCode.SvTypeCodeCreateRoom:
                     ProtoWriter.WriteInt32(17, dest);
                     break;
-                case SvTypeCode.SvStartingSoonList:
+                case SvTypeCode.SvTypeCodeJoinRoom:
                     ProtoWriter.WriteInt32(18, dest);
                     break;
-                case SvTypeCode.ResStartingSoonList:
+                case SvTypeCode.SvTypeCodeHadJoinedInBattle:
                     ProtoWriter.WriteInt32(19, dest);
                     break;
-                case SvTypeCode.ResUpdateMetAndEntriesCounts:
+                case SvTypeCode.SvTypeCodeDamage:
                     ProtoWriter.WriteInt32(20, dest);
                     break;
-                case SvTypeCode.ResSimulationRecord:
+                case SvTypeCode.SvTypeCodeDataDrainDamage:
                     ProtoWriter.WriteInt32(22, dest);
                     break;
-                case SvTypeCode.SvUpdateTime:
+                case SvTypeCode.SvTypeCodeUpdateEnchant:
                     ProtoWriter.WriteInt32(26, dest);
                     break;
-                case SvTypeCode.ResUpdateTime:
+                case SvTypeCode.SvTypeCodeAddDataDrainGauge:
                     ProtoWriter.WriteInt32(27, dest);
                     break;
-                case SvTypeCode.SendAllChat:
+                case SvTypeCode.SvTypeCodeAddContributedPoint:
                     ProtoWriter.WriteInt32(28, dest);
                     break;
-                case SvTypeCode.ReceiveAllChat:
+                case SvTypeCode.SvTypeCodeToBattle:
                     ProtoWriter.WriteInt32(29, dest);
                     break;
-                case SvTypeCode.SendGroupChat:
+                case SvTypeCode.SvTypeCodeBattleReady:
                     ProtoWriter.WriteInt32(30, dest);
                     break;
-                case SvTypeCode.ReceiveGroupChat:
+                case SvTypeCode.SvTypeCodeDeleteRoom:
                     ProtoWriter.WriteInt32(31, dest);
                     break;
-                case SvTypeCode.SendPrivateChat:
+                case SvTypeCode.SvTypeCodeBattleDied:
                     ProtoWriter.WriteInt32(32, dest);
                     break;
-                case SvTypeCode.ReceivePrivateChat:
+                case SvTypeCode.SvTypeCodeBattleRevived:
                     ProtoWriter.WriteInt32(33, dest);
                     break;
-                case SvTypeCode.SvUpdateChat:
+                case SvTypeCode.SvTypeCodeBattleGiveUp:
                     ProtoWriter.WriteInt32(34, dest);
                     break;
-                case SvTypeCode.ResUpdateChat:
+                case SvTypeCode.SvTypeCodeDoDataDrain:
                     ProtoWriter.WriteInt32(35, dest);
                     break;
-                case SvTypeCode.SvYell:
+                case SvTypeCode.SvTypeCodeHeartbeat:
                     ProtoWriter.WriteInt32(36, dest);
                     break;
-                case SvTypeCode.ResYell:
+                case SvTypeCode.SvTypeCodeBattleWin:
                     ProtoWriter.WriteInt32(37, dest);
                     break;
                 default:
@@ -133,97 +133,97 @@ namespace RealtimeCommunication
             switch (num)
             {
                 case 0:
-                    obj = SvTypeCode.None;
+                    obj = SvTypeCode.SvTypeCodeAuthenticate;
                     break;
                 case 2:
-                    obj = SvTypeCode.SvTimerridestart;
+                    obj = SvTypeCode.SvTypeCodePublicChatWasDelivered;
                     break;
                 case 3:
-                    obj = SvTypeCode.SvRaidtarget;
+                    obj = SvTypeCode.SvTypeCodeSendPrivateChat;
                     break;
                 case 4:
-                    obj = SvTypeCode.SvRaideffect;
+                    obj = SvTypeCode.SvTypeCodeSendPublicChat;
                     break;
                 case 7:
-                    obj = SvTypeCode.ResRaideffect;
+                    obj = SvTypeCode.SvTypeCodeHasLeft;
                     break;
                 case 8:
-                    obj = SvTypeCode.SvRequestState;
+                    obj = SvTypeCode.SvTypeCodeInitialSyncForTown;
                     break;
                 case 9:
-                    obj = SvTypeCode.ResRequestState;
+                    obj = SvTypeCode.SvTypeCodeSyncUserDataForTown;
                     break;
                 case 10:
-                    obj = SvTypeCode.SvMaximize;
+                    obj = SvTypeCode.SvTypeCodeUpdateUserDataForTown;
                     break;
                 case 11:
-                    obj = SvTypeCode.ResMaximize;
+                    obj = SvTypeCode.SvTypeCodeSyncUserMoveForTown;
                     break;
                 case 12:
-                    obj = SvTypeCode.SvDecline;
+                    obj = SvTypeCode.SvTypeCodeUpdateUserMoveForTown;
                     break;
                 case 13:
-                    obj = SvTypeCode.ResDecline;
+                    obj = SvTypeCode.SvTypeCodeHadJoinedInTown;
                     break;
                 case 14:
-                    obj = SvTypeCode.SvMoney;
+                    obj = SvTypeCode.SvTypeCodeInitialUpdateForTown;
                     break;
                 case 15:
-                    obj = SvTypeCode.ResMoney;
+                    obj = SvTypeCode.SvTypeCodeUpdateChatMessage;
                     break;
                 case 16:
-                    obj = SvTypeCode.SvMoneyList;
+                    obj = SvTypeCode.SvTypeCodeYourHost;
                     break;
                 case 17:
-                    obj = SvTypeCode.ResMoneyList;
+                    obj = SvTypeCode.SvTypeCodeCreateRoom;
                     break;
                 case 18:
-                    obj = SvTypeCode.SvStartingSoonList;
+                    obj = SvTypeCode.SvTypeCodeJoinRoom;
                     break;
                 case 19:
-                    obj = SvTypeCode.ResStartingSoonList;
+                    obj = SvTypeCode.SvTypeCodeHadJoinedInBattle;
                     break;
                 case 20:
-                    obj = SvTypeCode.ResUpdateMetAndEntriesCounts;
+                    obj = SvTypeCode.SvTypeCodeDamage;
                     break;
                 case 22:
-                    obj = SvTypeCode.ResSimulationRecord;
+                    obj = SvTypeCode.SvTypeCodeDataDrainDamage;
                     break;
                 case 26:
-                    obj = SvTypeCode.SvUpdateTime;
+                    obj = SvTypeCode.SvTypeCodeUpdateEnchant;
                     break;
                 case 27:
-                    obj = SvTypeCode.ResUpdateTime;
+                    obj = SvTypeCode.SvTypeCodeAddDataDrainGauge;
                     break;
                 case 28:
-                    obj = SvTypeCode.SendAllChat;
+                    obj = SvTypeCode.SvTypeCodeAddContributedPoint;
                     break;
                 case 29:
-                    obj = SvTypeCode.ReceiveAllChat;
+                    obj = SvTypeCode.SvTypeCodeToBattle;
                     break;
                 case 30:
-                    obj = SvTypeCode.SendGroupChat;
+                    obj = SvTypeCode.SvTypeCodeBattleReady;
                     break;
                 case 31:
-                    obj = SvTypeCode.ReceiveGroupChat;
+                    obj = SvTypeCode.SvTypeCodeDeleteRoom;
                     break;
                 case 32:
-                    obj = SvTypeCode.SendPrivateChat;
+                    obj = SvTypeCode.SvTypeCodeBattleDied;
                     break;
                 case 33:
-                    obj = SvTypeCode.ReceivePrivateChat;
+                    obj = SvTypeCode.SvTypeCodeBattleRevived;
                     break;
                 case 34:
-                    obj = SvTypeCode.SvUpdateChat;
+                    obj = SvTypeCode.SvTypeCodeBattleGiveUp;
                     break;
                 case 35:
-                    obj = SvTypeCode.ResUpdateChat;
+                    obj = SvTypeCode.SvTypeCodeDoDataDrain;
                     break;
                 case 36:
-                    obj = SvTypeCode.SvYell;
+                    obj = SvTypeCode.SvTypeCodeHeartbeat;
                     break;
                 case 37:
-                    obj = SvTypeCode.ResYell;
+                    obj = SvTypeCode.SvTypeCodeBattleWin;
                     break;
                 default:
                     source.ThrowEnumException(typeof(SvTypeCode), num);
@@ -396,17 +396,17 @@ namespace RealtimeCommunication
             IdentifierTypeForBattle targetType = obj.TargetType;
             // Player is the zero value and is omitted like any default. Only Npc actually produces
             // field 1.
-            if (targetType != IdentifierTypeForBattle.Player)
+            if (targetType != IdentifierTypeForBattle.IdentifierTypeForBattlePlayer)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 // Explicit mapping from enum to wire number (Player 0, Npc 1). An unlisted value
                 // throws.
                 switch (targetType)
                 {
-                    case IdentifierTypeForBattle.Player:
+                    case IdentifierTypeForBattle.IdentifierTypeForBattlePlayer:
                         ProtoWriter.WriteInt32(0, dest);
                         break;
-                    case IdentifierTypeForBattle.Npc:
+                    case IdentifierTypeForBattle.IdentifierTypeForBattleEnemy:
                         ProtoWriter.WriteInt32(1, dest);
                         break;
                     default:
@@ -419,7 +419,7 @@ namespace RealtimeCommunication
             // instance starts with.
             if (targetIdentifier != 0L)
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                 ProtoWriter.WriteInt64(targetIdentifier, dest);
             }
             List<EnchantForBattle> enchants = obj.Enchants;
@@ -442,7 +442,7 @@ namespace RealtimeCommunication
                 // headers, and duplicates are written as given.
                 foreach (long item2 in deleteEnchantIdentifiers)
                 {
-                    ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+                    ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
                     ProtoWriter.WriteInt64(item2, dest);
                 }
             }
@@ -477,10 +477,10 @@ namespace RealtimeCommunication
                             switch (num2)
                             {
                                 case 0:
-                                    targetType = IdentifierTypeForBattle.Player;
+                                    targetType = IdentifierTypeForBattle.IdentifierTypeForBattlePlayer;
                                     break;
                                 case 1:
-                                    targetType = IdentifierTypeForBattle.Npc;
+                                    targetType = IdentifierTypeForBattle.IdentifierTypeForBattleEnemy;
                                     break;
                                 default:
                                     source.ThrowEnumException(typeof(IdentifierTypeForBattle), num2);
@@ -557,7 +557,7 @@ namespace RealtimeCommunication
                                 SubItemToken val3 = ProtoReader.StartSubItem(source);
                                 // Reads varints until the packed block's length is used up. An
                                 // empty block adds nothing.
-                                while (ProtoReader.HasSubValue(WireType.Varint, source))
+                                while (ProtoReader.HasSubValue(WireType.Variant, source))
                                 {
                                     list3.Add(source.ReadInt64());
                                 }

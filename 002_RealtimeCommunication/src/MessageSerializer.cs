@@ -85,18 +85,18 @@ namespace RealtimeCommunication
 
         private static void Write(global::RealtimeCommunication.MessageModels.AddContributedPointAction value, ProtoWriter writer)
         {
-        ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         // Enums written on their own are wrapped as field 1. The header is written before the
         // value is checked, so an unmapped value throws with the header already in the stream.
-        if (value == global::RealtimeCommunication.MessageModels.AddContributedPointAction.Doing) { ProtoWriter.WriteInt32((int)0, writer); }
-        else if (value == global::RealtimeCommunication.MessageModels.AddContributedPointAction.Get) { ProtoWriter.WriteInt32((int)1, writer); }
-        else if (value == global::RealtimeCommunication.MessageModels.AddContributedPointAction.Crash) { ProtoWriter.WriteInt32((int)2, writer); }
-        else if (value == global::RealtimeCommunication.MessageModels.AddContributedPointAction.Lose) { ProtoWriter.WriteInt32((int)3, writer); }
-        else if (value == global::RealtimeCommunication.MessageModels.AddContributedPointAction.FullChargeAttack) { ProtoWriter.WriteInt32((int)4, writer); }
-        else if (value == global::RealtimeCommunication.MessageModels.AddContributedPointAction.TimeupChargeAttack) { ProtoWriter.WriteInt32((int)5, writer); }
-        else if (value == global::RealtimeCommunication.MessageModels.AddContributedPointAction.NoChargeAttack) { ProtoWriter.WriteInt32((int)6, writer); }
-        else if (value == global::RealtimeCommunication.MessageModels.AddContributedPointAction.Avoid) { ProtoWriter.WriteInt32((int)7, writer); }
-        else if (value == global::RealtimeCommunication.MessageModels.AddContributedPointAction.Combo) { ProtoWriter.WriteInt32((int)8, writer); }
+        if (value == global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionAttack) { ProtoWriter.WriteInt32((int)0, writer); }
+        else if (value == global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionHeal) { ProtoWriter.WriteInt32((int)1, writer); }
+        else if (value == global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionBuff) { ProtoWriter.WriteInt32((int)2, writer); }
+        else if (value == global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionDebuff) { ProtoWriter.WriteInt32((int)3, writer); }
+        else if (value == global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionRengeki) { ProtoWriter.WriteInt32((int)4, writer); }
+        else if (value == global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionDataDrain) { ProtoWriter.WriteInt32((int)5, writer); }
+        else if (value == global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionKnockDown) { ProtoWriter.WriteInt32((int)6, writer); }
+        else if (value == global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionBroke) { ProtoWriter.WriteInt32((int)7, writer); }
+        else if (value == global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionFinish) { ProtoWriter.WriteInt32((int)8, writer); }
         else { ProtoWriter.ThrowEnumException(writer, value); }
 
         }
@@ -110,15 +110,15 @@ namespace RealtimeCommunication
                 // Unlisted numbers go to ThrowEnumException; only the listed cases return a mapped
                 // member.
                 default: source.ThrowEnumException(typeof(global::RealtimeCommunication.MessageModels.AddContributedPointAction), num); break;
-                case (int)0: return global::RealtimeCommunication.MessageModels.AddContributedPointAction.Doing;
-                case (int)1: return global::RealtimeCommunication.MessageModels.AddContributedPointAction.Get;
-                case (int)2: return global::RealtimeCommunication.MessageModels.AddContributedPointAction.Crash;
-                case (int)3: return global::RealtimeCommunication.MessageModels.AddContributedPointAction.Lose;
-                case (int)4: return global::RealtimeCommunication.MessageModels.AddContributedPointAction.FullChargeAttack;
-                case (int)5: return global::RealtimeCommunication.MessageModels.AddContributedPointAction.TimeupChargeAttack;
-                case (int)6: return global::RealtimeCommunication.MessageModels.AddContributedPointAction.NoChargeAttack;
-                case (int)7: return global::RealtimeCommunication.MessageModels.AddContributedPointAction.Avoid;
-                case (int)8: return global::RealtimeCommunication.MessageModels.AddContributedPointAction.Combo;
+                case (int)0: return global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionAttack;
+                case (int)1: return global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionHeal;
+                case (int)2: return global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionBuff;
+                case (int)3: return global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionDebuff;
+                case (int)4: return global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionRengeki;
+                case (int)5: return global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionDataDrain;
+                case (int)6: return global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionKnockDown;
+                case (int)7: return global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionBroke;
+                case (int)8: return global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionFinish;
             }
             return value;
         }
@@ -132,58 +132,58 @@ namespace RealtimeCommunication
         // example, UserId 0 produces no bytes, while ContributedPoint 300 produces header byte 16
         // ((2 << 3) | 0 for varint), then 0xAC 0x02.
         if (userId != default(long)) {
-            ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt64(userId, writer);
         }
         long contributedPoint = value.ContributedPoint;
         if (contributedPoint != default(long)) {
-            ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt64(contributedPoint, writer);
         }
         global::RealtimeCommunication.MessageModels.AddContributedPointAction action = value.Action;
         // Doing maps to wire value 0, the enum default, so it is omitted just like a zero number.
         // A reader that sees no field 3 keeps whatever Action the new object starts with.
-        if (action != global::RealtimeCommunication.MessageModels.AddContributedPointAction.Doing)
+        if (action != global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionAttack)
         {
-            ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
         // Every named action has a fixed wire number from 0 to 8. Renumbering one breaks peers
         // that still send the old number. A value outside the list throws, after field header 3
         // has already gone out.
-        if (action == global::RealtimeCommunication.MessageModels.AddContributedPointAction.Doing) { ProtoWriter.WriteInt32((int)0, writer); }
-        else if (action == global::RealtimeCommunication.MessageModels.AddContributedPointAction.Get) { ProtoWriter.WriteInt32((int)1, writer); }
-        else if (action == global::RealtimeCommunication.MessageModels.AddContributedPointAction.Crash) { ProtoWriter.WriteInt32((int)2, writer); }
-        else if (action == global::RealtimeCommunication.MessageModels.AddContributedPointAction.Lose) { ProtoWriter.WriteInt32((int)3, writer); }
-        else if (action == global::RealtimeCommunication.MessageModels.AddContributedPointAction.FullChargeAttack) { ProtoWriter.WriteInt32((int)4, writer); }
-        else if (action == global::RealtimeCommunication.MessageModels.AddContributedPointAction.TimeupChargeAttack) { ProtoWriter.WriteInt32((int)5, writer); }
-        else if (action == global::RealtimeCommunication.MessageModels.AddContributedPointAction.NoChargeAttack) { ProtoWriter.WriteInt32((int)6, writer); }
-        else if (action == global::RealtimeCommunication.MessageModels.AddContributedPointAction.Avoid) { ProtoWriter.WriteInt32((int)7, writer); }
-        else if (action == global::RealtimeCommunication.MessageModels.AddContributedPointAction.Combo) { ProtoWriter.WriteInt32((int)8, writer); }
+        if (action == global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionAttack) { ProtoWriter.WriteInt32((int)0, writer); }
+        else if (action == global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionHeal) { ProtoWriter.WriteInt32((int)1, writer); }
+        else if (action == global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionBuff) { ProtoWriter.WriteInt32((int)2, writer); }
+        else if (action == global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionDebuff) { ProtoWriter.WriteInt32((int)3, writer); }
+        else if (action == global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionRengeki) { ProtoWriter.WriteInt32((int)4, writer); }
+        else if (action == global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionDataDrain) { ProtoWriter.WriteInt32((int)5, writer); }
+        else if (action == global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionKnockDown) { ProtoWriter.WriteInt32((int)6, writer); }
+        else if (action == global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionBroke) { ProtoWriter.WriteInt32((int)7, writer); }
+        else if (action == global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionFinish) { ProtoWriter.WriteInt32((int)8, writer); }
         else { ProtoWriter.ThrowEnumException(writer, action); }
 
         }
         int damage = value.Damage;
         if (damage != default(int)) {
-            ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt32(damage, writer);
         }
         long skillId = value.SkillId;
         if (skillId != default(long)) {
-            ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt64(skillId, writer);
         }
         int comboCount = value.ComboCount;
         if (comboCount != default(int)) {
-            ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt32(comboCount, writer);
         }
         int rengekiCount = value.RengekiCount;
         if (rengekiCount != default(int)) {
-            ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt32(rengekiCount, writer);
         }
         long enemyIdentifier = value.EnemyIdentifier;
         if (enemyIdentifier != default(long)) {
-            ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt64(enemyIdentifier, writer);
         }
         // Fields this code does not know, kept from an earlier read, are written back last. This
@@ -227,15 +227,15 @@ namespace RealtimeCommunication
                         switch (rawAction)
                         {
                             default: source.ThrowEnumException(typeof(global::RealtimeCommunication.MessageModels.AddContributedPointAction), rawAction); break;
-                            case (int)0: val = global::RealtimeCommunication.MessageModels.AddContributedPointAction.Doing; break;
-                            case (int)1: val = global::RealtimeCommunication.MessageModels.AddContributedPointAction.Get; break;
-                            case (int)2: val = global::RealtimeCommunication.MessageModels.AddContributedPointAction.Crash; break;
-                            case (int)3: val = global::RealtimeCommunication.MessageModels.AddContributedPointAction.Lose; break;
-                            case (int)4: val = global::RealtimeCommunication.MessageModels.AddContributedPointAction.FullChargeAttack; break;
-                            case (int)5: val = global::RealtimeCommunication.MessageModels.AddContributedPointAction.TimeupChargeAttack; break;
-                            case (int)6: val = global::RealtimeCommunication.MessageModels.AddContributedPointAction.NoChargeAttack; break;
-                            case (int)7: val = global::RealtimeCommunication.MessageModels.AddContributedPointAction.Avoid; break;
-                            case (int)8: val = global::RealtimeCommunication.MessageModels.AddContributedPointAction.Combo; break;
+                            case (int)0: val = global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionAttack; break;
+                            case (int)1: val = global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionHeal; break;
+                            case (int)2: val = global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionBuff; break;
+                            case (int)3: val = global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionDebuff; break;
+                            case (int)4: val = global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionRengeki; break;
+                            case (int)5: val = global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionDataDrain; break;
+                            case (int)6: val = global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionKnockDown; break;
+                            case (int)7: val = global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionBroke; break;
+                            case (int)8: val = global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionFinish; break;
                         }
                         value.Action = val;
                         break;
@@ -300,7 +300,7 @@ namespace RealtimeCommunication
         if (value.GetType() != typeof(global::RealtimeCommunication.MessageModels.AddDataDrainGaugeForBattle)) { global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::RealtimeCommunication.MessageModels.AddDataDrainGaugeForBattle), value.GetType()); }
         long userId = value.UserId;
         if (userId != default(long)) {
-            ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt64(userId, writer);
         }
         int dataDrainGauge = value.DataDrainGauge;
@@ -310,7 +310,7 @@ namespace RealtimeCommunication
         // hold.
         if (dataDrainGauge != (int)1)
         {
-            ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt32(dataDrainGauge, writer);
         }
         // Unknown fields kept from reading are re-emitted after the known ones.
@@ -361,12 +361,12 @@ namespace RealtimeCommunication
         long characterFormId = value.CharacterFormId;
         // An id of 0 and a level of 0 are omitted on the wire.
         if (characterFormId != default(long)) {
-            ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt64(characterFormId, writer);
         }
         int level = value.Level;
         if (level != default(int)) {
-            ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt32(level, writer);
         }
         int position = value.Position;
@@ -374,7 +374,7 @@ namespace RealtimeCommunication
         // Position of 0 is sent explicitly.
         if (position != (int)1)
         {
-            ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt32(position, writer);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, writer);
@@ -425,12 +425,12 @@ namespace RealtimeCommunication
 
         private static void Write(global::RealtimeCommunication.MessageModels.ChatCategoryForBattle value, ProtoWriter writer)
         {
-        ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         // Chat categories for battle use wire numbers 0 to 2. Reordering the members on either
         // side changes the meaning of messages already in flight.
-        if (value == global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.All) { ProtoWriter.WriteInt32((int)0, writer); }
-        else if (value == global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.Team) { ProtoWriter.WriteInt32((int)1, writer); }
-        else if (value == global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.Spectator) { ProtoWriter.WriteInt32((int)2, writer); }
+        if (value == global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.ChatCategoryForBattleSystem) { ProtoWriter.WriteInt32((int)0, writer); }
+        else if (value == global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.ChatCategoryForBattlePlayer) { ProtoWriter.WriteInt32((int)1, writer); }
+        else if (value == global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.ChatCategoryForBattleHitokoto) { ProtoWriter.WriteInt32((int)2, writer); }
         else { ProtoWriter.ThrowEnumException(writer, value); }
 
         }
@@ -440,18 +440,18 @@ namespace RealtimeCommunication
             switch (num)
             {
                 default: source.ThrowEnumException(typeof(global::RealtimeCommunication.MessageModels.ChatCategoryForBattle), num); break;
-                case (int)0: return global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.All;
-                case (int)1: return global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.Team;
-                case (int)2: return global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.Spectator;
+                case (int)0: return global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.ChatCategoryForBattleSystem;
+                case (int)1: return global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.ChatCategoryForBattlePlayer;
+                case (int)2: return global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.ChatCategoryForBattleHitokoto;
             }
             return value;
         }
         private static void Write(global::RealtimeCommunication.MessageModels.ChatCategoryForTown value, ProtoWriter writer)
         {
-        ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         // Town chat has only two categories, 0 and 1. Any other value throws when written.
-        if (value == global::RealtimeCommunication.MessageModels.ChatCategoryForTown.World) { ProtoWriter.WriteInt32((int)0, writer); }
-        else if (value == global::RealtimeCommunication.MessageModels.ChatCategoryForTown.Yell) { ProtoWriter.WriteInt32((int)1, writer); }
+        if (value == global::RealtimeCommunication.MessageModels.ChatCategoryForTown.ChatCategoryForTownInTown) { ProtoWriter.WriteInt32((int)0, writer); }
+        else if (value == global::RealtimeCommunication.MessageModels.ChatCategoryForTown.ChatCategoryForTownHitokoto) { ProtoWriter.WriteInt32((int)1, writer); }
         else { ProtoWriter.ThrowEnumException(writer, value); }
 
         }
@@ -462,8 +462,8 @@ namespace RealtimeCommunication
             {
                 // Numbers other than 0 and 1 are rejected on read, the same as on write.
                 default: source.ThrowEnumException(typeof(global::RealtimeCommunication.MessageModels.ChatCategoryForTown), num); break;
-                case (int)0: return global::RealtimeCommunication.MessageModels.ChatCategoryForTown.World;
-                case (int)1: return global::RealtimeCommunication.MessageModels.ChatCategoryForTown.Yell;
+                case (int)0: return global::RealtimeCommunication.MessageModels.ChatCategoryForTown.ChatCategoryForTownInTown;
+                case (int)1: return global::RealtimeCommunication.MessageModels.ChatCategoryForTown.ChatCategoryForTownHitokoto;
             }
             return value;
         }
@@ -477,25 +477,25 @@ namespace RealtimeCommunication
         // still written, as header byte 8 followed by byte 0.
         if (stampId != (long)-1)
         {
-            ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt64(stampId, writer);
         }
         long symbolId = value.SymbolId;
         if (symbolId != (long)-1)
         {
-            ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt64(symbolId, writer);
         }
         long arenaSeasonId = value.ArenaSeasonId;
         if (arenaSeasonId != (long)-1)
         {
-            ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt64(arenaSeasonId, writer);
         }
         long arenaHistoryId = value.ArenaHistoryId;
         if (arenaHistoryId != (long)-1)
         {
-            ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
             ProtoWriter.WriteInt64(arenaHistoryId, writer);
         }
         // Extension data goes last, after all known fields.

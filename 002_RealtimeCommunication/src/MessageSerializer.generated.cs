@@ -227,11 +227,11 @@ namespace RealtimeCommunication {
                     global::ProtoBuf.ProtoWriter.WriteInt32(0, b);
                 }
                 else {
-                    if ((val1 == global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.Team)) {
+                    if ((val1 == global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.ChatCategoryForBattlePlayer)) {
                         global::ProtoBuf.ProtoWriter.WriteInt32(1, b);
                     }
                     else {
-                        if ((val1 == global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.Squad)) {
+                        if ((val1 == global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.ChatCategoryForBattleHitokoto)) {
                             global::ProtoBuf.ProtoWriter.WriteInt32(2, b);
                         }
                         else {
@@ -286,15 +286,15 @@ namespace RealtimeCommunication {
                     global::RealtimeCommunication.MessageModels.ChatCategoryForBattle val = default(global::RealtimeCommunication.MessageModels.ChatCategoryForBattle);
                     int num1 = b.ReadInt32();
                     if ((num1 == 0)) {
-                        val = global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.Public;
+                        val = global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.ChatCategoryForBattleSystem;
                     }
                     else {
                         if ((num1 == 1)) {
-                            val = global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.Team;
+                            val = global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.ChatCategoryForBattlePlayer;
                         }
                         else {
                             if ((num1 == 2)) {
-                                val = global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.Squad;
+                                val = global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.ChatCategoryForBattleHitokoto;
                             }
                             else {
                                 // Battle categories accept only wire values 0, 1 and 2. Anything
@@ -376,7 +376,7 @@ namespace RealtimeCommunication {
             // Town category is skipped when it equals Neighbor, not when it is zero, so Neighbor
             // is the default on the wire. Neighbor writes as 1 and World as 0, so a World category
             // is always written explicitly as field 1 with value 0.
-            if ((val != global::RealtimeCommunication.MessageModels.ChatCategoryForTown.Neighbor)) {
+            if ((val != global::RealtimeCommunication.MessageModels.ChatCategoryForTown.ChatCategoryForTownHitokoto)) {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
                 global::RealtimeCommunication.MessageModels.ChatCategoryForTown val1 = val;
                 // World is enum value 0 and is written as wire value 0. This branch runs only
@@ -385,7 +385,7 @@ namespace RealtimeCommunication {
                     global::ProtoBuf.ProtoWriter.WriteInt32(0, b);
                 }
                 else {
-                    if ((val1 == global::RealtimeCommunication.MessageModels.ChatCategoryForTown.Neighbor)) {
+                    if ((val1 == global::RealtimeCommunication.MessageModels.ChatCategoryForTown.ChatCategoryForTownHitokoto)) {
                         global::ProtoBuf.ProtoWriter.WriteInt32(1, b);
                     }
                     else {
@@ -468,11 +468,11 @@ namespace RealtimeCommunication {
                     // no field 1 leaves Category at whatever the constructor set, so a matching
                     // default is needed for Neighbor to round-trip.
                     if ((num1 == 0)) {
-                        val = global::RealtimeCommunication.MessageModels.ChatCategoryForTown.World;
+                        val = global::RealtimeCommunication.MessageModels.ChatCategoryForTown.ChatCategoryForTownInTown;
                     }
                     else {
                         if ((num1 == 1)) {
-                            val = global::RealtimeCommunication.MessageModels.ChatCategoryForTown.Neighbor;
+                            val = global::RealtimeCommunication.MessageModels.ChatCategoryForTown.ChatCategoryForTownHitokoto;
                         }
                         else {
                             // Any wire value other than 0 or 1 makes ThrowEnumException throw.
@@ -601,95 +601,95 @@ namespace RealtimeCommunication {
                     global::ProtoBuf.ProtoWriter.WriteInt32(0, b);
                 }
                 else {
-                    if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.Authenticate)) {
+                    if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeSendPrivateChat)) {
                         global::ProtoBuf.ProtoWriter.WriteInt32(1, b);
                     }
                     else {
-                        if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.KeepAlive)) {
+                        if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeSendPublicChat)) {
                             global::ProtoBuf.ProtoWriter.WriteInt32(2, b);
                         }
                         else {
-                            if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.UpdateUserDataForTown)) {
+                            if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeUpdateUserDataForTown)) {
                                 global::ProtoBuf.ProtoWriter.WriteInt32(5, b);
                             }
                             else {
-                                if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.UpdateUserMoveForTown)) {
+                                if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeUpdateUserMoveForTown)) {
                                     global::ProtoBuf.ProtoWriter.WriteInt32(6, b);
                                 }
                                 else {
-                                    if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.UpdateUserPoseForTown)) {
+                                    if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeInitialUpdateForTown)) {
                                         global::ProtoBuf.ProtoWriter.WriteInt32(7, b);
                                     }
                                     else {
-                                        if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.UpdateUserDataForBattle)) {
+                                        if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeUpdateChatMessage)) {
                                             global::ProtoBuf.ProtoWriter.WriteInt32(8, b);
                                         }
                                         else {
-                                            if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.UpdateUserMoveForBattle)) {
+                                            if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeCreateRoom)) {
                                                 global::ProtoBuf.ProtoWriter.WriteInt32(9, b);
                                             }
                                             else {
-                                                if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.UpdateUserPoseForBattle)) {
+                                                if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeJoinRoom)) {
                                                     global::ProtoBuf.ProtoWriter.WriteInt32(10, b);
                                                 }
                                                 else {
-                                                    if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.UpdateUserAttack)) {
+                                                    if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeDamage)) {
                                                         global::ProtoBuf.ProtoWriter.WriteInt32(11, b);
                                                     }
                                                     else {
-                                                        if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.UpdateStamina)) {
+                                                        if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeDoDataDrain)) {
                                                             global::ProtoBuf.ProtoWriter.WriteInt32(16, b);
                                                         }
                                                         else {
-                                                            if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.UpdateCarry)) {
+                                                            if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeUpdateEnchant)) {
                                                                 global::ProtoBuf.ProtoWriter.WriteInt32(19, b);
                                                             }
                                                             else {
-                                                                if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.UpdateEquip)) {
+                                                                if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeDataDrainDamage)) {
                                                                     global::ProtoBuf.ProtoWriter.WriteInt32(20, b);
                                                                 }
                                                                 else {
-                                                                    if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.UpdateTrigger)) {
+                                                                    if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeAddDataDrainGauge)) {
                                                                         global::ProtoBuf.ProtoWriter.WriteInt32(21, b);
                                                                     }
                                                                     else {
-                                                                        if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.UpdateCharge)) {
+                                                                        if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeAddContributedPoint)) {
                                                                             global::ProtoBuf.ProtoWriter.WriteInt32(22, b);
                                                                         }
                                                                         else {
-                                                                            if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.UpdateFire)) {
+                                                                            if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeToBattle)) {
                                                                                 global::ProtoBuf.ProtoWriter.WriteInt32(23, b);
                                                                             }
                                                                             else {
-                                                                                if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.UpdateInformation)) {
+                                                                                if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeBattleReady)) {
                                                                                     global::ProtoBuf.ProtoWriter.WriteInt32(24, b);
                                                                                 }
                                                                                 else {
-                                                                                    if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.SendPrivateChat)) {
+                                                                                    if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeBattleDied)) {
                                                                                         global::ProtoBuf.ProtoWriter.WriteInt32(25, b);
                                                                                     }
                                                                                     else {
-                                                                                        if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.SendPublicChatToTown)) {
+                                                                                        if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeBattleRevived)) {
                                                                                             global::ProtoBuf.ProtoWriter.WriteInt32(26, b);
                                                                                         }
                                                                                         else {
-                                                                                            if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.SendPublicChatToBattle)) {
+                                                                                            if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeBattleGiveUp)) {
                                                                                                 global::ProtoBuf.ProtoWriter.WriteInt32(27, b);
                                                                                             }
                                                                                             else {
-                                                                                                if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.SendFriendChatToBattle)) {
+                                                                                                if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeUpdateConnection)) {
                                                                                                     global::ProtoBuf.ProtoWriter.WriteInt32(28, b);
                                                                                                 }
                                                                                                 else {
-                                                                                                    if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.SendChatToClub)) {
+                                                                                                    if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeHeartbeat)) {
                                                                                                         global::ProtoBuf.ProtoWriter.WriteInt32(29, b);
                                                                                                     }
                                                                                                     else {
-                                                                                                        if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.SendFriendChatToTown)) {
+                                                                                                        if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeLongLost)) {
                                                                                                             global::ProtoBuf.ProtoWriter.WriteInt32(30, b);
                                                                                                         }
                                                                                                         else {
-                                                                                                            if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.GetAdminAction)) {
+                                                                                                            if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeBattleWin)) {
                                                                                                                 global::ProtoBuf.ProtoWriter.WriteInt32(31, b);
                                                                                                             }
                                                                                                             else {
