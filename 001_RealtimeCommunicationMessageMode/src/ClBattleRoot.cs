@@ -117,10 +117,14 @@ namespace RealtimeCommunication.MessageModels
       get { return _AddContributedPoint; }
       set { _AddContributedPoint = value; }
     }
-    /// <summary>
-    /// The payload tags jump from 25 to 27. Reusing tag 26 for a new payload must keep its meaning
-    /// consistent with every peer.
-    /// </summary>
+    private ClDoDataDrain _DoDataDrain = null;
+    [global::ProtoBuf.ProtoMember(26, IsRequired = false, Name=@"DoDataDrain", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public ClDoDataDrain DoDataDrain
+    {
+      get { return _DoDataDrain; }
+      set { _DoDataDrain = value; }
+    }
     private ClLongLost _LongLost = null;
     [global::ProtoBuf.ProtoMember(27, IsRequired = false, Name=@"LongLost", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(null)]

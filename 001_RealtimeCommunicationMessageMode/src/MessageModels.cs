@@ -6,8 +6,8 @@ using ProtoBuf;
 namespace RealtimeCommunication.MessageModels {
     /// <summary>
     /// The numeric values are what is sent on the wire; the enum names are not. Values already in
-    /// use must never change. The gaps (3, 4, 12 to 15, 17, 18) mean a received code may not map to
-    /// a member here.
+    /// use must never change. The gaps (3, 4, 12 to 15) mean a received code may not map to a member
+    /// here.
     /// </summary>
     [ProtoContract(Name = "ClTypeCode")]
     public enum ClTypeCode {
@@ -37,6 +37,10 @@ namespace RealtimeCommunication.MessageModels {
         ClTypeCodeDamage = 11,
         [ProtoEnum(Name = "ClTypeCodeDoDataDrain", Value = 16)]
         ClTypeCodeDoDataDrain = 16,
+        [ProtoEnum(Name = "ClTypeCodeDoDataDrainByCurrency", Value = 17)]
+        ClTypeCodeDoDataDrainByCurrency = 17,
+        [ProtoEnum(Name = "ClTypeCodeNotEndChargeDataDrain", Value = 18)]
+        ClTypeCodeNotEndChargeDataDrain = 18,
         [ProtoEnum(Name = "ClTypeCodeUpdateEnchant", Value = 19)]
         ClTypeCodeUpdateEnchant = 19,
         [ProtoEnum(Name = "ClTypeCodeDataDrainDamage", Value = 20)]

@@ -163,10 +163,24 @@ namespace RealtimeCommunication.MessageModels
             set { _Damage = value; }
         }
 
-        /// <summary>
-        /// Numbers 26, 27 and 36 are not used in this class; assigning them to new payloads can
-        /// clash with peers that still use them.
-        /// </summary>
+        private SvChargedDataDrainForBattle _ChargedDataDrain = null;
+        [ProtoMember(26, IsRequired = false, Name = @"ChargedDataDrain", DataFormat = DataFormat.Default)]
+        [DefaultValue(null)]
+        public SvChargedDataDrainForBattle ChargedDataDrain
+        {
+            get { return _ChargedDataDrain; }
+            set { _ChargedDataDrain = value; }
+        }
+
+        private SvInvokeDataDrainForBattle _InvokeDataDrain = null;
+        [ProtoMember(27, IsRequired = false, Name = @"InvokeDataDrain", DataFormat = DataFormat.Default)]
+        [DefaultValue(null)]
+        public SvInvokeDataDrainForBattle InvokeDataDrain
+        {
+            get { return _InvokeDataDrain; }
+            set { _InvokeDataDrain = value; }
+        }
+
         private UpdateEnchantForBattle _UpdateEnchant = null;
         [ProtoMember(28, IsRequired = false, Name = @"UpdateEnchant", DataFormat = DataFormat.Default)]
         [DefaultValue(null)]
@@ -240,6 +254,15 @@ namespace RealtimeCommunication.MessageModels
         {
             get { return _DataDrainDamage; }
             set { _DataDrainDamage = value; }
+        }
+
+        private SvNotEndChargeDataDrain _NotEndChargeDataDrain = null;
+        [ProtoMember(36, IsRequired = false, Name = @"NotEndChargeDataDrain", DataFormat = DataFormat.Default)]
+        [DefaultValue(null)]
+        public SvNotEndChargeDataDrain NotEndChargeDataDrain
+        {
+            get { return _NotEndChargeDataDrain; }
+            set { _NotEndChargeDataDrain = value; }
         }
 
         private SvDoDataDrain _DoDataDrain = null;

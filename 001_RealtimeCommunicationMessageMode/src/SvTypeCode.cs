@@ -123,6 +123,24 @@ namespace RealtimeCommunication.MessageModels
         SvTypeCodeDataDrainDamage = 22,
 
         /// <summary>
+        /// データドレインのチャージ通知
+        /// </summary>
+        [ProtoEnum(Name = @"SvTypeCodeChargedDataDrain", Value = 23)]
+        SvTypeCodeChargedDataDrain = 23,
+
+        /// <summary>
+        /// データドレイン発動
+        /// </summary>
+        [ProtoEnum(Name = @"SvTypeCodeInvokeDataDrain", Value = 24)]
+        SvTypeCodeInvokeDataDrain = 24,
+
+        /// <summary>
+        /// データドレインのチャージ未完了
+        /// </summary>
+        [ProtoEnum(Name = @"SvTypeCodeNotEndChargeDataDrain", Value = 25)]
+        SvTypeCodeNotEndChargeDataDrain = 25,
+
+        /// <summary>
         /// エンチャント情報のアップデート通知
         /// </summary>
         [ProtoEnum(Name = @"SvTypeCodeUpdateEnchant", Value = 26)]

@@ -282,6 +282,12 @@ namespace RealtimeCommunication {
                     case global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeDoDataDrain:
                         global::ProtoBuf.ProtoWriter.WriteInt32(16, dest);
                         break;
+                    case global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeDoDataDrainByCurrency:
+                        global::ProtoBuf.ProtoWriter.WriteInt32(17, dest);
+                        break;
+                    case global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeNotEndChargeDataDrain:
+                        global::ProtoBuf.ProtoWriter.WriteInt32(18, dest);
+                        break;
                     case global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeUpdateEnchant:
                         global::ProtoBuf.ProtoWriter.WriteInt32(19, dest);
                         break;
@@ -415,8 +421,14 @@ namespace RealtimeCommunication {
                 global::RealtimeCommunication.MessageSerializer.Write(addContributedPoint, dest);
                 global::ProtoBuf.ProtoWriter.EndSubItem(token10, dest);
             }
-            // Field 26 is never written here even though RoomOut has a type code, so a RoomOut
-            // message carries only its type.
+            global::RealtimeCommunication.MessageModels.ClDoDataDrain doDataDrain = obj.DoDataDrain;
+            if (doDataDrain != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(26, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token13 = global::ProtoBuf.ProtoWriter.StartSubItem(doDataDrain, dest);
+                global::RealtimeCommunication.MessageSerializer.Write(doDataDrain, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token13, dest);
+            }
             global::RealtimeCommunication.MessageModels.ClLongLost longLost = obj.LongLost;
             if (longLost != null)
             {

@@ -9,8 +9,8 @@ namespace RealtimeCommunication
 	{
 		/// <summary>
 		/// Reads a battle envelope. The payload for each message kind sits in its own field from 16
-		/// to 28, apart from 26, with the type code in field 1. Any field number without a case, 26
-		/// included, is kept as extension data and is not rejected.
+		/// to 28, with the type code in field 1. Any field number without a case is kept as
+		/// extension data and is not rejected.
 		/// </summary>
 		private static global::RealtimeCommunication.MessageModels.ClBattleRoot Read(global::RealtimeCommunication.MessageModels.ClBattleRoot instance, ProtoBuf.ProtoReader source)
 		{
@@ -29,8 +29,8 @@ namespace RealtimeCommunication
 						if (instance == null) { instance = new global::RealtimeCommunication.MessageModels.ClBattleRoot(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
 							{
 								int typeValue = source.ReadInt32();
-								// Only these numeric codes are accepted. Codes 3, 4, 12 to 15, 17
-								// and 18 are skipped, so a sender using them makes
+								// Only these numeric codes are accepted. Codes 3, 4 and 12 to 15
+								// are skipped, so a sender using them makes
 								// ThrowEnumException fail the whole message instead of leaving
 								// Type unset.
 								switch (typeValue)
@@ -46,6 +46,8 @@ namespace RealtimeCommunication
 									case 10:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeJoinRoom; break;
 									case 11:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeDamage; break;
 									case 16:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeDoDataDrain; break;
+									case 17:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeDoDataDrainByCurrency; break;
+									case 18:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeNotEndChargeDataDrain; break;
 									case 19:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeUpdateEnchant; break;
 									case 20:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeDataDrainDamage; break;
 									case 21:	instance.Type = global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeAddDataDrainGauge; break;
@@ -139,6 +141,13 @@ namespace RealtimeCommunication
 						global::RealtimeCommunication.MessageModels.AddContributedPointForBattle addContributedPoint = Read(instance.AddContributedPoint, source);
 						ProtoBuf.ProtoReader.EndSubItem(token, source);
 						if (addContributedPoint != null) instance.AddContributedPoint = addContributedPoint;
+						continue;
+					case 26:
+						if (instance == null) { instance = new global::RealtimeCommunication.MessageModels.ClBattleRoot(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+						token = ProtoBuf.ProtoReader.StartSubItem(source);
+						global::RealtimeCommunication.MessageModels.ClDoDataDrain doDataDrain = Read(instance.DoDataDrain, source);
+						ProtoBuf.ProtoReader.EndSubItem(token, source);
+						if (doDataDrain != null) instance.DoDataDrain = doDataDrain;
 						continue;
 					case 27:
 						if (instance == null) { instance = new global::RealtimeCommunication.MessageModels.ClBattleRoot(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
@@ -335,6 +344,62 @@ namespace RealtimeCommunication
 			if(instance == null)
 			{
 				instance = new global::RealtimeCommunication.MessageModels.ClCreateRoomForBattle();
+				ProtoBuf.ProtoReader.NoteObject(instance, source);
+			}
+			return instance;
+
+		}
+
+
+
+
+		/// <summary>
+		/// Writes a data drain request: the acceptance window in seconds as a fixed 4-byte float
+		/// in field 1, left out when it is zero.
+		/// </summary>
+		private static void Write(global::RealtimeCommunication.MessageModels.ClDoDataDrain instance,ProtoBuf.ProtoWriter dest)
+		{
+			if(instance.GetType()!=typeof(global::RealtimeCommunication.MessageModels.ClDoDataDrain)) { TypeModel.ThrowUnexpectedSubtype(typeof(global::RealtimeCommunication.MessageModels.ClDoDataDrain), instance.GetType()); }
+			float secondsForAcceptance = instance.SecondsForAcceptance;
+			if(secondsForAcceptance != 0.0f)
+			{
+				ProtoWriter.WriteFieldHeader(1, WireType.Fixed32, dest);
+				ProtoWriter.WriteSingle(secondsForAcceptance, dest);
+			}
+			ProtoBuf.ProtoWriter.AppendExtensionData(instance,dest);
+		}
+
+
+
+
+		/// <summary>
+		/// Reads a data drain request. A missing field 1 leaves the current value in place.
+		/// </summary>
+		private static global::RealtimeCommunication.MessageModels.ClDoDataDrain Read(global::RealtimeCommunication.MessageModels.ClDoDataDrain instance, ProtoBuf.ProtoReader source)
+		{
+			int fieldNumber;
+			while ((fieldNumber = source.ReadFieldHeader()) > 0)
+			{
+				switch (fieldNumber)
+				{
+					case 1:
+						if (instance == null) { instance = new global::RealtimeCommunication.MessageModels.ClDoDataDrain(); ProtoBuf.ProtoReader.NoteObject(instance, source); }
+						float secondsForAcceptance = source.ReadSingle();
+						instance.SecondsForAcceptance = secondsForAcceptance;
+						continue;
+					default:
+						if(instance == null)
+						{
+							instance = new global::RealtimeCommunication.MessageModels.ClDoDataDrain();
+							ProtoBuf.ProtoReader.NoteObject(instance, source);
+						}
+						source.AppendExtensionData(instance);
+						continue;
+				}
+			}
+			if(instance == null)
+			{
+				instance = new global::RealtimeCommunication.MessageModels.ClDoDataDrain();
 				ProtoBuf.ProtoReader.NoteObject(instance, source);
 			}
 			return instance;

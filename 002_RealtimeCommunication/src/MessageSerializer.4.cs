@@ -129,8 +129,8 @@ namespace RealtimeCommunication {
         }
 
         /// <summary>
-        /// The wire numbers are fixed per member and are not contiguous: 3, 4, 12 to 15, 17 and 18
-        /// have no member. Example: CL_SEND_KEY is written as 0x08 0x1E, the field-1 header
+        /// The wire numbers are fixed per member and are not contiguous: 3, 4 and 12 to 15 have no
+        /// member. Example: CL_SEND_KEY is written as 0x08 0x1E, the field-1 header
         /// followed by 30. Renumbering a member changes the bytes that peers receive.
         /// </summary>
         private static void Write(ClTypeCode a, ProtoWriter b) {
@@ -160,6 +160,10 @@ namespace RealtimeCommunication {
                 ProtoWriter.WriteInt32(11, b);
             } else if (a == ClTypeCode.ClTypeCodeDoDataDrain) {
                 ProtoWriter.WriteInt32(16, b);
+            } else if (a == ClTypeCode.ClTypeCodeDoDataDrainByCurrency) {
+                ProtoWriter.WriteInt32(17, b);
+            } else if (a == ClTypeCode.ClTypeCodeNotEndChargeDataDrain) {
+                ProtoWriter.WriteInt32(18, b);
             } else if (a == ClTypeCode.ClTypeCodeUpdateEnchant) {
                 ProtoWriter.WriteInt32(19, b);
             } else if (a == ClTypeCode.ClTypeCodeDataDrainDamage) {
@@ -220,6 +224,10 @@ namespace RealtimeCommunication {
                 result = ClTypeCode.ClTypeCodeDamage;
             } else if (num == 16) {
                 result = ClTypeCode.ClTypeCodeDoDataDrain;
+            } else if (num == 17) {
+                result = ClTypeCode.ClTypeCodeDoDataDrainByCurrency;
+            } else if (num == 18) {
+                result = ClTypeCode.ClTypeCodeNotEndChargeDataDrain;
             } else if (num == 19) {
                 result = ClTypeCode.ClTypeCodeUpdateEnchant;
             } else if (num == 20) {

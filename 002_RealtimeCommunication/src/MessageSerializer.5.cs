@@ -630,6 +630,22 @@ namespace RealtimeCommunication
                 Write(damage, dest);
                 global::ProtoBuf.ProtoWriter.EndSubItem(token25, dest);
             }
+            global::RealtimeCommunication.MessageModels.SvChargedDataDrainForBattle chargedDataDrain = obj.ChargedDataDrain;
+            if (chargedDataDrain != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(26, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token26 = global::ProtoBuf.ProtoWriter.StartSubItem(chargedDataDrain, dest);
+                Write(chargedDataDrain, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token26, dest);
+            }
+            global::RealtimeCommunication.MessageModels.SvInvokeDataDrainForBattle invokeDataDrain = obj.InvokeDataDrain;
+            if (invokeDataDrain != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(27, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token27 = global::ProtoBuf.ProtoWriter.StartSubItem(invokeDataDrain, dest);
+                Write(invokeDataDrain, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token27, dest);
+            }
             global::RealtimeCommunication.MessageModels.UpdateEnchantForBattle updateEnchant = obj.UpdateEnchant;
             if (updateEnchant != null)
             {
@@ -693,6 +709,14 @@ namespace RealtimeCommunication
                 global::ProtoBuf.SubItemToken token35 = global::ProtoBuf.ProtoWriter.StartSubItem(dataDrainDamage, dest);
                 Write(dataDrainDamage, dest);
                 global::ProtoBuf.ProtoWriter.EndSubItem(token35, dest);
+            }
+            global::RealtimeCommunication.MessageModels.SvNotEndChargeDataDrain notEndChargeDataDrain = obj.NotEndChargeDataDrain;
+            if (notEndChargeDataDrain != null)
+            {
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(36, global::ProtoBuf.WireType.String, dest);
+                global::ProtoBuf.SubItemToken token36 = global::ProtoBuf.ProtoWriter.StartSubItem(notEndChargeDataDrain, dest);
+                Write(notEndChargeDataDrain, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token36, dest);
             }
             global::RealtimeCommunication.MessageModels.SvDoDataDrain doDataDrain = obj.DoDataDrain;
             if (doDataDrain != null)

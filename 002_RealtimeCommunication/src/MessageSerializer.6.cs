@@ -212,8 +212,24 @@ namespace RealtimeCommunication
                         global::RealtimeCommunication.MessageModels.DamageForBattle tmp47 = tmp46;
                         if (tmp47 != null) value.Damage = tmp47;
                         break;
-                    // Field numbers with no case, such as 26, 27 and 36, fall through to the
-                    // default branch and are kept as extension data.
+                    case 26:
+                        if (value == null) { value = new global::RealtimeCommunication.MessageModels.SvBattleRoot(); ProtoReader.NoteObject(value, source); }
+                        global::RealtimeCommunication.MessageModels.SvChargedDataDrainForBattle tmp92 = value.ChargedDataDrain;
+                        SubItemToken tmp93 = ProtoReader.StartSubItem(source);
+                        global::RealtimeCommunication.MessageModels.SvChargedDataDrainForBattle tmp94 = Read(tmp92, source);
+                        ProtoReader.EndSubItem(tmp93, source);
+                        global::RealtimeCommunication.MessageModels.SvChargedDataDrainForBattle tmp95 = tmp94;
+                        if (tmp95 != null) value.ChargedDataDrain = tmp95;
+                        break;
+                    case 27:
+                        if (value == null) { value = new global::RealtimeCommunication.MessageModels.SvBattleRoot(); ProtoReader.NoteObject(value, source); }
+                        global::RealtimeCommunication.MessageModels.SvInvokeDataDrainForBattle tmp96 = value.InvokeDataDrain;
+                        SubItemToken tmp97 = ProtoReader.StartSubItem(source);
+                        global::RealtimeCommunication.MessageModels.SvInvokeDataDrainForBattle tmp98 = Read(tmp96, source);
+                        ProtoReader.EndSubItem(tmp97, source);
+                        global::RealtimeCommunication.MessageModels.SvInvokeDataDrainForBattle tmp99 = tmp98;
+                        if (tmp99 != null) value.InvokeDataDrain = tmp99;
+                        break;
                     case 28:
                         if (value == null) { value = new global::RealtimeCommunication.MessageModels.SvBattleRoot(); ProtoReader.NoteObject(value, source); }
                         global::RealtimeCommunication.MessageModels.UpdateEnchantForBattle tmp48 = value.UpdateEnchant;
@@ -285,6 +301,15 @@ namespace RealtimeCommunication
                         ProtoReader.EndSubItem(tmp77, source);
                         global::RealtimeCommunication.MessageModels.DataDrainDamage tmp79 = tmp78;
                         if (tmp79 != null) value.DataDrainDamage = tmp79;
+                        break;
+                    case 36:
+                        if (value == null) { value = new global::RealtimeCommunication.MessageModels.SvBattleRoot(); ProtoReader.NoteObject(value, source); }
+                        global::RealtimeCommunication.MessageModels.SvNotEndChargeDataDrain tmp100 = value.NotEndChargeDataDrain;
+                        SubItemToken tmp101 = ProtoReader.StartSubItem(source);
+                        global::RealtimeCommunication.MessageModels.SvNotEndChargeDataDrain tmp102 = Read(tmp100, source);
+                        ProtoReader.EndSubItem(tmp101, source);
+                        global::RealtimeCommunication.MessageModels.SvNotEndChargeDataDrain tmp103 = tmp102;
+                        if (tmp103 != null) value.NotEndChargeDataDrain = tmp103;
                         break;
                     case 37:
                         if (value == null) { value = new global::RealtimeCommunication.MessageModels.SvBattleRoot(); ProtoReader.NoteObject(value, source); }
@@ -395,6 +420,89 @@ namespace RealtimeCommunication
             // Empty input returns a new SvBattleWin with UserId 0 and BattleTimeInSeconds 0, never
             // null.
             if (value == null) { value = new global::RealtimeCommunication.MessageModels.SvBattleWin(); ProtoReader.NoteObject(value, source); }
+            return value;
+        }
+        /// <summary>
+        /// Writes SvChargedDataDrainForBattle: each user id unpacked under field 1, then the two
+        /// times as doubles in fields 2 and 3 when they are not zero, then any preserved unknown
+        /// fields.
+        /// </summary>
+        private static void Write(global::RealtimeCommunication.MessageModels.SvChargedDataDrainForBattle value, ProtoWriter dest)
+        {
+            if (value.GetType() != typeof(global::RealtimeCommunication.MessageModels.SvChargedDataDrainForBattle))
+            {
+                TypeModel.ThrowUnexpectedSubtype(typeof(global::RealtimeCommunication.MessageModels.SvChargedDataDrainForBattle), value.GetType());
+            }
+            global::System.Collections.Generic.List<long> tmp0 = value.UserIds;
+            if (tmp0 != null)
+            {
+                foreach (long tmp1 in tmp0)
+                {
+                    ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+                    ProtoWriter.WriteInt64(tmp1, dest);
+                }
+            }
+            double tmp2 = value.NowDateTime;
+            if (tmp2 != 0d)
+            {
+                ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Fixed64, dest);
+                ProtoWriter.WriteDouble(tmp2, dest);
+            }
+            double tmp3 = value.EndDateTime;
+            if (tmp3 != 0d)
+            {
+                ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Fixed64, dest);
+                ProtoWriter.WriteDouble(tmp3, dest);
+            }
+            ProtoWriter.AppendExtensionData(value, dest);
+        }
+        /// <summary>
+        /// Reads one SvChargedDataDrainForBattle into value, creating it when value is null. User
+        /// ids are appended to the read-only list, in packed or unpacked form.
+        /// </summary>
+        private static global::RealtimeCommunication.MessageModels.SvChargedDataDrainForBattle Read(global::RealtimeCommunication.MessageModels.SvChargedDataDrainForBattle value, ProtoReader source)
+        {
+            int fieldNumber;
+            while ((fieldNumber = source.ReadFieldHeader()) > 0)
+            {
+                switch (fieldNumber)
+                {
+                    case 1:
+                        if (value == null) { value = new global::RealtimeCommunication.MessageModels.SvChargedDataDrainForBattle(); ProtoReader.NoteObject(value, source); }
+                        global::System.Collections.Generic.List<long> tmp0 = value.UserIds;
+                        if (source.WireType == global::ProtoBuf.WireType.String)
+                        {
+                            SubItemToken tmp1 = ProtoReader.StartSubItem(source);
+                            while (ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
+                            {
+                                tmp0.Add(source.ReadInt64());
+                            }
+                            ProtoReader.EndSubItem(tmp1, source);
+                        }
+                        else
+                        {
+                            int field = source.FieldNumber;
+                            do tmp0.Add(source.ReadInt64());
+                            while (source.TryReadFieldHeader(field));
+                        }
+                        break;
+                    case 2:
+                        if (value == null) { value = new global::RealtimeCommunication.MessageModels.SvChargedDataDrainForBattle(); ProtoReader.NoteObject(value, source); }
+                        double tmp2 = source.ReadDouble();
+                        value.NowDateTime = tmp2;
+                        break;
+                    case 3:
+                        if (value == null) { value = new global::RealtimeCommunication.MessageModels.SvChargedDataDrainForBattle(); ProtoReader.NoteObject(value, source); }
+                        double tmp3 = source.ReadDouble();
+                        value.EndDateTime = tmp3;
+                        break;
+                    default:
+                        if (value == null) { value = new global::RealtimeCommunication.MessageModels.SvChargedDataDrainForBattle(); ProtoReader.NoteObject(value, source); }
+                        source.AppendExtensionData(value);
+                        break;
+                }
+            }
+            if (value == null) { value = new global::RealtimeCommunication.MessageModels.SvChargedDataDrainForBattle(); ProtoReader.NoteObject(value, source); }
             return value;
         }
         /// <summary>

@@ -379,6 +379,62 @@ namespace RealtimeCommunication
         }
 
         /// <summary>
+        /// Serialises SvInvokeDataDrainForBattle: each user id unpacked, with its own field 1
+        /// header.
+        /// </summary>
+        private static void Write(global::RealtimeCommunication.MessageModels.SvInvokeDataDrainForBattle obj, ProtoBuf.ProtoWriter dest)
+        {
+            if (obj.GetType() != typeof(global::RealtimeCommunication.MessageModels.SvInvokeDataDrainForBattle)) ThrowUnexpectedSubtype(typeof(global::RealtimeCommunication.MessageModels.SvInvokeDataDrainForBattle), obj.GetType());
+            var val = obj.UserIds;
+            if (val != null)
+            {
+                foreach (var item in val)
+                {
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
+                    ProtoBuf.ProtoWriter.WriteInt64(item, dest);
+                }
+            }
+            ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
+        }
+
+        /// <summary>
+        /// Deserialises SvInvokeDataDrainForBattle. User ids are appended to the read-only list,
+        /// in packed or unpacked form.
+        /// </summary>
+        private static global::RealtimeCommunication.MessageModels.SvInvokeDataDrainForBattle Read(global::RealtimeCommunication.MessageModels.SvInvokeDataDrainForBattle obj, ProtoBuf.ProtoReader source)
+        {
+            int field, num;
+            while ((field = source.ReadFieldHeader()) > 0)
+            {
+                switch (field)
+                {
+                    case 1:
+                        if (obj is null) ProtoBuf.ProtoReader.NoteObject(obj = new global::RealtimeCommunication.MessageModels.SvInvokeDataDrainForBattle(), source);
+                        var val0 = obj.UserIds;
+                        if (source.WireType == ProtoBuf.WireType.String)
+                        {
+                            var tok_val0 = ProtoBuf.ProtoReader.StartSubItem(source);
+                            while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source)) val0.Add(source.ReadInt64());
+                            ProtoBuf.ProtoReader.EndSubItem(tok_val0, source);
+                        }
+                        else
+                        {
+                            num = source.FieldNumber;
+                            do val0.Add(source.ReadInt64());
+                            while (source.TryReadFieldHeader(num));
+                        }
+                        break;
+                    default:
+                        if (obj is null) ProtoBuf.ProtoReader.NoteObject(obj = new global::RealtimeCommunication.MessageModels.SvInvokeDataDrainForBattle(), source);
+                        source.AppendExtensionData(obj);
+                        break;
+                }
+            }
+            if (obj is null) ProtoBuf.ProtoReader.NoteObject(obj = new global::RealtimeCommunication.MessageModels.SvInvokeDataDrainForBattle(), source);
+            return obj;
+        }
+
+        /// <summary>
         /// Serialises SvJoinRoomForBattle, with MemberNumber as an Int32 in field 1 and
         /// UserDataList as repeated sub-messages in field 2.
         /// </summary>
@@ -446,6 +502,58 @@ namespace RealtimeCommunication
                 }
             }
             if (obj is null) ProtoBuf.ProtoReader.NoteObject(obj = new global::RealtimeCommunication.MessageModels.SvJoinRoomForBattle(), source);
+            return obj;
+        }
+
+        /// <summary>
+        /// Serialises SvNotEndChargeDataDrain: the two times as doubles in fields 1 and 2, each
+        /// left out when it is zero.
+        /// </summary>
+        private static void Write(global::RealtimeCommunication.MessageModels.SvNotEndChargeDataDrain obj, ProtoBuf.ProtoWriter dest)
+        {
+            if (obj.GetType() != typeof(global::RealtimeCommunication.MessageModels.SvNotEndChargeDataDrain)) ThrowUnexpectedSubtype(typeof(global::RealtimeCommunication.MessageModels.SvNotEndChargeDataDrain), obj.GetType());
+            var val = obj.NowDateTime;
+            if (val != default(double))
+            {
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Fixed64, dest);
+                ProtoBuf.ProtoWriter.WriteDouble(val, dest);
+            }
+            var val1 = obj.EndDateTime;
+            if (val1 != default(double))
+            {
+                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Fixed64, dest);
+                ProtoBuf.ProtoWriter.WriteDouble(val1, dest);
+            }
+            ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
+        }
+
+        /// <summary>
+        /// Deserialises SvNotEndChargeDataDrain.
+        /// </summary>
+        private static global::RealtimeCommunication.MessageModels.SvNotEndChargeDataDrain Read(global::RealtimeCommunication.MessageModels.SvNotEndChargeDataDrain obj, ProtoBuf.ProtoReader source)
+        {
+            int field;
+            while ((field = source.ReadFieldHeader()) > 0)
+            {
+                switch (field)
+                {
+                    case 1:
+                        if (obj is null) ProtoBuf.ProtoReader.NoteObject(obj = new global::RealtimeCommunication.MessageModels.SvNotEndChargeDataDrain(), source);
+                        var val0 = source.ReadDouble();
+                        obj.NowDateTime = val0;
+                        break;
+                    case 2:
+                        if (obj is null) ProtoBuf.ProtoReader.NoteObject(obj = new global::RealtimeCommunication.MessageModels.SvNotEndChargeDataDrain(), source);
+                        var val1 = source.ReadDouble();
+                        obj.EndDateTime = val1;
+                        break;
+                    default:
+                        if (obj is null) ProtoBuf.ProtoReader.NoteObject(obj = new global::RealtimeCommunication.MessageModels.SvNotEndChargeDataDrain(), source);
+                        source.AppendExtensionData(obj);
+                        break;
+                }
+            }
+            if (obj is null) ProtoBuf.ProtoReader.NoteObject(obj = new global::RealtimeCommunication.MessageModels.SvNotEndChargeDataDrain(), source);
             return obj;
         }
 

@@ -10,8 +10,8 @@ namespace RealtimeCommunication
     {
         /// <summary>
         /// Writes the message-type code as field 1 with a varint value. The wire numbers are fixed
-        /// by this table, not by the enum's own values, and they have gaps (1, 5, 6, 21, 23 to 25
-        /// are never written). Any enum value not listed throws instead of writing a number the
+        /// by this table, not by the enum's own values, and they have gaps (1, 5, 6 and 21 are never
+        /// written). Any enum value not listed throws instead of writing a number the
         /// peer could not map back. Adding a member needs matching cases here and in the reader.
         /// </summary>
         private static void Write(SvTypeCode obj, ProtoWriter dest)
@@ -75,6 +75,15 @@ namespace RealtimeCommunication
                     break;
                 case SvTypeCode.SvTypeCodeDataDrainDamage:
                     ProtoWriter.WriteInt32(22, dest);
+                    break;
+                case SvTypeCode.SvTypeCodeChargedDataDrain:
+                    ProtoWriter.WriteInt32(23, dest);
+                    break;
+                case SvTypeCode.SvTypeCodeInvokeDataDrain:
+                    ProtoWriter.WriteInt32(24, dest);
+                    break;
+                case SvTypeCode.SvTypeCodeNotEndChargeDataDrain:
+                    ProtoWriter.WriteInt32(25, dest);
                     break;
                 case SvTypeCode.SvTypeCodeUpdateEnchant:
                     ProtoWriter.WriteInt32(26, dest);
@@ -188,6 +197,15 @@ namespace RealtimeCommunication
                     break;
                 case 22:
                     obj = SvTypeCode.SvTypeCodeDataDrainDamage;
+                    break;
+                case 23:
+                    obj = SvTypeCode.SvTypeCodeChargedDataDrain;
+                    break;
+                case 24:
+                    obj = SvTypeCode.SvTypeCodeInvokeDataDrain;
+                    break;
+                case 25:
+                    obj = SvTypeCode.SvTypeCodeNotEndChargeDataDrain;
                     break;
                 case 26:
                     obj = SvTypeCode.SvTypeCodeUpdateEnchant;

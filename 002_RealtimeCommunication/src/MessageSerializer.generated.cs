@@ -693,10 +693,20 @@ namespace RealtimeCommunication {
                                                                                                                 global::ProtoBuf.ProtoWriter.WriteInt32(31, b);
                                                                                                             }
                                                                                                             else {
-                                                                                                                // An unlisted ClTypeCode throws after field header 1
-                                                                                                                // has been written, so nothing usable is produced
-                                                                                                                // for the message.
-                                                                                                                global::ProtoBuf.ProtoWriter.ThrowEnumException(b, val1);
+                                                                                                                if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeDoDataDrainByCurrency)) {
+                                                                                                                    global::ProtoBuf.ProtoWriter.WriteInt32(17, b);
+                                                                                                                }
+                                                                                                                else {
+                                                                                                                    if ((val1 == global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeNotEndChargeDataDrain)) {
+                                                                                                                        global::ProtoBuf.ProtoWriter.WriteInt32(18, b);
+                                                                                                                    }
+                                                                                                                    else {
+                                                                                                                        // An unlisted ClTypeCode throws after field header 1
+                                                                                                                        // has been written, so nothing usable is produced
+                                                                                                                        // for the message.
+                                                                                                                        global::ProtoBuf.ProtoWriter.ThrowEnumException(b, val1);
+                                                                                                                    }
+                                                                                                                }
                                                                                                             }
                                                                                                         }
                                                                                                     }
