@@ -4,7 +4,7 @@ using System.Threading;
 using CoroutinesProcessor = Utils.CoroutinesProcessor;
 using JetBrains.Annotations;
 using LockType = Database.LockType;
-using QueryStack;
+using static QueryStack;
 using SqlAsyncProcessor = DBUtils.SqlAsyncProcessor;
 using SQLiteQuery = DBUtils.SQLiteQuery;
 using DatabaseExecuteCallback = Database.DatabaseExecuteCallback;
@@ -61,7 +61,7 @@ public class DatabaseAsyncState : IQuery {
     IEnumerator QueryAdder() {
         int count = 0;
 		foreach(string e in Sql) {
-			SqlAsyncProcessor.Add(e, LockType, (SQLiteQuery q, object p) => false
+			SqlAsyncProcessor.Add(e, LockType, (q, p) => false
 				, (_) => {Complete++;}, null);
 			Thread.Sleep(0);
 			count++;

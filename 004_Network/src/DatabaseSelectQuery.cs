@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System;
 using UnityLibs;
 using vu;
-using DBUtils;
+using static DBUtils;
 using Utils;
 using IEnumerator = System.Collections.IEnumerator;
 using Hashtable = System.Collections.Hashtable;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Model.User;
+using static Model.User;
 
 public static partial class ModelUtilsExtensionMethodsAtGeneratedCode
 {

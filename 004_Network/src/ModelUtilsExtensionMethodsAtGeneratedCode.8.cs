@@ -2,25 +2,9 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using Model;
-using Model.Battle;
-using Model.Dungeon;
-using Model.MaterialExchange;
-using Model.Present;
-using Model.Special;
-using Model.Title;
-using Model.Tutorial;
-using Model.Wear;
-using Model.WeaponExchange;
-using Model.Log;
 using Model.Master;
-using Model.Shop;
 using Network;
-using Model.Quest;
-using Model.Equipment;
-using Model.User;
-using Model.Invitation;
-using Model.Character;
-using Model.Island;
+using static Model.User;
 
 public static partial class ModelUtilsExtensionMethodsAtGeneratedCode
 {

@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 
 #if UNITY_EDITOR
 using UnityEditor;
@@ -602,6 +601,11 @@ namespace Sound
 		{
 		}
 
+		/// <summary>
+		/// Loads the AssetBundleSetting of an AssetBundle bank file.
+		/// </summary>
+		public IAssetBundleLoader<AssetBundleSetting>	AssetBundleLoader	{ get; set; }	= new Defaults.AudioAssetBundleLoader<AssetBundleSetting>();
+
 		// user data
 		private List<AudioData>			m_AudioDataList			= new List<AudioData>();
 
@@ -754,14 +758,13 @@ namespace Sound
 		private IEnumerator LoadAssetBundle(string path, int version = -1)
 		{
 			AssetBundleSetting	assetBundleController	= null;
-			AssetBundle			assetBundle				= null;
-			bool isDone = false;
-			Bellero.Takamagahara.assetBundles.Load(path, 
-													new Bellero.Obmelia.Continuation<AssetBundle>()
+			// The loader loads the bundle and its first asset as an AssetBundleSetting.
+			IEnumerator loading = AssetBundleLoader.Loading(path, 
+													new Bellero.Obmelia.Continuation<AssetBundleSetting>()
 													{
 														OnSucceeded = (result) =>
 														{
-															assetBundle = result;
+															assetBundleController = result;
 															m_FailedAssetBundle.Remove(path);
 														},
 														OnFailed = (exception) =>
@@ -771,35 +774,21 @@ namespace Sound
 																m_FailedAssetBundle.Add(path);
 															}
 														},
-														OnDone = () =>
-														{
-															isDone = true;
-														}
 													},
 													null);
 
 			// 読み込み完了まで待つ
-			while(!isDone)
+			while(loading.MoveNext())
 			{
-				yield return null;
+				yield return loading.Current;
 			}
 
-			if(assetBundle == null)
+			if(assetBundleController == null)
 			{
 				yield break;
 			}
 
-			// 読み込みが終わったアセットバンドルから指定したアセットを取得してロード
-			AssetBundleRequest	request	= assetBundle.LoadAssetAsync(assetBundle.GetAllAssetNames()[0], typeof(AssetBundleSetting));
-
-			// 読み込み完了まで待つ
-			while(request.progress < 1.0f)
-			{
-				yield return null;
-			}
-
 			// Load結果格納
-			assetBundleController = (AssetBundleSetting)request.asset;
 			m_AudioDataList.Add(new AudioData{m_Path = path, m_AudioClips = assetBundleController.m_AudioClips, m_IsLoaded = true, m_LoadedFileNum = assetBundleController.m_AudioClips.Length, });
 		}
 
@@ -1068,6 +1057,19 @@ namespace Sound
 		{
 			m_Engine.SetCategoryVolume(Bus.Category.Voice, volume);
 		}
+		public virtual float GetSEVolume()
+		{
+			return m_Engine.GetCategoryVolume(Bus.Category.SE);
+		}
+		public virtual float GetVoiceVolume()
+		{
+			return m_Engine.GetCategoryVolume(Bus.Category.Voice);
+		}
+
+		public virtual void SetBusVolume(string busName, float volume, float fadeTime = 0.0f)
+		{
+			m_Engine.SetBusVolume(m_Engine.GetBusNo(busName), volume, fadeTime);
+		}
 
 		public virtual float GetOutputVolume(int ctrlID, Channel channel = Channel.L)
 		{
@@ -1111,6 +1113,14 @@ namespace Sound
 		public virtual bool IsLoaded(string bankName)
 		{
 			return m_Engine.IsLoadedBank(bankName);
+		}
+		public virtual bool IsLoadedAudioClip(string clipName)
+		{
+			return Data.Instance.GetAudioClip(clipName) != null;
+		}
+		public virtual bool IsLoadedFile(string path)
+		{
+			return Loader.Instance.IsLoadedAudio(path);
 		}
 		public virtual bool IsLoadError(string bankName)
 		{

@@ -1,6 +1,7 @@
 using Bellero.Sukunahikona;
 
 using UnityEngine;
+using System;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -9,7 +9,7 @@ namespace Model
     /// Response model with numeric fields, separate from the text-only
     /// Model.Master.AchievementGroup.
     /// </summary>
-    public class AchievementGroup : UnityLibs.IModel
+    public class AchievementGroup
     {
         public long                     Id;
         public long                     ClearFlg;

@@ -8,7 +8,7 @@ namespace Model
     /// <summary>
     /// Response model for an arena defense party's hide settings.
     /// </summary>
-    public class ArenaHide : UnityLibs.IModel
+    public class ArenaHide
     {
         public long                     DefenseUserPartyId;
         /// <summary>

@@ -8,7 +8,7 @@ namespace Model
     /// <summary>
     /// Response model for one extra gasha reward entry.
     /// </summary>
-    public class GashaExtraRewardData : UnityLibs.IModel
+    public class GashaExtraRewardData
     {
         public long                     Id;
         public string                   Caption;

@@ -19,6 +19,8 @@ namespace Model {
 			public static System.Collections.Generic.IEnumerable<Builder> Builders {
 				get {
 					yield return BuildAchievement;
+					yield return BuildAchievementGroup;
+					yield return BuildAchievementGroupReward;
 					yield return BuildAchievementReward;
 					yield return BuildArenaQuest;
 					yield return BuildArenaQuestDropRate;
@@ -66,6 +68,7 @@ namespace Model {
 					yield return BuildDrainTreeKey;
 					yield return BuildEnemy;
 					yield return BuildEnemyAction;
+					yield return BuildEnemyAttributeGroup;
 					yield return BuildEnemyCondition;
 					yield return BuildEnemyDrop;
 					yield return BuildEnemyExp;
@@ -94,6 +97,7 @@ namespace Model {
 					yield return BuildItemCategory;
 					yield return BuildItemSet;
 					yield return BuildJob;
+					yield return BuildJukebox;
 					yield return BuildLoginBonus;
 					yield return BuildLoginBonusGroup;
 					yield return BuildLoginBonusWords;
@@ -104,17 +108,26 @@ namespace Model {
 					yield return BuildPremiumMember;
 					yield return BuildPremiumMemberDailyBonus;
 					yield return BuildQuest;
+					yield return BuildQuestBoost;
 					yield return BuildQuestCategory;
+					yield return BuildQuestExemption;
 					yield return BuildQuestGroup;
 					yield return BuildQuestMission;
 					yield return BuildQuestOrder;
+					yield return BuildQuestRanking;
+					yield return BuildQuestRankingItem;
+					yield return BuildQuestRankingRankCategory;
+					yield return BuildQuestRankingReward;
+					yield return BuildQuestRankingRewardDetail;
 					yield return BuildQuestResultRank;
 					yield return BuildQuestReward;
 					yield return BuildQuestScene;
 					yield return BuildQuestSceneDropChance;
+					yield return BuildQuestSchedule;
 					yield return BuildQuestWave;
 					yield return BuildQuestWaveEnemy;
 					yield return BuildQuestWaveEnemyDrop;
+					yield return BuildQuestWaveEnemySummons;
 					yield return BuildRankExp;
 					yield return BuildRanking;
 					yield return BuildRankingReward;
@@ -146,6 +159,10 @@ namespace Model {
 				switch( TableName ) {
 				case "achievement":
 					return BuildAchievement;
+				case "achievement_group":
+					return BuildAchievementGroup;
+				case "achievement_group_reward":
+					return BuildAchievementGroupReward;
 				case "achievement_reward":
 					return BuildAchievementReward;
 				case "arena_quest":
@@ -240,6 +257,8 @@ namespace Model {
 					return BuildEnemy;
 				case "enemy_action":
 					return BuildEnemyAction;
+				case "enemy_attribute_group":
+					return BuildEnemyAttributeGroup;
 				case "enemy_condition":
 					return BuildEnemyCondition;
 				case "enemy_drop":
@@ -296,6 +315,8 @@ namespace Model {
 					return BuildItemSet;
 				case "job":
 					return BuildJob;
+				case "jukebox":
+					return BuildJukebox;
 				case "login_bonus":
 					return BuildLoginBonus;
 				case "login_bonus_group":
@@ -316,14 +337,28 @@ namespace Model {
 					return BuildPremiumMemberDailyBonus;
 				case "quest":
 					return BuildQuest;
+				case "quest_boost":
+					return BuildQuestBoost;
 				case "quest_category":
 					return BuildQuestCategory;
+				case "quest_exemption":
+					return BuildQuestExemption;
 				case "quest_group":
 					return BuildQuestGroup;
 				case "quest_mission":
 					return BuildQuestMission;
 				case "quest_order":
 					return BuildQuestOrder;
+				case "quest_ranking":
+					return BuildQuestRanking;
+				case "quest_ranking_item":
+					return BuildQuestRankingItem;
+				case "quest_ranking_rank_category":
+					return BuildQuestRankingRankCategory;
+				case "quest_ranking_reward":
+					return BuildQuestRankingReward;
+				case "quest_ranking_reward_detail":
+					return BuildQuestRankingRewardDetail;
 				case "quest_result_rank":
 					return BuildQuestResultRank;
 				case "quest_reward":
@@ -332,12 +367,16 @@ namespace Model {
 					return BuildQuestScene;
 				case "quest_scene_drop_chance":
 					return BuildQuestSceneDropChance;
+				case "quest_schedule":
+					return BuildQuestSchedule;
 				case "quest_wave":
 					return BuildQuestWave;
 				case "quest_wave_enemy":
 					return BuildQuestWaveEnemy;
 				case "quest_wave_enemy_drop":
 					return BuildQuestWaveEnemyDrop;
+				case "quest_wave_enemy_summons":
+					return BuildQuestWaveEnemySummons;
 				case "rank_exp":
 					return BuildRankExp;
 				case "ranking":
@@ -389,6 +428,8 @@ namespace Model {
 			public static bool IsMaster( string TableName ) {
 				switch( TableName ) {
 				case "achievement":
+				case "achievement_group":
+				case "achievement_group_reward":
 				case "achievement_reward":
 				case "arena_quest":
 				case "arena_quest_drop_rate":
@@ -436,6 +477,7 @@ namespace Model {
 				case "drain_tree_key":
 				case "enemy":
 				case "enemy_action":
+				case "enemy_attribute_group":
 				case "enemy_condition":
 				case "enemy_drop":
 				case "enemy_exp":
@@ -464,6 +506,7 @@ namespace Model {
 				case "item_category":
 				case "item_set":
 				case "job":
+				case "jukebox":
 				case "login_bonus":
 				case "login_bonus_group":
 				case "login_bonus_words":
@@ -474,17 +517,26 @@ namespace Model {
 				case "premium_member":
 				case "premium_member_daily_bonus":
 				case "quest":
+				case "quest_boost":
 				case "quest_category":
+				case "quest_exemption":
 				case "quest_group":
 				case "quest_mission":
 				case "quest_order":
+				case "quest_ranking":
+				case "quest_ranking_item":
+				case "quest_ranking_rank_category":
+				case "quest_ranking_reward":
+				case "quest_ranking_reward_detail":
 				case "quest_result_rank":
 				case "quest_reward":
 				case "quest_scene":
 				case "quest_scene_drop_chance":
+				case "quest_schedule":
 				case "quest_wave":
 				case "quest_wave_enemy":
 				case "quest_wave_enemy_drop":
+				case "quest_wave_enemy_summons":
 				case "rank_exp":
 				case "ranking":
 				case "ranking_reward":
@@ -512,12 +564,12 @@ namespace Model {
 
 			/// <summary>
 			/// This is hard-coded and must equal the number of builders that Builders yields, which
-			/// is 117 now. Nothing derives it from the list, so it goes stale when a table is added
+			/// is 130 now. Nothing derives it from the list, so it goes stale when a table is added
 			/// or removed without updating it.
 			/// </summary>
 			public static int Count {
 				get {
-					return 117;
+					return 130;
 				}
 			}
 
@@ -527,6 +579,14 @@ namespace Model {
 			/// </summary>
 			public static ModelBaseForMaster BuildAchievement() {
 				return new Model.Master.Achievement();
+			}
+
+			public static ModelBaseForMaster BuildAchievementGroup() {
+				return new Model.Master.AchievementGroup();
+			}
+
+			public static ModelBaseForMaster BuildAchievementGroupReward() {
+				return new Model.Master.AchievementGroupReward();
 			}
 
 			public static ModelBaseForMaster BuildAchievementReward() {
@@ -717,6 +777,10 @@ namespace Model {
 				return new Model.Master.EnemyAction();
 			}
 
+			public static ModelBaseForMaster BuildEnemyAttributeGroup() {
+				return new Model.Master.EnemyAttributeGroup();
+			}
+
 			public static ModelBaseForMaster BuildEnemyCondition() {
 				return new Model.Master.EnemyCondition();
 			}
@@ -829,6 +893,10 @@ namespace Model {
 				return new Model.Master.Job();
 			}
 
+			public static ModelBaseForMaster BuildJukebox() {
+				return new Model.Master.Jukebox();
+			}
+
 			public static ModelBaseForMaster BuildLoginBonus() {
 				return new Model.Master.LoginBonus();
 			}
@@ -869,8 +937,16 @@ namespace Model {
 				return new Model.Master.Quest();
 			}
 
+			public static ModelBaseForMaster BuildQuestBoost() {
+				return new Model.Master.QuestBoost();
+			}
+
 			public static ModelBaseForMaster BuildQuestCategory() {
 				return new Model.Master.QuestCategory();
+			}
+
+			public static ModelBaseForMaster BuildQuestExemption() {
+				return new Model.Master.QuestExemption();
 			}
 
 			public static ModelBaseForMaster BuildQuestGroup() {
@@ -883,6 +959,26 @@ namespace Model {
 
 			public static ModelBaseForMaster BuildQuestOrder() {
 				return new Model.Master.QuestOrder();
+			}
+
+			public static ModelBaseForMaster BuildQuestRanking() {
+				return new Model.Master.QuestRanking();
+			}
+
+			public static ModelBaseForMaster BuildQuestRankingItem() {
+				return new Model.Master.QuestRankingItem();
+			}
+
+			public static ModelBaseForMaster BuildQuestRankingRankCategory() {
+				return new Model.Master.QuestRankingRankCategory();
+			}
+
+			public static ModelBaseForMaster BuildQuestRankingReward() {
+				return new Model.Master.QuestRankingReward();
+			}
+
+			public static ModelBaseForMaster BuildQuestRankingRewardDetail() {
+				return new Model.Master.QuestRankingRewardDetail();
 			}
 
 			public static ModelBaseForMaster BuildQuestResultRank() {
@@ -901,6 +997,10 @@ namespace Model {
 				return new Model.Master.QuestSceneDropChance();
 			}
 
+			public static ModelBaseForMaster BuildQuestSchedule() {
+				return new Model.Master.QuestSchedule();
+			}
+
 			public static ModelBaseForMaster BuildQuestWave() {
 				return new Model.Master.QuestWave();
 			}
@@ -911,6 +1011,10 @@ namespace Model {
 
 			public static ModelBaseForMaster BuildQuestWaveEnemyDrop() {
 				return new Model.Master.QuestWaveEnemyDrop();
+			}
+
+			public static ModelBaseForMaster BuildQuestWaveEnemySummons() {
+				return new Model.Master.QuestWaveEnemySummons();
 			}
 
 			public static ModelBaseForMaster BuildRankExp() {

@@ -1,4 +1,3 @@
-using MessageModels;
 using ModelsUtil;
 using System;
 using System.Collections;
@@ -10,7 +9,7 @@ namespace Model
 	/// <summary>
 	/// Ranking result for one category and rank, with the aggregation timing that produced it.
 	/// </summary>
-	public class QuestRankingResultScore : IModel
+	public class QuestRankingResultScore
 	{
 	// Fields
 		// クエストランキング情報ID

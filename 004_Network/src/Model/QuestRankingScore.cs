@@ -1,4 +1,3 @@
-using MessageModels;
 using ModelsUtil;
 using System;
 using System.Collections;
@@ -10,7 +9,7 @@ namespace Model
 	/// <summary>
 	/// Ranking score like QuestRankingResultScore, but without an aggregation timing.
 	/// </summary>
-	public class QuestRankingScore : IModel
+	public class QuestRankingScore
 	{
 	// Fields
 		// クエストランキング情報ID

@@ -1,4 +1,3 @@
-using MessageModels;
 using ModelsUtil;
 using System;
 using System.Collections;
@@ -10,7 +9,7 @@ namespace Model
 	/// <summary>
 	/// Review prompt, with its messages, priority, target details, rewards and history id.
 	/// </summary>
-	public class ReviewLeading : IModel
+	public class ReviewLeading
 	{
 	// Fields
 		// レビュー誘導情報ID

@@ -918,6 +918,8 @@ namespace Model
 		/// path.
 		/// </summary>
 		public class Party{ 
+			/// <summary>Reply key of the party cost.</summary>
+			public const string KEY_PARTY_COST = "party_cost";
 			public Party () {
 			}
 
@@ -1335,6 +1337,7 @@ namespace Model
 		public long FriendPoint { get; set; }
 		public long CharacterFormPiece { get; set; }
 		public long EquipmentPiece { get; set; }
+		public long ArenaMedal { get; set; }
 		public long TutorialProgress { get; set; }
 		public long TutorialStatus { get; set; }
 		public string TutorialInfoList { get; set; }
@@ -1367,6 +1370,8 @@ namespace Model
 		public List<Model.User.PremiumMember> PremiumMemberList { get; set; }
 		public List<Model.Assistant> AssistantUserList { get; set; }
 		public List<Model.User.Vip> VipList { get; set; }
+		/// <summary>Hide settings of the arena defense party; filled by the hide status reply.</summary>
+		public List<Model.ArenaHide> ArenaHideList { get; set; } = new List<Model.ArenaHide>();
 
 		/// <summary>
 		/// Builds a record from a decoded server response. Scalars are read leniently. Every list

@@ -85,7 +85,7 @@ namespace ModelsUtil
         /// The failure value is produced lazily, only when the key is missing or of the wrong type.
         /// </summary>
         public static T OptionallyGetValue<T>(
-    this IDictionary<string, object> dict, string key, Func<T> getFailureValue, bool required)
+    this IDictionary<string, object> dict, string key, Func<T> getFailureValue, bool required = false)
         {
             object targetValue;
             if (dict != null && dict.TryGetValue(key, out targetValue) && targetValue is T)
@@ -95,7 +95,7 @@ namespace ModelsUtil
             return getFailureValue();
         }
         public static T OptionallyGetValue<T>(
-    this IDictionary<string, object> dict, string key, T failureValue, bool required)
+    this IDictionary<string, object> dict, string key, T failureValue, bool required = false)
         {
             return OptionallyGetValue<T>(dict, key, () => failureValue, required);
         }

@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using Model.User;
+using static Model.User;
 using System.Collections.Generic;
 using ModelsUtil;
 using Utils;

@@ -1,6 +1,6 @@
 using UnityEngine;
 using Model;
-using Model.User;
+using static Model.User;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;

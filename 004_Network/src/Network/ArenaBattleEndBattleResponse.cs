@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using Model;
 using ModelsUtil;
-using Model.User;
+using static Model.User;
+using Item = Model.User.Item;
+using Character = Model.User.Character;
 using Utils;
 
 namespace Network

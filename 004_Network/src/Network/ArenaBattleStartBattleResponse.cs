@@ -1,7 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Model;
-using Model.User;
+using static Model.User;
+using Character = Model.User.Character;
 using ModelsUtil;
 using Utils;
 

@@ -1,10 +1,3 @@
-using Models;
-using Models.Requests.Block;
-using Models.Responses.Block;
-using Models.Accesses;
-using Network.Response;
-using Network.RequestListener.Listener;
-using Network.RequestListener.Block;
 using UnityEngine;
 using System;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Datas;
 using ModelsUtil;
 using Utils;
 using Model;

@@ -1,10 +1,3 @@
-using Models;
-using Models.Requests.Chat;
-using Models.Responses.Chat;
-using Models.Accesses;
-using Network.Response;
-using Network.RequestListener.Listener;
-using Network.RequestListener.Chat;
 using UnityEngine;
 using System;
 

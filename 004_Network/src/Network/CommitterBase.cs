@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Model;
-using Model.Validation;
 
 
 namespace Network

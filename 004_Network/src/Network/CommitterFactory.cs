@@ -30,6 +30,8 @@ namespace Network
             switch (name)
             {
                 case "achievement": return new AchievementCommitter();
+                case "achievement_group": return new AchievementGroupCommitter();
+                case "achievement_group_reward": return new AchievementGroupRewardCommitter();
                 case "achievement_reward": return new AchievementRewardCommitter();
                 case "arena_quest": return new ArenaQuestCommitter();
                 case "arena_quest_drop_rate": return new ArenaQuestDropRateCommitter();
@@ -77,6 +79,7 @@ namespace Network
                 case "drain_tree_key": return new DrainTreeKeyCommitter();
                 case "enemy": return new EnemyCommitter();
                 case "enemy_action": return new EnemyActionCommitter();
+                case "enemy_attribute_group": return new EnemyAttributeGroupCommitter();
                 case "enemy_condition": return new EnemyConditionCommitter();
                 case "enemy_drop": return new EnemyDropCommitter();
                 case "enemy_exp": return new EnemyExpCommitter();
@@ -105,6 +108,7 @@ namespace Network
                 case "item_category": return new ItemCategoryCommitter();
                 case "item_set": return new ItemSetCommitter();
                 case "job": return new JobCommitter();
+                case "jukebox": return new JukeboxCommitter();
                 case "login_bonus": return new LoginBonusCommitter();
                 case "login_bonus_group": return new LoginBonusGroupCommitter();
                 case "login_bonus_words": return new LoginBonusWordsCommitter();
@@ -115,17 +119,26 @@ namespace Network
                 case "premium_member": return new PremiumMemberCommitter();
                 case "premium_member_daily_bonus": return new PremiumMemberDailyBonusCommitter();
                 case "quest": return new QuestCommitter();
+                case "quest_boost": return new QuestBoostCommitter();
                 case "quest_category": return new QuestCategoryCommitter();
+                case "quest_exemption": return new QuestExemptionCommitter();
                 case "quest_group": return new QuestGroupCommitter();
                 case "quest_mission": return new QuestMissionCommitter();
                 case "quest_order": return new QuestOrderCommitter();
+                case "quest_ranking": return new QuestRankingCommitter();
+                case "quest_ranking_item": return new QuestRankingItemCommitter();
+                case "quest_ranking_rank_category": return new QuestRankingRankCategoryCommitter();
+                case "quest_ranking_reward": return new QuestRankingRewardCommitter();
+                case "quest_ranking_reward_detail": return new QuestRankingRewardDetailCommitter();
                 case "quest_result_rank": return new QuestResultRankCommitter();
                 case "quest_reward": return new QuestRewardCommitter();
                 case "quest_scene": return new QuestSceneCommitter();
                 case "quest_scene_drop_chance": return new QuestSceneDropChanceCommitter();
+                case "quest_schedule": return new QuestScheduleCommitter();
                 case "quest_wave": return new QuestWaveCommitter();
                 case "quest_wave_enemy": return new QuestWaveEnemyCommitter();
                 case "quest_wave_enemy_drop": return new QuestWaveEnemyDropCommitter();
+                case "quest_wave_enemy_summons": return new QuestWaveEnemySummonsCommitter();
                 case "rank_exp": return new RankExpCommitter();
                 case "ranking": return new RankingCommitter();
                 case "ranking_reward": return new RankingRewardCommitter();

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using ModelsUtil;
-using Datas;
 
 namespace Network
 {

@@ -172,12 +172,11 @@ namespace Network {
                         SuppressErrorHandling = true;
                     
                     } else if (optionType == typeof(RequestOption.DisableNowLoading)) {
-                        // IsSetNewPosition is never set here, so the listener keeps the default
-                        // position even when this option supplies X and Y.
                         parameter.IsDisableNowLoading = true;
 
                     } else if (optionType == typeof(RequestOption.SetNowLoadingPosition)) {
                         var tmp = (RequestOption.SetNowLoadingPosition)option;
+                        parameter.IsSetNewPosition = true;
                         parameter.X = tmp.X;
                         parameter.Y = tmp.Y;
 
@@ -462,6 +461,12 @@ namespace Network {
         }
 
         #region check
+        private bool isJson(HttpResponse response) {
+            // A texture request whose reply was no image carries the server's JSON instead.
+            return Request.Type == HttpRequest.RequestType.Json
+                || (Request.Type == HttpRequest.RequestType.Texture && response.Image == null);
+        }
+
         private bool isText() {
             return Request.Type == HttpRequest.RequestType.Text;
         }

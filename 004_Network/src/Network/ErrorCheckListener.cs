@@ -1,10 +1,3 @@
-using Models;
-using Models.Requests.Common;
-using Models.Responses.Common;
-using Models.Accesses;
-using Network.Response;
-using Network.RequestListener.Listener;
-using Network.RequestListener.Common;
 using UnityEngine;
 using System;
 

@@ -174,17 +174,17 @@ namespace Network
 			switch (ErrorActionCode)
 			{
 			// Completes at once, on the calling thread, without going through the queue.
-			case SvErrorActionCode.NONE:
+			case SvErrorActionCode.SvErrorActionNeglect:
 				// 何もしない
 				this.Complete(ErrorAction.None, Handler);
 				break;
 			// Queued rather than shown directly, so the popup is built on the main loop; these
 			// popups pass a cancel check that never cancels.
-			case SvErrorActionCode.POPUP_ONLY:
+			case SvErrorActionCode.SvErrorActionPopupOnly:
 				// 何もしない(アプリケーション継続)
 				this.RegisterCallMethod(() => this.ShowError(ErrorMessage, ErrorAction.None, Handler, () => false));
 				break;
-			case SvErrorActionCode.RETURN_TITLE:
+			case SvErrorActionCode.SvErrorActionRelogin:
 				// タイトルに戻る
 				this.RegisterCallMethod(() => this.ShowError(ErrorMessage, ErrorAction.ReturnTitle, Handler, () => false));
 				break;

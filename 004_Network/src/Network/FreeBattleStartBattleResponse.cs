@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Model;
 using Utils;
 using ModelsUtil;
-using Model.User;
+using static Model.User;
 
 namespace Network
 {

@@ -1,5 +1,6 @@
 using Model;
-using Model.User;
+using static Model.User;
+using Item = Model.User.Item;
 using System.Collections.Generic;
 using Utils;
 

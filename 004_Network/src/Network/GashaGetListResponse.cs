@@ -63,7 +63,7 @@ namespace Network
 				(a) => { return Model.GashaHistory.createGashaHistory(a);});
 			
 			// 次の回復日時
-			NextChargeDate = ModelsUtil.ModelsHelper.OptionallyGetValue<string>((response), "next_charge_date", null, false);
+			NextChargeDate = ModelsUtil.ModelsHelper.OptionallyGetValue<string>((response), "next_charge_date", (string)null, false);
 			
 			// ローカルの保持フレンドポイントを更新する
 			UniqueComponent<gv>.Instance.UserData.SetFriendPoint (FriendPoint).

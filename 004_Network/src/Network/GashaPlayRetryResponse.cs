@@ -1,7 +1,8 @@
 using Model;
 using System.Collections.Generic;
 using Utils;
-using Model.User;
+using static Model.User;
+using Item = Model.User.Item;
 
 namespace Network
 {

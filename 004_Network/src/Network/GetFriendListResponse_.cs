@@ -1,16 +1,12 @@
 using UnityEngine;
 using System;
-using Message;
 using ModelsUtil;
 
 
 using System.Collections.Generic;
 using Network;
-using Network.HttpRequestChaining;
-using Network.Exceptions;
 using Utils;
 using Model;
-using Message;
 namespace Network
 {
 	/// <summary>

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityLibs.Network;
-using MasterUpdater;
+using static Network.MasterUpdater;
 
 namespace Network
 {

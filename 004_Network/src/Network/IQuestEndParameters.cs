@@ -1,8 +1,9 @@
 using System.Collections.Generic;
 
 using Model;
-using Model.QuestState.QuestScene;
-using Model.User;
+using static Model.QuestState.QuestScene;
+using static Model.User;
+using Character = Model.User.Character;
 
 namespace Network {
 	/// <summary>

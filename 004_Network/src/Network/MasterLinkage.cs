@@ -233,6 +233,18 @@ namespace Network
             public readonly Tables.TutorialProvision TutorialProvision = new Tables.TutorialProvision();
             public readonly Tables.VipRankExp VipRankExp = new Tables.VipRankExp();
             public readonly Tables.VipRankReward VipRankReward = new Tables.VipRankReward();
+            public readonly Tables.AchievementGroup AchievementGroup = new Tables.AchievementGroup();
+            public readonly Tables.AchievementGroupReward AchievementGroupReward = new Tables.AchievementGroupReward();
+            public readonly Tables.EnemyAttributeGroup EnemyAttributeGroup = new Tables.EnemyAttributeGroup();
+            public readonly Tables.QuestBoost QuestBoost = new Tables.QuestBoost();
+            public readonly Tables.QuestExemption QuestExemption = new Tables.QuestExemption();
+            public readonly Tables.QuestRanking QuestRanking = new Tables.QuestRanking();
+            public readonly Tables.QuestRankingItem QuestRankingItem = new Tables.QuestRankingItem();
+            public readonly Tables.QuestRankingRankCategory QuestRankingRankCategory = new Tables.QuestRankingRankCategory();
+            public readonly Tables.QuestRankingReward QuestRankingReward = new Tables.QuestRankingReward();
+            public readonly Tables.QuestRankingRewardDetail QuestRankingRewardDetail = new Tables.QuestRankingRewardDetail();
+            public readonly Tables.QuestSchedule QuestSchedule = new Tables.QuestSchedule();
+            public readonly Tables.QuestWaveEnemySummons QuestWaveEnemySummons = new Tables.QuestWaveEnemySummons();
 
 
             IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
@@ -381,6 +393,18 @@ namespace Network
                 yield return TutorialProvision;
                 yield return VipRankExp;
                 yield return VipRankReward;
+                yield return AchievementGroup;
+                yield return AchievementGroupReward;
+                yield return EnemyAttributeGroup;
+                yield return QuestBoost;
+                yield return QuestExemption;
+                yield return QuestRanking;
+                yield return QuestRankingItem;
+                yield return QuestRankingRankCategory;
+                yield return QuestRankingReward;
+                yield return QuestRankingRewardDetail;
+                yield return QuestSchedule;
+                yield return QuestWaveEnemySummons;
             }
 
             IMasterLinker GetValueAtGeneratedCode(string TableName)
@@ -625,6 +649,30 @@ namespace Network
                         return VipRankExp;
                     case "vip_rank_reward":
                         return VipRankReward;
+                    case "achievement_group":
+                        return AchievementGroup;
+                    case "achievement_group_reward":
+                        return AchievementGroupReward;
+                    case "enemy_attribute_group":
+                        return EnemyAttributeGroup;
+                    case "quest_boost":
+                        return QuestBoost;
+                    case "quest_exemption":
+                        return QuestExemption;
+                    case "quest_ranking":
+                        return QuestRanking;
+                    case "quest_ranking_item":
+                        return QuestRankingItem;
+                    case "quest_ranking_rank_category":
+                        return QuestRankingRankCategory;
+                    case "quest_ranking_reward":
+                        return QuestRankingReward;
+                    case "quest_ranking_reward_detail":
+                        return QuestRankingRewardDetail;
+                    case "quest_schedule":
+                        return QuestSchedule;
+                    case "quest_wave_enemy_summons":
+                        return QuestWaveEnemySummons;
                 }
 
                 return null;

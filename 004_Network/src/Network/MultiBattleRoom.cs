@@ -1,5 +1,5 @@
 using System;
-using Model.User;
+using static Model.User;
 using System.Collections.Generic;
 using Model;
 using ModelsUtil;

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq.Expressions;
-using Model.User;
+using static Model.User;
+using Character = Model.User.Character;
 using Model;
 using ModelsUtil;
 using Utils;

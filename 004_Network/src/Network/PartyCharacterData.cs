@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using ModelsUtil;
-using Model.User;
+using static Model.User;
 
 namespace Network
 {

@@ -1,10 +1,3 @@
-using Models;
-using Models.Requests.Asset;
-using Models.Responses.Asset;
-using Models.Accesses;
-using Network.Response;
-using Network.RequestListener.Listener;
-using Network.RequestListener.Asset;
 using UnityEngine;
 using System;
 

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Model;
 using ModelsUtil;
-using Model.User;
+using static Model.User;
 
 namespace Network
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using MessageSerializer;
 using ModelsUtil;
 using Utils;
 using Network;
@@ -109,7 +108,7 @@ public class QuestEndResponse : ResponseBase
 		SkillList = ModelUserMethods.ParseToSkillList("skill", response);
 		// Merge order is skill, then character, then character form, each call returning the user
 		// data the next one merges into.
-		ModelUtilsExtensionMethodsAtGeneratedCode.MergeCharacterForm(ModelUtilsExtensionMethodsAtGeneratedCode.MergeCharacter(ModelUtilsExtensionMethodsAtGeneratedCode.MergeSkill(UniqueComponent<Umi3DCore>.Instance.UserData, SkillList), CharacterList), CharacterFormList);
+		ModelUtilsExtensionMethodsAtGeneratedCode.MergeCharacterForm(ModelUtilsExtensionMethodsAtGeneratedCode.MergeCharacter(ModelUtilsExtensionMethodsAtGeneratedCode.MergeSkill(UniqueComponent<gv>.Instance.UserData, SkillList), CharacterList), CharacterFormList);
 
 		// クエストミッション情報を受け取る
 		QuestMissionList = new List<Model.QuestState.QuestScene.QuestMission>();
@@ -149,7 +148,7 @@ public class QuestEndResponse : ResponseBase
 			}
 			// Assigned after the loop, so a parse exception leaves the previous assistant list in
 			// place.
-			UniqueComponent<Umi3DCore>.Instance.AssistantUserList = getInstance1;
+			UniqueComponent<gv>.Instance.AssistantUserList = getInstance1;
 		}
 		
 		// 押し出しフラグ

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using MessageSerializer;
 
 namespace Network
 {
@@ -17,16 +16,16 @@ public class QuestStartResponse : ResponseBase
 	public override void success(HttpRequestCompleteCallback complete, DefaultHttpRequest.DefaultField field, Dictionary<string, object> response)
 	{
 		//ゲージ値を反映させておく
-		UniqueComponent<Umi3DCore>.Instance.UserData.ParameterList[0].Wp					= (long)response["wp"];
+		UniqueComponent<gv>.Instance.UserData.ParameterList[0].Wp					= (long)response["wp"];
 		// Index 0 of ParameterList and MaxValueList is the record updated; both lists must hold at
 		// least one entry or this throws.
-		UniqueComponent<Umi3DCore>.Instance.UserData.MaxValueList[0].MaxWp				= (long)response["max_wp"];
+		UniqueComponent<gv>.Instance.UserData.MaxValueList[0].MaxWp				= (long)response["max_wp"];
 		// All six keys are read with the indexer and direct casts, so any missing key or a
 		// non-long/non-string value throws before complete is called.
-		UniqueComponent<Umi3DCore>.Instance.UserData.ParameterList[0].WpUpdateDate		= (string)response["wp_update_date"];
-		UniqueComponent<Umi3DCore>.Instance.UserData.ParameterList[0].Dp					= (long)response["dp"];
-		UniqueComponent<Umi3DCore>.Instance.UserData.MaxValueList[0].MaxDp				= (long)response["max_dp"];
-		UniqueComponent<Umi3DCore>.Instance.UserData.ParameterList[0].DpUpdateDate		= (string)response["dp_update_date"];
+		UniqueComponent<gv>.Instance.UserData.ParameterList[0].WpUpdateDate		= (string)response["wp_update_date"];
+		UniqueComponent<gv>.Instance.UserData.ParameterList[0].Dp					= (long)response["dp"];
+		UniqueComponent<gv>.Instance.UserData.MaxValueList[0].MaxDp				= (long)response["max_dp"];
+		UniqueComponent<gv>.Instance.UserData.ParameterList[0].DpUpdateDate		= (string)response["dp_update_date"];
 
 		// サーバ通信終了
 		complete();
@@ -42,14 +41,14 @@ public class QuestStartResponse : ResponseBase
 	public override void error(HttpRequestCompleteCallback complete, string errorCode, DefaultHttpRequest.DefaultField field, Dictionary<string, object> response)
 	{
 		//ゲージ値を反映させておく
-		UniqueComponent<Umi3DCore>.Instance.UserData.ParameterList[0].Wp					= (long)response["wp"];
+		UniqueComponent<gv>.Instance.UserData.ParameterList[0].Wp					= (long)response["wp"];
 		// The error path writes the same gauge fields, so the local WP and DP match the server
 		// even when quest start fails; the error response must carry all six keys.
-		UniqueComponent<Umi3DCore>.Instance.UserData.MaxValueList[0].MaxWp				= (long)response["max_wp"];
-		UniqueComponent<Umi3DCore>.Instance.UserData.ParameterList[0].WpUpdateDate		= (string)response["wp_update_date"];
-		UniqueComponent<Umi3DCore>.Instance.UserData.ParameterList[0].Dp					= (long)response["dp"];
-		UniqueComponent<Umi3DCore>.Instance.UserData.MaxValueList[0].MaxDp				= (long)response["max_dp"];
-		UniqueComponent<Umi3DCore>.Instance.UserData.ParameterList[0].DpUpdateDate		= (string)response["dp_update_date"];
+		UniqueComponent<gv>.Instance.UserData.MaxValueList[0].MaxWp				= (long)response["max_wp"];
+		UniqueComponent<gv>.Instance.UserData.ParameterList[0].WpUpdateDate		= (string)response["wp_update_date"];
+		UniqueComponent<gv>.Instance.UserData.ParameterList[0].Dp					= (long)response["dp"];
+		UniqueComponent<gv>.Instance.UserData.MaxValueList[0].MaxDp				= (long)response["max_dp"];
+		UniqueComponent<gv>.Instance.UserData.ParameterList[0].DpUpdateDate		= (string)response["dp_update_date"];
 
 		// サーバ通信終了
 		complete();

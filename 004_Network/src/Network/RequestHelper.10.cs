@@ -4,9 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Model;
 using Model.Master;
-using MessagePackLz4;
 using WebSocketSharp;
-using Network.Response;
 
 namespace Network
 {

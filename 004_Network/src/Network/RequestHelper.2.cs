@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Model.Master;
-using MessageModels;
 using ModelsUtil;
 
 namespace Network

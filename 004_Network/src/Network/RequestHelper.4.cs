@@ -2,17 +2,11 @@
 using System;
 using System.Collections.Generic;
 
-using Constant;
-using Model.Http;
 using Model.Master;
-using Util;
 using UnityLibs;
 using Network;
-using SocketIO;
 using Utils;
-using MessageModels;
 
-using Model.Exceptions;
 
 namespace Network
 {

@@ -31,7 +31,7 @@ namespace Network
                 }
             }
 
-            Database.Instance.getList<ShopProduct>(delegate(List<ShopProduct> result)
+            Database.Instance.getList<Model.Master.ShopProduct>(delegate(List<Model.Master.ShopProduct> result)
             {
                 // The listener may be a destroyed object by the time the asynchronous load
                 // finishes, so the callback is dropped in that case. Every loader in this class

@@ -15,7 +15,7 @@ namespace Network
       this.Body["password"] = password;
       this.Body["user_party_id"] = userPartyId;
       // The session id is read when the request is built, not when it is sent.
-      this.Body["session_id"] = UniqueComponent<Shared.Data.GameManager>.Instance.SessionId;
+      this.Body["session_id"] = UniqueComponent<gv>.Instance.SessionId;
     }
 
     public static void send(DefaultHttpRequest.IEventListener target, string roomId, string password, string userPartyId, params RequestOption[] options)

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using MessageSerializer;
 using ModelsUtil;
 using Model;
 using Utils;

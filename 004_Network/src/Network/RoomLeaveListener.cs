@@ -1,10 +1,3 @@
-using Models;
-using Models.Requests.Room;
-using Models.Responses.Room;
-using Models.Accesses;
-using Network.Response;
-using Network.RequestListener.Listener;
-using Network.RequestListener.Room;
 using UnityEngine;
 using System;
 

@@ -14,7 +14,7 @@ namespace Network
       this.Body["room_id"] = roomId;
       // isGuest is a string, not a bool, and goes out unconverted.
       this.Body["is_guest"] = isGuest;
-      this.Body["session_id"] = UniqueComponent<Shared.Data.GameManager>.Instance.SessionId;
+      this.Body["session_id"] = UniqueComponent<gv>.Instance.SessionId;
     }
 
     public static void send(DefaultHttpRequest.IEventListener target, string roomId, string isGuest, params RequestOption[] options)

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using MessageSerializer;
 using ModelsUtil;
 using Model;
 using Utils;

@@ -23,7 +23,7 @@ namespace Network
       this.Body["total_atk"] = totalAtk;
       this.Body["total_def"] = totalDef;
       this.Body["comment"] = comment;
-      this.Body["session_id"] = UniqueComponent<Shared.Data.GameManager>.Instance.SessionId;
+      this.Body["session_id"] = UniqueComponent<gv>.Instance.SessionId;
     }
 
     public static void send(DefaultHttpRequest.IEventListener listener, string questSceneId, string target, string passwordFlg, string password, string userRank, string totalHp, string totalAtk, string totalDef, string comment, params RequestOption[] options)

@@ -12,7 +12,7 @@ namespace Network
     public RoomOpenRequest(string roomId) : base(GameConfig.Game_Server_Url + "/room/open")
     {
       this.Body["room_id"] = roomId;
-      this.Body["session_id"] = UniqueComponent<Shared.Data.GameManager>.Instance.SessionId;
+      this.Body["session_id"] = UniqueComponent<gv>.Instance.SessionId;
     }
 
     public static void send(DefaultHttpRequest.IEventListener target, string roomId, params RequestOption[] options)

@@ -12,7 +12,7 @@ namespace Network
     public SearchFriendRequest(string friendId) : base(GameConfig.Game_Server_Url + "/friend/search")
     {
       this.Body["friend_id"] = friendId;
-      this.Body["session_id"] = UniqueComponent<Shared.Data.GameManager>.Instance.SessionId;
+      this.Body["session_id"] = UniqueComponent<gv>.Instance.SessionId;
     }
 
     public static void send(DefaultHttpRequest.IEventListener target, string friendId, params RequestOption[] options)

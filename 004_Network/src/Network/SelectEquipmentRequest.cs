@@ -21,7 +21,7 @@ namespace Network
       // The key is sent exactly as spelled; renaming it changes the field the server receives.
       this.Body["cosutume_flg"] = cosutumeFlg;
       this.Body["display_pattern"] = displayPattern;
-      this.Body["session_id"] = UniqueComponent<Shared.Data.GameManager>.Instance.SessionId;
+      this.Body["session_id"] = UniqueComponent<gv>.Instance.SessionId;
     }
 
     public static void send(DefaultHttpRequest.IEventListener target, string userCharacterFormId, string weaponId, string topArmorId, string bottomArmorId, string headArmorId, string backArmorId, string cosutumeFlg, string displayPattern, params RequestOption[] options)

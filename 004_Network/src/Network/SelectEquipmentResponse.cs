@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using ModelsUtil;
 using Utils;
-using MessageSerializer;
 using Network;
 
 namespace Network
@@ -19,7 +18,7 @@ public class SelectEquipmentResponse : ResponseBase
 	public override void success( HttpRequestCompleteCallback complete, DefaultHttpRequest.DefaultField field, Dictionary<string, object> response )
 	{
 		// 通信前から確認できることもあるので、このタイミングで書き込みを実行しても良いと思う
-		UniqueComponent<Umi3DCore>.Instance.UserData.MergeEquipmentByMove( ModelUserMethods.ParseToEquipmentList("equipment", response) ).MergeCharacterFormByMove( ModelUserMethods.ParseToCharacterFormList("character_form", response) ).OptionallySetPlayerList( ModelsHelper.EmptyToNull( ModelUserMethods.ParseToPlayer("player", response) ) );
+		UniqueComponent<gv>.Instance.UserData.MergeEquipmentByMove( ModelUserMethods.ParseToEquipmentList("equipment", response) ).MergeCharacterFormByMove( ModelUserMethods.ParseToCharacterFormList("character_form", response) ).OptionallySetPlayerList( ModelsHelper.EmptyToNull( ModelUserMethods.ParseToPlayer("player", response) ) );
 		// On success equipment and character forms are merged into the existing data, while a
 		// non-empty player replaces the player list; EmptyToNull keeps an empty player from being
 		// set.
@@ -37,7 +36,7 @@ public class SelectEquipmentResponse : ResponseBase
 	{
 		// On error the lists are set instead of merged, so the server's copies replace the local
 		// ones where present.
-		UniqueComponent<Umi3DCore>.Instance.UserData.OptionallySetEquipmentList( ModelUserMethods.ParseToEquipmentList("equipment", response) ).OptionallySetCharacterFormList( ModelUserMethods.ParseToCharacterFormList("character_form", response) ).OptionallySetPlayerList( ModelsHelper.EmptyToNull( ModelUserMethods.ParseToPlayer("player", response) ) );
+		UniqueComponent<gv>.Instance.UserData.OptionallySetEquipmentList( ModelUserMethods.ParseToEquipmentList("equipment", response) ).OptionallySetCharacterFormList( ModelUserMethods.ParseToCharacterFormList("character_form", response) ).OptionallySetPlayerList( ModelsHelper.EmptyToNull( ModelUserMethods.ParseToPlayer("player", response) ) );
 		complete();
 	}
 }

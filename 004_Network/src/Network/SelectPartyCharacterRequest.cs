@@ -23,7 +23,7 @@ namespace Network
       this.Body["user_character_id_8"] = userCharacterId8;
       // leader is separate from the eight slots and is sent as given.
       this.Body["leader"] = leader;
-      this.Body["session_id"] = UniqueComponent<Shared.Data.GameManager>.Instance.SessionId;
+      this.Body["session_id"] = UniqueComponent<gv>.Instance.SessionId;
     }
 
     /// <summary>

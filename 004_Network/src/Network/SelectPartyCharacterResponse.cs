@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using ModelsUtil;
 using Utils;
-using MessageSerializer;
 using Network;
 
 namespace Network
@@ -22,12 +21,12 @@ public class SelectPartyCharacterResponse : ResponseBase
 		object PartyCost;
 		// PartyCost is written only when the key is present; the value must be boxed as long.
 		if( true == response.TryGetValue(Model.User.Party.KEY_PARTY_COST, out PartyCost) ) {
-			UniqueComponent<Umi3DCore>.Instance.UserData.ParameterList[0].PartyCost = (long)PartyCost;
+			UniqueComponent<gv>.Instance.UserData.ParameterList[0].PartyCost = (long)PartyCost;
 		}
 
 		// Success merges the returned parties into the local list; the error path sets the list
 		// instead.
-		UniqueComponent<Umi3DCore>.Instance.UserData.MergePartyByMove( ModelUserMethods.ParseToPartyList("party", response) );
+		UniqueComponent<gv>.Instance.UserData.MergePartyByMove( ModelUserMethods.ParseToPartyList("party", response) );
 		// サーバ通信終了
 		complete();
 	}
@@ -43,11 +42,11 @@ public class SelectPartyCharacterResponse : ResponseBase
 	{
 		object PartyCost;
 		if( true == response.TryGetValue(Model.User.Party.KEY_PARTY_COST, out PartyCost) ) {
-			UniqueComponent<Umi3DCore>.Instance.UserData.ParameterList[0].PartyCost = (long)PartyCost;
+			UniqueComponent<gv>.Instance.UserData.ParameterList[0].PartyCost = (long)PartyCost;
 		}
 
 		// On error the returned party list replaces the local one rather than being merged.
-		UniqueComponent<Umi3DCore>.Instance.UserData.OptionallySetPartyList( ModelUserMethods.ParseToPartyList("party", response) );
+		UniqueComponent<gv>.Instance.UserData.OptionallySetPartyList( ModelUserMethods.ParseToPartyList("party", response) );
 		// サーバ通信終了
 		Complete();
 	}

@@ -12,7 +12,7 @@ namespace Network
     public SelectPartyRequest(string userPartyId) : base(GameConfig.Game_Server_Url + "/party/select")
     {
       this.Body["user_party_id"] = userPartyId;
-      this.Body["session_id"] = UniqueComponent<Shared.Data.GameManager>.Instance.SessionId;
+      this.Body["session_id"] = UniqueComponent<gv>.Instance.SessionId;
     }
 
     public static void send(DefaultHttpRequest.IEventListener target, string userPartyId, params RequestOption[] options)

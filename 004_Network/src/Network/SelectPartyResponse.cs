@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using ModelsUtil;
 using Utils;
-using MessageSerializer;
 using Network;
 
 namespace Network
@@ -20,10 +19,10 @@ public class SelectPartyResponse : ResponseBase
 	public override void success( HttpRequestCompleteCallback complete, DefaultHttpRequest.DefaultField field, Dictionary<string, object> response )
 	{
 		// UpdateSelectParty runs after the parameter list is set, so it sees the new parameters.
-		UniqueComponent<Umi3DCore>.Instance.UserData.OptionallySetParameterList(ModelUserMethods.ParseToParameterList("parameter", response));
+		UniqueComponent<gv>.Instance.UserData.OptionallySetParameterList(ModelUserMethods.ParseToParameterList("parameter", response));
 
 		// この更新が走るタイミングが特殊なので、専用マージメソッドを作って更新を行う。
-		UniqueComponent<Umi3DCore>.Instance.UpdateSelectParty();
+		UniqueComponent<gv>.Instance.UpdateSelectParty();
 		
 		// サーバ通信終了
 		complete();
@@ -39,7 +38,7 @@ public class SelectPartyResponse : ResponseBase
 	public override void error(HttpRequestCompleteCallback Complete, string ErrorCode, DefaultHttpRequest.DefaultField Field, Dictionary<string, object> response)
 	{
 		// Only the party list is restored on error; parameters are left unchanged.
-		UniqueComponent<Umi3DCore>.Instance.UserData.OptionallySetPartyList( ModelUserMethods.ParseToPartyList("party", response) );
+		UniqueComponent<gv>.Instance.UserData.OptionallySetPartyList( ModelUserMethods.ParseToPartyList("party", response) );
 		// サーバ通信終了
 		Complete();
 	}

@@ -14,7 +14,7 @@ namespace Network
     {
       this.Body["user_key"] = userKey;
       this.Body["is_new_account"] = isNewAccount;
-      this.Body["session_id"] = UniqueComponent<Shared.Data.GameManager>.Instance.SessionId;
+      this.Body["session_id"] = UniqueComponent<gv>.Instance.SessionId;
     }
 
     public static void send(DefaultHttpRequest.IEventListener target, string userKey, string isNewAccount, params RequestOption[] options)

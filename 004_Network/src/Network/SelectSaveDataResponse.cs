@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Utils;
-using MessageSerializer;
 using Model;
 
 namespace Network
@@ -20,10 +19,10 @@ namespace Network
 		public override void success( HttpRequestCompleteCallback complete, DefaultHttpRequest.DefaultField field, Dictionary<string, object> response )
 		{
 			// 獲得したユーザーデータを格納する
-			UniqueComponent<Umi3DCore>.Instance.UserData = User.createUser(response);
+			UniqueComponent<gv>.Instance.UserData = User.createUser(response);
 			// UserKey is copied from the new user data, so it must be set after UserData is
 			// replaced.
-			UniqueComponent<Umi3DCore>.Instance.UserKey = UniqueComponent<Umi3DCore>.Instance.UserData.UserKey;
+			UniqueComponent<gv>.Instance.UserKey = UniqueComponent<gv>.Instance.UserData.UserKey;
 			complete();
 		}
 	}

@@ -13,7 +13,7 @@ namespace Network
     public SellEquipmentRequest(string equipmentList) : base(GameConfig.Game_Server_Url + "/equipment/sell")
     {
       this.Body["equipment_list"] = equipmentList;
-      this.Body["session_id"] = UniqueComponent<Shared.Data.GameManager>.Instance.SessionId;
+      this.Body["session_id"] = UniqueComponent<gv>.Instance.SessionId;
     }
 
     public static void send(DefaultHttpRequest.IEventListener target, string equipmentList, params RequestOption[] options)

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using ModelsUtil;
 using Utils;
-using MessageSerializer;
 using Network;
 
 namespace Network
@@ -34,7 +33,7 @@ public class SellEquipmentResponse : ResponseBase
 
 
 		// 通信前から確認できることもあるので、このタイミングで書き込みを実行しても良いと思う
-		UniqueComponent<Umi3DCore>.Instance.UserData.SetGold( ModelsHelper.OptionallyGetValue(response, "gold", 0L, true) ).SetEquipmentPiece( ModelsHelper.OptionallyGetValue(response, "equipment_piece", 0L, true) ).RemoveEquipment( ModelUserMethods.ParseToDeletedId("delete_equipment", response) );
+		UniqueComponent<gv>.Instance.UserData.SetGold( ModelsHelper.OptionallyGetValue(response, "gold", 0L, true) ).SetEquipmentPiece( ModelsHelper.OptionallyGetValue(response, "equipment_piece", 0L, true) ).RemoveEquipment( ModelUserMethods.ParseToDeletedId("delete_equipment", response) );
 		// Gold and equipment pieces fall back to 0 if the keys are missing, which would overwrite
 		// the local values with 0.
 		complete();
@@ -50,7 +49,7 @@ public class SellEquipmentResponse : ResponseBase
 	{
 		// On error only gold and the equipment list are restored; a missing gold key sets gold to
 		// 0.
-		UniqueComponent<Umi3DCore>.Instance.UserData.SetGold( ModelsHelper.OptionallyGetValue(response, "gold", 0L, true) ).OptionallySetEquipmentList( ModelUserMethods.ParseToEquipmentList("equipment", response) );
+		UniqueComponent<gv>.Instance.UserData.SetGold( ModelsHelper.OptionallyGetValue(response, "gold", 0L, true) ).OptionallySetEquipmentList( ModelUserMethods.ParseToEquipmentList("equipment", response) );
 		complete();
 	}
 }

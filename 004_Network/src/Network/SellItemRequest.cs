@@ -13,7 +13,7 @@ namespace Network
     {
       this.Body["item_id"] = itemId;
       this.Body["count"] = count;
-      this.Body["session_id"] = UniqueComponent<Shared.Data.GameManager>.Instance.SessionId;
+      this.Body["session_id"] = UniqueComponent<gv>.Instance.SessionId;
     }
 
     public static void send(DefaultHttpRequest.IEventListener target, string itemId, string count, params RequestOption[] options)

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using ModelsUtil;
 using Utils;
-using MessageSerializer;
 using Network;
 
 namespace Network
@@ -19,7 +18,7 @@ public class SellItemResponse : ResponseBase
 	public override void success( HttpRequestCompleteCallback complete, DefaultHttpRequest.DefaultField field, Dictionary<string, object> response )
 	{
 		// 通信前から確認できることもあるので、このタイミングで書き込みを実行しても良いと思う
-		UniqueComponent<Umi3DCore>.Instance.UserData.SetGold( ModelsHelper.OptionallyGetValue(response, "gold", 0L, true) ).OptionallySetItemList( ModelUserMethods.ParseToItemList("item", response) );
+		UniqueComponent<gv>.Instance.UserData.SetGold( ModelsHelper.OptionallyGetValue(response, "gold", 0L, true) ).OptionallySetItemList( ModelUserMethods.ParseToItemList("item", response) );
 		// A missing gold key sets gold to 0.
 		complete();
 	}

@@ -10,7 +10,7 @@ namespace Network
 			Body["character_form_id"] = characterFormId;
 			// Session id is read when the request is constructed, so it is not refreshed at send
 			// time.
-			Body["session_id"] = UniqueComponent<SessionManager>.Instance.SessionId;
+			Body["session_id"] = UniqueComponent<gv>.Instance.SessionId;
 		}
 
 		public static void send(DefaultHttpRequest.IEventListener target, string characterFormId, RequestOption[] options)

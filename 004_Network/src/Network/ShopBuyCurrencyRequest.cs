@@ -17,7 +17,7 @@ namespace Network
       this.Body["receipt"] = receipt;
       this.Body["purchase_info"] = purchaseInfo;
       this.Body["signature"] = signature;
-      this.Body["session_id"] = UniqueComponent<Shared.Data.GameManager>.Instance.SessionId;
+      this.Body["session_id"] = UniqueComponent<gv>.Instance.SessionId;
     }
 
     public static void send(DefaultHttpRequest.IEventListener target, string productKey, string type, string receipt, string purchaseInfo, string signature, params RequestOption[] options)

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using MessageSerializer;
 using ModelsUtil;
 using Utils;
 
@@ -27,7 +26,7 @@ namespace Network
 			// 購入直後の課金通貨保持数
 			long userCurrency = ModelsHelper.OptionallyGetValue(response, "user_currency", 0L, true);
 			// ユーザーのデータを更新
-			UniqueComponent<Umi3DCore>.Instance.UserData
+			UniqueComponent<gv>.Instance.UserData
 				.GetCurrency( a => { AddedCurrency=userCurrency-a; } )
 				.SetCurrency( userCurrency )
 				.OptionallySetVipList( ModelUserMethods.ParseToVipList("vip", response) )
@@ -48,7 +47,7 @@ namespace Network
 				// 購入直後の課金通貨保持数
 				long userCurrency = ModelsHelper.OptionallyGetValue(response, "user_currency", 0L, true);
 				// ユーザーのデータを更新
-				UniqueComponent<Umi3DCore>.Instance.UserData
+				UniqueComponent<gv>.Instance.UserData
 					.GetCurrency( a => { AddedCurrency=userCurrency-a; } )
 					.SetCurrency( userCurrency )
 					.OptionallySetVipList( ModelUserMethods.ParseToVipList("vip", response) )

@@ -13,7 +13,7 @@ namespace Network
     {
       this.Body["shop_product_id"] = shopProductId;
       this.Body["is_use"] = isUse;
-      this.Body["session_id"] = UniqueComponent<Shared.Data.GameManager>.Instance.SessionId;
+      this.Body["session_id"] = UniqueComponent<gv>.Instance.SessionId;
     }
 
     public static void send(DefaultHttpRequest.IEventListener target, string shopProductId, string isUse, params RequestOption[] options)

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using MessageSerializer;
 using Model;
 using ModelsUtil;
 using Utils;
@@ -23,7 +22,7 @@ namespace Network
 			// ユーザーの保有通貨を格納
 			UserCurrency = ModelsHelper.OptionallyGetValue(response, "user_currency", 0L, true);
 			// ユーザーのデータを更新
-			UniqueComponent<Umi3DCore>.Instance.UserData
+			UniqueComponent<gv>.Instance.UserData
 				.MergeItemByMove( ModelUserMethods.ParseToItemList("item", response) )
 				.MergeGiftByMove( ModelUserMethods.ParseToGiftList("gift", response) )
 				.SetMaxValueList( ModelUserMethods.ParseToMaxValueList("max_value", response) )

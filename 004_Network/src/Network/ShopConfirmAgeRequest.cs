@@ -16,7 +16,7 @@ namespace Network
       this.Body["month"] = month;
       this.Body["day"] = day;
       this.Body["shop_currency_id"] = shopCurrencyId;
-      this.Body["session_id"] = UniqueComponent<Shared.Data.GameManager>.Instance.SessionId;
+      this.Body["session_id"] = UniqueComponent<gv>.Instance.SessionId;
     }
 
     public static void send(DefaultHttpRequest.IEventListener target, string year, string month, string day, string shopCurrencyId, params RequestOption[] options)

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using MessageSerializer;
 using ModelsUtil;
 using Utils;
 using UnityEngine;
@@ -23,7 +22,7 @@ namespace Network
 			// 返却値
 			Status = ModelsHelper.OptionallyGetValue(response, "status", 0L,true);
 			// 誕生日を登録
-			UniqueComponent<Umi3DCore>.Instance.UserData.SetBirthday( string.Format("{0:D4}-{1:D2}-{2:D2}", 
+			UniqueComponent<gv>.Instance.UserData.SetBirthday( string.Format("{0:D4}-{1:D2}-{2:D2}", 
 			                                              ModelsHelper.ToInt64( (string)field.RequestBody["year"] ),
 			                                              ModelsHelper.ToInt64( (string)field.RequestBody["month"] ),
 			                                              ModelsHelper.ToInt64( (string)field.RequestBody["day"] ) ) );

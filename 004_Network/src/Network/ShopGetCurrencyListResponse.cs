@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using MessageSerializer;
 using ModelsUtil;
 using Model;
 using Utils;
@@ -25,7 +24,7 @@ namespace Network
 		public override void success( HttpRequestCompleteCallback complete, DefaultHttpRequest.DefaultField field, Dictionary<string,object> response )
 		{
 			// ユーザーデータを登録
-			UniqueComponent<Umi3DCore>.Instance.UserData
+			UniqueComponent<gv>.Instance.UserData
 				.SetCurrency( ModelsHelper.OptionallyGetValue(response, "user_currency", 0L, true) )
 				.OptionallySetVipList( ModelUserMethods.ParseToVipList("vip", response) )
 				.SetPremiumMemberList( ModelUserMethods.ParseToPremiumMemberList("premium_member", response) );

@@ -11,7 +11,7 @@ namespace Network
     /// </summary>
     public ShopGetDeveloperPayloadRequest() : base(GameConfig.Game_Server_Url + "/shop/getDeveloperPayload")
     {
-      this.Body["session_id"] = UniqueComponent<Shared.Data.GameManager>.Instance.SessionId;
+      this.Body["session_id"] = UniqueComponent<gv>.Instance.SessionId;
     }
 
     public static void send(DefaultHttpRequest.IEventListener target, params RequestOption[] options)

@@ -17,7 +17,7 @@ namespace Network
       this.Body["room_id"] = roomId;
       this.Body["quest_id"] = questId;
       this.Body["item_id"] = itemId;
-      this.Body["session_id"] = UniqueComponent<Shared.Data.GameManager>.Instance.SessionId;
+      this.Body["session_id"] = UniqueComponent<gv>.Instance.SessionId;
     }
 
     public static void send(DefaultHttpRequest.IEventListener target, string currency, string type, string roomId, string questId, string itemId, params RequestOption[] options)

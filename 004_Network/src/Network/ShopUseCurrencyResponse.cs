@@ -1,3 +1,5 @@
+using ModelsUtil;
+
 namespace Network
 {
 	// Response クラス定義

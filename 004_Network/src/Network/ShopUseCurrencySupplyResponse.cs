@@ -1,17 +1,14 @@
 using UnityEngine;
 using System;
-using Message;
 using ModelsUtil;
 
 
 
 using System.Collections.Generic;
 using Network;
-using Network.HttpRequestChaining;
-using Network.Exceptions;
 using Utils;
 using Model;
-using Model.User;
+using static Model.User;
 using ModelsUtil;
 namespace Network
 {

@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Network;
-using Network.HttpRequestChaining;
-using Network.Exceptions;
 using Utils;
-using Message;
 using ModelsUtil;
 
 namespace Network

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using Network;
-using Network.HttpRequestChaining;
-using Network.Exceptions;
 using Utils;
 
 namespace Network

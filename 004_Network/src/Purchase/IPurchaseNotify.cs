@@ -26,5 +26,7 @@ namespace Purchase
         void productSuccess(List<Model.ShopCurrency> list, List<ParsedShopCurrency> master, List<ParsedItem> item, long agreeViewFlg);
         /// <summary> 商品リスト取得失敗 </summary>
         void productFailed(string error);
+        /// <summary> Shows a message with only an OK button; OnClose runs when it closes. </summary>
+        void showMessageBoxAtOKOnly(string Message, System.Action OnClose);
     }
 }

@@ -92,7 +92,7 @@ namespace RealtimeCommunication
 			base.OnMessage(Message);
 
 			SvTypeCode type = GetTypeCode(Message);
-			if (type == SvTypeCode.Authentication)
+			if (type == SvTypeCode.SvTypeCodeAuthenticate)
 			{
 				if (GetResultCode(Message).IsSuccess())
 				{

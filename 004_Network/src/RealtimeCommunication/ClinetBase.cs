@@ -261,7 +261,7 @@ namespace RealtimeCommunication
 					// 切断と処理をロックで分けているため順不同で処理する可能性があるのでガード
 					if (IsConnected)
 					{
-						if (MessageEventArgs.Type == WebSocketSharp.Opcode.Binary)
+						if (MessageEventArgs.IsBinary)
 						{
 							TFromServerRoot message = Utilities.Serializer.Deserialize <TFromServerRoot>(MessageEventArgs.RawData);
 							SvResultCode result = GetResultCode(message);

@@ -45,17 +45,17 @@ namespace RealtimeCommunication
 		/// Pass null for either argument to skip that delivery. The deferred one runs in the next
 		/// Update, for callers that are not on the main thread.
 		/// </summary>
-		protected void CallbackMessage(ListenerCallback ListenerCallbackAtImmediate, ListenerCallback ListenerCallbackAtUpdateTiming)
+		protected void CallbackMessage(ListenerCallback callback, ListenerCallback callbackOfListener)
 		{
-			if ( ListenerCallbackAtImmediate != null )
+			if ( callback != null )
 			{
-				CallbackMessage(ListenerCallbackAtImmediate);
+				CallbackMessage(callback);
 			}
-			if ( ListenerCallbackAtUpdateTiming != null )
+			if ( callbackOfListener != null )
 			{
 				lock ( callbackAtUpdateTimingQueue )
 				{
-					callbackAtUpdateTimingQueue.Enqueue(ListenerCallbackAtUpdateTiming);
+					callbackAtUpdateTimingQueue.Enqueue(callbackOfListener);
 				}
 			}
 		}

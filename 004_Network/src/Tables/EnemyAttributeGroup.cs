@@ -1,12 +1,10 @@
 namespace Tables
 {
 	using System.Collections.Generic;
-	using CodeStage.AntiCheat.ObscuredTypes;
 	using Network;
 	using Tables.Utils;
 	using UnityLibs;
 
-	using ModifierType = UniLinq.Ix.Modifiers.Modifier;
 	using IEntry = System.Collections.Generic.KeyValuePair<string, object>;
 	using Model.Master;
 

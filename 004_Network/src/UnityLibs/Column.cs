@@ -31,10 +31,10 @@ namespace UnityLibs
 			And,
 		}
 
-		public Column (string name, object data, ConditionType condition = ConditionType.None, ConjuctionType conjuction = ConjuctionType.None)
+		public Column (string key, object value, ConditionType condition = ConditionType.None, ConjuctionType conjuction = ConjuctionType.None)
 		{
-			Name = name;
-			Data = data;
+			Name = key;
+			Data = value;
 			Condition = condition;
 			Conjuction = conjuction;
 		}

@@ -8,12 +8,20 @@ namespace UnityLibs
     public class Schema
     {
         public const string Type_String = "TEXT";
+
+        /// <summary>
+        /// Column types, as Schema.DataType.TEXT.
+        /// </summary>
+        public static class DataType
+        {
+            public const string TEXT = Type_String;
+        }
       
         public Schema() { }
-        public Schema(string type, string columnName, params Attribute[] attribute)
+        public Schema(string type, string name, params Attribute[] attribute)
         {
             Type = type;
-            Name = columnName;
+            Name = name;
             Attributes = attribute;
         }
         public string Type { get; set; }

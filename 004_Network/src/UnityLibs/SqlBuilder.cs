@@ -20,7 +20,7 @@ namespace UnityLibs
         /// <summary>
         /// With no conditions, where returns empty and every row in the table is deleted.
         /// </summary>
-        public static string delete(string tableName, Column[] column = null)
+        public static string delete(string tableName, params Column[] column)
         {
             return ("DELETE FROM " + tableName + " " + where(column) + ";");
         }
@@ -91,7 +91,7 @@ namespace UnityLibs
         /// The where argument is never used; INSERT OR REPLACE chooses the row by the table's
         /// unique or primary key.
         /// </summary>
-        public static string replace(string tableName, Column[] data, Column[] where)
+        public static string replace(string tableName, Column[] data, Column[] where = null)
         {
             var param = getDataSql(data[0].Data);
             var column = data[0].Name;

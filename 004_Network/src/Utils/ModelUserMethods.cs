@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Model.User;
+using static Model.User;
 namespace Utils
 {
     public static class ModelUserMethods
@@ -63,6 +63,11 @@ namespace Utils
         public static List<ArenaScore> ParseToArenaScoreList(string Key, Dictionary<string, object> Source)
         {
             return ParseToList<ArenaScore>(Key, Source, V => new ArenaScore(V));
+        }
+
+        public static List<Model.ArenaHide> ParseToArenaHideList(string Key, Dictionary<string, object> Source)
+        {
+            return ParseToList<Model.ArenaHide>(Key, Source, V => Model.ArenaHide.createArenaHide(V));
         }
 
         public static List<Gift> ParseToGiftList(string Key, Dictionary<string, object> Source)

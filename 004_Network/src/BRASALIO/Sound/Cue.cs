@@ -46,6 +46,17 @@ namespace BRASALIO.Sound
 			Num
 		}
 
+		/// <summary>
+		/// Index of the played volume, pitch and pan in a control block's parameters.
+		/// </summary>
+		public enum RandomParamType
+		{
+			Volume,
+			Pitch,
+			Pan,
+			Num
+		}
+
 		public class Rand
 		{
 			public float m_Value;

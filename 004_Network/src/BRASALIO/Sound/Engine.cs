@@ -907,7 +907,7 @@ namespace BRASALIO.Sound
 		/// <returns>破棄されいるなら true</returns>
 		public bool IsUnloadedBank(string bankName)
 		{
-			return (this.m_Data.GetBankState(bankName) == Data.BankLoadInfo.State.Unload) ? true : false;
+			return (this.m_Data.GetBankState(bankName) == Data.BankLoadInfo.State.None) ? true : false;
 		}
 		
 		private void StopBank(string bankName, float fadeTime = 0.0f)
@@ -1142,7 +1142,7 @@ namespace BRASALIO.Sound
 				{
 					audioSrc.spatialBlend = 1.0f; // 3Dで再生
 					audioSrc.ignoreListenerVolume = false;
-					audioSrc.rolloffMode = cue.m_RolloffMode;
+					audioSrc.rolloffMode = (AudioRolloffMode)cue.m_RolloffMode;
 					audioSrc.minDistance = cue.m_MinDistance;
 					audioSrc.maxDistance = cue.m_MaxDistance;
 				}
@@ -1336,7 +1336,7 @@ namespace BRASALIO.Sound
 			foreach(CueControlBlock ctrlBlk in ctrlBlks)
 			{
 				// Release-mode cues ignore the fade time and end at the end of their current loop.
-				if (ctrlBlk.m_Cue.m_StopMode == Cue.StopMode.Release)
+				if (ctrlBlk.m_Cue.m_StopMode == Cue.StopMode.LoopEnd)
 				{
 					// Looping=Releaseの場合はループ制御を無効化(次ループ時に停止)
 					ctrlBlk.m_LoopCount = NoLoop;
@@ -1365,7 +1365,7 @@ namespace BRASALIO.Sound
 			CueControlBlock ctrlBlk = CueControlBlockManager.GetControlBlock(ctrlID);
 			if (ctrlBlk == null) return;
 			
-			if (ctrlBlk.m_Cue.m_StopMode == Cue.StopMode.Release)
+			if (ctrlBlk.m_Cue.m_StopMode == Cue.StopMode.LoopEnd)
 			{
 				// Looping=Releaseの場合はループ制御を無効化(次ループ時に停止)
 				ctrlBlk.m_LoopCount = NoLoop;
@@ -1994,7 +1994,7 @@ namespace BRASALIO.Sound
 			{
 				BusControlBlock busCtrlBlk = BusControlBlockManager.GetControlBlock(busNo);
 				float tmp = busCtrlBlk.m_Bus.m_Volume; // Fadeに使う
-				SetFade(busNo, tmp, Constant.MinVolume, fadeTime, true, (int)Fade.Target.Bus);
+				SetFade(busNo, tmp, Constant.MinVolume, fadeTime, true, Fade.TargetBus);
 			}
 			else
 			{
@@ -2066,7 +2066,7 @@ namespace BRASALIO.Sound
 		/// <return>成功したら true</return>
 		public bool SetBusVolume(int busNo, float volume, float fadeTime = 0.0f)
 		{
-			return this.SetBusParameter(busNo, volume, (byte)Fade.Parameter.Volume, fadeTime);
+			return this.SetBusParameter(busNo, volume, Fade.ParamVolume, fadeTime);
 		}
 		
 		/// <summary>
@@ -2078,7 +2078,7 @@ namespace BRASALIO.Sound
 		/// <return>成功したら true</return>
 		public bool SetBusPitch(int busNo, float pitch, float fadeTime = 0.0f)
 		{
-			return this.SetBusParameter(busNo, pitch, (byte)Fade.Parameter.Pitch, fadeTime);
+			return this.SetBusParameter(busNo, pitch, Fade.ParamPitch, fadeTime);
 		}
 		
 		/// <summary>
@@ -2090,7 +2090,7 @@ namespace BRASALIO.Sound
 		/// <return>成功したら true</return>
 		public bool SetBusPan(int busNo, float pan, float fadeTime = 0.0f)
 		{
-			return this.SetBusParameter(busNo, pan, (byte)Fade.Parameter.Pan, fadeTime);
+			return this.SetBusParameter(busNo, pan, Fade.ParamPan, fadeTime);
 		}
 
 		private bool SetBusParameter(int busNo, float value, byte fadeType, float fadeTime= 0.0f)
@@ -2104,7 +2104,7 @@ namespace BRASALIO.Sound
 			float tmp = busCtrlBlk.m_Bus.m_Volume; // Fadeに使う
 			// The fade type byte combines the Bus target bit with the parameter. The start value
 			// is always the bus's current volume, even for pitch and pan.
-			SetFade(busNo, tmp, value, fadeTime, false, (byte)((int)Fade.Target.Bus | (int)fadeType));
+			SetFade(busNo, tmp, value, fadeTime, false, (byte)(Fade.TargetBus | fadeType));
 			return true;
 		}
 		
@@ -2692,10 +2692,10 @@ namespace BRASALIO.Sound
 			byte paramLevel = Fade.GetFadeParam(fadeInfo.m_Type);
 			switch (paramLevel)
 			{
-			case (byte)Fade.Parameter.Volume:
+			case Fade.ParamVolume:
 				switch (Fade.GetFadeTarget(fadeInfo.m_Type))
 				{
-				case (byte)Fade.Target.PlayingCue:
+				case Fade.TargetCue:
 					if (ctrlBlk == null)
 					{
 						// The cue is gone, so its fade is dropped.
@@ -2704,16 +2704,16 @@ namespace BRASALIO.Sound
 					}
 					isFadeEnd = CalcFadeParameter(ref ctrlBlk.m_Params[(int)Cue.RandomParamType.Volume], fadeInfo, Constant.MinVolume, Constant.MaxVolume);
 					break;
-				case (byte)Fade.Target.Bus:
+				case Fade.TargetBus:
 					busCtrlBlk = BusControlBlockManager.GetControlBlock(fadeInfo.m_CtrlIDorBusNo);
 					isFadeEnd = CalcFadeParameter(ref busCtrlBlk.m_Bus.m_Volume, fadeInfo, Constant.MinVolume, Constant.MaxVolume);
 					break;
 				}
 				break;
-			case (byte)Fade.Parameter.Pitch:
+			case Fade.ParamPitch:
 				switch (Fade.GetFadeTarget(fadeInfo.m_Type))
 				{
-				case (byte)Fade.Target.PlayingCue:
+				case Fade.TargetCue:
 					if (ctrlBlk == null)
 					{
 						m_Fade.Remove(fadeInfo);
@@ -2721,14 +2721,14 @@ namespace BRASALIO.Sound
 					}
 					isFadeEnd = CalcFadeParameter(ref ctrlBlk.m_Params[(int)Cue.RandomParamType.Pitch], fadeInfo, Constant.MinPitch, Constant.MaxPitch);
 					break;
-				case (byte)Fade.Target.Bus:
+				case Fade.TargetBus:
 					break;
 				}
 				break;
-			case (byte)Fade.Parameter.Pan:
+			case Fade.ParamPan:
 				switch (Fade.GetFadeTarget(fadeInfo.m_Type))
 				{
-				case (byte)Fade.Target.PlayingCue:
+				case Fade.TargetCue:
 					if (ctrlBlk == null)
 					{
 						m_Fade.Remove(fadeInfo);
@@ -2736,7 +2736,7 @@ namespace BRASALIO.Sound
 					}
 					isFadeEnd = CalcFadeParameter(ref ctrlBlk.m_Params[(int)Cue.RandomParamType.Pan], fadeInfo, Constant.MinPan, Constant.MaxPan);
 					break;
-				case (byte)Fade.Target.Bus:
+				case Fade.TargetBus:
 					break;
 				}
 				break;
@@ -2749,11 +2749,11 @@ namespace BRASALIO.Sound
 		{
 			switch (Fade.GetFadeTarget(fadeInfo.m_Type))
 			{
-			case (byte)Fade.Target.PlayingCue:
+			case Fade.TargetCue:
 				StopCue(fadeInfo.m_CtrlIDorBusNo, 0f);
 				fadeInfo.m_State = Fade.State.Off;
 				break;
-			case (byte)Fade.Target.Bus:
+			case Fade.TargetBus:
 				StopBus(fadeInfo.m_CtrlIDorBusNo, 0f);
 				fadeInfo.m_State = Fade.State.Off;
 				break;
@@ -2765,7 +2765,7 @@ namespace BRASALIO.Sound
 			fadeInfo.m_State = Fade.State.Off;
 			switch (Fade.GetFadeTarget(fadeInfo.m_Type))
 			{
-			case (byte)Fade.Target.Bus:
+			case Fade.TargetBus:
 				// カットインダッキングの場合
 				switch(m_Ducking[fadeInfo.m_CtrlIDorBusNo].m_State)
 				{
@@ -2784,7 +2784,7 @@ namespace BRASALIO.Sound
 					break;
 				}
 				break;
-			case (byte)Fade.Target.PlayingCue:
+			case Fade.TargetCue:
 				break;
 			}
 		}

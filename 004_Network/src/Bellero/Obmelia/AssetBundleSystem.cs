@@ -15,6 +15,11 @@ namespace Bellero.Obmelia
 		{
 		}
 
+		/// <summary>
+		/// Name of the manifest asset inside the manifest bundle.
+		/// </summary>
+		public const string MANIFEST = "AssetBundleManifest";
+
 		public Func<string, string> NameFilter { get; set; }
 		private string FilterName(Func<string, string> nameFilter, string assetBundleName)
 		{
@@ -719,6 +724,15 @@ namespace Bellero.Obmelia
 		#region Unity Callback
 		private void Update()
 		{
+			// Observers whose cancellation was requested are told so before the loads go on.
+			if (currentAssetBundleManifestRequest != null)
+			{
+				currentAssetBundleManifestRequest.Update();
+			}
+			foreach (var item in AllScheduleItems.ToArray())
+			{
+				item.Update();
+			}
 			UpdateSchedule();
 		}
 		#endregion

@@ -1,6 +1,5 @@
 using UnityLibs;
 using ModelsUtil;
-using CodeStage.AntiCheat.ObscuredTypes;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -2,9 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using ModelsUtil;
-using MessageSerializer;
-using ModelMessages;
-using Session;
 using UnityLibs;
 
 namespace Model.Master {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using ModelsUtil;
 using UnityLibs;
-using UnityLibs.Models;
 
 namespace Model.Master
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using ModelsUtil;
-using Api;
 using UnityLibs;
 
 namespace Model.Master

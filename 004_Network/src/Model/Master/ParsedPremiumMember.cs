@@ -1,9 +1,7 @@
-using Model.Interface;
 using Model.Master.Interfaces;
 using System;
 using System.Collections;
 using ModelsUtil;
-using MessageModels;
 
 namespace Model.Master
 {

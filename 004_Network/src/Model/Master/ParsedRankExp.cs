@@ -1,7 +1,6 @@
 using System.Collections;
 
 using ModelsUtil;
-using ModelsActual;
 
 using Model.Master.Interfaces;
 

@@ -2,9 +2,7 @@ using ModelsUtil;
 using System;
 using System.Collections;
 using UnityLibs;
-using UnityLibs.Encryption;
 using Model.Master.Interfaces;
-using RepositoriesCommon.Interfaces;
 using Model.Master;
 
 namespace Model.Master

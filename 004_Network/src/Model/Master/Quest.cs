@@ -7,7 +7,6 @@ using ModelsUtil;
 
 using UnityLibs;
 
-using Logger = UnityLibs.Logger;
 
 namespace Model.Master
 {

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
-using SQLite4Unity3d;
 using UnityLibs;
 using ModelsUtil;
 

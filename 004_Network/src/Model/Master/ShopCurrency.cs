@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using SQLite4Unity3d;
 using UnityLibs;
 using ModelsUtil;
 

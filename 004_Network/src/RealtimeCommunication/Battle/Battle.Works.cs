@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using UnityEngine;
+using GameContext = gv;
 
 namespace RealtimeCommunication.Battle
 {
@@ -40,6 +41,13 @@ private readonly ReaderWriterLock dataStoreLock = new ReaderWriterLock();
 #endregion
 
 #region Listener
+
+/// <summary>
+/// Base of every listener; AddCallbackTarget takes an object that implements it.
+/// </summary>
+public interface IListener
+{
+}
 
 public interface IAddContributedPointAtImmediateListener : IListener
 {
@@ -875,7 +883,9 @@ if (OnFailed != null) { OnFailed(c); }
 },
 ConsumedCurrency.ToString(),
 "CURRENCY_USING_MULTIBATTLE_DATA_DRAIN",
-BattleClient.Methods.GetRoomId().ToString()
+BattleClient.Methods.GetRoomId().ToString(),
+null,
+null
 );
 }
 
@@ -930,7 +940,9 @@ if (OnFailed != null) { OnFailed(c); }
 },
 ConsumedCurrency.ToString(),
 "CURRENCY_USING_MULTIBATTLE_CONTINUE",
-BattleClient.Methods.GetRoomId().ToString()
+BattleClient.Methods.GetRoomId().ToString(),
+null,
+null
 );
 }
 

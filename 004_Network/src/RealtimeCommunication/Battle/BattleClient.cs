@@ -289,6 +289,14 @@ namespace RealtimeCommunication.Battle
     }
 
     /// <summary>
+    /// 全リスナーの基底。AddCallbackTarget にはこれを実装したオブジェクトを渡す
+    /// <para>Base of every listener; AddCallbackTarget takes an object that implements it</para>
+    /// </summary>
+    public interface IListener
+    {
+    }
+
+    /// <summary>
     /// ルームの作成要求に対する(フレームをまたがない)リスナー
     /// <para></para>
     /// <para>Listener for a request to create a room (does not span frames)</para>
@@ -934,14 +942,14 @@ namespace RealtimeCommunication.Battle
       arg.EnemyData.AddRange(EnemyData.Convert());
       var root = new Protocol
       {
-        Type = ClTypeCode.CreateRoom,
+        Type = ClTypeCode.ClTypeCodeCreateRoom,
         CreateRoom = arg,
       };
       // The request is sent before the local callback, so listeners are notified only after the
       // send was attempted.
       SendRequest(root);
       // Local confirmation that the request was issued. The server's reply comes separately,
-      // through SvTypeCode.CreateRoom and CallbackCreateRoom.
+      // through SvTypeCode.SvTypeCodeCreateRoom and CallbackCreateRoom.
       this.CallbackRequestCreateRoom(arg.UserData.Convert());
     }
 
@@ -958,11 +966,11 @@ namespace RealtimeCommunication.Battle
       };
       var root = new Protocol
       {
-        Type = ClTypeCode.JoinRoom,
+        Type = ClTypeCode.ClTypeCodeJoinRoom,
         JoinRoom = arg,
       };
       SendRequest(root);
-      // Reports that a join was requested. The actual join result arrives as SvTypeCode.JoinRoom
+      // Reports that a join was requested. The actual join result arrives as SvTypeCode.SvTypeCodeJoinRoom
       // and goes to CallbackJoinRoom.
       this.CallbackRequestJoinRoom(arg.UserData.Convert());
     }
@@ -974,7 +982,7 @@ namespace RealtimeCommunication.Battle
     {
       Protocol root = new Protocol
       {
-        Type = ClTypeCode.SendDamage,
+        Type = ClTypeCode.ClTypeCodeDamage,
         Damage = Damege.Convert(),
       };
       SendRequest(root);
@@ -987,7 +995,7 @@ namespace RealtimeCommunication.Battle
     {
       Protocol root = new Protocol
       {
-        Type = ClTypeCode.DoDataDrainDamage,
+        Type = ClTypeCode.ClTypeCodeDataDrainDamage,
         DataDrainDamage = DataDrainDamage.Convert(),
       };
       SendRequest(root);
@@ -1002,7 +1010,7 @@ namespace RealtimeCommunication.Battle
       // side.
       Protocol root = new Protocol
       {
-        Type = ClTypeCode.DoDataDrain,
+        Type = ClTypeCode.ClTypeCodeDoDataDrain,
         DoDataDrain = new ClDoDataDrain
         {
           SecondsForAcceptance = SecondsForAcceptance
@@ -1019,7 +1027,7 @@ namespace RealtimeCommunication.Battle
       // This message carries only the type code and no payload.
       Protocol root = new Protocol
       {
-        Type = ClTypeCode.DoDataDrainByCurrency,
+        Type = ClTypeCode.ClTypeCodeDoDataDrainByCurrency,
       };
       SendRequest(root);
     }
@@ -1029,10 +1037,10 @@ namespace RealtimeCommunication.Battle
     /// </summary>
     private void EndChargeDataDrain()
     {
-      // Sent with no payload. The server's answer comes back as SvTypeCode.NotEndChargeDataDrain.
+      // Sent with no payload. The server's answer comes back as SvTypeCode.SvTypeCodeNotEndChargeDataDrain.
       Protocol root = new Protocol
       {
-        Type = ClTypeCode.NotEndChargeDataDrain,
+        Type = ClTypeCode.ClTypeCodeNotEndChargeDataDrain,
       };
       SendRequest(root);
     }
@@ -1044,7 +1052,7 @@ namespace RealtimeCommunication.Battle
     {
       Protocol root = new Protocol
       {
-        Type = ClTypeCode.UpdateEnchant,
+        Type = ClTypeCode.ClTypeCodeUpdateEnchant,
         UpdateEnchant = UpdateEnchant.Convert(),
       };
       SendRequest(root);
@@ -1059,7 +1067,7 @@ namespace RealtimeCommunication.Battle
       // locally.
       Protocol root = new Protocol
       {
-        Type = ClTypeCode.AddDataDrainGauge,
+        Type = ClTypeCode.ClTypeCodeAddDataDrainGauge,
         AddDataDrainGauge = AddDataDrainGauge.Convert(),
       };
       // The server is told about the addition first, and then the addition is applied locally.
@@ -1077,7 +1085,7 @@ namespace RealtimeCommunication.Battle
       // Same send-then-apply-locally order as AddDataDrainGauge.
       Protocol root = new Protocol
       {
-        Type = ClTypeCode.AddContributedPoint,
+        Type = ClTypeCode.ClTypeCodeAddContributedPoint,
         AddContributedPoint = AddContributedPoint.Convert(),
       };
       // Listeners receive this player's own point addition immediately, without waiting for the
@@ -1096,7 +1104,7 @@ namespace RealtimeCommunication.Battle
       // The message has only a type code. Listeners are notified right after the send.
       Protocol root = new Protocol
       {
-        Type = ClTypeCode.ToBattle
+        Type = ClTypeCode.ClTypeCodeToBattle
       };
       // IToBattle listeners fire on this client from the local call. A ToBattle from the server
       // fires them again through OnMessage.
@@ -1115,7 +1123,7 @@ namespace RealtimeCommunication.Battle
       // listeners treat this player's own readiness exactly like another player's.
       Protocol root = new Protocol
       {
-        Type = ClTypeCode.BattleReady
+        Type = ClTypeCode.ClTypeCodeBattleReady
       };
       SendRequest(root);
 
@@ -1138,7 +1146,7 @@ namespace RealtimeCommunication.Battle
       // the server broadcasts them back.
       Protocol root = new Protocol
       {
-        Type = ClTypeCode.BattleDied
+        Type = ClTypeCode.ClTypeCodeBattleDied
       };
       SendRequest(root);
     }
@@ -1150,7 +1158,7 @@ namespace RealtimeCommunication.Battle
     {
       Protocol root = new Protocol
       {
-        Type = ClTypeCode.BattleRevived
+        Type = ClTypeCode.ClTypeCodeBattleRevived
       };
       SendRequest(root);
     }
@@ -1162,7 +1170,7 @@ namespace RealtimeCommunication.Battle
     {
       Protocol root = new Protocol
       {
-        Type = ClTypeCode.BattleGiveUp
+        Type = ClTypeCode.ClTypeCodeBattleGiveUp
       };
       SendRequest(root);
     }
@@ -1176,7 +1184,7 @@ namespace RealtimeCommunication.Battle
       // ChatClient in OnMessage.
       Protocol root = new Protocol
       {
-        Type = ClTypeCode.SendBattleChat,
+        Type = ClTypeCode.ClTypeCodeSendPublicChat,
         SendPublicChat = Message,
       };
       SendRequest(root);
@@ -1189,7 +1197,7 @@ namespace RealtimeCommunication.Battle
     {
       Protocol root = new Protocol
       {
-        Type = ClTypeCode.SendPrivateChat,
+        Type = ClTypeCode.ClTypeCodeSendPrivateChat,
         SendPrivateChat = Message,
       };
       SendRequest(root);
@@ -1204,7 +1212,7 @@ namespace RealtimeCommunication.Battle
       // ChatClient.HandleUpdateChatMessage.
       Protocol root = new Protocol
       {
-        Type = ClTypeCode.UpdateChatMessage,
+        Type = ClTypeCode.ClTypeCodeUpdateChatMessage,
       };
       SendRequest(root);
     }
@@ -1887,71 +1895,71 @@ namespace RealtimeCommunication.Battle
       switch (Message.Type)
       {
         // 他ユーザー離脱通知
-        case SvTypeCode.HasLeft: HandleHasLeft(Message.HasLeft); break;
+        case SvTypeCode.SvTypeCodeHasLeft: HandleHasLeft(Message.HasLeft); break;
 
         // ホスト権譲渡通知
-        case SvTypeCode.YourHost: HandleYourHost(); break;
+        case SvTypeCode.SvTypeCodeYourHost: HandleYourHost(); break;
 
         // ルーム作成通知
-        case SvTypeCode.CreateRoom: HandleCreateRoom(Message.CreateRoom); break;
+        case SvTypeCode.SvTypeCodeCreateRoom: HandleCreateRoom(Message.CreateRoom); break;
 
         // ルーム参加通知
-        case SvTypeCode.JoinRoom: HandleJoinRoom(Message.JoinRoom); break;
+        case SvTypeCode.SvTypeCodeJoinRoom: HandleJoinRoom(Message.JoinRoom); break;
 
         // 他ユーザーが入室し終えた通知
-        case SvTypeCode.HadJoined: HandleHadJoinedInBattle(Message.HadJoined); break;
+        case SvTypeCode.SvTypeCodeHadJoinedInBattle: HandleHadJoinedInBattle(Message.HadJoined); break;
 
         // ダメージを受け取る
-        case SvTypeCode.Damage: HandleDamage(Message.Damage); break;
+        case SvTypeCode.SvTypeCodeDamage: HandleDamage(Message.Damage); break;
 
         // データドレインの通知を受け取る
-        case SvTypeCode.ChargedDataDrain: HandleChargedDataDrain(Message.ChargedDataDrain); break;
+        case SvTypeCode.SvTypeCodeChargedDataDrain: HandleChargedDataDrain(Message.ChargedDataDrain); break;
 
         // データドレイン発動の通知を受け取る
-        case SvTypeCode.InvokeDataDrain: HandleInvokeDataDrain(Message.InvokeDataDrain); break;
+        case SvTypeCode.SvTypeCodeInvokeDataDrain: HandleInvokeDataDrain(Message.InvokeDataDrain); break;
 
         // データドレインのダメージを受け取る
-        case SvTypeCode.DoDataDrainDamage: HandleDataDrainDamage(Message.DataDrainDamage); break;
+        case SvTypeCode.SvTypeCodeDataDrainDamage: HandleDataDrainDamage(Message.DataDrainDamage); break;
 
         // 誘爆に対する通知を受け取る
-        case SvTypeCode.NotEndChargeDataDrain: HandleNotEndChargeDataDrain(Message.NotEndChargeDataDrain); break;
+        case SvTypeCode.SvTypeCodeNotEndChargeDataDrain: HandleNotEndChargeDataDrain(Message.NotEndChargeDataDrain); break;
 
         // エンチャントを受け取る
-        case SvTypeCode.UpdateEnchant: HandleUpdateEnchant(Message.UpdateEnchant); break;
+        case SvTypeCode.SvTypeCodeUpdateEnchant: HandleUpdateEnchant(Message.UpdateEnchant); break;
 
         // 誘爆ゲージの加算を受け入れる
-        case SvTypeCode.AddDataDrainGauge: HandleAddDataDrainGauge(Message.AddDataDrainGauge); break;
+        case SvTypeCode.SvTypeCodeAddDataDrainGauge: HandleAddDataDrainGauge(Message.AddDataDrainGauge); break;
 
         // 貢献度ポイントの加算を受け入れる
-        case SvTypeCode.AddContributedPoint: HandleAddContributedPoint(Message.AddContributedPoint); break;
+        case SvTypeCode.SvTypeCodeAddContributedPoint: HandleAddContributedPoint(Message.AddContributedPoint); break;
 
         // 味方全員がローディングシーンを開始し、バトル準備状態に遷移したことを受け取る
-        case SvTypeCode.ToBattle: HandleToBattle(); break;
+        case SvTypeCode.SvTypeCodeToBattle: HandleToBattle(); break;
 
         // 味方全員がバトルの準備状態に遷移し切ったことを受け取る
-        case SvTypeCode.BattleReady: HandleBattleReady(Message.BattleReady); break;
+        case SvTypeCode.SvTypeCodeBattleReady: HandleBattleReady(Message.BattleReady); break;
 
         // ルームが解散したことを通知する処理
-        case SvTypeCode.DeleteRoom: HandleDeleteRoom(); break;
+        case SvTypeCode.SvTypeCodeDeleteRoom: HandleDeleteRoom(); break;
 
         // 味方の死亡したことを通知する処理
-        case SvTypeCode.BattleDied: HandleBattleDied(Message.BattleDied); break;
+        case SvTypeCode.SvTypeCodeBattleDied: HandleBattleDied(Message.BattleDied); break;
 
         // 味方の蘇生したことを通知する処理
-        case SvTypeCode.BattleRevived: HandleBattleRevived(Message.BattleRevived); break;
+        case SvTypeCode.SvTypeCodeBattleRevived: HandleBattleRevived(Message.BattleRevived); break;
 
         // プレイヤーが諦めて離脱したことを通知する処理
-        case SvTypeCode.BattleGiveUp: HandleBattleGiveUp(Message.BattleGiveUp); break;
+        case SvTypeCode.SvTypeCodeBattleGiveUp: HandleBattleGiveUp(Message.BattleGiveUp); break;
 
         // バトルチャット
-        case SvTypeCode.SendPublicChat:    Chat.ChatClient.Methods.HandleBattleChatWasDelivered(Message.PublicChatWasDelivered);          break;  // チャットが送信された
+        case SvTypeCode.SvTypeCodePublicChatWasDelivered: Chat.ChatClient.Methods.HandleBattleChatWasDelivered(Message.PublicChatWasDelivered);          break;  // チャットが送信された
         // The chat cases hand the raw protobuf payloads directly to ChatClient, without converting
         // them to client models.
-        case SvTypeCode.UpdateChatMessage: Chat.ChatClient.Methods.HandleUpdateChatMessage     (Message.UpdateChatMessage);               break;  // チャットメッセージを受信
+        case SvTypeCode.SvTypeCodeUpdateChatMessage: Chat.ChatClient.Methods.HandleUpdateChatMessage     (Message.UpdateChatMessage);               break;  // チャットメッセージを受信
         // Result, ErrorAction and ErrorMessage are forwarded as they are. Because of the check
         // above, Result is always a success value when this line runs.
-        case SvTypeCode.SendBattleChat:    Chat.ChatClient.Methods.HandleSendBattleChat        (Message.Result, Message.ErrorAction, Message.ErrorMessage, Message.SendPublicChat); break;  // バトルチャットの全体チャットを送信
-        case SvTypeCode.SendPrivateChat:   Chat.ChatClient.Methods.HandleSendPrivateChat       (Message.Result, Message.ErrorAction, Message.ErrorMessage, Message.SendPrivateChat); break;  // バトルチャットの個人チャットを送信
+        case SvTypeCode.SvTypeCodeSendPublicChat: Chat.ChatClient.Methods.HandleSendBattleChat        (Message.Result, Message.ErrorAction, Message.ErrorMessage, Message.SendPublicChat); break;  // バトルチャットの全体チャットを送信
+        case SvTypeCode.SvTypeCodeSendPrivateChat:   Chat.ChatClient.Methods.HandleSendPrivateChat       (Message.Result, Message.ErrorAction, Message.ErrorMessage, Message.SendPrivateChat); break;  // バトルチャットの個人チャットを送信
       }
     }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Messages.Battle;
 
 namespace RealtimeCommunication.Battle
 {

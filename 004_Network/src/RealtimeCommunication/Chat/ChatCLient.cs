@@ -4,7 +4,6 @@ using System.Diagnostics;
 using RealtimeCommunication.Battle;
 using RealtimeCommunication.MessageModels;
 using RealtimeCommunication.MonoBehaviourExtensions.OptionalCallBaseClassMethod;
-using RealtimeCommunication.ReceiveManager.MessageHandler;
 using RealtimeCommunication.Town;
 using RealtimeCommunication.UseDateTimeConversion;
 
@@ -342,6 +341,7 @@ namespace RealtimeCommunication.Chat
 			this.OptionalCallBaseClassMethod( "Start" );
 
 			TownClient.Methods.AddCallbackTarget(this);
+			BattleClient.Methods.AddCallbackTarget(this);
 		}
 
 		/// <summary>
@@ -352,6 +352,7 @@ namespace RealtimeCommunication.Chat
 			try
 			{
 				TownClient.Methods.RemoveCallbackTarget(this);
+				BattleClient.Methods.RemoveCallbackTarget(this);
 				// Cleared after unregistering, so later calls through Methods see null.
 				instance = null;
 			}
@@ -375,7 +376,7 @@ namespace RealtimeCommunication.Chat
 		private void SendHitokotoChat(string Message, long? SymbolId)
 		{
 			this.SendTownChat(
-				ChatCategoryForTown.HitokotoChat, 
+				ChatCategoryForTown.ChatCategoryForTownHitokoto, 
 				string.Empty,
 				string.Empty,
 				0,
@@ -391,7 +392,7 @@ namespace RealtimeCommunication.Chat
 		private void SendInTownChat(string Name, string FriendId, long BaseType, long JobId, string Message, long? StampId)
 		{
 			this.SendTownChat(
-				ChatCategoryForTown.InTownChat, 
+				ChatCategoryForTown.ChatCategoryForTownInTown, 
 				Name, 
 				FriendId,
 				BaseType,
@@ -404,7 +405,7 @@ namespace RealtimeCommunication.Chat
 		private void SendBattleChatPlayerMessage(string Name, string Message, long? StampId)
 		{
 			this.SendBattleChat(
-				ChatCategoryForBattle.PlayerMessage, 
+				ChatCategoryForBattle.ChatCategoryForBattlePlayer, 
 				Name, 
 				Message, 
 				StampId
@@ -416,7 +417,7 @@ namespace RealtimeCommunication.Chat
 		private void SendBattleChatSystemMessage(string Message)
 		{
 			this.SendBattleChat(
-				ChatCategoryForBattle.SystemMessage, 
+				ChatCategoryForBattle.ChatCategoryForBattleSystem, 
 				string.Empty,
 				Message, 
 				null
@@ -1080,10 +1081,10 @@ namespace RealtimeCommunication.Chat
 			// category throws ArgumentException.
 			switch (Message.Category)
 			{
-			case ChatCategoryForTown.HitokotoChat:
+			case ChatCategoryForTown.ChatCategoryForTownHitokoto:
 				this.CallbackReceivedHitokotoChatResponse(Result, ErrorAction, ErrorMessage);
 				break;
-			case ChatCategoryForTown.InTownChat:
+			case ChatCategoryForTown.ChatCategoryForTownInTown:
 				this.CallbackReceivedInTownChatResponse(Result, ErrorAction, ErrorMessage);
 				break;
 			default:
@@ -1100,10 +1101,10 @@ namespace RealtimeCommunication.Chat
 		{
 			switch (Message.Category)
 			{
-			case ChatCategoryForBattle.PlayerMessage:
+			case ChatCategoryForBattle.ChatCategoryForBattlePlayer:
 				this.CallbackReceivedBattleChatPlayerMessageResponse(Result, ErrorAction, ErrorMessage);
 				break;
-			case ChatCategoryForBattle.SystemMessage:
+			case ChatCategoryForBattle.ChatCategoryForBattleSystem:
 				this.CallbackReceivedBattleChatSystemMessageResponse(Result, ErrorAction, ErrorMessage);
 				break;
 			default:
@@ -1137,7 +1138,7 @@ namespace RealtimeCommunication.Chat
 			// An unknown category throws ArgumentException, and listeners are not called.
 			switch (Message.Category)
 			{
-			case ChatCategoryForTown.HitokotoChat:
+			case ChatCategoryForTown.ChatCategoryForTownHitokoto:
 				this.CallbackReceivedHitokotoChat(
 					TownNumber.ToString(),
 					Message.UserId, 
@@ -1146,7 +1147,7 @@ namespace RealtimeCommunication.Chat
 					LongToSymbolId(Message.Data)
 				);
 				break;
-			case ChatCategoryForTown.InTownChat:
+			case ChatCategoryForTown.ChatCategoryForTownInTown:
 				this.CallbackReceivedInTownChat(
 					TownNumber.ToString(),
 					Message.UserId, 
@@ -1171,7 +1172,7 @@ namespace RealtimeCommunication.Chat
 			// them.
 			switch (Message.Category)
 			{
-			case ChatCategoryForBattle.PlayerMessage:
+			case ChatCategoryForBattle.ChatCategoryForBattlePlayer:
 				this.CallbackReceivedBattleChatPlayerMessage(
 					Message.UserId, 
 					Message.Name, 
@@ -1180,7 +1181,7 @@ namespace RealtimeCommunication.Chat
 					LongToStampId(Message.Data)
 				);
 				break;
-			case ChatCategoryForBattle.SystemMessage:
+			case ChatCategoryForBattle.ChatCategoryForBattleSystem:
 				this.CallbackReceivedBattleChatSystemMessage(
 					Message.MessageTime.ToDateTime(), 
 					Message.Message
@@ -1211,8 +1212,8 @@ namespace RealtimeCommunication.Chat
 			foreach (SvPrivateChatWasDelivered Data in Message.Messages)
 			{
 				this.CallbackReceivedPrivateChat(
-					Data.UserId,
 					Data.TargetUserId,
+					Data.UserId,
 					Data.Name,
 					Data.FriendId,
 					Data.BaseType,

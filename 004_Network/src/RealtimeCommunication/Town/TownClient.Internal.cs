@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using CommonExtension;
 using ExExtension;
 using RealtimeCommunication.MessageModels;
 using UnityEngine;
@@ -56,7 +55,7 @@ namespace RealtimeCommunication.Town
                 SendRequest(
                     new ClTownRoot
                     {
-                        Type = ClTypeCode.UpdateUserDataForTown,
+                        Type = ClTypeCode.ClTypeCodeUpdateUserDataForTown,
                         UpdateUserDataForTown = message
                     }
                 );
@@ -140,7 +139,7 @@ namespace RealtimeCommunication.Town
             SendRequest(
                 new ClTownRoot
                 {
-                    Type = ClTypeCode.UpdateUserMoveForTown,
+                    Type = ClTypeCode.ClTypeCodeUpdateUserMoveForTown,
                     UpdateUserMoveForTown = UserMoveForTownOf(MyUserId, MoveData)
                 }
             );
@@ -169,7 +168,7 @@ namespace RealtimeCommunication.Town
             SendRequest(
                 new ClTownRoot
                 {
-                    Type = ClTypeCode.InitialUpdateForTown,
+                    Type = ClTypeCode.ClTypeCodeInitialUpdateForTown,
                     UpdateUserDataForTown = userData,
                     UpdateUserMoveForTown = UserMoveForTownOf(MyUserId, Data.MoveData)
                 }
@@ -192,7 +191,7 @@ namespace RealtimeCommunication.Town
             SendRequest(
                 new ClTownRoot
                 {
-                    Type = ClTypeCode.SendPublicChatForTown,
+                    Type = ClTypeCode.ClTypeCodeSendPublicChat,
                     SendPublicChat = Message
                 }
             );
@@ -203,7 +202,7 @@ namespace RealtimeCommunication.Town
             SendRequest(
                 new ClTownRoot
                 {
-                    Type = ClTypeCode.SendPrivateChat,
+                    Type = ClTypeCode.ClTypeCodeSendPrivateChat,
                     SendPrivateChat = Message
                 }
             );
@@ -214,7 +213,7 @@ namespace RealtimeCommunication.Town
             SendRequest(
                 new ClTownRoot
                 {
-                    Type = ClTypeCode.UpdateChatMessage
+                    Type = ClTypeCode.ClTypeCodeUpdateChatMessage
                 }
             );
         }

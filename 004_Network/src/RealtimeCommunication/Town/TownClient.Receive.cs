@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using CommonExtension;
 using ExExtension;
 using RealtimeCommunication.MessageModels;
-using MessageSerializer;
 using UnityEngine;
 using WebSocketSharp;
 using Debug = UnityEngine.Debug;
@@ -32,56 +30,56 @@ namespace RealtimeCommunication.Town
 
             switch (Message.Type)
             {
-                case SvTypeCode.InitialSyncForTown:
+                case SvTypeCode.SvTypeCodeInitialSyncForTown:
                     HandleInitialSyncForTown(Message.InitialSyncForTown);
                     break;
                 
-                case SvTypeCode.HadJoinedInTown:
+                case SvTypeCode.SvTypeCodeHadJoinedInTown:
                     HandleHadJoinedInTown(Message.SyncUserDataForTown, Message.SyncUserMoveForTown);
                     break;
                 
-                case SvTypeCode.HasLeft:
+                case SvTypeCode.SvTypeCodeHasLeft:
                     HandleHasLeft(Message.HasLeft);
                     break;
                 
-                case SvTypeCode.SyncUserDataForTown:
+                case SvTypeCode.SvTypeCodeSyncUserDataForTown:
                     HandleSyncUserDataForTown(Message.SyncUserDataForTown);
                     break;
                 
-                case SvTypeCode.SyncUserMoveForTown:
+                case SvTypeCode.SvTypeCodeSyncUserMoveForTown:
                     HandleSyncUserMoveForTown(Message.SyncUserMoveForTown);
                     break;
                 
-                case SvTypeCode.InitialUpdateForTownResponse:
+                case SvTypeCode.SvTypeCodeInitialUpdateForTown:
                     CallbackInitialUpdateResponse(Message.Result, Message.ErrorAction, Message.ErrorMessage);
                     break;
                 
-                case SvTypeCode.UpdateUserDataForTownResponse:
+                case SvTypeCode.SvTypeCodeUpdateUserDataForTown:
                     CallbackUpdateUserDataResponse(Message.Result, Message.ErrorAction, Message.ErrorMessage);
                     break;
                 
-                case SvTypeCode.UpdateUserMoveForTownResponse:
+                case SvTypeCode.SvTypeCodeUpdateUserMoveForTown:
                     CallbackUpdateUserMoveResponse(Message.Result, Message.ErrorAction, Message.ErrorMessage);
                     break;
                 
-                case SvTypeCode.PublicChatWasDelivered:
+                case SvTypeCode.SvTypeCodePublicChatWasDelivered:
                     // Chat messages are handed to the chat client, together with this town's
                     // number.
                     Chat.ChatClient.Methods.HandleTownChatWasDelivered(TownNumber, Message.PublicChatWasDelivered);
                     break;
                 
-                case SvTypeCode.UpdateChatMessage:
+                case SvTypeCode.SvTypeCodeUpdateChatMessage:
                     Chat.ChatClient.Methods.HandleUpdateChatMessage(Message.UpdateChatMessage);
                     // The chat client handles the chat part of this message, and the cheers in it
                     // are dispatched here afterwards.
                     HandleUpdateChatMessage(Message.UpdateChatMessage);
                     break;
                 
-                case SvTypeCode.SendPublicChat:
+                case SvTypeCode.SvTypeCodeSendPublicChat:
                     Chat.ChatClient.Methods.HandleSendTownChat(Message.Result, Message.ErrorAction, Message.ErrorMessage, Message.SendPublicChat);
                     break;
                 
-                case SvTypeCode.SendPrivateChat:
+                case SvTypeCode.SvTypeCodeSendPrivateChat:
                     Chat.ChatClient.Methods.HandleSendPrivateChat(Message.Result, Message.ErrorAction, Message.ErrorMessage, Message.SendPrivateChat);
                     break;
                 

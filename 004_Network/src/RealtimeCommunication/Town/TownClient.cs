@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using CommonExtension;
 using ExExtension;
 using RealtimeCommunication.MessageModels;
-using MessageSerializer;
 using RealtimeCommunication.MonoBehaviourExtensions.OptionalCallBaseClassMethod;
 using UnityEngine;
 using WebSocketSharp;

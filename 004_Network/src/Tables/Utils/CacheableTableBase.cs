@@ -18,6 +18,8 @@ namespace Tables.Utils{
 
         protected Dictionary<long, TParsedModel> data;
         protected bool allGot;
+        /// <summary>Guards data and the indexes a table keeps beside it.</summary>
+        protected readonly object locker = new object();
 
         public abstract TParsedModel ParseRecord(IDictionary<string, object> Hashtable);
 
@@ -299,7 +301,7 @@ namespace Tables.Utils{
                 }, Options);
         }
 
-        static IEnumerable<TParsedModel> RemoveDeleted(IEnumerable<TParsedModel> List) {
+        protected static IEnumerable<TParsedModel> RemoveDeleted(IEnumerable<TParsedModel> List) {
             foreach(var e in List){
                 if (e.DeleteFlg == 0)
                     yield return e;

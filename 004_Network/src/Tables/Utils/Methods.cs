@@ -1,13 +1,14 @@
+using Model.Master;
+using Model.Master.Interfaces;
+using Network;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityLibs;
+using global::Utils;
+
 namespace Tables.Utils
 {
-    using Model.Master;
-    using Model.Master.Interfaces;
-    using Network;
-    using System;
-    using System.Collections;
-    using System.Collections.Generic;
-    using UnityLibs;
-    using global::Utils;
 
 
     /// <summary>

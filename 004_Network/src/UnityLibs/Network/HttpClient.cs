@@ -62,7 +62,7 @@ namespace UnityLibs.Network
 			// The disposable decrements clientCount on every exit path, including an early stop of
 			// the coroutine.
 			IDisposable http_client_count =
-				Bellero.Pritavik.Disposables.Disposable.Create (() => {
+				Bellero.Kuzuryu.Disposables.Disposable.Create (() => {
 					--HttpClient.clientCount;
 				});
 			
@@ -76,6 +76,8 @@ namespace UnityLibs.Network
 				}
 				else {
 					form.AddBinaryData ("params", request.GetData ());
+					// The binary field makes the form multipart, so its own content type goes out.
+					request.Header ["Content-Type"] = form.headers ["Content-Type"];
 				}
 				
 				// Disposing the item removes it from the queue and disposes its WWW, even if this

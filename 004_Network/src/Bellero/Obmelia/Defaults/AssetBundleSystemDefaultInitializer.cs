@@ -17,6 +17,7 @@ namespace Bellero.Obmelia.Defaults
                 UrlResolver = assetBundles.UrlResolver,
                 Loader = new AssetBundleLoader(),
             };
+            Takamagahara.assets.RequestSender = new AssetRequestSender();
         }
     }
 }

@@ -1,0 +1,32 @@
+using System.Collections.Generic;
+
+using Model;
+namespace Network
+{
+    /// <summary>
+    /// Turns enemy_skill master records from the server into SQL for the local database.
+    /// </summary>
+    public class EnemySkillCommitter : CommitterBase
+    {
+        public EnemySkillCommitter() : base()
+        {
+        }
+
+        public override IEnumerable<string> createUpdateSql(IDictionary<string, object> data)
+        {
+			Model.Master.EnemySkill model = Model.Master.EnemySkill.createEnemySkill(data);
+
+			yield return UnityLibs.SqlBuilder.replace(
+					model.TableName,
+					model.serialize().ToArray()
+			);
+        }
+
+		public override IEnumerable<string> createDeleteSql(IDictionary<string, object> data)
+        {
+			yield return UnityLibs.SqlBuilder.delete("enemy_skill",
+					new UnityLibs.Column("id",  data["id"].ToString(), UnityLibs.Column.ConditionType.Eq, UnityLibs.Column.ConjuctionType.None)
+			);
+        }
+    }
+}

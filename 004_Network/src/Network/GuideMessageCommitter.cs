@@ -1,0 +1,32 @@
+using System.Collections.Generic;
+
+using Model;
+namespace Network
+{
+    /// <summary>
+    /// Turns guide_message master records from the server into SQL for the local database.
+    /// </summary>
+    public class GuideMessageCommitter : CommitterBase
+    {
+        public GuideMessageCommitter() : base()
+        {
+        }
+
+        public override IEnumerable<string> createUpdateSql(IDictionary<string, object> data)
+        {
+			Model.Master.GuideMessage model = Model.Master.GuideMessage.createGuideMessage(data);
+
+			yield return UnityLibs.SqlBuilder.replace(
+					model.TableName,
+					model.serialize().ToArray()
+			);
+        }
+
+		public override IEnumerable<string> createDeleteSql(IDictionary<string, object> data)
+        {
+			yield return UnityLibs.SqlBuilder.delete("guide_message",
+					new UnityLibs.Column("id",  data["id"].ToString(), UnityLibs.Column.ConditionType.Eq, UnityLibs.Column.ConjuctionType.None)
+			);
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using System.Collections.Generic;
+
+using Model;
+namespace Network
+{
+    /// <summary>
+    /// Turns premium_member master records from the server into SQL for the local database.
+    /// </summary>
+    public class PremiumMemberCommitter : CommitterBase
+    {
+        public PremiumMemberCommitter() : base()
+        {
+        }
+
+        public override IEnumerable<string> createUpdateSql(IDictionary<string, object> data)
+        {
+			Model.Master.PremiumMember model = Model.Master.PremiumMember.createPremiumMember(data);
+
+			yield return UnityLibs.SqlBuilder.replace(
+					model.TableName,
+					model.serialize().ToArray()
+			);
+        }
+
+		public override IEnumerable<string> createDeleteSql(IDictionary<string, object> data)
+        {
+			yield return UnityLibs.SqlBuilder.delete("premium_member",
+					new UnityLibs.Column("id",  data["id"].ToString(), UnityLibs.Column.ConditionType.Eq, UnityLibs.Column.ConjuctionType.None)
+			);
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using System.Collections.Generic;
+
+using Model;
+namespace Network
+{
+    /// <summary>
+    /// Turns quest_reward master records from the server into SQL for the local database.
+    /// </summary>
+    public class QuestRewardCommitter : CommitterBase
+    {
+        public QuestRewardCommitter() : base()
+        {
+        }
+
+        public override IEnumerable<string> createUpdateSql(IDictionary<string, object> data)
+        {
+			Model.Master.QuestReward model = Model.Master.QuestReward.createQuestReward(data);
+
+			yield return UnityLibs.SqlBuilder.replace(
+					model.TableName,
+					model.serialize().ToArray()
+			);
+        }
+
+		public override IEnumerable<string> createDeleteSql(IDictionary<string, object> data)
+        {
+			yield return UnityLibs.SqlBuilder.delete("quest_reward",
+					new UnityLibs.Column("id",  data["id"].ToString(), UnityLibs.Column.ConditionType.Eq, UnityLibs.Column.ConjuctionType.None)
+			);
+        }
+    }
+}

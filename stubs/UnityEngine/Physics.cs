@@ -1,0 +1,191 @@
+// Part of a stand-in of the Unity engine for running the game's scripts headless: physics and
+// navigation. There is no simulation: bodies, colliders, joints and agents hold the values set
+// on them, and raycasts hit nothing. A NavMeshAgent with a destination moves its transform
+// straight toward it at its speed, one step a frame, after Update.
+using System;
+
+namespace UnityEngine
+{
+    public enum RigidbodyInterpolation
+    {
+        None = 0,
+        Interpolate = 1,
+        Extrapolate = 2,
+    }
+
+    [Flags]
+    public enum RigidbodyConstraints
+    {
+        None = 0,
+        FreezePositionX = 2,
+        FreezePositionY = 4,
+        FreezePositionZ = 8,
+        FreezeRotationX = 16,
+        FreezeRotationY = 32,
+        FreezeRotationZ = 64,
+        FreezePosition = 14,
+        FreezeRotation = 112,
+        FreezeAll = 126,
+    }
+
+    public enum CollisionDetectionMode
+    {
+        Discrete = 0,
+        Continuous = 1,
+        ContinuousDynamic = 2,
+    }
+
+    public sealed class Rigidbody : Component
+    {
+        public float mass { get; set; } = 1f;
+        public float drag { get; set; }
+        public float angularDrag { get; set; } = 0.05f;
+        public bool useGravity { get; set; } = true;
+        public bool isKinematic { get; set; }
+        public RigidbodyInterpolation interpolation { get; set; }
+        public RigidbodyConstraints constraints { get; set; }
+        public CollisionDetectionMode collisionDetectionMode { get; set; }
+    }
+
+    public sealed class Rigidbody2D : Component
+    {
+        public void WakeUp() { }
+    }
+
+    public sealed class PhysicMaterial : Object
+    {
+    }
+
+    public class Collider : Component
+    {
+        public bool enabled { get; set; } = true;
+        public bool isTrigger { get; set; }
+        public PhysicMaterial material { get; set; }
+    }
+
+    public sealed class BoxCollider : Collider
+    {
+        public Vector3 center { get; set; }
+        public Vector3 size { get; set; } = Vector3.one;
+    }
+
+    public sealed class SphereCollider : Collider
+    {
+        public Vector3 center { get; set; }
+        public float radius { get; set; } = 0.5f;
+    }
+
+    public sealed class CapsuleCollider : Collider
+    {
+        public Vector3 center { get; set; }
+        public float radius { get; set; } = 0.5f;
+        public float height { get; set; } = 2f;
+        public int direction { get; set; } = 1;
+    }
+
+    public sealed class MeshCollider : Collider
+    {
+    }
+
+    public class Collider2D : Behaviour
+    {
+    }
+
+    public sealed class BoxCollider2D : Collider2D
+    {
+        public Vector2 size { get; set; } = Vector2.one;
+    }
+
+    public struct SoftJointLimit
+    {
+        public float limit { get; set; }
+    }
+
+    public sealed class CharacterJoint : Component
+    {
+        public Vector3 anchor { get; set; }
+        public Vector3 axis { get; set; } = Vector3.right;
+        public Vector3 swingAxis { get; set; } = Vector3.up;
+        public SoftJointLimit lowTwistLimit { get; set; }
+        public SoftJointLimit highTwistLimit { get; set; }
+        public SoftJointLimit swing1Limit { get; set; }
+        public SoftJointLimit swing2Limit { get; set; }
+        public float breakForce { get; set; } = float.PositiveInfinity;
+        public float breakTorque { get; set; } = float.PositiveInfinity;
+        public Rigidbody connectedBody { get; set; }
+    }
+
+    public struct RaycastHit
+    {
+        public Collider collider { get { return null; } }
+    }
+
+    /// <summary>A miss: no collider, and false as a condition.</summary>
+    public struct RaycastHit2D
+    {
+        public Collider2D collider { get { return null; } }
+
+        public static implicit operator bool(RaycastHit2D hit) { return hit.collider != null; }
+    }
+
+    public static class Physics
+    {
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
+        {
+            hitInfo = new RaycastHit();
+            return false;
+        }
+    }
+
+    public static class Physics2D
+    {
+        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction) { return new RaycastHit2D(); }
+    }
+
+    public enum NavMeshPathStatus
+    {
+        PathComplete = 0,
+        PathPartial = 1,
+        PathInvalid = 2,
+    }
+
+    /// <summary>No navigation mesh: the path to any destination is a straight line.</summary>
+    public sealed class NavMeshAgent : Behaviour
+    {
+        private bool hasDestination;
+        private Vector3 target;
+
+        public float speed { get; set; } = 3.5f;
+
+        public Vector3 velocity { get; set; }
+
+        public NavMeshPathStatus pathStatus { get { return NavMeshPathStatus.PathComplete; } }
+
+        public Vector3 destination
+        {
+            get { return hasDestination ? target : transform.position; }
+            set { SetDestination(value); }
+        }
+
+        public bool SetDestination(Vector3 target)
+        {
+            this.target = target;
+            hasDestination = true;
+            PlayerLoop.Move(this);
+            return true;
+        }
+
+        /// <summary>One frame of movement; false once arrived.</summary>
+        internal bool Step()
+        {
+            if (!hasDestination || !enabled || isDestroyed || !gameObject.activeInHierarchy) return false;
+            var position = transform.position;
+            var next = Vector3.MoveTowards(position, target, speed * Time.deltaTime);
+            velocity = Time.deltaTime > 0f ? (next - position) / Time.deltaTime : Vector3.zero;
+            transform.position = next;
+            if (next != target) return true;
+            velocity = Vector3.zero;
+            return false;
+        }
+    }
+}
