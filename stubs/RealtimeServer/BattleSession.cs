@@ -152,17 +152,19 @@ namespace RealtimeServer
 
 		/// <summary>
 		/// What the sender already applied itself goes to the others only; the rest goes to every
-		/// member.
+		/// member. Damage and enchants go back to the sender too: an enemy's hit points change
+		/// only by the damage the room hands back, and the sender's own enchants update its
+		/// records of them.
 		/// </summary>
 		private void Relay(ClBattleRoot Message)
 		{
 			switch (Message.Type)
 			{
 				case ClTypeCode.ClTypeCodeDamage:
-					ToOthers(new SvBattleRoot { Type = SvTypeCode.SvTypeCodeDamage, Damage = Message.Damage });
+					ToAll(new SvBattleRoot { Type = SvTypeCode.SvTypeCodeDamage, Damage = Message.Damage });
 					break;
 				case ClTypeCode.ClTypeCodeUpdateEnchant:
-					ToOthers(new SvBattleRoot { Type = SvTypeCode.SvTypeCodeUpdateEnchant, UpdateEnchant = Message.UpdateEnchant });
+					ToAll(new SvBattleRoot { Type = SvTypeCode.SvTypeCodeUpdateEnchant, UpdateEnchant = Message.UpdateEnchant });
 					break;
 				case ClTypeCode.ClTypeCodeAddDataDrainGauge:
 					ToOthers(new SvBattleRoot { Type = SvTypeCode.SvTypeCodeAddDataDrainGauge, AddDataDrainGauge = Message.AddDataDrainGauge });
@@ -186,6 +188,9 @@ namespace RealtimeServer
 					break;
 				case ClTypeCode.ClTypeCodeBattleGiveUp:
 					ToAll(new SvBattleRoot { Type = SvTypeCode.SvTypeCodeBattleGiveUp, BattleGiveUp = new SvBattleGiveUp { UserId = UserId } });
+					break;
+				case ClTypeCode.ClTypeCodeBattleWin:
+					ToAll(new SvBattleRoot { Type = SvTypeCode.SvTypeCodeBattleWin, BattleWin = new SvBattleWin { UserId = UserId, BattleTimeInSeconds = Message.BattleWin == null ? 0 : Message.BattleWin.BattleTimeInSeconds } });
 					break;
 				case ClTypeCode.ClTypeCodeSendPublicChat:
 					var chat = Message.SendPublicChat;

@@ -1,6 +1,6 @@
 // Stand-in of the game's realtime server, not the product's own: a plain WebSocket server on
-// 127.0.0.1 (WebSocketSharp's server) for the client's town socket (/town) and battle socket
-// (/battle). Each binary frame holds one protobuf root (ClTownRoot/ClBattleRoot up,
+// 127.0.0.1 (System.Net.HttpListener accepting WebSockets) for the client's town socket (/town)
+// and battle socket (/battle). Each binary frame holds one protobuf root (ClTownRoot/ClBattleRoot up,
 // SvTownRoot/SvBattleRoot down) encoded through part 002's MessageSerializer. It authenticates,
 // keeps the towns and battle rooms the clients enter, relays what they send as the clients expect,
 // queues private chat for the receivers' polls and runs the data drain charge.
@@ -11,7 +11,6 @@ using System.Net;
 using System.Threading;
 using RealtimeCommunication;
 using RealtimeCommunication.MessageModels;
-using WebSocketSharp.Server;
 
 namespace RealtimeServer
 {
@@ -28,7 +27,7 @@ namespace RealtimeServer
 		internal readonly Dictionary<long, BattleRoom> Rooms = new Dictionary<long, BattleRoom>();
 		private readonly Dictionary<long, List<SvPrivateChatWasDelivered>> privateChats = new Dictionary<long, List<SvPrivateChatWasDelivered>>();
 		private int lastClientNo;
-		private WebSocketServer socketServer;
+		private HttpListener listener;
 
 		/// <summary>
 		/// The wait before the next chat poll that every poll reply names.
@@ -55,20 +54,52 @@ namespace RealtimeServer
 
 		public void Start(int Port)
 		{
-			socketServer = new WebSocketServer(IPAddress.Loopback, Port);
-			socketServer.AddWebSocketService("/town", () => new TownSession(this));
-			socketServer.AddWebSocketService("/battle", () => new BattleSession(this));
-			socketServer.Start();
+			listener = new HttpListener();
+			listener.Prefixes.Add($"http://127.0.0.1:{Port}/");
+			listener.Start();
+			new Thread(Accept) { IsBackground = true, Name = "RealtimeServer" }.Start(listener);
 		}
 
 		public void Stop()
 		{
-			if (socketServer == null)
+			if (listener == null)
 			{
 				return;
 			}
-			socketServer.Stop();
-			socketServer = null;
+			listener.Close();
+			listener = null;
+		}
+
+		/// <summary>
+		/// Hands each WebSocket request for /town or /battle to a new session; answers others 404.
+		/// </summary>
+		private void Accept(object Listener)
+		{
+			while (true)
+			{
+				HttpListenerContext context;
+				try
+				{
+					context = ((HttpListener)Listener).GetContext();
+				}
+				catch (Exception e) when (e is HttpListenerException || e is ObjectDisposedException || e is InvalidOperationException)
+				{
+					return;
+				}
+				switch (context.Request.IsWebSocketRequest ? context.Request.Url.AbsolutePath : null)
+				{
+					case "/town":
+						new TownSession(this).Run(context);
+						break;
+					case "/battle":
+						new BattleSession(this).Run(context);
+						break;
+					default:
+						context.Response.StatusCode = 404;
+						context.Response.Close();
+						break;
+				}
+			}
 		}
 
 		internal static byte[] Encode(object Message)

@@ -1,7 +1,8 @@
 // Part of a stand-in of the Unity engine for running the game's scripts headless: assets.
-// Resources.Load finds only text assets: a plain file named path + .txt, .csv, .bytes or .json
-// under a folder registered with Resources.AddSearchPath (the start registers the projects' own
-// resource folders); anything else answers null, as a missing asset does in Unity.
+// Resources.Load finds text assets: a plain file named path + .txt, .csv, .bytes or .json under a
+// folder registered with Resources.AddSearchPath (the start registers the projects' own resource
+// folders), and a blank AudioClip where path + .wav, .ogg or .mp3 is there; anything else answers
+// null, as a missing asset does in Unity.
 // An asset bundle is built from downloaded bytes, read as UTF-8 text in this stand-in's own plain
 // format:
 //   - a manifest bundle: first line "AssetBundleManifest", then one line a bundle:
@@ -42,6 +43,7 @@ namespace UnityEngine
     {
         private static readonly List<string> searchPaths = new List<string>();
         private static readonly string[] textExtensions = { ".txt", ".csv", ".bytes", ".json" };
+        private static readonly string[] audioExtensions = { ".wav", ".ogg", ".mp3" };
 
         /// <summary>Adds a folder where Load looks for text assets (for the start and tests).</summary>
         public static void AddSearchPath(string directory)
@@ -55,6 +57,14 @@ namespace UnityEngine
 
         public static Object Load(string path, Type systemTypeInstance)
         {
+            // An audio file beside the text assets answers a blank clip (nothing is decoded).
+            if (systemTypeInstance == typeof(AudioClip))
+            {
+                foreach (var directory in searchPaths)
+                    foreach (var extension in audioExtensions)
+                        if (File.Exists(Path.Combine(directory, path + extension))) return new AudioClip { name = Path.GetFileName(path) };
+                return null;
+            }
             if (!systemTypeInstance.IsAssignableFrom(typeof(TextAsset))) return null;
             foreach (var directory in searchPaths)
             {
@@ -172,7 +182,15 @@ namespace UnityEngine
             Object asset;
             if (type == typeof(Object) || type == typeof(TextAsset)) asset = new TextAsset(content);
             else if (typeof(ScriptableObject).IsAssignableFrom(type)) asset = ScriptableObject.CreateInstance(type);
-            else if (typeof(Component).IsAssignableFrom(type) || type == typeof(GameObject) || type.IsAbstract) return null;
+            else if (type == typeof(GameObject))
+            {
+                // Missing art is a blank placeholder: a prefab with one renderer and a blank material.
+                var prefab = new GameObject(name, true);
+                prefab.AddComponent<SkinnedMeshRenderer>().sharedMaterial = new Material((Shader)null);
+                asset = prefab;
+            }
+            else if (type == typeof(Material)) asset = new Material((Shader)null);
+            else if (typeof(Component).IsAssignableFrom(type) || type.IsAbstract) return null;
             else asset = (Object)Activator.CreateInstance(type, true);
             asset.name = name;
             return asset;

@@ -401,6 +401,8 @@ namespace UnityEngine
         }
 
         public void Stop() { playing = false; }
+
+        public void Pause() { playing = false; }
     }
 
     public struct LayerMask

@@ -873,6 +873,50 @@ namespace Sound
 			return ctrlID;
 		}
 
+		/// <summary>
+		/// Plays a BGM cue; isForceStopBGM stops every BGM at once first, and isBypassFX sets the
+		/// cue's effect bypass (the three-argument form always bypasses).
+		/// </summary>
+		public virtual int PlayBGM(string cueName, float volume, float pitch, bool isForceStopBGM, bool isBypassFX)
+		{
+			if(string.IsNullOrEmpty(cueName))
+			{
+				return Constant.InvalidControlID;
+			}
+			if(isForceStopBGM)
+			{
+				StopBGM(string.Empty, FadeTimeType.None);
+			}
+			int	ctrlID	= Play(cueName, null, volume, pitch, 0.0f, Engine.BypassFXType.UseCueParameter, Engine.PositionType.UseCueParameter, null);
+			m_Engine.SetCueBypassEffect(cueName, isBypassFX);
+			return ctrlID;
+		}
+
+		/// <summary>
+		/// Length in seconds of the first clip of a cue (a suffixed name, as PlayCue takes it,
+		/// names its clip by the suffix); 0 when the cue or its clip is not loaded.
+		/// </summary>
+		public virtual float GetCueLength(string cueName)
+		{
+			string suffix = string.Empty;
+			int suffixAt = cueName.IndexOf(Constant.SUFFIX);
+			if(suffixAt >= 0)
+			{
+				suffix = cueName.Substring(suffixAt + Constant.SUFFIX.Length);
+				cueName = cueName.Substring(0, suffixAt + Constant.SUFFIX.Length);
+			}
+			for(int i = 0; i < m_Engine.GetCueNum(); ++i)
+			{
+				Cue cue = m_Engine.GetCue(i);
+				if(cue != null && cue.m_Name == cueName && cue.m_AssetNum > 0)
+				{
+					AudioClip clip = Data.Instance.GetAudioClip(cue.m_AssetNames[0] + suffix);
+					return clip == null ? 0f : clip.length;
+				}
+			}
+			return 0f;
+		}
+
 		public virtual void StopBGM(string cueName = "", FadeTimeType fadeTime = FadeTimeType.Short)
 		{
 			StopBGM(cueName, FadeTime[(int)fadeTime]);
@@ -904,6 +948,16 @@ namespace Sound
 				return Constant.InvalidControlID;
 			}
 			return Play(cueName, parentObj, 1.0f, pitch, 0.0f, Engine.BypassFXType.UseCueParameter, Engine.PositionType.UseCueParameter, null, fadeInTime);
+		}
+
+		/// <summary>PlaySE with the cue's volume scaled by volume.</summary>
+		public virtual int PlaySE(string cueName, GameObject parentObj, float volume, float pitch, float fadeInTime)
+		{
+			if(string.IsNullOrEmpty(cueName))
+			{
+				return Constant.InvalidControlID;
+			}
+			return Play(cueName, parentObj, volume, pitch, 0.0f, Engine.BypassFXType.UseCueParameter, Engine.PositionType.UseCueParameter, null, fadeInTime);
 		}
 
 		public virtual void StopSE(string cueName = "", FadeTimeType fadeTime = FadeTimeType.None)
@@ -947,6 +1001,15 @@ namespace Sound
 				};
 			}
 			return Play(cueName, parentObj, 1.0f, 1.0f, 0.0f, Engine.BypassFXType.UseCueParameter, prg2D3D, prgDucking);
+		}
+
+		/// <summary>
+		/// PlayVoice by behaviour switches: any switch but OFF as bypassFX bypasses the effects,
+		/// and Local as positionType plays the voice in 3D on parentObj.
+		/// </summary>
+		public virtual int PlayVoice(string cueName, GameObject parentObj, Constant.BehaviorSwitch bypassFX, Constant.BehaviorSwitch positionType, bool isForceDuckingOff)
+		{
+			return PlayVoice(cueName, parentObj, bypassFX != Constant.BehaviorSwitch.OFF, positionType == Constant.BehaviorSwitch.Local, isForceDuckingOff);
 		}
 
 		public virtual void StopVoice(string cueName = "", FadeTimeType fadeTime = FadeTimeType.None)

@@ -33,6 +33,8 @@ namespace Model
 		public long CharacterFormId { get; set; }
 		public long UserCharacterFormId { get; set; }
 		public long ArenaRankId { get; set; }
+		/// <summary>Length of the recorded battle, in seconds.</summary>
+		public long ReplayTime { get; set; }
 
 		/// <summary>
 		/// A null value becomes 0 for the numeric fields and "" for ReplayData, InsertDate and
@@ -55,6 +57,7 @@ namespace Model
 			model.CharacterFormId = Convert.ToInt64(ModelsHelper.TryGetValue(param, "character_form_id"));
 			model.UserCharacterFormId = Convert.ToInt64(ModelsHelper.TryGetValue(param, "user_character_form_id"));
 			model.ArenaRankId = Convert.ToInt64(ModelsHelper.TryGetValue(param, "arena_rank_id"));
+			model.ReplayTime = Convert.ToInt64(ModelsHelper.TryGetValue(param, "replay_time"));
 
 			return model;
 		}

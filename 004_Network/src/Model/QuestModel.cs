@@ -109,6 +109,8 @@ namespace Model
             get { return "questState"; }
         }
         public long QuestId { get; set; }
+        /// <summary>The quest's master category (Quest.Category), as the quest state list gives it.</summary>
+        public long Category { get; set; }
         public long IsNew { get; set; }
         public long IsClear { get; set; }
         public long IsLocked { get; set; }
@@ -126,6 +128,7 @@ namespace Model
         {
             QuestState p = new QuestState();
             p.QuestId = Convert.ToInt64(ModelsHelper.TryGetValue<string,object>(param, "quest_id"));
+            p.Category = Convert.ToInt64(ModelsHelper.TryGetValue<string,object>(param, "category"));
             p.IsNew = Convert.ToInt64(ModelsHelper.TryGetValue<string,object>(param, "is_new"));
             p.IsClear = Convert.ToInt64(ModelsHelper.TryGetValue<string,object>(param, "is_clear"));
             p.IsLocked = Convert.ToInt64(ModelsHelper.TryGetValue<string,object>(param, "is_locked"));

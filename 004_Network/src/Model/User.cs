@@ -931,6 +931,7 @@ namespace Model
 				public Party (IDictionary<string,object> data) { 
 						Id = Convert.ToInt64 (data.TryGetValue ("id"));
 						Leader = Convert.ToInt64 (data.TryGetValue ("leader"));
+						DefensePartyFlg = Convert.ToInt64 (data.TryGetValue ("defense_party_flg"));
 								// Character here resolves to the nested Party.Character, not
 								// User.Character, because the nested name takes precedence inside
 								// Party.
@@ -942,6 +943,8 @@ namespace Model
 
 					public long Id { get; set; }
 					public long Leader { get; set; }
+					/// <summary>1 for the party that defends in the arena.</summary>
+					public long DefensePartyFlg { get; set; }
 					public List<Character> CharacterList { get; set; }
 		/// <summary>
 		/// On the storage path, "character" is JSON text inside the already decoded party object.
@@ -950,6 +953,7 @@ namespace Model
 		public void deserialize (IDictionary<string,object> param) {
 			Id = long.Parse((string)param ["id"]);
 			Leader = long.Parse((string)param ["leader"]);
+			DefensePartyFlg = Convert.ToInt64 (param.TryGetValue ("defense_party_flg"));
 			CharacterList = new List<Party.Character>();
 			// If the text does not decode to a list, `as` yields null and the foreach throws. An
 			// empty list "[]" gives an empty CharacterList.
@@ -976,6 +980,7 @@ namespace Model
 			}
 			data.Add ("id",Id.ToString ());
 			data.Add ("leader",Leader.ToString ());
+			data.Add ("defense_party_flg",DefensePartyFlg.ToString ());
 			data.Add ("character",Json.Serialize(CharacterListData));
 			return data;
 		}

@@ -2,21 +2,19 @@ using UnityLibs.Network;
 
 namespace Network
 {
-/// <summary>
-/// Asks the game server for the challenge list; the body carries only the session id.
-/// </summary>
-public class ChallengeGetListRequest : ContainerHttpRequest
-{
-    public ChallengeGetListRequest() : base(GameConfig.Game_Server_Url + "/challenge/getList")
+	/// <summary>
+	/// The challenge (achievement group) list request: posts /challenge/getList with the fields below and the session id.
+	/// </summary>
+	public class ChallengeGetListRequest : ContainerHttpRequest
 	{
-		Body["session_id"] = UniqueComponent<gv>.Instance.SessionId;
-	}
+		public ChallengeGetListRequest() : base(GameConfig.Game_Server_Url + "/challenge/getList")
+		{
+			Body["session_id"] = UniqueComponent<gv>.Instance.SessionId;
+		}
 
-	public static void send(DefaultHttpRequest.IEventListener target, RequestOption[] options)
-	{
-		ChallengeGetListRequest request = new ChallengeGetListRequest();
-		CipherHttpRequest.send(request, target, options);
+		public static void send(DefaultHttpRequest.IEventListener target, RequestOption[] options)
+		{
+			CipherHttpRequest.send(new ChallengeGetListRequest(), target, options);
+		}
 	}
-}
-
 }

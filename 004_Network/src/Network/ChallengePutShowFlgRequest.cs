@@ -2,25 +2,20 @@ using UnityLibs.Network;
 
 namespace Network
 {
-public class ChallengePutShowFlgRequest : ContainerHttpRequest
-{
-    /// <summary>
-    /// The group id list is sent as one string, so the caller must format it before passing it in.
-    /// </summary>
-    public ChallengePutShowFlgRequest(string achievementGroupIdList) : base(GameConfig.Game_Server_Url + "/challenge/putShowFlg")
-	{
-		Body["achievement_group_id_list"] = (object)achievementGroupIdList;
-		Body["session_id"] = UniqueComponent<gv>.Instance.SessionId;
-	}
-
 	/// <summary>
-	/// Builds the request and sends it enciphered; the result goes to the given listener.
+	/// The challenge shown-flag request: posts /challenge/putShowFlg with the fields below and the session id.
 	/// </summary>
-	public static void send(DefaultHttpRequest.IEventListener target, string achievementGroupIdList, RequestOption[] options)
+	public class ChallengePutShowFlgRequest : ContainerHttpRequest
 	{
-		ChallengePutShowFlgRequest request = new ChallengePutShowFlgRequest(achievementGroupIdList);
-		CipherHttpRequest.send(request, target, options);
-	}
-}
+		public ChallengePutShowFlgRequest(string achievementGroupId) : base(GameConfig.Game_Server_Url + "/challenge/putShowFlg")
+		{
+			Body["achievement_group_id"] = achievementGroupId;
+			Body["session_id"] = UniqueComponent<gv>.Instance.SessionId;
+		}
 
+		public static void send(DefaultHttpRequest.IEventListener target, string achievementGroupId, RequestOption[] options)
+		{
+			CipherHttpRequest.send(new ChallengePutShowFlgRequest(achievementGroupId), target, options);
+		}
+	}
 }

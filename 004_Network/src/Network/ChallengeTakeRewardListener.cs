@@ -1,46 +1,35 @@
-using UnityLibs.Network;
+using System;
 
 namespace Network
 {
-/// <summary>
-/// Passes the challenge reward result on to the listener, but only while the listener object has
-/// not been destroyed.
-/// </summary>
-public class ChallengeTakeRewardListener : DefaultRequestListener
-{
-    public interface IEventListener
-    {
-        void OnChallengeTakeReward(ChallengeTakeRewardResponse response);
-        void OnChallengeTakeRewardFailed(string errorCode);
-    }
-
-	public ChallengeTakeRewardListener(IEventListener listener) : base()
-	{
-		this.listener = listener;
-		// The response object is created up front so the base class can fill it.
-		this.Response = new ChallengeTakeRewardResponse();
-	}
-
-	override protected void success()
-	{
-		if(false == Utils.Methods.IsDestroyedObject(listener))
-		{
-			listener.OnChallengeTakeReward(this.Response as ChallengeTakeRewardResponse);
-		}
-	}
-
 	/// <summary>
-	/// On error, only the error code is passed on.
+	/// Hands the reply of the challenge take reward request to the listener that asked for it,
+	/// unless that listener has been destroyed.
 	/// </summary>
-	override protected void error(string errorCode)
+	public class ChallengeTakeRewardListener : DefaultRequestListener
 	{
-		if(false == Utils.Methods.IsDestroyedObject(listener))
+		public interface IEventListener
 		{
-			listener.OnChallengeTakeRewardFailed(errorCode);
+			void OnChallengeTakeReward(ChallengeTakeRewardResponse response);
+			void OnChallengeTakeRewardFailed(string errorCode);
+		}
+		private IEventListener listener { get; set; }
+
+		public ChallengeTakeRewardListener(IEventListener listener) {
+			this.listener = listener;
+			Response = new ChallengeTakeRewardResponse();
+		}
+
+		protected override void success() {
+			if (!Utils.Methods.IsDestroyedObject(listener)) {
+				listener.OnChallengeTakeReward(Response as ChallengeTakeRewardResponse);
+			}
+		}
+
+		protected override void error(string errorCode) {
+			if (!Utils.Methods.IsDestroyedObject(listener)) {
+				listener.OnChallengeTakeRewardFailed(errorCode);
+			}
 		}
 	}
-	
-	private IEventListener listener;
-}
-
 }

@@ -14,6 +14,8 @@ namespace Network
 
 		public string CheckInfoNo;
 		public bool IsGiftBoxActive;
+		/// <summary>The quest rankings whose rewards wait to be shown; null when the reply has none.</summary>
+		public List<long> QuestRewardRankingList;
 
 		public HomeEnterResponse() { }
 
@@ -59,6 +61,8 @@ namespace Network
 			gv.Instance.ExtraUserData
 				.OptionallySetTownFindList(Utils.ModelUserMethods.ParseToList<Model.TownFind>("town_find", response, d => Model.TownFind.createTownFind(d)))
 				.SetOpenablaTreasureList(Utils.ModelUserMethods.ParseToList<Model.User.Item>("item", response, d => new Model.User.Item(d)));
+
+			QuestRewardRankingList = Utils.ModelUserMethods.ParseToList<long>("quest_reward_ranking_list", response, a => System.Convert.ToInt64(ModelsHelper.TryGetValue<string, object>(a, "quest_ranking_id")));
 
 			// Depends on GiftBoxCount being set above, so it must stay after that line.
 			IsGiftBoxActive = !(gv.Instance.GiftBoxCount == 0);

@@ -36,6 +36,8 @@ namespace Network {
 		public System.Collections.Generic.List<Truncation> TruncationList { get; private set; }
 		public long SendGiftBoxFlg { get; private set; }
 		public System.Collections.Generic.List<GiftBox> SendGiftBoxList { get; private set; }
+		/// <summary>The items drawn from the drop discharge groups sent (empty when none were).</summary>
+		public System.Collections.Generic.List<DropData> DropDataList { get; private set; }
 		public override void success(HttpRequestCompleteCallback Complete, DefaultHttpRequest.DefaultField Field,System.Collections.Generic.Dictionary<string, object> Response) {
 			UserList = Utils.ModelUserMethods.ParseToList<MultiBattleEndUser>("user_list", Response, (Param) => {
 					return MultiBattleEndUser.createMultiBattleEndUser(Param);
@@ -77,6 +79,9 @@ namespace Network {
 			SendGiftBoxFlg = global::ModelsUtil.ModelsHelper.OptionallyGetValue<long>(Response, "gift_box_flg", (long)0, true);
 			SendGiftBoxList = Utils.ModelUserMethods.ParseToList<GiftBox>("gift_box_list", Response, (a) => {
 					return GiftBox.createGiftBox(a);
+				});
+			DropDataList = Utils.ModelUserMethods.ParseToList<DropData>("drop_data_list", Response, (a) => {
+					return DropData.createDropData(a);
 				});
 			// Only parameters, max values, gold, items, equipment, characters, forms, drain tree,
 			// skills and currency reach the stored user. The counts, the other users, yells,

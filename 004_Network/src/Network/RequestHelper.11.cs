@@ -329,6 +329,7 @@ namespace Network
 				/// numeric value of any existing member.
 				/// </summary>
 				VipRankReward,
+				QuestRanking,
 			}
 
 		}

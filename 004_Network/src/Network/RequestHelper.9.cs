@@ -497,6 +497,25 @@ namespace Network
             SelectPartyCharacterRequest.send(new SelectPartyCharacterListener(listener), userPartyId, userCharacterId1, userCharacterId2, userCharacterId3, userCharacterId4, userCharacterId5, userCharacterId6, userCharacterId7, userCharacterId8, leader, options);
         }
 
+        /// <summary>The same, with the arena defence flag of the party (defensePartyFlg).</summary>
+        public static void SelectPartyCharacter(
+            SelectPartyCharacterListener.IEventListener listener,
+            string userPartyId,
+            string userCharacterId1,
+            string userCharacterId2,
+            string userCharacterId3,
+            string userCharacterId4,
+            string userCharacterId5,
+            string userCharacterId6,
+            string userCharacterId7,
+            string userCharacterId8,
+            string leader,
+            string defensePartyFlg,
+            params RequestOption[] options)
+        {
+            SelectPartyCharacterRequest.send(new SelectPartyCharacterListener(listener), userPartyId, userCharacterId1, userCharacterId2, userCharacterId3, userCharacterId4, userCharacterId5, userCharacterId6, userCharacterId7, userCharacterId8, leader, defensePartyFlg, options);
+        }
+
         public static void SkillOpenDrainTree(
             SkillOpenDrainTreeListener.IEventListener listener,
             string drainTreeId,
@@ -836,6 +855,63 @@ namespace Network
             // isGuest, multiDrainCount and continueCount. Since all scalars are strings, the
             // positional order must match MultiBattleEndBattleRequest.send.
             MultiBattleEndBattleRequest.send(new MultiBattleEndBattleListener(listener), battleId, roomId, questSceneId, isGuest, dataDrainId, result, resultRank, clearTime, comboCount, rengekiCount, dataDrainCount, multiDrainCount, restHp, userDamage, enemyDamage, attackCount, superiorityCount, resultScore, enemy, baseExp, exp, gold, party, skill, drop, finishInfo, continueCount, options);
+        }
+
+        /// <summary>
+        /// The newer form of the end request: the rengeki count is sent as the best and the total
+        /// chain, the drops as the drop discharge groups won (the server draws the items and answers
+        /// them as drop_data_list) and the scene's quest missions go with it, under the body names
+        /// FreeBattleEndBattle uses.
+        /// </summary>
+        public static void MultiBattleEndBattle(
+            MultiBattleEndBattleListener.IEventListener listener,
+            string battleId,
+            string roomId,
+            string questSceneId,
+            string isGuest,
+            string dataDrainId,
+            string result,
+            string resultRank,
+            string clearTime,
+            string comboCount,
+            string rengekiCount,
+            string totalRengekiCount,
+            string dataDrainCount,
+            string multiDrainCount,
+            string restHp,
+            string userDamage,
+            string enemyDamage,
+            string attackCount,
+            string superiorityCount,
+            string resultScore,
+            System.Collections.Generic.List<MultiBattleEndBattleEnemy> enemy,
+            string baseExp,
+            string exp,
+            string gold,
+            System.Collections.Generic.List<MultiBattleEndBattleParty> party,
+            System.Collections.Generic.List<MultiBattleEndBattleSkill> skill,
+            System.Collections.Generic.List<Model.DropDischarge> dropDischarge,
+            System.Collections.Generic.List<MultiBattleEndBattleFinishInfo> finishInfo,
+            string continueCount,
+            System.Collections.Generic.List<Model.QuestState.QuestScene.QuestMission> questMissionList,
+            params RequestOption[] options)
+        {
+            var request = new MultiBattleEndBattleRequest(battleId, roomId, questSceneId, isGuest, dataDrainId, result, resultRank, clearTime, comboCount, rengekiCount, dataDrainCount, multiDrainCount, restHp, userDamage, enemyDamage, attackCount, superiorityCount, resultScore, enemy, baseExp, exp, gold, party, skill, new System.Collections.Generic.List<MultiBattleEndBattleDrop>(), finishInfo, continueCount);
+            request.Body["total_rengeki_count"] = totalRengekiCount;
+            request.Body["drop_discharge"] = dropDischarge.ConvertAll(drop => drop.createTable());
+            request.Body["quest_mission"] = questMissionList.ConvertAll(mission => mission.createTable());
+            CipherHttpRequest.send(request, new MultiBattleEndBattleListener(listener), options);
+        }
+
+        public static void ChangeHideStatus(
+            ChangeHideStatusListener.IEventListener listener,
+            string userPartyId,
+            string partyMenberHideFlg,
+            string userNameHideFlg,
+            string userRankHideFlg,
+            params RequestOption[] options)
+        {
+            ChangeHideStatusRequest.send(new ChangeHideStatusListener(listener), userPartyId, partyMenberHideFlg, userNameHideFlg, userRankHideFlg, options);
         }
 
         public static void MultiBattleStartBattle(

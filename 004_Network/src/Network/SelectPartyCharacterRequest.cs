@@ -33,5 +33,13 @@ namespace Network
     {
       CipherHttpRequest.send(new SelectPartyCharacterRequest(userPartyId, userCharacterId1, userCharacterId2, userCharacterId3, userCharacterId4, userCharacterId5, userCharacterId6, userCharacterId7, userCharacterId8, leader), target, options);
     }
+
+    /// <summary>The same, with the arena defence flag of the party.</summary>
+    public static void send(DefaultHttpRequest.IEventListener target, string userPartyId, string userCharacterId1, string userCharacterId2, string userCharacterId3, string userCharacterId4, string userCharacterId5, string userCharacterId6, string userCharacterId7, string userCharacterId8, string leader, string defensePartyFlg, params RequestOption[] options)
+    {
+      var request = new SelectPartyCharacterRequest(userPartyId, userCharacterId1, userCharacterId2, userCharacterId3, userCharacterId4, userCharacterId5, userCharacterId6, userCharacterId7, userCharacterId8, leader);
+      request.Body["defense_party_flg"] = defensePartyFlg;
+      CipherHttpRequest.send(request, target, options);
+    }
   }
 }

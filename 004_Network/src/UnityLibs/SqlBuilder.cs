@@ -181,6 +181,9 @@ namespace UnityLibs
         {
             switch (condition)
             {
+                // A condition built from a column and its value only (the committers' deletes)
+                // compares for equality.
+                case Column.ConditionType.None:
                 case Column.ConditionType.Eq: return "=";
                 case Column.ConditionType.Ne: return "<>";
                 case Column.ConditionType.Lt: return "<";

@@ -19,12 +19,20 @@ namespace Utils
 
     /// <summary>
     /// Shows and hides one viewer for one user of it: Show and Hide reach the viewer once each
-    /// however often they are called, and Dispose hides it. A null viewer is left alone.
+    /// however often they are called, and Dispose hides it. A null viewer is left alone. It can
+    /// also show a GameObject (SetVisible) until Restore or Dispose puts it back.
     /// </summary>
     public class ViewerSwitcher : IViewer, IDisposable
     {
         private readonly IViewer viewer;
         private bool shown;
+
+        private GameObjectState shownObject;
+
+        /// <summary>A switcher of no viewer, for showing a GameObject (SetVisible).</summary>
+        public ViewerSwitcher() : this(null, false)
+        {
+        }
 
         /// <summary>show true shows the viewer at once.</summary>
         public ViewerSwitcher(IViewer viewer, bool show)
@@ -70,9 +78,40 @@ namespace Utils
             }
         }
 
+        /// <summary>Shows target, keeping whether it was shown before (for Restore).</summary>
+        public void SetVisible(UnityEngine.GameObject target)
+        {
+            if (shownObject == null || shownObject.Target != target)
+            {
+                Restore();
+                shownObject = new GameObjectState { Target = target, WasActive = target.activeSelf };
+            }
+            target.SetActive(true);
+        }
+
+        /// <summary>Puts the object SetVisible showed back as it was.</summary>
+        public void Restore()
+        {
+            if (shownObject != null)
+            {
+                if (shownObject.Target != null)
+                {
+                    shownObject.Target.SetActive(shownObject.WasActive);
+                }
+                shownObject = null;
+            }
+        }
+
         public void Dispose()
         {
             Hide();
+            Restore();
+        }
+
+        private sealed class GameObjectState
+        {
+            public UnityEngine.GameObject Target;
+            public bool WasActive;
         }
     }
 

@@ -35,5 +35,20 @@ namespace BRASALIO.Sound
 		public static readonly int InvalidControlID = -1;
 
 		public static readonly string SUFFIX = "[SUFFIX]";
+
+		/// <summary>
+		/// How a voice plays (Manager.PlayVoice): OFF is the plain default; World and Local place
+		/// it in the world or on the given object (3D); BlockRequest, BlockPlayed and EndPlay
+		/// switch the effect bypass on.
+		/// </summary>
+		public enum BehaviorSwitch
+		{
+			OFF = 0,
+			BlockRequest,
+			BlockPlayed,
+			EndPlay,
+			World,
+			Local,
+		}
 	}
 }

@@ -100,6 +100,9 @@ using System.Collections.Generic;
 ///Digit: 
 ///Label:end_date
 		public string EndDate{get ; set;}
+/// 表示期間フラグ (0: 期間なし)
+///Label:display_date_flg
+		public string DisplayDateFlg{get ; set;}
 /// 削除フラグ
 ///NotNull:true
 ///Max:1
@@ -136,6 +139,7 @@ using System.Collections.Generic;
 		res.OrderNo = Convert.ToString(param.TryGetValue("order_no"));
 		res.StartDate = Convert.ToString(param.TryGetValue("start_date"));
 		res.EndDate = Convert.ToString(param.TryGetValue("end_date"));
+		res.DisplayDateFlg = Convert.ToString(param.TryGetValue("display_date_flg"));
 		res.DeleteFlg = Convert.ToString(param.TryGetValue("delete_flg"));
 		res.InsertDate = Convert.ToString(param.TryGetValue("insert_date"));
 		res.UpdateDate = Convert.ToString(param.TryGetValue("update_date"));
@@ -160,6 +164,7 @@ using System.Collections.Generic;
 			schemalist.Add(new Schema("TEXT", "order_no", new Schema.Attribute[]{ }));
 			schemalist.Add(new Schema("TEXT", "start_date", new Schema.Attribute[]{ }));
 			schemalist.Add(new Schema("TEXT", "end_date", new Schema.Attribute[]{ }));
+			schemalist.Add(new Schema("TEXT", "display_date_flg", new Schema.Attribute[]{ }));
 			schemalist.Add(new Schema("TEXT", "delete_flg", new Schema.Attribute[]{ }));
 			schemalist.Add(new Schema("TEXT", "insert_date", new Schema.Attribute[]{ }));
 			schemalist.Add(new Schema("TEXT", "update_date", new Schema.Attribute[]{ }));
@@ -180,6 +185,7 @@ using System.Collections.Generic;
 			columnlist.Add(new Column("order_no", OrderNo, Column.ConditionType.None, Column.ConjuctionType.None));
 			columnlist.Add(new Column("start_date", StartDate, Column.ConditionType.None, Column.ConjuctionType.None));
 			columnlist.Add(new Column("end_date", EndDate, Column.ConditionType.None, Column.ConjuctionType.None));
+			columnlist.Add(new Column("display_date_flg", DisplayDateFlg, Column.ConditionType.None, Column.ConjuctionType.None));
 			columnlist.Add(new Column("delete_flg", DeleteFlg, Column.ConditionType.None, Column.ConjuctionType.None));
 			columnlist.Add(new Column("insert_date", InsertDate, Column.ConditionType.None, Column.ConjuctionType.None));
 			columnlist.Add(new Column("update_date", UpdateDate, Column.ConditionType.None, Column.ConjuctionType.None));
@@ -206,6 +212,7 @@ using System.Collections.Generic;
 			OrderNo = (string)param["order_no"];
 			StartDate = (string)param["start_date"];
 			EndDate = (string)param["end_date"];
+			DisplayDateFlg = (string)param["display_date_flg"];
 			DeleteFlg = (string)param["delete_flg"];
 			InsertDate = (string)param["insert_date"];
 			UpdateDate = (string)param["update_date"];
@@ -230,6 +237,7 @@ using System.Collections.Generic;
 			newtable.Add("order_no", OrderNo);
 			newtable.Add("start_date", StartDate);
 			newtable.Add("end_date", EndDate);
+			newtable.Add("display_date_flg", DisplayDateFlg);
 			newtable.Add("delete_flg", DeleteFlg);
 			newtable.Add("insert_date", InsertDate);
 			newtable.Add("update_date", UpdateDate);

@@ -38,6 +38,7 @@ namespace Model.Master
 		public string BaseType{get;set;}
 		// 髴第荵晢ｿｽ・ｽ・ｺ隲≧髦ｮ・ｽ
 		public string BodySize{get;set;}
+		public string IntegratedModelId{get;set;}
 		// 郢ｧ繝ｻ・ｽ・ｽ・ｽ驛忖ｲ鯉ｽｳ・ｻ闕ｳ・ｭ陋ｻ荵晢ｿｽ・ｽ・ｺ郢晢ｽｻ
 		public string BustSize{get;set;}
 		// 髯ｷ譴ｧ・ｽ・ｫ陜ｨ・ｲ
@@ -87,6 +88,7 @@ namespace Model.Master
 		  resultModel.Id                           = System.Convert.ToString(ModelsUtil.ModelsHelper.TryGetValue(param, "id"));
 		  resultModel.BaseType                     = System.Convert.ToString(ModelsUtil.ModelsHelper.TryGetValue(param, "base_type"));
 		  resultModel.BodySize                     = System.Convert.ToString(ModelsUtil.ModelsHelper.TryGetValue(param, "body_size"));
+		  resultModel.IntegratedModelId            = System.Convert.ToString(ModelsUtil.ModelsHelper.TryGetValue(param, "integrated_model_id"));
 		  resultModel.BustSize                     = System.Convert.ToString(ModelsUtil.ModelsHelper.TryGetValue(param, "bust_size"));
 		  resultModel.HairColor                    = System.Convert.ToString(ModelsUtil.ModelsHelper.TryGetValue(param, "hair_color"));
 		  resultModel.SkinColor                    = System.Convert.ToString(ModelsUtil.ModelsHelper.TryGetValue(param, "skin_color"));
@@ -120,6 +122,7 @@ namespace Model.Master
             // ids, colours or dates in the table is therefore textual, so "10" sorts before "9".
             schemaList.Add(new Schema("TEXT", "base_type"));
             schemaList.Add(new Schema("TEXT", "body_size"));
+            schemaList.Add(new Schema("TEXT", "integrated_model_id"));
             schemaList.Add(new Schema("TEXT", "bust_size"));
             schemaList.Add(new Schema("TEXT", "hair_color"));
             schemaList.Add(new Schema("TEXT", "skin_color"));
@@ -148,6 +151,7 @@ namespace Model.Master
 			var columns = new List<Column>();            columns.Add(new Column("id", this.Id));
             columns.Add(new Column("base_type", this.BaseType));
             columns.Add(new Column("body_size", this.BodySize));
+            columns.Add(new Column("integrated_model_id", this.IntegratedModelId));
             columns.Add(new Column("bust_size", this.BustSize));
             columns.Add(new Column("hair_color", this.HairColor));
             columns.Add(new Column("skin_color", this.SkinColor));
@@ -181,6 +185,7 @@ namespace Model.Master
             this.Id                          = (string)param["id"];
             this.BaseType                    = (string)param["base_type"];
             this.BodySize                    = (string)param["body_size"];
+            this.IntegratedModelId           = (string)param["integrated_model_id"];
             this.BustSize                    = (string)param["bust_size"];
             this.HairColor                   = (string)param["hair_color"];
             this.SkinColor                   = (string)param["skin_color"];
@@ -211,6 +216,7 @@ namespace Model.Master
 			dic.Add("id", this.Id);
 			dic.Add("base_type", this.BaseType);
 			dic.Add("body_size", this.BodySize);
+			dic.Add("integrated_model_id", this.IntegratedModelId);
 			dic.Add("bust_size", this.BustSize);
 			dic.Add("hair_color", this.HairColor);
 			dic.Add("skin_color", this.SkinColor);

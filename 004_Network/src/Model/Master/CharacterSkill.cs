@@ -53,6 +53,7 @@ namespace Model.Master
 		public string SpecialStartDate{get;set;}
 		// 隹趣ｽｺ陷会ｽｾ陞ｳ螟ｲ・ｽ謳ｾ・ｶ郢晢ｽｻ陷ｻ閧ｲ‖驕会ｿｽ・ｼ髯ｦ蜊ｱ懃ｹ晄ｦ雁､奇ｽｰ豈費ｽｭ隹ｺ・ｭ陋ｹ髦ｪ蠕狗ｹ晢ｿｽ
 		public string SpecialEndDate{get;set;}
+		public string PermanentSpecialSkillFlg{get;set;}
 		// 隹趣ｽｺ陷会ｽｾ陞ｳ螟ｲ・ｽ謳ｾ・ｶ郢晢ｽｻ郢晢ｽｪ郢ｧ・ｬ郢ｧ・､郢晁・ｽｨﾂ髯ｦ蜊ｱ{郢ｧ・ｹ隰鯉ｽｭ隲｡鬩｢ﾂ蟲ｨ笆ｲ隹趣ｽｺ陷会ｽｾ陋ｻ閧ｲ謔・味郢ｧ蜻磯・郢ｧ荵晢ｽ守ｸｺ・ｿ邵ｺ・ｵ邵ｲ・｢鬮ｱ・ｶ隨倥・ﾂ竏ｽ・ｺ陷会ｽｾ雋願・ｯｿ蟲ｨ笘・・｢隶懃､ｼﾂ・｡髴郁ｭ夲ｽｰﾂｰ髢ｭ譁絶螺髯樊ㄱ・ｲ螟奇ｽ､蠑ｱ竏郁劉闖ｴ・ｽ隹ｺ蝨暦ｽ｣諛ｶ・ｽ閧ｰayer邵ｺ・ｮ髯ｦ蜊ｱ蠍占恷・ｳ顔ｹ晢ｽｼ郢晢ｿｽ-1邵ｺ・ｯ髯・ぎ竏ｴ竏ｽﾂ・ｶ雋願・ｯｿ蟲ｨ笘・
 		public string SpecialTrigeringType{get;set;}
 		// 隹趣ｽｺ陷会ｽｾ陞ｳ螟ｲ・ｽ謳ｾ・ｶ郢晢ｽｻ陷ｻ閧ｲ增ｽｭ陜暦ｽｪ鬮ｱ・ｶ陜・亂・ｽ・ｦ陷ｻ閧ｲ・ｺ髦ｪ蠕狗ｹ晢ｿｽ
@@ -91,6 +92,7 @@ namespace Model.Master
 		  // source row supplied, and no ordering check between them is made here.
 		  resultModel.SpecialStartDate             = System.Convert.ToString(ModelsUtil.ModelsHelper.TryGetValue(param, "special_start_date"));
 		  resultModel.SpecialEndDate               = System.Convert.ToString(ModelsUtil.ModelsHelper.TryGetValue(param, "special_end_date"));
+		  resultModel.PermanentSpecialSkillFlg     = System.Convert.ToString(ModelsUtil.ModelsHelper.TryGetValue(param, "permanent_special_skill_flg"));
 		  // The triggering-type and object-id names are spelled "Trigering" in both properties and
 		  // columns. The key strings must match the source rows exactly, so the spelling cannot be
 		  // corrected in one place alone.
@@ -120,6 +122,7 @@ namespace Model.Master
             schemaList.Add(new Schema("TEXT", "special_skill_id"));
             schemaList.Add(new Schema("TEXT", "special_start_date"));
             schemaList.Add(new Schema("TEXT", "special_end_date"));
+            schemaList.Add(new Schema("TEXT", "permanent_special_skill_flg"));
             // Column names here follow the "trigering" spelling used by the source data and the
             // other methods.
             schemaList.Add(new Schema("TEXT", "special_trigering_type"));
@@ -148,6 +151,7 @@ namespace Model.Master
             columns.Add(new Column("special_skill_id", this.SpecialSkillId));
             columns.Add(new Column("special_start_date", this.SpecialStartDate));
             columns.Add(new Column("special_end_date", this.SpecialEndDate));
+            columns.Add(new Column("permanent_special_skill_flg", this.PermanentSpecialSkillFlg));
             columns.Add(new Column("special_trigering_type", this.SpecialTrigeringType));
             columns.Add(new Column("special_trigering_object_id", this.SpecialTrigeringObjectId));
             columns.Add(new Column("delete_flg", this.DeleteFlg));
@@ -178,6 +182,7 @@ namespace Model.Master
             this.SpecialSkillId              = (string)param["special_skill_id"];
             this.SpecialStartDate            = (string)param["special_start_date"];
             this.SpecialEndDate              = (string)param["special_end_date"];
+            this.PermanentSpecialSkillFlg    = (string)param["permanent_special_skill_flg"];
             this.SpecialTrigeringType        = (string)param["special_trigering_type"];
             this.SpecialTrigeringObjectId    = (string)param["special_trigering_object_id"];
             this.DeleteFlg                   = (string)param["delete_flg"];
@@ -206,6 +211,7 @@ namespace Model.Master
 			dic.Add("special_skill_id", this.SpecialSkillId);
 			dic.Add("special_start_date", this.SpecialStartDate);
 			dic.Add("special_end_date", this.SpecialEndDate);
+			dic.Add("permanent_special_skill_flg", this.PermanentSpecialSkillFlg);
 			dic.Add("special_trigering_type", this.SpecialTrigeringType);
 			dic.Add("special_trigering_object_id", this.SpecialTrigeringObjectId);
 			dic.Add("delete_flg", this.DeleteFlg);

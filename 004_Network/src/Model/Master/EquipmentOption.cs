@@ -77,6 +77,7 @@ namespace Model.Master{
 		public		string		SpecialStartDate  { get; set;}
 
 		public		string		SpecialEndDate  { get; set;}
+		public		string		PermanentSpecialSkillFlg  { get; set;}
 
 		public		string		SpecialTrigeringType  { get; set;}
 
@@ -116,6 +117,7 @@ namespace Model.Master{
 			ret.SpecialSkillId = System.Convert.ToString( ModelsHelper.TryGetValue( param , "special_skill_id" ) );
 			ret.SpecialStartDate = System.Convert.ToString( ModelsHelper.TryGetValue( param , "special_start_date" ) );
 			ret.SpecialEndDate = System.Convert.ToString( ModelsHelper.TryGetValue( param , "special_end_date" ) );
+			ret.PermanentSpecialSkillFlg = System.Convert.ToString( ModelsHelper.TryGetValue( param , "permanent_special_skill_flg" ) );
 			// This key is spelled "trigering", and the same spelling is used in every member
 			// below. Correcting it in one place only would break the mapping between the server
 			// data and the stored column.
@@ -148,6 +150,7 @@ namespace Model.Master{
 			tempSchema.Add( new Schema( "TEXT" , "special_skill_id" ) );
 			tempSchema.Add( new Schema( "TEXT" , "special_start_date" ) );
 			tempSchema.Add( new Schema( "TEXT" , "special_end_date" ) );
+			tempSchema.Add( new Schema( "TEXT" , "permanent_special_skill_flg" ) );
 			tempSchema.Add( new Schema( "TEXT" , "special_trigering_type" ) );
 			tempSchema.Add( new Schema( "TEXT" , "special_trigering_object_id" ) );
 			tempSchema.Add( new Schema( "TEXT" , "delete_flg" ) );
@@ -176,6 +179,7 @@ namespace Model.Master{
 			listData.Add( new Column( "special_skill_id" , this.SpecialSkillId , Column.ConditionType.None , Column.ConjuctionType.None ) );
 			listData.Add( new Column( "special_start_date" , this.SpecialStartDate , Column.ConditionType.None , Column.ConjuctionType.None ) );
 			listData.Add( new Column( "special_end_date" , this.SpecialEndDate , Column.ConditionType.None , Column.ConjuctionType.None ) );
+			listData.Add( new Column( "permanent_special_skill_flg" , this.PermanentSpecialSkillFlg , Column.ConditionType.None , Column.ConjuctionType.None ) );
 			listData.Add( new Column( "special_trigering_type" , this.SpecialTrigeringType , Column.ConditionType.None , Column.ConjuctionType.None ) );
 			listData.Add( new Column( "special_trigering_object_id" , this.SpecialTrigeringObjectId , Column.ConditionType.None , Column.ConjuctionType.None ) );
 			listData.Add( new Column( "delete_flg" , this.DeleteFlg , Column.ConditionType.None , Column.ConjuctionType.None ) );
@@ -208,6 +212,7 @@ namespace Model.Master{
 			this.SpecialSkillId = (string)param[ "special_skill_id" ];
 			this.SpecialStartDate = (string)param[ "special_start_date" ];
 			this.SpecialEndDate = (string)param[ "special_end_date" ];
+			this.PermanentSpecialSkillFlg = (string)param[ "permanent_special_skill_flg" ];
 			this.SpecialTrigeringType = (string)param[ "special_trigering_type" ];
 			this.SpecialTrigeringObjectId = (string)param[ "special_trigering_object_id" ];
 			this.DeleteFlg = (string)param[ "delete_flg" ];
@@ -235,6 +240,7 @@ namespace Model.Master{
 			table.Add( "special_skill_id",SpecialSkillId );
 			table.Add( "special_start_date",SpecialStartDate );
 			table.Add( "special_end_date",SpecialEndDate );
+			table.Add( "permanent_special_skill_flg",PermanentSpecialSkillFlg );
 			table.Add( "special_trigering_type",SpecialTrigeringType );
 			table.Add( "special_trigering_object_id",SpecialTrigeringObjectId );
 			table.Add( "delete_flg",DeleteFlg );

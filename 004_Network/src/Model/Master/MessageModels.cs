@@ -384,6 +384,7 @@ namespace Model.Master
         /// 胴の太さ
         /// </summary>
         public long BodySize { get; set; }
+        public long IntegratedModelId { get; set; }
 
         /// <summary>
         /// おっぱいの大きさ
@@ -507,6 +508,7 @@ namespace Model.Master
             Id=ModelsUtil.ModelsHelper.ToInt64(model.Id);
             BaseType=ModelsUtil.ModelsHelper.ToInt64(model.BaseType);
             BodySize=ModelsUtil.ModelsHelper.ToInt64(model.BodySize);
+            IntegratedModelId=ModelsUtil.ModelsHelper.ToInt64(model.IntegratedModelId);
             BustSize=ModelsUtil.ModelsHelper.ToInt64(model.BustSize);
             HairColor=ModelsUtil.ModelsHelper.ToInt64(model.HairColor);
             SkinColor=ModelsUtil.ModelsHelper.ToInt64(model.SkinColor);
@@ -533,6 +535,7 @@ namespace Model.Master
             Id=ModelsUtil.ModelsHelper.ToInt64((string)param["id"]);
             BaseType=ModelsUtil.ModelsHelper.ToInt64((string)param["base_type"]);
             BodySize=ModelsUtil.ModelsHelper.ToInt64((string)param["body_size"]);
+            IntegratedModelId=ModelsUtil.ModelsHelper.ToInt64((string)param["integrated_model_id"]);
             BustSize=ModelsUtil.ModelsHelper.ToInt64((string)param["bust_size"]);
             HairColor=ModelsUtil.ModelsHelper.ToInt64((string)param["hair_color"]);
             SkinColor=ModelsUtil.ModelsHelper.ToInt64((string)param["skin_color"]);
@@ -620,6 +623,11 @@ namespace Model.Master
         public string SpecialEndDate { get; set; }
 
         /// <summary>
+        /// 1 when the special skill never expires.
+        /// </summary>
+        public long PermanentSpecialSkillFlg { get; set; }
+
+        /// <summary>
         /// トリガー効果の発動条件
         /// </summary>
         public long SpecialTrigeringType { get; set; }
@@ -697,6 +705,7 @@ namespace Model.Master
             SpecialSkillId=ModelsUtil.ModelsHelper.ToInt64(model.SpecialSkillId);
             SpecialStartDate=model.SpecialStartDate;
             SpecialEndDate=model.SpecialEndDate;
+            PermanentSpecialSkillFlg=ModelsUtil.ModelsHelper.ToInt64(model.PermanentSpecialSkillFlg);
             SpecialTrigeringType=ModelsUtil.ModelsHelper.ToInt64(model.SpecialTrigeringType);
             // SpecialTrigeringObjectId stays a string because it can hold a symbolic value such as
             // MISSION_ALL as well as an id.

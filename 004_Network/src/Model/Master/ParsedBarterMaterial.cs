@@ -144,6 +144,15 @@ namespace Model.Master
 		}
 
 		/// <summary>
+		/// 表示期間フラグ (0: 期間なし)
+		/// </summary>
+		public long DisplayDateFlg
+		{
+			set;
+			get;
+		}
+
+		/// <summary>
 		/// 削除フラグ
 		/// </summary>
 		public long DeleteFlg
@@ -222,6 +231,7 @@ namespace Model.Master
 			OrderNo = model.OrderNo.ToInt64();
 			StartDate = model.StartDate;
 			EndDate = model.EndDate;
+			DisplayDateFlg = ModelsUtil.ModelsHelper.ToInt64(model.DisplayDateFlg);
 			DeleteFlg = model.DeleteFlg.ToInt64();
 			InsertDate = model.InsertDate;
 			UpdateDate = model.UpdateDate;

@@ -231,6 +231,12 @@ namespace Model.Master
         /// </summary>
         public string SubMaterialId { get; set; }
 
+        /// <summary>The second (left hand) model of a Light weapon: SubModelId as a number.</summary>
+        public int GetSecondWeaponModelID() { return (int)ModelsUtil.ModelsHelper.ToInt64(SubModelId); }
+
+        /// <summary>The second (left hand) material of a Light weapon: SubMaterialId as a number.</summary>
+        public int GetSecondWeaponMaterialID() { return (int)ModelsUtil.ModelsHelper.ToInt64(SubMaterialId); }
+
         /// <summary>
         /// WeaponType
         /// 武器タイプ

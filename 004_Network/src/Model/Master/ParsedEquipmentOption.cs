@@ -106,6 +106,11 @@ namespace Model.Master
 		public string SpecialEndDate { get; set; }
 
 		/// <summary>
+		/// 1 when the special skill never expires.
+		/// </summary>
+		public long PermanentSpecialSkillFlg { get; set; }
+
+		/// <summary>
 		/// 特殊付与スキルの発生条件種別
 		/// （装備オプションの特殊付与スキルの発動（EquipmentOptionSkillTrigeringType）を参照）
 		/// </summary>
@@ -185,6 +190,7 @@ namespace Model.Master
 				SpecialSkillId = ModelsUtil.ModelsHelper.ToInt64(model.SpecialSkillId);
 				SpecialStartDate = model.SpecialStartDate;
 				SpecialEndDate = model.SpecialEndDate;
+				PermanentSpecialSkillFlg = ModelsUtil.ModelsHelper.ToInt64(model.PermanentSpecialSkillFlg);
 				SpecialTrigeringType = ModelsUtil.ModelsHelper.ToInt64(model.SpecialTrigeringType);
 				SpecialTrigeringObjectId = ModelsUtil.ModelsHelper.ToInt64(model.SpecialTrigeringObjectId);
 				DeleteFlg = ModelsUtil.ModelsHelper.ToInt64(model.DeleteFlg);

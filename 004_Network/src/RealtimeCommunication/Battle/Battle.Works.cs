@@ -10,7 +10,7 @@ using GameContext = gv;
 
 namespace RealtimeCommunication.Battle
 {
-public partial class BattleWorks : ListenerRegister<BattleWorks.IListener>, BattleClient.IListener, BattleClient.IYourHostListener, BattleClient.IInvokeDataDrainListener, BattleClient.IRequestCreateRoomAtImmediateListener, BattleClient.IRequestJoinRoomAtImmediateListener, BattleClient.IHasLeftAtImmediateListener, BattleClient.IYourHostAtImmediateListener, BattleClient.ICreateRoomAtImmediateListener, BattleClient.IJoinRoomAtImmediateListener, BattleClient.IHadJoinedInBattleAtImmediateListener, BattleClient.IDamageAtImmediateListener, BattleClient.IDataDrainDamageAtImmediateListener, BattleClient.INotEndChargeDataDrainAtImmediateListener, BattleClient.IChargedDataDrainAtImmediateListener, BattleClient.IUpdateEnchantAtImmediateListener, BattleClient.IAddDataDrainGaugeAtImmediateListener, BattleClient.IAddContributedPointAtImmediateListener, BattleClient.IToBattleAtImmediateListener, BattleClient.IBattleReadyAtImmediateListener, BattleClient.IDeleteRoomAtImmediateListener, BattleClient.IBattleDiedAtImmediateListener, BattleClient.IBattleRevivedAtImmediateListener, BattleClient.IBattleGiveUpAtImmediateListener, BattleClient.IConnectedAtImmediateListener, BattleClient.IDisconnectedAtImmediateListener
+public partial class BattleWorks : ListenerRegister<BattleWorks.IListener>, BattleClient.IListener, BattleClient.IYourHostListener, BattleClient.IInvokeDataDrainListener, BattleClient.IRequestCreateRoomAtImmediateListener, BattleClient.IRequestJoinRoomAtImmediateListener, BattleClient.IHasLeftAtImmediateListener, BattleClient.IYourHostAtImmediateListener, BattleClient.ICreateRoomAtImmediateListener, BattleClient.IJoinRoomAtImmediateListener, BattleClient.IHadJoinedInBattleAtImmediateListener, BattleClient.IDamageAtImmediateListener, BattleClient.IDataDrainDamageAtImmediateListener, BattleClient.INotEndChargeDataDrainAtImmediateListener, BattleClient.IChargedDataDrainAtImmediateListener, BattleClient.IUpdateEnchantAtImmediateListener, BattleClient.IAddDataDrainGaugeAtImmediateListener, BattleClient.IAddContributedPointAtImmediateListener, BattleClient.IToBattleAtImmediateListener, BattleClient.IBattleReadyAtImmediateListener, BattleClient.IDeleteRoomAtImmediateListener, BattleClient.IBattleDiedAtImmediateListener, BattleClient.IBattleRevivedAtImmediateListener, BattleClient.IBattleGiveUpAtImmediateListener, BattleClient.IBattleWinAtImmediateListener, BattleClient.IConnectedAtImmediateListener, BattleClient.IDisconnectedAtImmediateListener
 {
 #region DataStore
 
@@ -28,6 +28,11 @@ public BattleLobbyUserData OwnUserData;
 public DateTime? DataDrainEndDateTime;
 public bool NowChargingDataDrain;
 public long[] DataDrainParticipantsUserId;
+/// <summary>
+/// Set once the battle start, or the room's deletion, has been handed to the listeners.
+/// </summary>
+public bool WentToBattle;
+public bool DeletedRoom;
 }
 
 private DataStore dataStore;
@@ -127,6 +132,16 @@ void OnChargedDataDrainAtImmediate(ChargedDataDrainArgument Argument);
 public interface IChargedDataDrainListener : IListener
 {
 void OnChargedDataDrain(ChargedDataDrainArgument Argument);
+}
+
+public interface IBattleWinAtImmediateListener : IListener
+{
+void OnBattleWinAtImmediate(BattleWinArgument Argument);
+}
+
+public interface IBattleWinListener : IListener
+{
+void OnBattleWin(BattleWinArgument Argument);
 }
 
 public interface IConnectedAtImmediateListener : IListener
@@ -571,6 +586,11 @@ void BattleClient.IBattleGiveUpAtImmediateListener.OnBattleGiveUpAtImmediate(Bat
 CallbackBattleGiveUp(Argument.UserId);
 }
 
+void BattleClient.IBattleWinAtImmediateListener.OnBattleWinAtImmediate(BattleWinArgument Argument)
+{
+CallbackBattleWin(Argument.UserId);
+}
+
 void BattleClient.IConnectedAtImmediateListener.OnConnectedAtImmediate()
 {
 try
@@ -951,6 +971,55 @@ private void GiveUp()
 BattleClient.Methods.GiveUp();
 }
 
+private void BattleWin(double BattleTimeInSeconds)
+{
+BattleClient.Methods.BattleWin(BattleTimeInSeconds);
+}
+
+/// <summary>
+/// Marks the room state on the main thread, as the deferred listeners are called: a lobby that
+/// was told of the start or the deletion never sees the mark before the call.
+/// </summary>
+private void MarkRoomState(bool ToBattle)
+{
+try
+{
+dataStoreLock.AcquireReaderLock(-1);
+if (dataStore == null) { return; }
+
+if (ToBattle) { dataStore.WentToBattle = true; } else { dataStore.DeletedRoom = true; }
+}
+finally { dataStoreLock.ReleaseReaderLock(); }
+}
+
+private bool WentToBattle
+{
+get
+{
+try
+{
+dataStoreLock.AcquireReaderLock(-1);
+
+return dataStore != null ? dataStore.WentToBattle : false;
+}
+finally { dataStoreLock.ReleaseReaderLock(); }
+}
+}
+
+private bool IsDeletedRoom
+{
+get
+{
+try
+{
+dataStoreLock.AcquireReaderLock(-1);
+
+return dataStore != null ? dataStore.DeletedRoom : false;
+}
+finally { dataStoreLock.ReleaseReaderLock(); }
+}
+}
+
 #endregion
 
 #region Create Message
@@ -1197,6 +1266,7 @@ if (Listener is IToBattleListener extarget)
 {
 extarget.OnToBattle(new ToBattleArgument());
 }
+MarkRoomState(true);
 }
 );
 }
@@ -1241,6 +1311,7 @@ if (Listener is IDeleteRoomListener extarget)
 {
 extarget.OnDeleteRoom(new DeleteRoomArgument());
 }
+MarkRoomState(false);
 }
 );
 }
@@ -1306,6 +1377,28 @@ extarget.OnBattleGiveUpAtImmediate(new BattleGiveUpArgument() { UserId = UserId 
 if (Listener is IBattleGiveUpListener extarget)
 {
 extarget.OnBattleGiveUp(new BattleGiveUpArgument() { UserId = UserId });
+}
+}
+);
+}
+
+private void CallbackBattleWin(long UserId)
+{
+CallbackMessage
+(
+(Listener) =>
+{
+if (Listener is IBattleWinAtImmediateListener extarget)
+{
+extarget.OnBattleWinAtImmediate(new BattleWinArgument() { UserId = UserId });
+}
+},
+
+(Listener) =>
+{
+if (Listener is IBattleWinListener extarget)
+{
+extarget.OnBattleWin(new BattleWinArgument() { UserId = UserId });
 }
 }
 );
@@ -1492,6 +1585,31 @@ instance.Revive(OnFailed, ConsumedCurrency);
 public static void GiveUp()
 {
 instance.GiveUp();
+}
+
+public static void BattleWin(double BattleTimeInSeconds)
+{
+instance.BattleWin(BattleTimeInSeconds);
+}
+
+public static bool WentToBattle()
+{
+if (instance == null) { return false; }
+return instance.WentToBattle;
+}
+
+public static bool IsDeletedRoom()
+{
+if (instance == null) { return false; }
+return instance.IsDeletedRoom;
+}
+
+/// <summary>
+/// When the room entered last stops being listed (from the room make or enter reply).
+/// </summary>
+public static DateTime GetExpireDate()
+{
+return UniqueComponent<BattleConnector>.Instance.ExpireDate;
 }
 
 public static void AddCallbackTarget(IListener Listener)

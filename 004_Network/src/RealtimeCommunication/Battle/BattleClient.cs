@@ -240,6 +240,14 @@ namespace RealtimeCommunication.Battle
       }
 
       /// <summary>
+      /// バトルに勝利したことをサーバーに送信する処理
+      /// </summary>
+      public static void BattleWin(double BattleTimeInSeconds)
+      {
+        instance.BattleWin(BattleTimeInSeconds);
+      }
+
+      /// <summary>
       /// リスナーを登録
       /// <para></para>
       /// <para>Register listener</para>
@@ -839,6 +847,22 @@ namespace RealtimeCommunication.Battle
     }
 
     /// <summary>
+    /// プレイヤーがバトルに勝利したことを通知する処理
+    /// </summary>
+    public interface IBattleWinAtImmediateListener : IListener
+    {
+      void OnBattleWinAtImmediate(BattleWinArgument Argument);
+    }
+
+    /// <summary>
+    /// プレイヤーがバトルに勝利したことを通知する処理
+    /// </summary>
+    public interface IBattleWinListener : IListener
+    {
+      void OnBattleWin(BattleWinArgument Argument);
+    }
+
+    /// <summary>
     /// 接続を検知した時のイベントのリスナー（敢えて、フレームを跨がない）
     /// </summary>
     public interface IConnectedAtImmediateListener : IListener
@@ -945,12 +969,11 @@ namespace RealtimeCommunication.Battle
         Type = ClTypeCode.ClTypeCodeCreateRoom,
         CreateRoom = arg,
       };
-      // The request is sent before the local callback, so listeners are notified only after the
-      // send was attempted.
-      SendRequest(root);
-      // Local confirmation that the request was issued. The server's reply comes separately,
-      // through SvTypeCode.SvTypeCodeCreateRoom and CallbackCreateRoom.
+      // Local confirmation that the request is issued, before the send: the listeners record the
+      // own user data here, and the server's reply (SvTypeCode.SvTypeCodeCreateRoom, handled by
+      // CallbackCreateRoom on the receive thread) can arrive before a call after the send.
       this.CallbackRequestCreateRoom(arg.UserData.Convert());
+      SendRequest(root);
     }
 
     /// <summary>
@@ -958,8 +981,8 @@ namespace RealtimeCommunication.Battle
     /// </summary>
     private void JoinRoom(BattleLobbyUserData UserData)
     {
-      // Same pattern as CreateRoom: convert to wire form, send, then echo the converted data back
-      // to the request listeners.
+      // Same pattern as CreateRoom: convert to wire form, echo the converted data back to the
+      // request listeners, then send.
       var arg = new ClJoinRoomForBattle
       {
         UserData = UserData.Convert(),
@@ -969,10 +992,10 @@ namespace RealtimeCommunication.Battle
         Type = ClTypeCode.ClTypeCodeJoinRoom,
         JoinRoom = arg,
       };
-      SendRequest(root);
-      // Reports that a join was requested. The actual join result arrives as SvTypeCode.SvTypeCodeJoinRoom
-      // and goes to CallbackJoinRoom.
+      // Reports that a join is requested, before the send for the same reason as CreateRoom. The
+      // actual join result arrives as SvTypeCode.SvTypeCodeJoinRoom and goes to CallbackJoinRoom.
       this.CallbackRequestJoinRoom(arg.UserData.Convert());
+      SendRequest(root);
     }
 
     /// <summary>
@@ -1171,6 +1194,20 @@ namespace RealtimeCommunication.Battle
       Protocol root = new Protocol
       {
         Type = ClTypeCode.ClTypeCodeBattleGiveUp
+      };
+      SendRequest(root);
+    }
+
+    /// <summary>
+    /// バトルに勝利したことをサーバーに送信する処理
+    /// </summary>
+    private void BattleWin(double BattleTimeInSeconds)
+    {
+      // Like Died, listeners learn of the win, this player's included, from the server's copy.
+      Protocol root = new Protocol
+      {
+        Type = ClTypeCode.ClTypeCodeBattleWin,
+        BattleWin = new ClBattleWin { BattleTimeInSeconds = BattleTimeInSeconds },
       };
       SendRequest(root);
     }
@@ -1819,6 +1856,30 @@ namespace RealtimeCommunication.Battle
     }
 
     /// <summary>
+    /// プレイヤーがバトルに勝利したことを通知する処理
+    /// </summary>
+    private void CallbackBattleWin(long UserId)
+    {
+      CallbackMessage
+      (
+        callback: (Listener) =>
+        {
+          if (Listener is IBattleWinAtImmediateListener instance)
+          {
+            instance.OnBattleWinAtImmediate(new BattleWinArgument { UserId = UserId });
+          }
+        },
+        callbackOfListener: (Listener) =>
+        {
+          if (Listener is IBattleWinListener instance)
+          {
+            instance.OnBattleWin(new BattleWinArgument { UserId = UserId });
+          }
+        }
+      );
+    }
+
+    /// <summary>
     /// 接続を検知した時のイベント
     /// </summary>
     private void CallbackConnected()
@@ -1950,6 +2011,9 @@ namespace RealtimeCommunication.Battle
 
         // プレイヤーが諦めて離脱したことを通知する処理
         case SvTypeCode.SvTypeCodeBattleGiveUp: HandleBattleGiveUp(Message.BattleGiveUp); break;
+
+        // プレイヤーがバトルに勝利したことを通知する処理
+        case SvTypeCode.SvTypeCodeBattleWin: HandleBattleWin(Message.BattleWin); break;
 
         // バトルチャット
         case SvTypeCode.SvTypeCodePublicChatWasDelivered: Chat.ChatClient.Methods.HandleBattleChatWasDelivered(Message.PublicChatWasDelivered);          break;  // チャットが送信された
@@ -2116,6 +2180,14 @@ namespace RealtimeCommunication.Battle
     private void HandleBattleGiveUp(SvBattleGiveUp Message)
     {
       CallbackBattleGiveUp(Message.UserId);
+    }
+
+    /// <summary>
+    /// プレイヤーがバトルに勝利したことを受け取る処理
+    /// </summary>
+    private void HandleBattleWin(SvBattleWin Message)
+    {
+      CallbackBattleWin(Message.UserId);
     }
 
     /// <summary>

@@ -68,6 +68,7 @@ namespace RealtimeCommunication.Battle
 				}
 				// Runs whether or not the listener was notified. MoveConnectionPhase itself goes
 				// to the end phase if the attempt was cancelled.
+				self.ExpireDate = Response.ExpireDate;
 				MoveConnectionPhase(Response.Url, Response.RoomId);
 			}
 
@@ -97,6 +98,7 @@ namespace RealtimeCommunication.Battle
 						((IEnterRoomListener)(object)listener).OnSucceededToGetUrl(Response);
 					}
 				}
+				self.ExpireDate = Response.ExpireDate;
 				MoveConnectionPhase(Response.Url, Response.RoomId);
 			}
 
@@ -432,6 +434,11 @@ namespace RealtimeCommunication.Battle
 		}
 
 		private Connector currentConnector;
+
+		/// <summary>
+		/// The listing limit of the room made or entered last.
+		/// </summary>
+		public DateTime ExpireDate { get; private set; }
 
 		private void OnDestroy()
 		{

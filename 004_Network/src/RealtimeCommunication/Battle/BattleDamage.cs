@@ -71,6 +71,11 @@ namespace RealtimeCommunication.Battle
         /// 対象の状態（ダメージ後）
         /// </summary>
         BattleEnemyStateAfterDamage EnemyState { get; }
-        
+
+        /// <summary>
+        /// 特効か否か
+        /// </summary>
+        bool IsSpecific { get; }
+
     }
 }

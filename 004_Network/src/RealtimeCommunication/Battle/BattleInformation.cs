@@ -404,6 +404,32 @@ namespace RealtimeCommunication.Battle
 				friendId = value;
 			}
 		}
+
+		public int TotalAttack { get; set; }
+
+		public int TotalDefense { get; set; }
+
+		/// <summary>
+		/// Starts empty; callers add the party's characters.
+		/// </summary>
+		public List<IBattleLobbyCharacterFormData> Party { get; } = new List<IBattleLobbyCharacterFormData>();
+
+		/// <summary>
+		/// Position of the leader in Party; 1 unless set, as on the wire.
+		/// </summary>
+		public int Leader { get; set; } = 1;
+	}
+
+	/// <summary>
+	/// One character of a lobby user's party.
+	/// </summary>
+	public class BattleLobbyCharacterFormData : IBattleLobbyCharacterFormData
+	{
+		public long CharacterFormId { get; set; }
+
+		public int Level { get; set; }
+
+		public int Position { get; set; }
 	}
 
 	/// <summary>
@@ -535,6 +561,8 @@ namespace RealtimeCommunication.Battle
 				enemyState = value;
 			}
 		}
+
+		public bool IsSpecific { get; set; }
 	}
 
 	/// <summary>
@@ -693,6 +721,8 @@ namespace RealtimeCommunication.Battle
 				amountType = value;
 			}
 		}
+
+		public bool IsSpecific { get; set; }
 	}
 
 	/// <summary>

@@ -32,5 +32,10 @@ namespace RealtimeCommunication.Battle
         /// 効果値タイプ
         /// </summary>
         int AmountType { get; }
+
+        /// <summary>
+        /// 特効か否か
+        /// </summary>
+        bool IsSpecific { get; }
     }
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace RealtimeCommunication.Battle
 {
     /// <summary>
@@ -36,5 +38,12 @@ namespace RealtimeCommunication.Battle
         int Hp { get; }
         int DataDrainEnchantType { get; }
         string FriendId { get; }
+        int TotalAttack { get; }
+        int TotalDefense { get; }
+        /// <summary>
+        /// The party's characters; Leader is the Position of the leader among them.
+        /// </summary>
+        List<IBattleLobbyCharacterFormData> Party { get; }
+        int Leader { get; }
     }
 }

@@ -13,7 +13,7 @@ namespace RealtimeCommunication.Battle
 	{
 		public static UserDataForBattleLobby Convert(this BattleLobbyUserData UserData)
 		{
-			return new UserDataForBattleLobby
+			var message = new UserDataForBattleLobby
 			{
 				UserId = UserData.UserId,
 				Rank = UserData.Rank,
@@ -43,12 +43,22 @@ namespace RealtimeCommunication.Battle
 				Hp = UserData.Hp,
 				DataDrainEnchantType = UserData.DataDrainEnchantType,
 				FriendId = UserData.FriendId,
+				TotalAttack = UserData.TotalAttack,
+				TotalDefense = UserData.TotalDefense,
+				Leader = UserData.Leader,
 			};
+			message.Party.AddRange(UserData.Party.Select(Character => new CharacterFormDataForBattleLobby
+			{
+				CharacterFormId = Character.CharacterFormId,
+				Level = Character.Level,
+				Position = Character.Position,
+			}));
+			return message;
 		}
 
 		public static BattleLobbyUserData Convert(this UserDataForBattleLobby Message)
 		{
-			return new BattleLobbyUserData
+			var userData = new BattleLobbyUserData
 			{
 				UserId = Message.UserId,
 				Rank = Message.Rank,
@@ -78,7 +88,17 @@ namespace RealtimeCommunication.Battle
 				Hp = Message.Hp,
 				DataDrainEnchantType = Message.DataDrainEnchantType,
 				FriendId = Message.FriendId,
+				TotalAttack = Message.TotalAttack,
+				TotalDefense = Message.TotalDefense,
+				Leader = Message.Leader,
 			};
+			userData.Party.AddRange(Message.Party.Select(Character => (IBattleLobbyCharacterFormData)new BattleLobbyCharacterFormData
+			{
+				CharacterFormId = Character.CharacterFormId,
+				Level = Character.Level,
+				Position = Character.Position,
+			}));
+			return userData;
 		}
 
 		public static IEnumerable<BattleLobbyUserData> Convert(this List<UserDataForBattleLobby> Messages)
@@ -104,6 +124,7 @@ namespace RealtimeCommunication.Battle
 				TargetIdentifier = Damage.TargetIdentifier,
 				Damage = Damage.Damage,
 				EnemyState = (EnemyStateAfterDamage)Damage.EnemyState,
+				IsSpecific = Damage.IsSpecific,
 			};
 			message.WorkerType.AddRange(Damage.WorkerType.Select(Type => (IdentifierTypeForBattle)Type));
 			message.WorkerIdentifier.AddRange(Damage.WorkerIdentifier);
@@ -118,6 +139,7 @@ namespace RealtimeCommunication.Battle
 				TargetIdentifier = Message.TargetIdentifier,
 				Damage = Message.Damage,
 				EnemyState = (BattleEnemyStateAfterDamage)Message.EnemyState,
+				IsSpecific = Message.IsSpecific,
 			};
 			damage.WorkerType.AddRange(Message.WorkerType.Select(Type => (BattleIdentifierType)Type));
 			damage.WorkerIdentifier.AddRange(Message.WorkerIdentifier);
@@ -154,6 +176,7 @@ namespace RealtimeCommunication.Battle
 				EndDateTime = Enchant.EndDateTime.ToUnixTime(),
 				Amount = Enchant.Amount,
 				AmountType = Enchant.AmountType,
+				IsSpecific = Enchant.IsSpecific,
 			}));
 			message.DeleteEnchantIdentifiers.AddRange(UpdateEnchant.DeleteEnchantIdentifiers);
 			return message;
@@ -173,6 +196,7 @@ namespace RealtimeCommunication.Battle
 				EndDateTime = Enchant.EndDateTime.ToDateTime(),
 				Amount = Enchant.Amount,
 				AmountType = Enchant.AmountType,
+				IsSpecific = Enchant.IsSpecific,
 			}));
 			updateEnchant.DeleteEnchantIdentifiers.AddRange(Message.DeleteEnchantIdentifiers);
 			return updateEnchant;

@@ -253,6 +253,15 @@ namespace RealtimeCommunication.Chat
 				instance.SendInTownChat(Name, FriendId, BaseType, JobId, Message, StampId);
 			}
 
+			/// <summary>
+			/// A town chat line that carries an arena battle record (its season and history), for
+			/// the readers to replay.
+			/// </summary>
+			public static void SendInTownChat(string Name, string FriendId, long BaseType, long JobId, string Message, long? StampId, long ArenaSeasonId, long ArenaHistoryId)
+			{
+				instance.SendTownChat(ChatCategoryForTown.ChatCategoryForTownInTown, Name, FriendId, BaseType, JobId, Message, StampId, null, ArenaSeasonId, ArenaHistoryId);
+			}
+
 			public static void SendPrivateChat(long UserId, string Name, string FriendId, long BaseType, long JobId, string Message, long? StampId)
 			{
 				instance.SendPrivateChat(UserId, Name, FriendId, BaseType, JobId, Message, StampId);
@@ -463,7 +472,7 @@ namespace RealtimeCommunication.Chat
 		/// Builds the town message and sends it only while the town connection is up. Otherwise
 		/// nothing is sent and no response listener is called from here.
 		/// </summary>
-		private void SendTownChat(ChatCategoryForTown Category, string Name, string FriendId, long BaseType, long JobId, string Message, long? StampId, long? SymbolId)
+		private void SendTownChat(ChatCategoryForTown Category, string Name, string FriendId, long BaseType, long JobId, string Message, long? StampId, long? SymbolId, long? ArenaSeasonId = null, long? ArenaHistoryId = null)
 		{
 			ClSendPublicChatForTown m = new ClSendPublicChatForTown()
 			{
@@ -486,6 +495,12 @@ namespace RealtimeCommunication.Chat
 			{
 				IsNull = false;
 				m.Data.SymbolId = SymbolId.Value;
+			}
+			if (ArenaHistoryId != null)
+			{
+				IsNull = false;
+				m.Data.ArenaSeasonId = ArenaSeasonId.Value;
+				m.Data.ArenaHistoryId = ArenaHistoryId.Value;
 			}
 
 			// With neither id given, ChatData is left off the message entirely instead of being

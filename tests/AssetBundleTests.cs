@@ -1,0 +1,74 @@
+// Issue 7: asset bundles from the game server stand-in, the system set up by the program's own
+// boot step (Boot.AssetBundleInitializer through Booter).
+using System;
+using System.Collections.Generic;
+using Bellero;
+using Bellero.Obmelia;
+using Boot;
+using UnityEngine;
+using Xunit;
+
+public class AssetBundleTests : IDisposable
+{
+    private readonly GameServer.Server server = new GameServer.Server();
+
+    public AssetBundleTests()
+    {
+        Host.Start();
+        int port = Host.FreePort();
+        server.Start(port);
+        GameConfig.Asset_Bundle_Url = "http://127.0.0.1:" + port + "/assets/";
+        Booter booter = Host.Boot(typeof(AssetBundleInitializer));
+        Assert.True(Host.RunUntil(() => !booter.enabled));
+        Assert.True(Takamagahara.assetBundles.IsReady);
+    }
+
+    public void Dispose()
+    {
+        server.Stop();
+    }
+
+    [Fact]
+    public void LoadsTheDependencyFirstAndMergesTwoRequestsForOneBundle()
+    {
+        var succeeded = new List<string>();
+        AssetBundle first = null, second = null;
+        Takamagahara.assetBundles.Load("title", new Continuation<AssetBundle> { OnSucceeded = bundle => { succeeded.Add("title"); first = bundle; } });
+        Takamagahara.assetBundles.Load("Title", new Continuation<AssetBundle> { OnSucceeded = bundle => second = bundle });
+        Takamagahara.assetBundles.Load("common", new Continuation<AssetBundle> { OnSucceeded = bundle => succeeded.Add("common") });
+
+        Assert.True(Host.RunUntil(() => first != null && second != null));
+        Assert.Equal(new[] { "common", "title" }, succeeded);
+        Assert.Same(first, second);
+        Assert.Equal(new[] { "title" }, first.GetAllAssetNames());
+    }
+
+    [Fact]
+    public void ACancelledRequestIsReportedAsCancelled()
+    {
+        bool cancelled = false, done = false, succeeded = false;
+        Takamagahara.assetBundles.Load("title", new Continuation<AssetBundle>
+        {
+            OnSucceeded = bundle => succeeded = true,
+            OnCancelled = () => cancelled = true,
+            OnDone = () => done = true,
+        });
+        Takamagahara.assetBundles.Cancel("title");
+
+        Assert.True(Host.RunUntil(() => done));
+        Assert.True(cancelled);
+        Assert.False(succeeded);
+        Assert.False(Takamagahara.assetBundles.IsMemoryCached("title"));
+    }
+
+    [Fact]
+    public void ABundleTheServerDoesNotHaveReachesOnFailed()
+    {
+        Exception failure = null;
+        bool done = false;
+        Takamagahara.assetBundles.Load("missing", new Continuation<AssetBundle> { OnFailed = exception => failure = exception, OnDone = () => done = true });
+
+        Assert.True(Host.RunUntil(() => done));
+        Assert.Contains("404", failure.Message);
+    }
+}
