@@ -78,7 +78,7 @@ namespace Next
             this.popupMsg = string.Format(Localization.Get("Label_Achv_GetMsg"), this.AchivementReward);
             // The present-box note is added at most once, however many returned achievements carry
             // a gift flag.
-            foreach (Achievement achievement in response.AchievementList)
+            foreach (Model.Achievement achievement in response.AchievementList)
             {
                 if (achievement.GiftFlg != 0L)
                 {
@@ -133,7 +133,7 @@ namespace Next
             this.lblReward.text = this.AchivementReward = reward;
             // Both buttons and the mask are hidden first, so each call shows only what the current
             // state needs.
-            this.isReviewAchieve = (this.AchievementInfo != null) && (this.AchievementInfo.ConditionType == ConstantProperty.Instance.GetInt64("ACHIEVEMENT_CONDITION_REVIEW"));
+            this.isReviewAchieve = (this.AchievementInfo != null) && (this.AchievementInfo.ConditionType == Tables.ConstantProperty.Instance.GetInt64("ACHIEVEMENT_CONDITION_REVIEW"));
             this.btnReview.gameObject.SetActive(false);
             this.btnReceive.gameObject.SetActive(false);
             this.maskReview.SetActive(false);

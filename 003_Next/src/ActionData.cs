@@ -18,6 +18,8 @@ namespace Next
 			None = 0,
 			Yell,
 			Walk,
+			Placement,
+			PlacementAnimal,
 		}
 	}
 	
@@ -32,7 +34,9 @@ namespace Next
 		{
 			string[] typeStr = {"",
 				"Yell",
-				"Walk"
+				"Walk",
+				"Placement",
+				"PlacementAnimal"
 			};
 
 			return typeStr[(int)pType];

@@ -7,6 +7,7 @@ using Model.Master;
 using Network;
 using Bellero;
 using UnityEngine;
+using Item = Model.Master.Item;
 
 namespace Next
 {
@@ -98,7 +99,7 @@ namespace Next
             busyFlag = true;
             Promisify.Fetch(delegate (Action<List<ParsedTownFindMaterial>> onGot)
             {
-                RequestHelper.GetParsedTownFindMaterialListVer2(new RequestHelper.Listeners.TownFindMaterial(onGot));
+                RequestHelper.GetParsedTownFindMaterialListVer2(new RequestHelper.Listeners.TownFindMaterial(onGot), null);
             }).Then((Func<List<ParsedTownFindMaterial>, List<ParsedTownFindMaterial>>)delegate (List<ParsedTownFindMaterial> townFindList)
             {
                 // Throws inside the promise if the material id is missing, and the Catch then ends
@@ -106,7 +107,7 @@ namespace Next
                 parsedTownFindMaterial = townFindList.Where((ParsedTownFindMaterial mtfl) => mtfl.Id == townFindMaterialId).FirstOrDefault();
                 if (actionData != null)
                 {
-                    if (parsedTownFindMaterial.Category == 0 || parsedTownFindMaterial.Category == TownFindCategory.Animal)
+                    if (parsedTownFindMaterial.Category == 0 || parsedTownFindMaterial.Category == (long)PlacementPointData.TownFindCategory.Animal_ChimuChimu)
                     {
                         // Only the local user sends the claim request. Other players' characters
                         // just play the result locally.

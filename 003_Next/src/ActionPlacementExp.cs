@@ -9,7 +9,7 @@ namespace Next
 	using Bellero;
 	using UnityEngine;
 	using Network;
-	using Network.HomeTakeFindListener;
+	using IEventListener = Network.HomeTakeFindListener.IEventListener;
 	using RequestOption = Network.RequestOption;
 
 	/// <summary>
@@ -265,7 +265,7 @@ namespace Next
 					tf = townFindMaterialList.Where(mastertf => mastertf.Id == findData.TownFindMaterialId).FirstOrDefault();
 					// tf is null when no master row matches, and this line then throws inside the
 					// promise.
-					if (tf.Category == ParsedTownFindMaterial.FindCategory.EXP)
+					if (tf.Category == (long)PlacementPointData.TownFindCategory.Exp)
 					{
 						// 経験値の場所だったらIDなど諸々 保存
 						this.townFindId = findData.Id;

@@ -4,11 +4,10 @@ using System.Collections.Generic;
 using MiniJSON;
 using Model.Master;
 using Next.Character;
-using Next.Enemy;
-using Next.Equipment;
 using Next.Resume;
 using Next.Skill;
 using UnityEngine;
+using Information = Next.Character.Information;
 
 namespace Next
 {
@@ -560,8 +559,11 @@ namespace Next
                 int pluralityCount = (int) (long) source[ResumeData.Character.KeyName.HartyAbillityDataCount + baseKey];
                 ResumeData.Skill rengekiFinishData = Skill.DeserializeSkill(ResumeData.Character.KeyName.RengekiFinishData + baseKey, (IDictionary) source[ResumeData.Character.KeyName.RengekiFinishData + baseKey]);
                 BattleDataSkill renekiFinishSkill1 = rengekiFinishData == null ? null : rengekiFinishData.Data;
-                Dictionary<Constant.EnchantType, int> takeEnchant = new Dictionary<Constant.EnchantType, int>();
+                // The take-enchant table is stored under the count's key; its count is inside it.
+                Dictionary<Constant.EnchantType, int> takeEnchant = Enchant.DeserializeTakeEnchant(baseKey, (IDictionary) source[ResumeData.Character.KeyName.TakeEnchantCount + baseKey]);
                 BattleDataResistGroup resistGroup = Resist.DeserializeResistGroup(baseKey, source);
+                int buffCount = (int) (long) source[ResumeData.Buff.KeyName.BuffCount + baseKey];
+                List<ResumeData.Buff> buffs = Enchant.DeserializeBuffList(baseKey, buffCount, (IDictionary) source[ResumeData.Character.KeyName.Buff + baseKey]);
 
 
                 int turnCount = (int) (long) source[ResumeData.Character.KeyName.TurnCount + baseKey];
@@ -613,7 +615,7 @@ namespace Next
                 }
 
                 ResumeData.Character status = new ResumeData.Character(characterFormId, characterId, waveEnemyId, enemyId, iconImageId, name, element, baseType, weaponType, hitCount, index, hp,
-                    hpMax, sp, spGauge, null, null, controllerId, level, power, defense, recover, speed, additionalPower, additionalDefense,
+                    hpMax, sp, spGauge, buffs, null, controllerId, level, power, defense, recover, speed, additionalPower, additionalDefense,
                     additionalRecover, size, skill, guardSkill, null, null, null, null, renekiFinishSkill1, takeEnchant, resistGroup,
                     turnCount, isPlayerSide, isPlayerModel, weaponData, topArmor, bottomArmor, headArmor, backArmor, customChar,
                     flinchingRate, flinchingValue, flinchingMaxValue, enemyFlag, activeAmountMax, attackType, attackRange,
@@ -814,20 +816,22 @@ namespace Next
         public static class Enchant
         {
             /// <summary>
-            /// Keys are the integer enum values and are stored as-is, with no count and no
-            /// per-index keys. The keys array is filled in dictionary enumeration order.
+            /// Writes the count and then each entry as an indexed key and value, the layout
+            /// DeserializeTakeEnchant reads. The keys array is filled in dictionary enumeration order.
             /// </summary>
             public static Hashtable SerializeTakeEnchant(string baseKey, Dictionary<Constant.EnchantType, int> enchants)
             {
                 int[] keys = new int[enchants.Count];
                 int[] values = new int[enchants.Count];
                 Hashtable dst = new Hashtable();
+                dst.Add(ResumeData.Character.KeyName.TakeEnchantCount + baseKey, enchants.Count);
                 int count = 0;
                 foreach (KeyValuePair<Constant.EnchantType, int> pair in enchants)
                 {
                     keys[count] = (int) pair.Key;
                     values[count] = pair.Value;
-                    dst.Add(keys[count], values[count]);
+                    dst.Add(ResumeData.Character.KeyName.TakeEnchantKey + baseKey + count, keys[count]);
+                    dst.Add(ResumeData.Character.KeyName.TakeEnchantValue + baseKey + count, values[count]);
                     count++;
                 }
 
@@ -1318,43 +1322,10 @@ namespace Next
                 {
                     return;
                 }
-                int waveIndex = (int) (long) source[ResumeData.Wave.KeyName.waveCount];
-
-                List<long> id = ArenaBattleHistoryParser.GetLongList(ResumeData.Wave.KeyName.id, waveIndex, source);
-                List<string> name = ArenaBattleHistoryParser.GetStringList(ResumeData.Wave.KeyName.name, waveIndex, source);
-                List<int> bossFlag = ArenaBattleHistoryParser.GetIntList(ResumeData.Wave.KeyName.bossFlag, waveIndex, source);
-                List<string> directionId = ArenaBattleHistoryParser.GetStringList(ResumeData.Wave.KeyName.directionId, waveIndex, source);
-                List<int> bgmId = ArenaBattleHistoryParser.GetIntList(ResumeData.Wave.KeyName.bgmId, waveIndex, source);
-                List<string> story = ArenaBattleHistoryParser.GetStringList(ResumeData.Wave.KeyName.story, waveIndex, source);
-
-                for (int i = 0; i < waveIndex; i++)
+                // The same layout SerializeQuestWave writes and DeserializeQuestWave reads.
+                foreach (ResumeData.Wave wave in DeserializeQuestWave(source))
                 {
-                    BattleDataQuestWave wave = new BattleDataQuestWave();
-
-                    wave.Id = id[i];
-                    wave.BossFlag = bossFlag[i];
-                    wave.DirectionId = directionId[i];
-                    wave.Name = name[i];
-                    wave.BgmId = bgmId[i];
-                    wave.Story = story[i];
-
-                    // Enemy lists are read from the same table that is passed in, not from a
-                    // nested wave table.
-                    List<ResumeData.WaveEnemy> enemyList = QuestWaveEnemy.DeserializeQuestWaveEnemies(i, source);
-                    for (int j = 0; j < enemyList.Count; j++)
-                    {
-                        ResumeData.WaveEnemy waveEnemy = enemyList[j];
-                        wave.QuestWaveEnemyList.Add(waveEnemy.QuestWaveEnemy);
-                    }
-
-                    List<ResumeData.WaveEnemy> summonList = QuestWaveEnemy.DeserializeQuestWaveSummonEnemies(i, source);
-                    for (int j = 0; j < summonList.Count; j++)
-                    {
-                        ResumeData.WaveEnemy waveEnemy = summonList[j];
-                        wave.QuestWaveSummonEnemyList.Add(waveEnemy.QuestWaveEnemy);
-                    }
-
-                    waveSetting.Waves.Add(wave);
+                    waveSetting.Waves.Add(wave.Data);
                 }
             }
 
@@ -1470,13 +1441,13 @@ namespace Next
             public static Hashtable SerializeQuestStateData()
             {
                 Hashtable dst = new Hashtable();
-                dst.Add(ResumeData.QuestState.KeyName.QuestId, UniqueComponent<Model.Master.MasterDataManager>.Instance.SelectQuestState.QuestId);
-                dst.Add(ResumeData.QuestState.KeyName.IsNew, UniqueComponent<Model.Master.MasterDataManager>.Instance.SelectQuestState.IsNew);
-                dst.Add(ResumeData.QuestState.KeyName.IsClear, UniqueComponent<Model.Master.MasterDataManager>.Instance.SelectQuestState.IsClear);
-                dst.Add(ResumeData.QuestState.KeyName.IsLocked, UniqueComponent<Model.Master.MasterDataManager>.Instance.SelectQuestState.IsLocked);
-                dst.Add(ResumeData.QuestState.KeyName.ExpireDate, UniqueComponent<Model.Master.MasterDataManager>.Instance.SelectQuestState.ExpireDate);
-                dst.Add(ResumeData.QuestState.KeyName.SceneCount, UniqueComponent<Model.Master.MasterDataManager>.Instance.SelectQuestState.SceneCount);
-                dst.Add(ResumeData.QuestState.KeyName.OrderNo, UniqueComponent<Model.Master.MasterDataManager>.Instance.SelectQuestState.OrderNo);
+                dst.Add(ResumeData.QuestState.KeyName.QuestId, UniqueComponent<gv>.Instance.SelectQuestState.QuestId);
+                dst.Add(ResumeData.QuestState.KeyName.IsNew, UniqueComponent<gv>.Instance.SelectQuestState.IsNew);
+                dst.Add(ResumeData.QuestState.KeyName.IsClear, UniqueComponent<gv>.Instance.SelectQuestState.IsClear);
+                dst.Add(ResumeData.QuestState.KeyName.IsLocked, UniqueComponent<gv>.Instance.SelectQuestState.IsLocked);
+                dst.Add(ResumeData.QuestState.KeyName.ExpireDate, UniqueComponent<gv>.Instance.SelectQuestState.ExpireDate);
+                dst.Add(ResumeData.QuestState.KeyName.SceneCount, UniqueComponent<gv>.Instance.SelectQuestState.SceneCount);
+                dst.Add(ResumeData.QuestState.KeyName.OrderNo, UniqueComponent<gv>.Instance.SelectQuestState.OrderNo);
                 return dst;
             }
 
@@ -1503,25 +1474,25 @@ namespace Next
             /// <summary>
             /// Does nothing when Id is absent, which is the case for the empty table written when
             /// nothing was selected. Otherwise it creates the selection if needed and overwrites
-            /// its fields in the shared MasterDataManager.
+            /// its fields in the shared state (gv).
             /// </summary>
             public static void DeserializeSelectArenaQuestSceneState(IDictionary source)
             {
                 if (source.Contains(ResumeData.ArenaQuest.KeyName.Id) == false)
                     return;
-                if (UniqueComponent<Model.Master.MasterDataManager>.Instance.SelectArenaQuestData == null)
-                    UniqueComponent<Model.Master.MasterDataManager>.Instance.SelectArenaQuestData = new ParsedArenaQuest();
-                UniqueComponent<Model.Master.MasterDataManager>.Instance.SelectArenaQuestData.Id = (long) source[ResumeData.ArenaQuest.KeyName.Id];
-                UniqueComponent<Model.Master.MasterDataManager>.Instance.SelectArenaQuestData.QuestId = (long) source[ResumeData.ArenaQuest.KeyName.QuestId];
-                UniqueComponent<Model.Master.MasterDataManager>.Instance.SelectArenaQuestData.ArenaSeasonId = (long) source[ResumeData.ArenaQuest.KeyName.ArenaSeasonId];
-                UniqueComponent<Model.Master.MasterDataManager>.Instance.SelectArenaQuestData.NeedArenaRankId = (long) source[ResumeData.ArenaQuest.KeyName.NeedArenaRankId];
-                UniqueComponent<Model.Master.MasterDataManager>.Instance.SelectArenaQuestData.NeedQuestId = (long) source[ResumeData.ArenaQuest.KeyName.NeedQuestId];
-                UniqueComponent<Model.Master.MasterDataManager>.Instance.SelectArenaQuestData.PartyName = (string) source[ResumeData.ArenaQuest.KeyName.PartyName];
-                UniqueComponent<Model.Master.MasterDataManager>.Instance.SelectArenaQuestData.PartyLevel = (long) source[ResumeData.ArenaQuest.KeyName.PartyLevel];
-                UniqueComponent<Model.Master.MasterDataManager>.Instance.SelectArenaQuestData.PartyArenaRankId = (long) source[ResumeData.ArenaQuest.KeyName.PartyArenaRankId];
-                UniqueComponent<Model.Master.MasterDataManager>.Instance.SelectArenaQuestData.DefaultArenaPoint = (long) source[ResumeData.ArenaQuest.KeyName.DefaultArenaPoint];
-                UniqueComponent<Model.Master.MasterDataManager>.Instance.SelectArenaQuestData.EncounterStory = (string) source[ResumeData.ArenaQuest.KeyName.EncounterStory];
-                UniqueComponent<Model.Master.MasterDataManager>.Instance.SelectArenaQuestData.ThumbnailImageList = (string) source[ResumeData.ArenaQuest.KeyName.ThumbnailImageList];
+                if (UniqueComponent<gv>.Instance.SelectArenaQuestData == null)
+                    UniqueComponent<gv>.Instance.SelectArenaQuestData = new ParsedArenaQuest();
+                UniqueComponent<gv>.Instance.SelectArenaQuestData.Id = (long) source[ResumeData.ArenaQuest.KeyName.Id];
+                UniqueComponent<gv>.Instance.SelectArenaQuestData.QuestId = (long) source[ResumeData.ArenaQuest.KeyName.QuestId];
+                UniqueComponent<gv>.Instance.SelectArenaQuestData.ArenaSeasonId = (long) source[ResumeData.ArenaQuest.KeyName.ArenaSeasonId];
+                UniqueComponent<gv>.Instance.SelectArenaQuestData.NeedArenaRankId = (long) source[ResumeData.ArenaQuest.KeyName.NeedArenaRankId];
+                UniqueComponent<gv>.Instance.SelectArenaQuestData.NeedQuestId = (long) source[ResumeData.ArenaQuest.KeyName.NeedQuestId];
+                UniqueComponent<gv>.Instance.SelectArenaQuestData.PartyName = (string) source[ResumeData.ArenaQuest.KeyName.PartyName];
+                UniqueComponent<gv>.Instance.SelectArenaQuestData.PartyLevel = (long) source[ResumeData.ArenaQuest.KeyName.PartyLevel];
+                UniqueComponent<gv>.Instance.SelectArenaQuestData.PartyArenaRankId = (long) source[ResumeData.ArenaQuest.KeyName.PartyArenaRankId];
+                UniqueComponent<gv>.Instance.SelectArenaQuestData.DefaultArenaPoint = (long) source[ResumeData.ArenaQuest.KeyName.DefaultArenaPoint];
+                UniqueComponent<gv>.Instance.SelectArenaQuestData.EncounterStory = (string) source[ResumeData.ArenaQuest.KeyName.EncounterStory];
+                UniqueComponent<gv>.Instance.SelectArenaQuestData.ThumbnailImageList = (string) source[ResumeData.ArenaQuest.KeyName.ThumbnailImageList];
             }
 
             /// <summary>
@@ -1531,7 +1502,7 @@ namespace Next
             public static Hashtable SerializeSelectArenaQuestSceneState()
             {
                 Hashtable h = new Hashtable();
-                ParsedArenaQuest state = UniqueComponent<Model.Master.MasterDataManager>.Instance.SelectArenaQuestData;
+                ParsedArenaQuest state = UniqueComponent<gv>.Instance.SelectArenaQuestData;
                 if (state == null) return h;
                 h.Add(ResumeData.ArenaQuest.KeyName.Id, state.Id);
                 h.Add(ResumeData.ArenaQuest.KeyName.QuestId, state.QuestId);
@@ -1810,7 +1781,7 @@ namespace Next
                 List<ResumeData.WaveEnemy> list = new List<ResumeData.WaveEnemy>();
 
                 string waveKey = waveIndex.ToString();
-                int numEnemies = (int) resource[ResumeData.WaveEnemy.KeyName.count];
+                int numEnemies = (int) (long) resource[ResumeData.WaveEnemy.KeyName.count];
                 List<long> ids = ArenaBattleHistoryParser.GetLongList(ResumeData.WaveEnemy.KeyName.id + waveKey, numEnemies, resource);
                 List<long> enemyIds = ArenaBattleHistoryParser.GetLongList(ResumeData.WaveEnemy.KeyName.enemyId + waveKey, numEnemies, resource);
                 List<long> questWaveIds = ArenaBattleHistoryParser.GetLongList(ResumeData.WaveEnemy.KeyName.questWaveId + waveKey, numEnemies, resource);
@@ -2072,7 +2043,7 @@ namespace Next
             {
                 List<BattleDataEnemyDrop> list = new List<BattleDataEnemyDrop>();
 
-                int dropItemCount = (int) source[ResumeData.DropItem.KeyName.DropItemCount + baseKey];
+                int dropItemCount = (int) (long) source[ResumeData.DropItem.KeyName.DropItemCount + baseKey];
 
                 List<long> ids = ArenaBattleHistoryParser.GetLongList(ResumeData.DropItem.KeyName.Id + baseKey, dropItemCount, source);
                 List<long> enemyIds = ArenaBattleHistoryParser.GetLongList(ResumeData.DropItem.KeyName.EnemyId + baseKey, dropItemCount, source);
@@ -2180,10 +2151,13 @@ namespace Next
                 return tables;
             }
 
+            /// <summary>
+            /// Reads the group from the table SerializeCharacter stores under ResistGroup + baseKey.
+            /// </summary>
             public static BattleDataResistGroup DeserializeResistGroup(string baseKey, IDictionary source)
             {
                 BattleDataResistGroup resistGroup = new BattleDataResistGroup();
-
+                resistGroup.ResistList = DeserializeResistList(baseKey, (IDictionary) source[ResumeData.Character.KeyName.ResistGroup + baseKey]);
                 return resistGroup;
             }
 
@@ -2199,8 +2173,16 @@ namespace Next
                     return emp;
                 }
 
+                // The count, then the three SetList tables' entries in the same table.
                 Hashtable dst = new Hashtable();
-                dst.Add(ResumeData.Character.KeyName.ResistGroupCount + baseKey, SerializeResistList(baseKey, group.ResistList));
+                dst.Add(ResumeData.Character.KeyName.ResistGroupCount + baseKey, group.ResistList.Count);
+                foreach (Hashtable table in SerializeResistList(baseKey, group.ResistList))
+                {
+                    foreach (DictionaryEntry entry in table)
+                    {
+                        dst.Add(entry.Key, entry.Value);
+                    }
+                }
                 return dst;
             }
         }
@@ -2585,7 +2567,7 @@ namespace Next
 
             /// <summary>
             /// Reads players, then waves, then seeds, then the arena selection, battle type and
-            /// time. The arena step writes into the shared MasterDataManager instead of the
+            /// time. The arena step writes into the shared state (gv) instead of the
             /// returned object.
             /// </summary>
             public static ResumeData.HistoryData Deserialize(string code)
@@ -2625,7 +2607,7 @@ namespace Next
                 dst.Add(Number, BattleRandom._BattleSeed.StartSeed.ToString());
                 dst.Add(Number2, BattleRandom._TargetSeed.StartSeed.ToString());
                 dst.Add(Arena, QuestWave.SerializeSelectArenaQuestSceneState());
-                dst.Add(BattleType, UniqueComponent<Model.Master.MasterDataManager>.Instance.SelectArenaBattleType);
+                dst.Add(BattleType, UniqueComponent<gv>.Instance.SelectArenaBattleType);
                 dst.Add(BattleTime, Bellero.Singleton<GameScoreSetting, GameScoreSetting.Traits>.Instance.ClearTimeSecond.ToString());
 
                 string code = Json.Serialize(dst);
@@ -2894,7 +2876,7 @@ namespace Next
                 dst.Add(ResumeData.PlayerInformation.KeyName.Party + baseKey, party);
                 dst.Add(ResumeData.PlayerInformation.KeyName.PlayerModel + baseKey, ArenaBattleHistoryParser.CharacterModel.SerializeCharacterInfo(baseKey, playerModel));
                 dst.Add(ResumeData.PlayerInformation.KeyName.Action + baseKey, SerializeAction(baseKey, action));
-                dst.Add(ResumeData.PlayerInformation.KeyName.UserData + baseKey, ArenaBattleHistoryParser.Player.SerializeUserData(baseKey, UniqueComponent<Model.Master.MasterDataManager>.Instance.UserData));
+                dst.Add(ResumeData.PlayerInformation.KeyName.UserData + baseKey, ArenaBattleHistoryParser.Player.SerializeUserData(baseKey, UniqueComponent<gv>.Instance.UserData));
 
                 return dst;
             }
@@ -2905,7 +2887,7 @@ namespace Next
                 dst.Add(ResumeData.PlayerInformation.KeyName.Party + baseKey, party);
                 dst.Add(ResumeData.PlayerInformation.KeyName.PlayerModel + baseKey, ArenaBattleHistoryParser.CharacterModel.SerializeCharacterInfo(baseKey, playerModel));
                 dst.Add(ResumeData.PlayerInformation.KeyName.Action + baseKey, SerializeAction(baseKey, action));
-                dst.Add(ResumeData.PlayerInformation.KeyName.UserData + baseKey, ArenaBattleHistoryParser.Player.SerializeRivalUserData(baseKey, UniqueComponent<Model.Master.MasterDataManager>.Instance.SelectRival));
+                dst.Add(ResumeData.PlayerInformation.KeyName.UserData + baseKey, ArenaBattleHistoryParser.Player.SerializeRivalUserData(baseKey, UniqueComponent<gv>.Instance.SelectRival));
 
                 return dst;
             }

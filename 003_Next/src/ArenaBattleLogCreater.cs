@@ -1,7 +1,6 @@
 using UnityEngine;
 
-using Constant;
-using Next.Battle;
+using static Constant;
 
 namespace Next
 {

@@ -11,7 +11,7 @@ namespace Next
 	public class AssetBundlePreLoader : UniqueComponent<AssetBundlePreLoader>
 	{
 		/// <summary>
-		/// False until the manifest promise leaves the Runngin state; cleared again at the start of
+		/// False until the manifest promise leaves the Pending state; cleared again at the start of
 		/// each DownLoadAssetBundle call, so IsEndLoad reads false during a reload.
 		/// </summary>
 		bool isInitializedManfest = false;
@@ -31,7 +31,7 @@ namespace Next
 			isInitializedManfest = false;
 
 			var Prom = AssetBundleManifestInitializer.Initialize (this);
-			while (Prom.State == PromiseStatus.Runngin) {
+			while (Prom.State == PromiseStatus.Pending) {
 				yield return null;
 			}
 

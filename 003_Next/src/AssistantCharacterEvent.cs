@@ -1,4 +1,4 @@
-using Next.Tables;
+using Tables;
 using Next.Tutorial;
 
 namespace Next

@@ -1,5 +1,5 @@
 using Model.Master;
-using Model.User;
+using DrainTree = Model.User.DrainTree;
 using Network;
 using System;
 using System.Collections.Generic;

@@ -499,8 +499,8 @@ namespace Next
                     // "スキル"), so it relies on the Widget indexer adding a child on each assignment
                     // rather than replacing the earlier one.
                     root = Widget.Create(
-                        isHorizonal: true,
-                        isVertical: true
+                        isEnabled: true,
+                        isExpanded: true
                     );
 
                     root[""] = Button(
@@ -671,9 +671,9 @@ namespace Next
                 private static IWidget Button(string text, Action click)
                 {
                     return Widget.Create(
-                        isHorizonal: true,
-                        isVertical: true,
-                        act: _ =>
+                        isEnabled: true,
+                        isExpanded: true,
+                        paint: _ =>
                         {
                             if (GUILayout.Button(text))
                             {
@@ -689,9 +689,9 @@ namespace Next
                     // from what it was last frame, not on every redraw.
                     var lastValue = get();
                     return Widget.Create(
-                        isHorizonal: true,
-                        isVertical: true,
-                        act: _ =>
+                        isEnabled: true,
+                        isExpanded: true,
+                        paint: _ =>
                         {
                             var value = GUILayout.TextField(get());
                             if (value != lastValue)
@@ -706,9 +706,9 @@ namespace Next
                 private static IWidget HorizonalButton(Dictionary<string, Action> click)
                 {
                     return Widget.Create(
-                        isHorizonal: true,
-                        isVertical: true,
-                        act: _ =>
+                        isEnabled: true,
+                        isExpanded: true,
+                        paint: _ =>
                         {
                             GUILayout.BeginHorizontal();
                             foreach (var item in click)

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using BattleParameter;
-using BattleUI;
-using BattleDevelopTools;
+using static Next.BattleDevelopTools;
 
 namespace Next
 {
@@ -74,6 +72,11 @@ namespace Next
         {
         }
 
+        private void OnGUI()
+        {
+            GUIEnemiesSkillWidgetTool();
+        }
+
         private BattleDevelopTools.EnemyScheduler.WidgetTool EnemyScheduleWidgetTool = new BattleDevelopTools.EnemyScheduler.WidgetTool();
 
         /// <summary>
@@ -92,7 +95,7 @@ namespace Next
             EnemyScheduleWidgetTool.Show(GetInstanceID());
         }
 
-        private BattleDevelopTools.PassiveSkill.WidgetTool PassiveSkillWindow = new global::BattleDevelopTools.PassiveSkill.WidgetTool();
+        private BattleDevelopTools.PassiveSkill.WidgetTool PassiveSkillWindow = new BattleDevelopTools.PassiveSkill.WidgetTool();
 
         private void GUIDebugAbility(string __text)
         {

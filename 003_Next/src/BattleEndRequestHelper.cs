@@ -1,7 +1,6 @@
 using System.Collections.Generic;
-using Constant;
+using static Constant;
 using Model;
-using Models;
 using Network;
 using UnityEngine;
 
@@ -82,27 +81,27 @@ namespace Next
 			switch( param )
 			{
 				case DropItemType.HitPointRecover:
-					return BattleBaseEndBattleDrop.Constants.Category.CurableItem;
+					return BattleBaseEndBattleDrop.Constants.Category.HpRecovery;
 				case DropItemType.SkillPointRecover:
-					return BattleBaseEndBattleDrop.Constants.Category.SkillPointItem;
+					return BattleBaseEndBattleDrop.Constants.Category.SpRecovery;
 				case DropItemType.Enchant:
 					return BattleBaseEndBattleDrop.Constants.Category.Enchant;
 				case DropItemType.VirusCore:
 					return BattleBaseEndBattleDrop.Constants.Category.VirusCore;
 				case DropItemType.Money:
-					return BattleBaseEndBattleDrop.Constants.Category.Money;
+					return BattleBaseEndBattleDrop.Constants.Category.DcCoin;
 				case DropItemType.Chest:
-					return BattleBaseEndBattleDrop.Constants.Category.Chest;
+					return BattleBaseEndBattleDrop.Constants.Category.DcChest;
 				case DropItemType.GoldCoin:
 					return BattleBaseEndBattleDrop.Constants.Category.GoldCoin;
 				case DropItemType.SilverCoin:
 					return BattleBaseEndBattleDrop.Constants.Category.SilverCoin;
 				case DropItemType.BronzCoin:
-					return BattleBaseEndBattleDrop.Constants.Category.BronzCoin;
+					return BattleBaseEndBattleDrop.Constants.Category.BronzeCoin;
 				case DropItemType.Item:
-					return BattleBaseEndBattleDrop.Constants.Category.Item;
+					return BattleBaseEndBattleDrop.Constants.Category.TypeDependent;
 			}
-			return BattleBaseEndBattleDrop.Constants.Category.Item;
+			return BattleBaseEndBattleDrop.Constants.Category.TypeDependent;
 		}
     
 		/// <summary>

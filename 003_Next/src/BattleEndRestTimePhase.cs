@@ -1,8 +1,7 @@
 using System;
 using System.Collections;
-using Constant;
+using static Constant;
 using UnityEngine;
-using Models;
 
 namespace Next
 {

@@ -1,4 +1,4 @@
-using Constant;
+using static Constant;
 
 namespace Next
 {

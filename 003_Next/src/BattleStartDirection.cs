@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using BattleParameter;
-using BattleUI;
 
 namespace Next
 {
@@ -280,6 +278,16 @@ namespace Next
         public override void Play()
         {
             base.Play();
+
+            // Created by code, every party slot takes the default position setting.
+            if (PlayerPositionSetting == null)
+            {
+                PlayerPositionSetting = new List<PlayerPosition>();
+            }
+            while (PlayerPositionSetting.Count < BattleParty.Instance.Units.Count)
+            {
+                PlayerPositionSetting.Add(new PlayerPosition());
+            }
 
             // States are registered once and the same machine is reused on replays, always
             // restarting from Ready.

@@ -1,6 +1,5 @@
-using Constant;
-using Model.User;
-using Next.Resume.ResumeData;
+using static Constant;
+using static Next.Resume.ResumeData;
 
 namespace Next
 {

@@ -12,7 +12,7 @@ namespace Next {
             List<CharacterCtrl> characters = new List<CharacterCtrl>();
             characters.AddRange (BattleParty.Instance.Units);
 
-            if ((BattleOptionSetting.Instance.BattleType == BattleOptionSetting.BlockBattleType.Single) && (Next.UniqueComponent<Next.gv>.Instance.SelectAssistant != null)) {
+            if ((BattleOptionSetting.Instance.BattleType == Constant.BattleType.Single) && (UniqueComponent<gv>.Instance.SelectAssistant != null)) {
                 PlayerCtrl assist = SingleBattleParty.Instance.AssistantUnit;
                 characters.Add (assist);
             }

@@ -1,7 +1,6 @@
 using BRASALIO.Sound;
-using Constant;
+using static Constant;
 using Next;
-using Next.Util;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -57,6 +56,22 @@ namespace Next
             // The most recently awoken instance wins; callers reach the controller only through
             // this static.
             Instance = this;
+
+            // The battle scene holding the balloon is not part of the code: its widgets are made
+            // here when none were given.
+            if (balloonTransform == null)
+            {
+                panel = gameObject.AddComponent<UIPanel>();
+                balloonTransform = new GameObject("Balloon").transform;
+                balloonTransform.SetParent(transform, false);
+                balloonBackground = balloonTransform.gameObject.AddComponent<UISprite>();
+                balloonText = new GameObject("Text").AddComponent<UILabel>();
+                balloonText.transform.SetParent(balloonTransform, false);
+                balloonTween = balloonTransform.gameObject.AddComponent<TweenScale>();
+                shakeHorizontalTween = balloonTransform.gameObject.AddComponent<TweenPosition>();
+                shakeVirticalTween = balloonTransform.gameObject.AddComponent<TweenPosition>();
+                balloonTransform.gameObject.SetActive(false);
+            }
         }
 
         /// <summary>

@@ -1,4 +1,4 @@
-using Constant;
+using static Constant;
 using Tables;
 using UnityEngine;
 

@@ -1,5 +1,5 @@
 using UnityEngine;
-using Constant;
+using static Constant;
 using Tables;
 
 namespace Next

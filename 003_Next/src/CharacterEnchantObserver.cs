@@ -14,9 +14,12 @@ namespace Next
 		private Transform enchantTrans;
 
 		/// <summary>
-		/// One slot per enchant type value; a cast type of 44 or more would index past the array.
+		/// One slot per enchant type value (the values run from 0 without gaps), with the amount the
+		/// enchant had when the slot was filled.
 		/// </summary>
-		private CharacterEnchant[] enchantedList = new CharacterEnchant[44];
+		private static readonly int EnchantTypeCount = System.Enum.GetValues(typeof(Constant.EnchantType)).Length;
+		private CharacterEnchant[] enchantedList = new CharacterEnchant[EnchantTypeCount];
+		private float[] enchantedAmountList = new float[EnchantTypeCount];
 
 		public void Initialize(CharacterStatus Status, EnchantNotify Notify, Transform EnchantTrans)
 		{
@@ -70,7 +73,7 @@ namespace Next
 			}
 
 			// 数値が違う場合はtrueを返す
-			if (!UIWidgetExtenstions.IsEquarl(enchantedSameType.Amount, Enchant.Amount))
+			if (!UIWidgetExtenstions.IsEquarl(enchantedAmountList[(int)Enchant.Type], Enchant.Amount))
 			{
 				return true;
 			}
@@ -85,7 +88,7 @@ namespace Next
 			}
 
 			// 初期化
-			for (int i = 0; i < 44; ++i)
+			for (int i = 0; i < EnchantTypeCount; ++i)
 			{
 				this.enchantedList[i] = null;
 			}
@@ -96,6 +99,7 @@ namespace Next
 				var Enchant = status.Enchants[i];
 				// With two enchants of one type, the later one in the list wins the slot.
 				this.enchantedList[(int)Enchant.Type] = Enchant;
+				this.enchantedAmountList[(int)Enchant.Type] = Enchant.Amount;
 			}
 		}
 	}

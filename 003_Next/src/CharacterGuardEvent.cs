@@ -52,7 +52,7 @@ namespace Next
 
 		public static Program InitializeScript( string code )
 		{
-			return JinbelleRo.Compile( code, false );
+			return JintEngine.Compile( code, false );
 		}
 
 		public static void SetGuardTurn( CharacterCtrl target )

@@ -4,12 +4,8 @@ using UnityEngine;
 
 using Bellero;
 using Next.Character;
-using Next.Develop;
-using Next.Enemy;
 using Next.LGTM;
-using Constant.Character;
-using Model.Base;
-using Model.User;
+using static Constant.Character;
 
 namespace Next
 {

@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
 using Bellero;
-using Model.User;
+using static Model.User;
+using CharacterForm = Model.User.CharacterForm;
+using Equipment = Model.User.Equipment;
+using Information = Next.Character.Information;
 using Model.Master;
-using Constant;
+using static Constant;
 using UnityEngine;
 using Network;
 using Next.Character;
@@ -574,7 +577,8 @@ public static class CharacterModelInitializer {
 
     /// <summary>
     /// Resolves one equipment slot. Preference order: the owned item named by userEquipmentId, then
-    /// the master item named by masterEquipmentId. Returns null only when neither resolves.
+    /// the master item named by masterEquipmentId if it fits the gender. Returns null when neither
+    /// resolves.
     /// userEquipmentList must be non-null whenever isDisp is true and userEquipmentId is positive,
     /// since Find is called on it.
     /// </summary>
@@ -594,9 +598,7 @@ public static class CharacterModelInitializer {
         //if Master Null or Display is enavle || gender is ohter or master
         if (equip == null) {
             // Reached when nothing owned matched or display is off: fall back to the master id. A
-            // master hit is returned only if its Gender equals the base type or is 2; any other
-            // gender keeps the master entry and falls through to the final return, so the gender
-            // check does not filter it out.
+            // master hit is returned only if its Gender equals the base type or is 2 (unisex).
             equip = BattleEquipmentInitializer.GetEquipmentMaster(masterEquipmentId, masterEquipmentList);
             if (equip != null) {
                 //装備マスターが存在かつ性別が一致
@@ -604,9 +606,7 @@ public static class CharacterModelInitializer {
                     return equip;
                 }
             }
-            else {
-                return null;
-            }
+            return null;
         }
 
         return equip;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SMARTPHONE.UI;
 
 namespace Next
 {

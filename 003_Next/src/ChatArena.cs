@@ -1,7 +1,6 @@
 namespace Next {
 using UnityEngine;
 using System;
-using Next.Sound;
 using System.Collections.Generic;
 using Model;
 using Model.Master;

@@ -5,10 +5,7 @@ using Model;
 using Model.Master;
 using Network;
 using Bellero;
-using Bellero.UI;
-using ArenaUtils;
-using Next.Sound;
-using Next.UI;
+using static ArenaUtils;
 
 public class ChatArenaHistory : MonoBehaviour {
 	public const int HistoryListRange = 20;
@@ -28,6 +25,24 @@ public class ChatArenaHistory : MonoBehaviour {
 	private List<ParsedCharacterSkill> characterSkillData;
 	private List<ParsedArenaQuest> questData;
 	private List<UIArenaHistoryItem> historyItemList = new List<UIArenaHistoryItem>();
+
+	/// <summary>
+	/// Shows the loaded records, newest first as the server lists them: one item a record, made
+	/// from refItem under the grid.
+	/// </summary>
+	public void UpdateList(ArenaHistoryObjectDataLoader loader) {
+		arenaHistoryList = loader.ArenaHistoryList;
+		rankData = loader.RankData;
+		unitData = loader.UnitData;
+		questData = loader.QuestData;
+		foreach (ArenaHistory history in arenaHistoryList) {
+			GameObject item = NGUITools.AddChild(grid.gameObject, refItem);
+			UIArenaHistoryItem historyItem = item.GetComponent<UIArenaHistoryItem>() ?? item.AddComponent<UIArenaHistoryItem>();
+			historyItem.Set(history, rankData.Find(x => x.Id == history.ArenaRankId), unitData.Find(x => x.Id == history.CharacterFormId), questData.Find(x => x.Id == history.ArenaQuestId));
+			historyItemList.Add(historyItem);
+		}
+		grid.Reposition();
+	}
 
 	/// <summary>
 	/// Teardown on hide: drops item references, destroys every grid child and releases cached data
@@ -72,8 +87,8 @@ public class ChatArenaPlayButton : MonoBehaviour {
 					arenaHistory.Id = chatData.ArenaHistoryId.Value;
 					// Replay needs only the season id, so a fresh season object replaces whatever
 					// season was held.
-					Bellero.UniqueComponent<Model.gv>.Instance.HoldingArenaSeason = new Model.Master.ParsedArenaSeason();
-					Bellero.UniqueComponent<Model.gv>.Instance.HoldingArenaSeason.Id = chatData.ArenaSeasonId.Value;
+					UniqueComponent<gv>.Instance.HoldingArenaSeason = new Model.Master.ParsedArenaSeason();
+					UniqueComponent<gv>.Instance.HoldingArenaSeason.Id = chatData.ArenaSeasonId.Value;
 					ArenaUtils.ArenaHistoryData.PlayHistory(arenaHistory);
 				}
 			});

@@ -1,6 +1,4 @@
 using UnityEngine;
-using BattleParameter;
-using BattleUI;
 
 namespace Next
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Network;
-using Bellero;
+using Bellero.Yatagarasu;
 
 namespace Next
 {
@@ -157,7 +157,7 @@ namespace Next
 				// The party's own player uses the first player's display pattern. Any other
 				// character uses its own.
 				Network.RequestHelper.SelectEquipment(this, unit.user.Id.ToString(), "0", "0", "0", "0", "0", "0",
-				                                      UniqueComponent<GameStateManager>.Instance.UserData.PlayerList[0].DisplayPattern,
+				                                      UniqueComponent<gv>.Instance.UserData.PlayerList[0].DisplayPattern,
 				                                      new RequestOption.EnableFilter());
 			} else {
 				Network.RequestHelper.SelectEquipment(this, unit.user.Id.ToString(), "0", "0", "0", "0", "0", "0",
@@ -424,7 +424,7 @@ namespace Next
 		    if (unit.isThisPartyPlayer()) {
 				//編成中キャラが自分だったら
 		        Network.RequestHelper.SelectEquipment(this, unit.user.Id.ToString(), eq[ 0 ], eq[ 2 ], eq[ 3 ], eq[ 1 ], eq[ 4 ], "0",
-		                                              UniqueComponent<GameStateManager>.Instance.UserData.PlayerList[0].DisplayPattern,
+		                                              UniqueComponent<gv>.Instance.UserData.PlayerList[0].DisplayPattern,
 		                                              new RequestOption.EnableFilter());
 		    } else {
 				//編成中キャラがホルスキャラだったら

@@ -96,7 +96,7 @@ namespace Next
                 // targetMaxHp are not used in it here.
                 var contributedPoint = MultiBattleParty.Instance.ContributedPointProperty.GetPoint();
 
-                point.Action = BattleAddContributedPointAction.DAMAGE;
+                point.Action = BattleAddContributedPointAction.Attack;
                 point.Damage = damage;
                 point.SkillId = skillId;
                 point.ContributedPoint = contributedPoint;
@@ -131,7 +131,7 @@ namespace Next
                 var point = new BattleAddContributedPoint();
                 var contributedPoint = MultiBattleParty.Instance.ContributedPointProperty.GetPoint();
 
-                point.Action = BattleAddContributedPointAction.RECOVER;
+                point.Action = BattleAddContributedPointAction.Heal;
                 point.Damage = 0;
                 point.SkillId = skillId;
                 point.ContributedPoint = contributedPoint;
@@ -163,7 +163,7 @@ namespace Next
                 var point = new BattleAddContributedPoint();
                 var contributedPoint = MultiBattleParty.Instance.ContributedPointProperty.GetPoint();
 
-                point.Action = BattleAddContributedPointAction.BUFF;
+                point.Action = BattleAddContributedPointAction.Buff;
                 point.Damage = 0;
                 point.SkillId = skillId;
                 point.ContributedPoint = contributedPoint;
@@ -195,7 +195,7 @@ namespace Next
                 var point = new BattleAddContributedPoint();
                 var contributedPoint = MultiBattleParty.Instance.ContributedPointProperty.GetPoint();
 
-                point.Action = BattleAddContributedPointAction.DEBUFF;
+                point.Action = BattleAddContributedPointAction.Debuff;
                 point.Damage = 0;
                 point.SkillId = skillId;
                 point.ContributedPoint = contributedPoint;
@@ -273,24 +273,20 @@ namespace Next
                 internal List<Information> Informations = new List<Information>();
 
                 /// <summary>
-                /// Keeps one entry per target; a later hit replaces the stored value instead of
-                /// adding to it, so each target contributes only the value from its most recent
-                /// hit. The skill id and max HP from the first hit stay on the entry.
+                /// Keeps one entry per target holding the damage dealt to it so far; its points are
+                /// worked out from that total and the target's max HP. The skill id and max HP from
+                /// the first hit stay on the entry.
                 /// </summary>
                 public void AddDamage(long targetId, long skillId, int tookDamage, int targetMaxHp)
                 {
-                    int damage = Calculator.GetContributedPointDamage(tookDamage, targetMaxHp);
-
                     var info = Informations.Find(x => x.TargetId == targetId);
                     if (info == null)
                     {
-                        Informations.Add(new Information(targetId, skillId, damage, targetMaxHp));
+                        Informations.Add(new Information(targetId, skillId, tookDamage, targetMaxHp));
                     }
                     else
                     {
-                        // Overwrites, not accumulates: hits of 5 then 3 points on the same target
-                        // leave 3.
-                        info.Value = damage;
+                        info.Value += tookDamage;
                     }
                 }
 
@@ -374,7 +370,7 @@ namespace Next
 
                 foreach (var info in damage.Informations)
                 {
-                    point += info.Value;
+                    point += Calculator.GetContributedPointDamage(info.Value, info.TargetMaxHp);
                 }
 
                 return point;

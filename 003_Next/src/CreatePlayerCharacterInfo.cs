@@ -2,8 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using Bellero;
+using Next.Character;
 
-using Constant = Consts.Constant;
 
 namespace Next
 {
@@ -82,7 +83,7 @@ namespace Next
 			if (possessionEquipmentID > 0)
 			{
 				var possessionEquipment = 
-					UniqueComponent<User.UserData>.Instance.UserData.EquipmentList
+					UniqueComponent<gv>.Instance.UserData.EquipmentList
 						.FirstOrDefault(elem => elem.Id == possessionEquipmentID);
 
 				if (possessionEquipment != null)
@@ -105,7 +106,7 @@ namespace Next
 			if (possessionEquipmentID > 0)
 			{
 				var possessionEquipment = 
-					UniqueComponent<User.UserData>.Instance.UserData.EquipmentList
+					UniqueComponent<gv>.Instance.UserData.EquipmentList
 						.FirstOrDefault(elem => elem.Id == possessionEquipmentID);
 
 				if (possessionEquipment != null)
@@ -138,8 +139,8 @@ namespace Next
 		/// </summary>
 		public static Bellero.Promise<Info> CreateInfo(Model.User.Player userPlayer)
 		{
-			return CreateInfo(userPlayer, UniqueComponent<User.UserData>.Instance.UserData.PlayerModelList, 
-				UniqueComponent<User.UserData>.Instance.UserData.CharacterFormList);
+			return CreateInfo(userPlayer, UniqueComponent<gv>.Instance.UserData.PlayerModelList, 
+				UniqueComponent<gv>.Instance.UserData.CharacterFormList);
 		}
 
 		public static Bellero.Promise<Info> CreateInfo(Model.User.Player userPlayer, List<Model.User.PlayerModel> userPlayerModelList, List<Model.User.CharacterForm> userCharacterFormList)
@@ -371,7 +372,7 @@ namespace Next
 			{
 				this.listener = listener;
 				// Kept so Error can report which user failed, even after a later failure.
-				unitId = UniqueComponent<User.UserData>.Instance.UserData.UserId;
+				unitId = UniqueComponent<gv>.Instance.UserData.UserId;
 			}
 			catch (Exception)
 			{
@@ -386,7 +387,7 @@ namespace Next
 
 			// Only the first player entry is used; an empty list gives null, which CreateInfo
 			// rejects, leading to Error.
-			var player = UniqueComponent<User.UserData>.Instance.UserData.PlayerList.FirstOrDefault();
+			var player = UniqueComponent<gv>.Instance.UserData.PlayerList.FirstOrDefault();
 
 			CreateInfo(player).Then(
 				info =>

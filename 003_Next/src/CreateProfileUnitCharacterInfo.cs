@@ -4,6 +4,7 @@ namespace Next
 	using System.Collections;
 	using System.Collections.Generic;
 	using System.Linq;
+	using Bellero;
 
 	/// <summary>
 	/// 装備情報取得クラス.

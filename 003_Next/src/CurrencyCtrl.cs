@@ -1,5 +1,4 @@
 using Model;
-using Bellero.UnitySDK;
 
 using UnityEngine;
 

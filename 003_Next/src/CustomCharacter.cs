@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using Constant;
+using static Constant;
 using System.Collections.Generic;
 
 namespace Next

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Model.Master;
-using Model.User;
-using Model.User.Party;
 using UnityEngine;
 
 namespace Next
@@ -219,8 +217,8 @@ namespace Next
 					{
 						// The main or support mark is picked from the currently selected party; a
 						// unit found in another party gets the other-party mark.
-						List<Character> characterList = gv.Instance.UserData.PartyList[(int)gv.Instance.SelectPartyId].CharacterList;
-						Character character = characterList.Where((Character x) => x.userCharacterFormId == unitData.Id).FirstOrDefault();
+						List<Model.User.Party.Character> characterList = gv.Instance.UserData.PartyList[(int)gv.Instance.SelectPartyId].CharacterList;
+						Model.User.Party.Character character = characterList.Where((Model.User.Party.Character x) => x.userCharacterFormId == unitData.Id).FirstOrDefault();
 						if (character != null)
 						{
 							// Positions 0 to 4 are main slots and 5 and up are support slots.

@@ -1,4 +1,4 @@
-using Model.User;
+using static Model.User;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -36,7 +36,8 @@ namespace Next
         {
             Strength,
             Evolution,
-            LimitBreak
+            LimitBreak,
+            Enhance
         }
 
         [SerializeField]

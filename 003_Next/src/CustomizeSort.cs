@@ -119,9 +119,8 @@ namespace Next
 
         private bool Filter(UnitData data)
         {
-            // A unit whose weapon type is 0 or less starts at false, and the &= below can never
-            // turn that back to true, so such a unit is always filtered out.
-            bool flag = false;
+            // A figure of 0 or less has no filter slot and does not hide the unit.
+            bool flag = true;
 
             if (data.WeaponType > 0)
             {

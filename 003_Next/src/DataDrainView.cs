@@ -66,6 +66,32 @@ namespace Next
             set;
         }
 
+        protected void Awake()
+        {
+            // Created by code, the view makes the parts its prefab would hold; the effects are
+            // blank placeholders (the art is not shipped).
+            ChildObjects.FindOrCreate(this, ref RefUiNumber, "Number");
+            ChildObjects.FindOrCreate(this, ref RefGauge, "Gauge");
+            ChildObjects.FindOrCreate<Transform>(this, ref RefChargeAddBlendObj, "ChargeAddBlend");
+            ChildObjects.FindOrCreate<Transform>(this, ref RefFullChargeAddBlendObj, "FullChargeAddBlend");
+            ChildObjects.FindOrCreate<Transform>(this, ref RefFullCharged, "FullCharged");
+            if (RefExcuteIcon == null)
+            {
+                ChildObjects.FindOrCreate(this, ref RefExcuteIcon, "ExcuteIcon");
+                EventDelegate.Add(RefExcuteIcon.gameObject.AddComponent<UIButton>().onClick, OnClickExcute);
+                RefExcuteIcon.gameObject.AddComponent<UIButtonSound>();
+            }
+            if (RefDataDrainCtrl == null)
+            {
+                RefDataDrainCtrl = BattleUtility.Instance.ComponentCache.DataDrain;
+            }
+            RefSingleBattleActivateObj = RefSingleBattleActivateObj ?? new GameObject[0];
+            RefMultiBattleActivateObj = RefMultiBattleActivateObj ?? new GameObject[0];
+            RefNumberSprites = RefNumberSprites ?? new UISprite[0];
+            ChildObjects.FindOrCreate<Transform>(this, ref RefSingleBattleEffectPrefab, "SingleBattleEffect");
+            ChildObjects.FindOrCreate<Transform>(this, ref RefMultiBattleEffectPrefab, "MultiBattleEffect");
+        }
+
         protected void Start()
         {
 
@@ -218,6 +244,15 @@ namespace Next
             // Shows a percentage; for example, a rate of 0.456 displays as 45.
             RefUiNumber.Value = (int)(GaugeRate * 100);
             RefGauge.fillAmount = GaugeRate;
+        }
+
+        /// <summary>The execute button: a gauge ready to execute starts the data drain.</summary>
+        public void OnClickExcute()
+        {
+            if (IsEnableExcute)
+            {
+                PhaseManager.Instance.ChangePhase(Constant.PhaseType.DataDrain);
+            }
         }
 
         void SetFullCharge(bool IsFullCharge)

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Next.MlkSocket.Messages;
-using Next.MlkSocket;
 using System;
 
 using Next.TheaterScript;

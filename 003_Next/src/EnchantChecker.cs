@@ -3,7 +3,7 @@ namespace Next {
 	using UnityEngine;
 	using System.Linq;
 	using System.Collections.Generic;
-	using Constant;
+	using static Constant;
 
 	/*
 		状態異常の判定の際に使用するクラス

@@ -1,5 +1,4 @@
 using Next.AntiCheatSystem;
-using Next.Enemy;
 using UnityEngine;
 
 namespace Next

@@ -1,5 +1,4 @@
-using BackGround;
-using Constant;
+using static Constant;
 using UnityEngine;
 
 namespace Next

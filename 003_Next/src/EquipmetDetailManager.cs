@@ -6,8 +6,8 @@ using Bellero.Yatagarasu;
 using Network;
 using System;
 using System.Linq;
-using Constant;
-using Model.User;
+using static Constant;
+using Equipment = Model.User.Equipment;
 using Model.Master;
 using Model;
 using Next.Character;
@@ -436,7 +436,7 @@ namespace Next
 			// Later checks overwrite peer.target, so order matters. The unisex check comes last
 			// and wins, rotating the grandparent so that both male and female models turn
 			// together.
-			if (mEqu.Category == (long)Constant.Character.EquipmentCategory.Weapon && mEqu.WeaponType == (long)Constant.WeaponType.Light)
+			if (mEqu.Category == (long)Constant.EquipmentCategory.Weapon && mEqu.WeaponType == (long)Constant.WeaponType.Light)
 			{
 				peer.target = goTaget.transform.parent.gameObject;
 				// The Y-axis handler moves to the X axis and Y is cleared, so twin swords rotate
@@ -444,19 +444,19 @@ namespace Next
 				peer.XAxis = peer.YAxis;
 				peer.YAxis = null;
 			}
-			if (mEqu.Category == (long)Constant.Character.EquipmentCategory.Head)
+			if (mEqu.Category == (long)Constant.EquipmentCategory.Head)
 			{
 				peer.target = goTaget;
 			}
-			if (mEqu.Category == (long)Constant.Character.EquipmentCategory.Head && mEqu.LocatePoint == (long)Constant.HeadLocatePoint.HeadLoc3)
+			if (mEqu.Category == (long)Constant.EquipmentCategory.Head && mEqu.LocatePoint == (long)Constant.HeadLocatePoint.HeadLoc3)
 			{
 				peer.target = goTaget.transform.parent.gameObject;
 			}
-			if (mEqu.Category == (long)Constant.Character.EquipmentCategory.Body || mEqu.Category == (long)Constant.Character.EquipmentCategory.Leg)
+			if (mEqu.Category == (long)Constant.EquipmentCategory.Body || mEqu.Category == (long)Constant.EquipmentCategory.Leg)
 			{
 				peer.target = goTaget.transform.parent.gameObject;
 			}
-			if (mEqu.Category > (long)Constant.Character.EquipmentCategory.Leg)
+			if (mEqu.Category > (long)Constant.EquipmentCategory.Leg)
 			{
 				peer.target = goTaget.transform.parent.gameObject;
 			}
@@ -723,7 +723,7 @@ namespace Next
 				OrganizeDataHolder.detailLevel > 0 && OrganizeDataHolder.detailLevel < 2 ? mEqu.Def: mEqu.MaxDef,
 			};
 
-			if (mEqu.Category == (long)Constant.Character.EquipmentCategory.Weapon)
+			if (mEqu.Category == (long)Constant.EquipmentCategory.Weapon)
 			{
 				fixlblAtk.text = Localization.Get("Label_SortType_Power");
 				if (equ != null)
@@ -806,7 +806,7 @@ namespace Next
 			// A fresh model record is used only to carry BaseType into createPartsInfo. The unit's
 			// model read above is discarded.
 			mmcm = new ParsedCharacterModel();
-			if (mEqu.Category == (long)Constant.Character.EquipmentCategory.Weapon)
+			if (mEqu.Category == (long)Constant.EquipmentCategory.Weapon)
 			{
 				peerTF[0] = false;
 				charaPartsLoader.LoadAsync(createPartsInfo(mEqu, mmcm), afterModelLoad, null);
@@ -843,7 +843,7 @@ namespace Next
 					mmcm.BaseType = (long)Constant.BaseModelType.Male;
 					peerTF[0] = false;
 					charaPartsLoader.LoadAsync(createPartsInfo(mEqu, mmcm), afterModelLoad, null);
-					if (mEqu.Category == (long)Constant.Character.EquipmentCategory.Body || mEqu.Category == (long)Constant.Character.EquipmentCategory.Leg)
+					if (mEqu.Category == (long)Constant.EquipmentCategory.Body || mEqu.Category == (long)Constant.EquipmentCategory.Leg)
 					{
 						charaPartsLoader2.gameObject.SetActive(true);
 						// The same record is reused. The first call has already built its parts
@@ -881,14 +881,14 @@ namespace Next
 
 		Next.Character.PartsInformation createPartsInfo(Model.Master.ParsedEquipment equipmentMaster, Model.Master.ParsedCharacterModel mmcm)
 		{
-			Constant.Character.EquipmentCategory category = (Constant.Character.EquipmentCategory)equipmentMaster.Category;
+			Constant.EquipmentCategory category = (Constant.EquipmentCategory)equipmentMaster.Category;
 			BaseModelType baseModelType = BaseModelType.Unisex;
 			if (mmcm != null) {
 				baseModelType = (BaseModelType)mmcm.BaseType;
 			}
 
 			// Weapons are always built on the unisex base, whatever BaseType is passed in.
-			if (category == Constant.Character.EquipmentCategory.Weapon) {
+			if (category == Constant.EquipmentCategory.Weapon) {
 				baseModelType = BaseModelType.Unisex;
 			}
 
@@ -942,7 +942,7 @@ namespace Next
 			// is left without sending anything.
 			if (OrganizeManager.isDirtyList.Count == UniqueComponent<gv>.Instance.UserData.MaxValueList[0].MaxPartyCount)
 			{
-				RequestHelper.SelectParty(this,getCurrentParty());
+				RequestHelper.SelectParty(this,getCurrentParty().Id.ToString());
 
 				for (int i = 0; i < UniqueComponent<gv>.Instance.UserData.MaxValueList[0].MaxPartyCount; i++)
 				{

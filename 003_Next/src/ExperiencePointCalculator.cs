@@ -67,7 +67,7 @@ namespace Next
 			this.IsSetup = false;
 			this.onLoaded = onLoaded;
 
-			RequestHelper.GetParsedEnemyExpList(this);
+			RequestHelper.GetParsedEnemyExpList(this, null);
 		}
 
 		public int GetHP(int group, int level, int baseAmount, int maxAmount)

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Bellero;
 using Bellero.Yatagarasu;
-using Next.Gasha.Models;
 using System.Collections;
 
 namespace Next {

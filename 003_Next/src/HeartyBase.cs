@@ -5,10 +5,7 @@ using System.Collections.Generic;
 using Bellero;
 using Bellero.Yatagarasu;
 using Model.Master;
-using Model.User;
 using BRASALIO.Sound;
-using Constant = Sound.Constant;
-using Assets.Scripts.Common.System;
 
 namespace Next {
     public class HeartyBase : MonoBehaviour {

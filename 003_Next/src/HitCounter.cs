@@ -4,8 +4,8 @@ using System.Collections.Generic;
 namespace Next
 {
     /// <summary>
-    /// Tracks, per attacked character, how many hits each command type has landed, so counts from
-    /// different commands never mix.
+    /// Stands on the attacked character and tracks, per attacker, how many hits each of the
+    /// attacker's command types has landed, so counts from different commands never mix.
     /// </summary>
     public class HitCounter : MonoBehaviour
     {
@@ -117,8 +117,8 @@ namespace Next
         }
 
         /// <summary>
-        /// The key is the hit character's own current command type, and the entry is for that same
-        /// character.
+        /// Counts a hit of the attacker (CharacterCtrl.TakeDamage passes it) under its current
+        /// command type.
         /// </summary>
         public void Hit(CharacterCtrl character)
         {

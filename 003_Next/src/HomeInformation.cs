@@ -53,7 +53,7 @@ namespace Next
 				return;
 			}
 
-			RequestHelper.GetParsedInformationListVer2(listener: this);
+			RequestHelper.GetParsedInformationListVer2(listener: this, idList: null);
 		}
 
 		public void OnGetParsedInformationList(List<ParsedInformation> list)

@@ -294,7 +294,7 @@ namespace Next
 			Promise<Texture> fetchTexture = LoadAsset(fileName);
 			// Polls each frame because the fetch is cancelled with this object, and Then must run
 			// only after the promise settles.
-			while (fetchTexture.State == PromiseStatus.PENDING)
+			while (fetchTexture.State == PromiseStatus.Pending)
 			{
 				yield return null;
 			}
@@ -375,7 +375,7 @@ namespace Next
 				Cancellation = AssetRequestOptions.Requestor(gameObject),
 			});
 
-			while (fetchGameObj.State == PromiseStatus.PENDING) {
+			while (fetchGameObj.State == PromiseStatus.Pending) {
 				yield return null;
 			}
 			

@@ -19,7 +19,7 @@ namespace Next
 
 			Promisify.Fetch<ParsedConstantProperty>(onGot => {
 					RequestHelper.GetParsedConstantPropertyListVer2(
-						new RequestHelper.Listeners.ConstantProperty(onGot)
+						new RequestHelper.Listeners.ConstantProperty(onGot), null
 						);
 				})
 				.Then(cplist => {

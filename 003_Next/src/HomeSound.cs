@@ -17,7 +17,7 @@ namespace Next
 		private IEnumerator homeSoundBoot()
 		{
 			// town_bgmをいったん止める
-			Sound.StopBGM(string.Empty, BRASALIO.Sound.Manager.FadeTimeType.advSoundStop);
+			Sound.StopBGM(string.Empty, BRASALIO.Sound.Manager.FadeTimeType.Middle);
 
 			// homeBGMを鳴らす
 			while (true)

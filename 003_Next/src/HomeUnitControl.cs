@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Model.User;
 using Model.Master;
 using Next;
 using Next.Character;
@@ -322,8 +321,8 @@ namespace Next
 					if( masterCharacterModel.IntegratedModelId != 0 )
 					{
 						var vi = new CombinedCharacterInformation();
-						vi.BaseType = (Next.Constant.BaseModelType)masterCharacterModel.BaseType;
-						vi.BodySize = (Next.Constant.Character.BodySize)masterCharacterModel.BodySize;
+						vi.BaseType = (Constant.BaseModelType)masterCharacterModel.BaseType;
+						vi.BodySize = (Constant.Character.BodySize)masterCharacterModel.BodySize;
 						vi.WeaponType = Constant.WeaponType.None;
 						vi.CombinedModelID = (int)masterCharacterModel.IntegratedModelId;
 						
@@ -337,9 +336,9 @@ namespace Next
 					else
 					{
 						var vi = new Character.Information();
-						vi.BaseType = (Next.Constant.BaseModelType)masterCharacterModel.BaseType;
-						vi.BodySize = (Next.Constant.Character.BodySize)masterCharacterModel.BodySize;
-						vi.BustSize = (Next.Constant.Character.BustSize)masterCharacterModel.BustSize;
+						vi.BaseType = (Constant.BaseModelType)masterCharacterModel.BaseType;
+						vi.BodySize = (Constant.Character.BodySize)masterCharacterModel.BodySize;
+						vi.BustSize = (Constant.Character.BustSize)masterCharacterModel.BustSize;
 						vi.HairColor = TownUtility.GetColor( masterColor,masterCharacterModel.HairColor );
 						vi.SkinColor = TownUtility.GetColor( masterColor,masterCharacterModel.SkinColor );
 						vi.EyeColor = TownUtility.GetColor( masterColor,masterCharacterModel.EyeColor );
@@ -409,7 +408,7 @@ namespace Next
 							vi.BackArmorModelID = int.Parse (backArmorItem.ModelId);
 							vi.BackArmorLocatePoint = (int)backArmorItem.LocatePoint;
 							vi.BackArmorMaterialID = (int)backArmorItem.MaterialId;
-							vi.BackArmorEquipType = (Next.Constant.BaseModelType)backArmorItem.Gender;
+							vi.BackArmorEquipType = (Constant.BaseModelType)backArmorItem.Gender;
 						}
 						else if (masterCharacterForm.Type == 0 && masterCharacterModel.BackArmorId > 0)
 						{
@@ -421,7 +420,7 @@ namespace Next
 							vi.HeadArmorModelID = int.Parse (headArmorItem.ModelId);			
 							vi.HeadArmorLocatePoint = (int)headArmorItem.LocatePoint;
 							vi.HeadArmorMaterialID = (int)headArmorItem.MaterialId;
-							vi.HeadArmorEquipType = (Next.Constant.BaseModelType)headArmorItem.Gender;
+							vi.HeadArmorEquipType = (Constant.BaseModelType)headArmorItem.Gender;
 						}
 						else if (masterCharacterForm.Type == 0 && masterCharacterModel.HeadArmorId > 0)
 						{

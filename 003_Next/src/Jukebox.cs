@@ -1,12 +1,9 @@
 using Model.Master;
-using Model.NetworkSave.HomeModel;
 using Network;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using UI.Common;
-using UI.Home;
 using UnityEngine;
 
 namespace Next
@@ -147,12 +144,12 @@ namespace Next
 		{
 			// Waits for the fetch; on failure the boot collider is lifted at once so the screen
 			// can still be closed.
-			while (fetch.State == Bellero.PromiseStatus.WAIT)
+			while (fetch.State == Bellero.PromiseStatus.Pending)
 			{
 				yield return null;
 			}
 
-			if (fetch.State == Bellero.PromiseStatus.FAILED)
+			if (fetch.State == Bellero.PromiseStatus.Rejected)
 			{
 				bootCollider.SetActive(false);
 				readyFlag = true;

@@ -66,10 +66,10 @@ namespace Next
 				&& UniqueComponent<gv>.Instance.UserData.ArenaHideList.Count > 0 
 				&& up.Id == defParty.Id)	// バトルで戦闘不参加
 			{
-				string[] hideList = UniqueComponent<gv>.Instance.UserData.ArenaHideList[0].PartyMemberHideFlg.Split(',');
+				string[] hideList = UniqueComponent<gv>.Instance.UserData.ArenaHideList[0].PartyMenberHideFlg.Split(',');
 				Model.User.Party.Character unitchara = defParty.CharacterList.Find( x => x.userCharacterFormId == un.user.Id); // 防衛パーティの戦闘不参加リストを検索
 				if( unitchara != null 
-					&& hideList.Length >= UniqueComponent<gv>.Instance.UserData.PartyList[0].CharacterList.Count)
+					&& hideList.Length >= defParty.CharacterList.Count)
 				{
 					bHideInBattle = (hideList[ unitchara.position-1 ] == "1"); // 戦闘不参加時フラグ
 				}

@@ -36,7 +36,7 @@ public class MenuBGMController : MonoBehaviour
 	public void Change(BGMMenu bgmMenu)
 	{
 		// Stops all BGM quickly; the bgmMenu argument is not used here.
-		Takamagahara.gameObject.RequireComponent<SoundManager>().StopBGM(string.Empty, Manager.FadeTimeType.Fast);
+		Takamagahara.gameObject.RequireComponent<SoundManager>().StopBGM(string.Empty, Manager.FadeTimeType.Short);
 	}
 
 	private void OnApplicationPause(bool pause)

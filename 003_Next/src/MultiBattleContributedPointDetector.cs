@@ -1,4 +1,4 @@
-using RealtimeCommunication.Battle.BattleWorks;
+using static RealtimeCommunication.Battle.BattleWorks;
 
 namespace Next
 {

@@ -1,5 +1,5 @@
 using RealtimeCommunication.Battle;
-using RealtimeCommunication.Battle.BattleWorks;
+using static RealtimeCommunication.Battle.BattleWorks;
 using System.Collections.Generic;
 using System.Text;
 
@@ -133,8 +133,8 @@ namespace Next
     /// </summary>
     public static BattleEnemyStateAfterDamage GetState(bool isDying)
     {
-      // Maps the flag to Dying or None; no other enemy state comes out of here.
-      return isDying ? BattleEnemyStateAfterDamage.Dying : BattleEnemyStateAfterDamage.None;
+      // Maps the flag to Killed or None; no other enemy state comes out of here.
+      return isDying ? BattleEnemyStateAfterDamage.Killed : BattleEnemyStateAfterDamage.None;
     }
 
     /// <summary>

@@ -2,9 +2,9 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using RealtimeCommunication;
-using Constant;
+using static Constant;
 using RealtimeCommunication.Battle;
-using RealtimeCommunication.Battle.BattleWorks;
+using static RealtimeCommunication.Battle.BattleWorks;
 using Object = System.Object;
 
 namespace Next
@@ -85,17 +85,19 @@ namespace Next
 
 		private void OnEndRealtimeConnection()
 		{
-			Methods.RemoveCallbackTarget(this);
+			BattleWorks.Methods.RemoveCallbackTarget(this);
 		}
 
 		/// <summary>
-		/// The target identifier is always the wave enemy id, even when the target is on the player
-		/// side and TargetType says Player.
+		/// The target identifier is the wave enemy id, or for a target on the player side (TargetType
+		/// Player) its user character form id, as the receivers look it up.
 		/// </summary>
 		public static void InfluenceEnemy(CharacterCtrl target, long enchanter, Constant.EnchantType enchantType, Constant.ValueType valueType, float amount, float time, bool isSpecific)
 		{
 			BattleUpdateEnchant updateEnchant = new BattleUpdateEnchant();
-			updateEnchant.TargetIdentifier = target.EnemyProperty.WaveEnemyId;
+			updateEnchant.TargetIdentifier = target.Status.IsPlayerSide
+				? MultiBattleParty.Instance.MyPartyStatus.PartyMember.Find(x => x.UserCharacterForm.CharacterFormId == target.Status.CharacterFormId).UserCharacterForm.Id
+				: target.EnemyProperty.WaveEnemyId;
 			updateEnchant.TargetType = target.Status.IsPlayerSide ? BattleIdentifierType.Player : BattleIdentifierType.Enemy;
 			BattleEnchant enchant = new BattleEnchant();
 			enchant.Identifier = enchanter;
@@ -107,7 +109,7 @@ namespace Next
 			enchant.EndDateTime = UniqueComponent<gv>.Instance.Now.DateTimeNow + new TimeSpan(0, 0, (int)time);
 			enchant.IsSpecific = isSpecific;
 			updateEnchant.Enchants.Add(enchant);
-			Methods.UpdateEnchant(updateEnchant);
+			BattleWorks.Methods.UpdateEnchant(updateEnchant);
 		}
 
 		/// <summary>
@@ -131,7 +133,7 @@ namespace Next
 			enchant.EndDateTime = UniqueComponent<gv>.Instance.Now.DateTimeNow + new TimeSpan(0, 0, (int)time);
 			enchant.IsSpecific = isSpecific;
 			updateEnchant.Enchants.Add(enchant);
-			Methods.UpdateEnchant(updateEnchant);
+			BattleWorks.Methods.UpdateEnchant(updateEnchant);
 		}
 
 		/// <summary>
@@ -149,7 +151,7 @@ namespace Next
 
 		public void Initialize()
 		{
-			Methods.AddCallbackTarget(this);
+			BattleWorks.Methods.AddCallbackTarget(this);
 			PhaseManager.Instance.PhaseProcedure.AddOnEndRealTimeConnectionEvent(OnEndRealtimeConnection);
 		}
 
@@ -215,7 +217,7 @@ namespace Next
 			enchants.Identifier = MultiBattleParty.Instance.User.UserId;
 			enchants.EndDateTime = UniqueComponent<gv>.Instance.Now.DateTimeNow + new TimeSpan(0, 0, 0);
 			updateEnchant.Enchants.Add(enchants);
-			Methods.UpdateEnchant(updateEnchant);
+			BattleWorks.Methods.UpdateEnchant(updateEnchant);
 		}
 
 		public static void SendRemovableEnemyEnchants(MultiBattleUserStatus.EnemyInformation target, List<Constant.EnchantType> enchantType)
@@ -232,7 +234,7 @@ namespace Next
 			enchants.Identifier = MultiBattleParty.Instance.User.UserId;
 			enchants.EndDateTime = UniqueComponent<gv>.Instance.Now.DateTimeNow + new TimeSpan(0, 0, 0);
 			updateEnchant.Enchants.Add(enchants);
-			Methods.UpdateEnchant(updateEnchant);
+			BattleWorks.Methods.UpdateEnchant(updateEnchant);
 		}
 
 		/// <summary>

@@ -1,5 +1,5 @@
 using UnityEngine;
-using RealtimeCommunication.Battle.BattleWorks;
+using static RealtimeCommunication.Battle.BattleWorks;
 using RealtimeCommunication.Battle;
 
 namespace Next

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using Model.Master;
-using Model.User;
+using CharacterForm = Model.User.CharacterForm;
 using UnityEngine;
-using Constant;
+using static Constant;
 
 namespace Next
 {
@@ -40,7 +40,7 @@ namespace Next
 			public long Def { get; set; }
 
 			public CharacterForm UserCharacterForm;
-			public Character UserCharacter;
+			public Model.User.Character UserCharacter;
 			public ParsedCharacterForm CharacterForm;
 		}
 

@@ -73,7 +73,7 @@ namespace Next
 			else if( PlayPhase == Phase.SlideOut )
 			{
 				//SE再生
-				Sound.StopSE( "SE_UI_Multi_GOD_Loop", BRASALIO.Sound.Manager.FadeTimeType.Immediately );
+				Sound.StopSE( "SE_UI_Multi_GOD_Loop", BRASALIO.Sound.Manager.FadeTimeType.None );
 				Sound.PlaySE( "SE_UI_Multi_GOD_End", null, 0.0f, 1.0f, 1.0f );
 
 				// OnDemoFinish is used only for SlideOut; it is ignored for every other phase.

@@ -1,11 +1,10 @@
 using Model.Master;
-using Model.Enum;
 using Network;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using RealtimeCommunication.Battle.BattleWorks;
+using static RealtimeCommunication.Battle.BattleWorks;
 using RealtimeCommunication.Battle;
 
 namespace Next
@@ -170,6 +169,19 @@ namespace Next
         {
             IsInitialized = false;
 
+            // Made by code when no scene wires them: one message anchor a member, each with the
+            // child that stamps are put on.
+            if (refMessageAnchor == null)
+            {
+                refMessageAnchor = new Transform[Constant.MultiBattlePartyNumMax];
+                for (int i = 0; i < refMessageAnchor.Length; i++)
+                {
+                    Transform stamp = null;
+                    ChildObjects.FindOrCreate(this, ref refMessageAnchor[i], "MessageAnchor" + i);
+                    ChildObjects.FindOrCreate(refMessageAnchor[i], ref stamp, "Stamp");
+                }
+            }
+
             // Awake runs before Initialize fills userList, so this snapshots whatever the static
             // list still holds from the previous scene.
             RegistBattleUserList();
@@ -182,7 +194,7 @@ namespace Next
 
         private void OnDestroy()
         {
-            Methods.RemoveCallbackTarget(this);
+            BattleWorks.Methods.RemoveCallbackTarget(this);
             IsInitialized = false;
         }
 
@@ -190,12 +202,12 @@ namespace Next
         {
             // Callbacks are registered only once the connection is up, so joins and leaves before
             // then are seen only through the full list rebuild that follows.
-            while (!Methods.IsConnecting()) 
+            while (!BattleWorks.Methods.IsConnecting()) 
             { 
                 yield return null; 
             }
 
-            Methods.AddCallbackTarget(this);
+            BattleWorks.Methods.AddCallbackTarget(this);
 
             InitializeMatchmakingUserList();
 
@@ -210,7 +222,7 @@ namespace Next
         {
             userList.Clear();
             userMessageAnchorList.Clear();
-            foreach (var user in Methods.GetUserData())
+            foreach (var user in BattleWorks.Methods.GetUserData())
             {
                 AddUser(user);
             }

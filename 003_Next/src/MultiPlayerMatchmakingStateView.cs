@@ -1,7 +1,7 @@
 using Model.Master;
 using Network;
 using RealtimeCommunication.Battle;
-using RealtimeCommunication.Battle.BattleWorks;
+using static RealtimeCommunication.Battle.BattleWorks;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -64,7 +64,7 @@ namespace Next
 		{
 			get
 			{
-                return ConstantProperty.Instance.GetInt64("BATTLE_ROOM_EXPIRE_TIME");
+                return Tables.ConstantProperty.Instance.GetInt64("BATTLE_ROOM_EXPIRE_TIME");
             }
 		}
 
@@ -72,7 +72,7 @@ namespace Next
 		{
 			get
 			{
-                return ConstantProperty.Instance.GetInt64("BATTLE_ROOM_AUTO_DELETE_TIME");
+                return Tables.ConstantProperty.Instance.GetInt64("BATTLE_ROOM_AUTO_DELETE_TIME");
             }
 		}
 

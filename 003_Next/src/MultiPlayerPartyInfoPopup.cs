@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using CharacterIllust = TextureLoader.IllustCategory;
+using CharacterIllust = Next.TextureLoader.IllustCategory;
 using ParsedCharacterForm = Model.Master.ParsedCharacterForm;
 using ParsedCharacterSkill = Model.Master.ParsedCharacterSkill;
 using ParsedSkill = Model.Master.ParsedSkill;

@@ -22,7 +22,7 @@ namespace Next {
     }
 
     protected override IEnumerator Running() {
-      var system = Tutorial.TutorialSystem.Instance;
+      var system = TutorialSystem.Instance;
 
       var pointer = system.InstantiatePrefab<Tutorial.UIPointer>();
       pointer.gameObject.SetActive(false);
@@ -30,13 +30,13 @@ namespace Next {
       var enclosure = system.InstantiatePrefab<Tutorial.UIEnclosure>();
       enclosure.gameObject.SetActive(false);
 
-      var naviChara = PrefabFactory.create(originalNaviChara, null, naviCharaRoot).GetComponent<Tutorial.TutorialNaviChara>();
+      var naviChara = PrefabFactory.create(originalNaviChara, null, naviCharaRoot).GetComponent<TutorialNaviChara>();
       naviChara.CreateDialogueObject(originaDialogue);
       naviChara.CloseDialogue();
       naviChara.EndNavi();
 
       var naviCharaTransform = naviChara.transform;
-      naviCharaTransform.SetChildLayer(naviCharaRoot.layer);
+      NGUITools.SetChildLayer(naviCharaTransform, naviCharaRoot.layer);
 
       var popup1 = system.OpenTutorialPopup(Feature, 1);
       while (popup1.IsOpen()) yield return null;
@@ -78,7 +78,7 @@ namespace Next {
       ).Then(
         (properties) => properties.Count > 0 ?
           Bellero.Promise.Resolve(properties[0]) :
-          Bellero.Promise.Reject<Model.Master.ParsedArenaSeasonGroup>()
+          Bellero.Promise.Reject<Model.Master.ParsedArenaSeasonGroup>(new Exception("No arena season is held."))
       ).Then(
         (result) => Promisify.Fetch<Model.Master.ParsedArenaSeason>(
           (onGot) => Network.RequestHelper.GetParsedArenaSeasonListByArenaSeasonGroupId(
@@ -91,17 +91,17 @@ namespace Next {
           // A season counts as running when its start is at or before the server time and its end
           // is strictly after it, so a season ending exactly now is excluded.
           var season = result.Find(
-            (x) => x.StartDate.ParseToDateTime() <= gv.Instance.Now.ServerTime &&
-                   gv.Instance.Now.ServerTime < x.EndDate.ParseToDateTime()
+            (x) => Utils.Methods.ParseToDateTime(x.StartDate) <= gv.Instance.Now.ServerTime &&
+                   gv.Instance.Now.ServerTime < Utils.Methods.ParseToDateTime(x.EndDate)
           );
 
           return season != null ?
                  Bellero.Promise.Resolve(season) :
-                 Bellero.Promise.Reject<Model.Master.ParsedArenaSeason>();
+                 Bellero.Promise.Reject<Model.Master.ParsedArenaSeason>(new Exception("No arena season is running now."));
         }
       );
 
-      while (fetched.State == Bellero.PromiseStatus.Waiting) yield return null;
+      while (fetched.State == Bellero.PromiseStatus.Pending) yield return null;
 
       system.Unblock();
 

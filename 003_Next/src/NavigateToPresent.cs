@@ -1,3 +1,4 @@
+using Bellero;
 using Next.Tutorial;
 using System.Collections;
 using System.Linq;
@@ -113,7 +114,7 @@ namespace Next
 						{
 							tutorial = result;
 						});
-				while (fetched.State == Bellero.PromiseStatus.WORKING)
+				while (fetched.State == Bellero.PromiseStatus.Pending)
 				{
 					yield return null;
 				}
@@ -142,7 +143,7 @@ namespace Next
 				// The tutorial is marked finished before the gift message, so closing the app
 				// after this point does not replay it.
 				var fetched = OptionalTutorial.Finish(tutorial);
-				while (fetched.State == Bellero.PromiseStatus.WORKING)
+				while (fetched.State == Bellero.PromiseStatus.Pending)
 				{
 					yield return null;
 				}
@@ -163,7 +164,7 @@ namespace Next
 			{
 				// The gift character comes from a server constant; the chain rejects if the player
 				// does not own that character form, and then the tutorial exits, restoring input.
-				var fetched = Promisify.Fetch<Model.Master.ParsedConstantProperty>(onGot => Network.RequestHelper.GetParsedConstantPropertyListVer2(new Network.RequestHelper.Listeners.ConstantProperty(onGot)))
+				var fetched = Promisify.Fetch<Model.Master.ParsedConstantProperty>(onGot => Network.RequestHelper.GetParsedConstantPropertyListVer2(new Network.RequestHelper.Listeners.ConstantProperty(onGot), null))
 					.Then(properties => properties.Find(x => x.Name == "DEFAULT_HEARTY_CHARACTER_FORM"))
 					.Then(property =>
 						{
@@ -178,12 +179,12 @@ namespace Next
 								? Bellero.Promise.Reject<Model.Master.ParsedConstantProperty>(null)
 								: Bellero.Promise.Resolve(property);
 						});
-				while (fetched.State == Bellero.PromiseStatus.WORKING)
+				while (fetched.State == Bellero.PromiseStatus.Pending)
 				{
 					yield return null;
 				}
 
-				if (fetched.State == Bellero.PromiseStatus.REJECT)
+				if (fetched.State == Bellero.PromiseStatus.Rejected)
 				{
 					system.Unblock();
 					homeTap.enabled = true;

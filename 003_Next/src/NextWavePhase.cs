@@ -1,7 +1,6 @@
 using System.Collections;
 using Next.Resume;
 using Next.Tutorial;
-using RealtimeCommunication.Battle.BattleWorks;
 using Bellero;
 using UnityEngine;
 
@@ -43,6 +42,17 @@ namespace Next
 
 		float waitNextPhaseTime = 2f;
 		bool isPlayWaveOutDirection = true;
+
+
+		protected void Awake()
+		{
+			// Created by code, the phase makes the screen parts its scene would hold.
+			ChildObjects.FindOrCreate<Transform>(this, ref RefPhaseUiObj, "NextWavePhaseUi");
+			ChildObjects.FindOrCreate(this, ref RefUiWaveNum, "WaveNum");
+			ChildObjects.FindOrCreate(this, ref RefProgressBar, "ProgressBar");
+			ChildObjects.FindOrCreate(this, ref RefQuestName, "QuestName");
+			ChildObjects.FindOrCreate(this, ref RefDirection, "WaveOutDirection");
+		}
 
 
 		public override void OnBegin()

@@ -1,3 +1,4 @@
+using Bellero;
 using UnityEngine;
 
 namespace Next
@@ -57,16 +58,16 @@ namespace Next
 		/// <summary>スタンプ初期化起動</summary>
 		private void InitializeStampPage(GameObject PageObject, int PageIndex)
 		{
-			base.StartCoroutine(PageObject.GetComponent<StampButtonPageEntry>().InitializeChatButtonPage(PageIndex));
+			base.StartCoroutine(PageObject.RequireComponent<StampButtonPageEntry>().InitializeChatButtonPage(PageIndex));
 		}
 
 		/// <summary>ワンタップ初期化起動</summary>
 		private void InitializeOneTapPage(GameObject PageObject, int PageIndex)
 		{
-			var oneTapSystem = base.gameObject.GetComponent<OneTap>();
+			var oneTapSystem = base.gameObject.RequireComponent<OneTap>();
 			// The index is made relative to the one-tap pages, so global page 2 becomes one-tap
 			// page 0.
-			PageObject.GetComponent<OneTapChatButtonPageEntry>().InitializeChatButtonPage(PageIndex - this.stampPageMax, oneTapSystem);
+			PageObject.RequireComponent<OneTapChatButtonPageEntry>().InitializeChatButtonPage(PageIndex - this.stampPageMax, oneTapSystem);
 		}
 	}
 }

@@ -18,6 +18,24 @@ namespace Next
 		/// <summary>ページに置かれるボタン</summary>
 		public OneTapChatButton[] RefOneTapChatButton;
 
+		private void Awake()
+		{
+			// Made by code, the page makes its own buttons: a one-tap button and a message label each.
+			if (this.RefOneTapChatButton == null)
+			{
+				this.RefOneTapChatButton = new OneTapChatButton[OneTapChatButtonPageInitializer.OneTapIconNumInOnePage];
+				for (var i = 0; i < this.RefOneTapChatButton.Length; ++i)
+				{
+					var button = NGUITools.AddChild(this.gameObject, null);
+					this.RefOneTapChatButton[i] = new OneTapChatButton
+					{
+						RefOneTap = button.AddComponent<OneTapButton>(),
+						RefMessage = NGUITools.AddChild(button, null).AddComponent<UILabel>(),
+					};
+				}
+			}
+		}
+
 		/// <summary>ページ初期化処理</summary>
 		public void InitializeChatButtonPage(long PageIndex, OneTap OneTapSystem)
 		{

@@ -1,3 +1,4 @@
+using Bellero;
 using UnityEngine;
 
 namespace Next
@@ -20,7 +21,7 @@ namespace Next
 		{
 			var oneTapSystem = this.gameObject.GetComponent<OneTap>();
 			// Here the page index is used directly, since every page is a one-tap page.
-			PageObject.GetComponent<OneTapChatButtonPageEntry>().InitializeChatButtonPage(PageIndex, oneTapSystem);
+			PageObject.RequireComponent<OneTapChatButtonPageEntry>().InitializeChatButtonPage(PageIndex, oneTapSystem);
 		}
 	}
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using Bellero;
 using UnityEngine;
 
 namespace Next
@@ -18,6 +19,20 @@ namespace Next
         public GameObject prefabOneTapButton;
 
         private bool busy;
+
+        private void Awake()
+        {
+            // Made by code, the list lays its buttons out in a grid of its own and reads the
+            // messages from a OneTap beside it.
+            if (this.oneTapList == null)
+            {
+                this.oneTapList = NGUITools.AddChild(this.gameObject, null).AddComponent<UIGrid>();
+            }
+            if (this.refOneTapSystem == null)
+            {
+                this.refOneTapSystem = this.gameObject.RequireComponent<OneTap>();
+            }
+        }
 
         private void OnDisable()
         {

@@ -1,4 +1,4 @@
-using Model.User;
+using static Model.User;
 using System;
 
 namespace Next

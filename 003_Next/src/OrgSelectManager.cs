@@ -52,6 +52,8 @@ namespace Next
 			R = 1 << 15,
 			SR = 1 << 16,
 			XR = 1 << 17,
+			Chara = 1 << 18,
+			Assist = 1 << 19,
 			Max = 1 << 24,
 			ALLWEAPON	= LargeSword | TwinSword | Noroitsue | Bayonet | Scythe,
 			ALLATRIB	= Fire | Water | Tree | Light | Darkness,

@@ -356,10 +356,10 @@ namespace Next
 				usi.SetSkillCategory( Constant.SkillCategory.Leader );
 				usi.DetailButtonPosition = UISkillInformationItem.DetailPositionType.Normal;
 				usi.SetInfo(
-					mmcsLeader[ (int)eSkillType.Support ],
-					mmsLeader[ (int)eSkillType.Support ],
-					mmsSpLeader[ (int)eSkillType.Support ],
-					usLeader[ (int)eSkillType.Support ]
+					mmcsLeader[ (int)eSkillType.Leader ],
+					mmsLeader[ (int)eSkillType.Leader ],
+					mmsSpLeader[ (int)eSkillType.Leader ],
+					usLeader[ (int)eSkillType.Leader ]
 				);
 			}
 
@@ -701,7 +701,7 @@ namespace Next
 		IEnumerator		requestSelectParty()
 		{
 			RequestOption[]	paramRequest	=	{ new RequestOption.EnableFilter() };
-			RequestHelper.SelectParty( this, getCurrentParty(), paramRequest );
+			RequestHelper.SelectParty( this, getCurrentParty().Id.ToString(), paramRequest );
 
 			breq	=	false;
 			bWaitResponse	=	true;
@@ -723,7 +723,7 @@ namespace Next
 			OrganizeManager.isDirtySelectParty	=	true;
 
 			RequestOption[]	paramRequest	=	{ new RequestOption.EnableFilter() };
-			RequestHelper.SelectParty( this, getCurrentParty(), paramRequest );
+			RequestHelper.SelectParty( this, getCurrentParty().Id.ToString(), paramRequest );
 
 			while( OrganizeManager.isDirtySelectParty )	yield return null;
 

@@ -69,7 +69,7 @@ namespace Next
             }
         }
 
-		private float premiumDropRate;
+		private float premiumExpRate;
 		private float premiumGoldRate;
 
         public BattlePoint HitPoint
@@ -108,18 +108,15 @@ namespace Next
             }
         }
 
-        /// <summary>
-        /// Reads and writes the field named premiumDropRate.
-        /// </summary>
         public float PremiumExpRate
         {
             get
             {
-                return premiumDropRate;
+                return premiumExpRate;
             }
             set
             {
-                premiumDropRate = value;
+                premiumExpRate = value;
             }
         }
 

@@ -1,5 +1,5 @@
 using UnityEngine;
-using Constant;
+using static Constant;
 
 namespace Next
 {

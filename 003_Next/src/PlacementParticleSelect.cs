@@ -1,5 +1,4 @@
 using UnityEngine;
-using Next.Data;
 
 namespace Next
 {

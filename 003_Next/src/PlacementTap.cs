@@ -1,5 +1,4 @@
 using UnityEngine;
-using Next.Data;
 
 namespace Next
 {
@@ -108,13 +107,13 @@ namespace Next
 			{
 				if (animalHide == false)
 				{
-					GameObject player = this.realtimePlayerAllControl.GetPlayerGameObject(GameManager.Instance.UserData.UserId.ToString());
+					GameObject player = this.realtimePlayerAllControl.GetPlayerGameObject(UniqueComponent<gv>.Instance.UserData.UserId.ToString());
 					if (player != null)
 					{
 						// Only item finds are picked up by walking near them; animals still need a
 						// tap.
-						if (this.masterTownFind.Category == PlacementPointData.TownFindCategory.Item_Small ||
-						    this.masterTownFind.Category == PlacementPointData.TownFindCategory.Item_Large)
+						if ((PlacementPointData.TownFindCategory)this.masterTownFind.Category == PlacementPointData.TownFindCategory.Item_Small ||
+						    (PlacementPointData.TownFindCategory)this.masterTownFind.Category == PlacementPointData.TownFindCategory.Item_Large)
 						{
 
 							if (TownUtility.Near(this.gameObject.transform.position, player.transform.position, CollisionRadius) == true)
@@ -204,7 +203,7 @@ namespace Next
 
 			GameObject gobj = gameObject;
 
-			RealTimeData myData = Bellero.Singleton<RealTimeDataControl, RealTimeDataControl.Traits>.Instance.GetUserData(GameManager.Instance.UserData.UserId);
+			RealTimeData myData = Bellero.Singleton<RealTimeDataControl, RealTimeDataControl.Traits>.Instance.GetUserData(UniqueComponent<gv>.Instance.UserData.UserId);
 
 			if (myData != null)
 			{
@@ -343,10 +342,10 @@ namespace Next
 		/// </summary>
 		private void DestroyMyObject()
 		{
-			if (this.masterTownFind.Category != PlacementPointData.TownFindCategory.Animal_ChimuChimu &&
-			    this.masterTownFind.Category != PlacementPointData.TownFindCategory.Animal_KinKin &&
-			    this.masterTownFind.Category != PlacementPointData.TownFindCategory.Animal_KenKen &&
-			    this.masterTownFind.Category != PlacementPointData.TownFindCategory.Animal_Sobi)
+			if ((PlacementPointData.TownFindCategory)this.masterTownFind.Category != PlacementPointData.TownFindCategory.Animal_ChimuChimu &&
+			    (PlacementPointData.TownFindCategory)this.masterTownFind.Category != PlacementPointData.TownFindCategory.Animal_KinKin &&
+			    (PlacementPointData.TownFindCategory)this.masterTownFind.Category != PlacementPointData.TownFindCategory.Animal_KenKen &&
+			    (PlacementPointData.TownFindCategory)this.masterTownFind.Category != PlacementPointData.TownFindCategory.Animal_Sobi)
 			{
 				Destroy(this.gameObject);
 			}

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
-using Model.User;
 using MiniJSON;
 using Network;
 using Bellero;
@@ -71,7 +70,7 @@ namespace Next
 
 				//削除対象を検出
 				var key_List	= new List<string>(data.Keys);
-				var date		= UniqueComponent<Sephiroth.Feature.General.Data.Now.IsNowDateTime>.Instance.Now.DateTimeNow.Date.Ticks;
+				var date		= UniqueComponent<gv>.Instance.Now.DateTimeNow.Date.Ticks;
 
 				//削除
 				foreach (var key in key_List)
@@ -126,7 +125,7 @@ namespace Next
 				
 				// Stores the full timestamp, not the date, so an entry survives until midnight of
 				// the same day only.
-				data[Id.ToString()] = UniqueComponent<Sephiroth.Feature.General.Data.Now.IsNowDateTime>.Instance.Now.DateTimeNow.Ticks;
+				data[Id.ToString()] = UniqueComponent<gv>.Instance.Now.DateTimeNow.Ticks;
 			}
 
 			public void Load()

@@ -68,14 +68,12 @@ namespace Next
 			long gender, long faceId, long hairId, long hairColorId, long eyeColorId, long skinColorId, 
 			long bodySize, long characterFormId, string naviCharacterId)
 		{
-			// All numeric fields are sent as strings in the format of the current culture.
+			// The profile edit request carries the name and the introduction; the look is not sent.
 			Network.RequestHelper.EditProfile(new ProfileEditReceiever()
 			{
 				OnEditProfile = onEditProfile,
 				OnEditProfileFailed = onEditProfileFailed,
-			}, userName, introduction, gender.ToString(), faceId.ToString(),
-			   hairId.ToString(), hairColorId.ToString(), eyeColorId.ToString(), skinColorId.ToString(), bodySize.ToString(),
-			   characterFormId.ToString(), naviCharacterId);
+			}, userName, introduction);
 		}
 	}
 }

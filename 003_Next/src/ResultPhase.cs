@@ -1,17 +1,9 @@
 using System;
 using System.Collections.Generic;
-using ClientEnum;
-using M4uApi.Response;
-using Next.Battle.Module.Main;
-using Next.BusinessLogic;
-using Next.BusinessLogic.Shop;
-using Next.Conversion;
 using Next.Resume;
 using Next.Tutorial;
 using Bellero;
 using UnityEngine;
-using Json = Miscellaneous.Json;
-using Taltetor.Obfuscation;
 
 namespace Next
 {
@@ -101,7 +93,17 @@ namespace Next
 
 		protected void Awake()
 		{
-			// RefPhaseProcedure must be assigned in the inspector, or Awake throws.
+			// Created by code, the phase takes the battle's procedure and makes its result screen
+			// (shown from OnBegin).
+			if (RefPhaseProcedure == null)
+			{
+				RefPhaseProcedure = PhaseManager.Instance.PhaseProcedure;
+			}
+			if (RefPhaseUiObj == null)
+			{
+				ChildObjects.FindOrCreate<ResultPhaseUiContainer>(this, ref RefPhaseUiObj, "ResultPhaseUi");
+				RefPhaseUiObj.SetActive(false);
+			}
 			OnFinishedBattle = RefPhaseProcedure.OnBattleEnd;
 		}
 

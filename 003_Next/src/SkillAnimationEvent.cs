@@ -1,6 +1,6 @@
 using UnityEngine;
 
-using Constant;
+using static Constant;
 namespace Next
 {
     // スキルモーションの再生と, それに伴うイベントの受け取りを行います.

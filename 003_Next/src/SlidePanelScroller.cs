@@ -88,6 +88,12 @@ namespace Next
 			this.maxPageNum = MaxPageNum;
 			// Negative width, because going to the next page slides the content left.
 			this.pageMoveDistance.x = -PageWidth;
+			// Made by code, the scroller slides its own object, which holds the pages.
+			if (this.RefScrollTweenRoot == null)
+			{
+				this.RefScrollTweenRoot = this.gameObject.AddComponent<TweenPosition>();
+				this.RefScrollTweenRoot.enabled = false;
+			}
 			this.RefScrollTweenRoot.duration = duration;
 
 			// Refreshes the label and button states so they match the new page count straight

@@ -137,7 +137,7 @@ public static class Sound
 	/// ジュークボックスBGM停止
 	/// </summary>
 	/// <param name="bgmID">BGMID</param>
-	public static void StopJukeboxBGM(int bgmID, Manager.FadeTimeType fadeTime = Manager.FadeTimeType.Default)
+	public static void StopJukeboxBGM(int bgmID, Manager.FadeTimeType fadeTime = Manager.FadeTimeType.Middle)
 	{
 		instance.StopJukeboxBGM(bgmID, fadeTime);
 	}
@@ -146,7 +146,7 @@ public static class Sound
 	/// BGMの停止
 	/// </summary>
 	/// <param name="bgmID">BGMID</param>
-	public static void StopBGM(int bgmID, Manager.FadeTimeType fadeTime = Manager.FadeTimeType.Default)
+	public static void StopBGM(int bgmID, Manager.FadeTimeType fadeTime = Manager.FadeTimeType.Middle)
 	{
 		instance.StopBGM(bgmID, fadeTime);
 	}
@@ -208,8 +208,8 @@ public static class Sound
 	/// SE再生停止
 	/// </summary>
 	/// <param name="cueName">再生するQACEue名</param>
-	/// <param name="fadeTime">フェード時間(FadeTimeType.Default, FadeTimeType.Fast)</param>
-	public static void StopSE(string cueName = "", Manager.FadeTimeType fadeTime = Manager.FadeTimeType.Default)
+	/// <param name="fadeTime">フェード時間(FadeTimeType.Middle, FadeTimeType.Short)</param>
+	public static void StopSE(string cueName = "", Manager.FadeTimeType fadeTime = Manager.FadeTimeType.Middle)
 	{
 		instance.StopSE(cueName, fadeTime);
 	}
@@ -223,8 +223,8 @@ public static class Sound
 	/// BGM再生停止
 	/// </summary>
 	/// <param name="cueName">再生するQACEue名</param>
-	/// <param name="fadeTime">フェード時間(FadeTimeType.Default, FadeTimeType.Fast)</param>
-	public static void StopBGM(string cueName = "", Manager.FadeTimeType fadeTime = Manager.FadeTimeType.Default)
+	/// <param name="fadeTime">フェード時間(FadeTimeType.Middle, FadeTimeType.Short)</param>
+	public static void StopBGM(string cueName = "", Manager.FadeTimeType fadeTime = Manager.FadeTimeType.Middle)
 	{
 		instance.StopBGM(cueName, fadeTime);
 	}
@@ -244,8 +244,8 @@ public static class Sound
 	/// ボイス再生停止
 	/// </summary>
 	/// <param name="cueName">再生するQACEue名</param>
-	/// <param name="fadeTime">フェード時間(FadeTimeType.Default, FadeTimeType.Fast)</param>
-	public static void StopVoice(string cueName = "", Manager.FadeTimeType fadeTime = Manager.FadeTimeType.Default)
+	/// <param name="fadeTime">フェード時間(FadeTimeType.Middle, FadeTimeType.Short)</param>
+	public static void StopVoice(string cueName = "", Manager.FadeTimeType fadeTime = Manager.FadeTimeType.Middle)
 	{
 		instance.StopVoice(cueName, fadeTime);
 	}
@@ -253,8 +253,8 @@ public static class Sound
 	/// <summary>
 	/// 全ての再生停止
 	/// </summary>
-	/// <param name="fadeTime">フェード時間(FadeTimeType.Default, FadeTimeType.Fast)</param>
-	public static void StopAll(Manager.FadeTimeType fadeTime = Manager.FadeTimeType.Default)
+	/// <param name="fadeTime">フェード時間(FadeTimeType.Middle, FadeTimeType.Short)</param>
+	public static void StopAll(Manager.FadeTimeType fadeTime = Manager.FadeTimeType.Middle)
 	{
 		instance.StopAll(fadeTime);
 	}
@@ -382,7 +382,7 @@ public static class Sound
 	/// サウンド制御情報取得
 	/// </summary>
 	/// <returns>サウンド情報</returns>
-	public static float GetOutputVolume(int ctrlID, Manager.Channel channel = Manager.Channel.System)
+	public static float GetOutputVolume(int ctrlID, Manager.Channel channel = Manager.Channel.L)
 	{
 		return instance.GetOutputVolume(ctrlID, channel);
 	}

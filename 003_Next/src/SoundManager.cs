@@ -33,7 +33,7 @@ public class SoundManager : Manager
 	/// ジュークボックスBGM停止
 	/// </summary>
 	/// <param name="bgmID">BGMID</param>
-	public void StopJukeboxBGM(int bgmID, Manager.FadeTimeType fadeTime = Manager.FadeTimeType.Default)
+	public void StopJukeboxBGM(int bgmID, Manager.FadeTimeType fadeTime = Manager.FadeTimeType.Middle)
 	{
 		StopBGM(Constant.Sound.GenerateJukeboxBGMCueNameById(bgmID), fadeTime);
 	}
@@ -42,7 +42,7 @@ public class SoundManager : Manager
 	/// BGM停止
 	/// </summary>
 	/// <param name="bgmID">BGMID</param>
-	public void StopBGM(int bgmID, Manager.FadeTimeType fadeTime = Manager.FadeTimeType.Default)
+	public void StopBGM(int bgmID, Manager.FadeTimeType fadeTime = Manager.FadeTimeType.Middle)
 	{
 		StopBGM(Constant.Sound.GenerateBGMCueNameById(bgmID), fadeTime);
 	}

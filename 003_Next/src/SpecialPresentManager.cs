@@ -1,6 +1,4 @@
-using BRASALIO.Core;
-using Constant;
-using Message;
+using static Constant;
 using Next.TownMap;
 using Next.Tutorial;
 using Network;
@@ -8,7 +6,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Table;
 using Bellero;
 using Bellero.Obmelia;
 using Bellero.Yatagarasu;
@@ -849,7 +846,7 @@ namespace Next
             soulModel.CharacterAnimator.CrossFade("sp-message_00", 0.1f, 0, 0);
             specialMessageUI.SpecialMessageLabel.text = word.Words;
             specialMessageUI.SpecialMessageTween.PlayForward();
-            string voiceCue = CharacterVoice.ConvertId2CueName(word.VoiceId, CharacterVoice.Timing.Common);
+            string voiceCue = Constant.CharacterVoice.ConvertId2CueName(word.VoiceId, Constant.CharacterVoice.Timing.Common);
             // The message voice uses the Common timing cue, while swipe voices use the default cue
             // name.
             int playingVoiceId = Sound.PlayVoice(voiceCue, null, BRASALIO.Sound.Constant.BehaviorSwitch.BlockRequest, BRASALIO.Sound.Constant.BehaviorSwitch.BlockPlayed, false);
@@ -1217,7 +1214,7 @@ namespace Next
                 // sounding. That voice is then skipped in this round of the bag.
                 if (!PlayingSwipeVoiceID.HasValue || !Sound.IsPlaying(PlayingSwipeVoiceID.Value))
                 {
-                    string voiceCue = CharacterVoice.ConvertId2CueName(voiceId.Value);
+                    string voiceCue = Constant.CharacterVoice.ConvertId2CueName(voiceId.Value);
                     PlayingSwipeVoiceID = Sound.PlayVoice(voiceCue, null, BRASALIO.Sound.Constant.BehaviorSwitch.BlockPlayed, BRASALIO.Sound.Constant.BehaviorSwitch.BlockPlayed, false);
                     SwipeFaildVoiceIntervalCount = 0f;
                     SwipeSuccessVoiceIntervalCount = 0f;

@@ -127,7 +127,7 @@ namespace Next
 			}
 
 			// MapObject の初期化処理
-			if(mapReferenceHandle.State == Bellero.PromiseStatus.Resolved){
+			if(mapReferenceHandle.State == Bellero.PromiseStatus.Fulfilled){
 				// Handlers run only if the map object resolved; on rejection IsInitialized still
 				// becomes true but no handler is notified.
 				this.WaitForLoadMapObject(() =>{

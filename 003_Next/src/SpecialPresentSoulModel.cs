@@ -3,7 +3,7 @@ using System.Linq;
 
 using UnityEngine;
 
-using Constant;
+using static Constant;
 using Bellero;
 using Next.Character;
 

@@ -21,6 +21,19 @@ namespace Next
 
 		private List<ParsedChatStamp> masterStampList = null;
 
+		private void Awake()
+		{
+			// Made by code, the page makes its own stamp buttons.
+			if (this.RefStampButton == null)
+			{
+				this.RefStampButton = new UITexture[StampMaxCountInOnePage];
+				for (int i = 0; i < StampMaxCountInOnePage; ++i)
+				{
+					this.RefStampButton[i] = NGUITools.AddChild(this.gameObject, null).AddComponent<StampFavorIconDraw>().GetComponent<UITexture>();
+				}
+			}
+		}
+
 		/// <summary>ページ初期化処理</summary>
 		public IEnumerator InitializeChatButtonPage(int PageIndex)
 		{
@@ -33,7 +46,7 @@ namespace Next
 					(System.Action<List<ParsedChatStamp>> onGot) =>
 					{
 						Network.RequestHelper.GetParsedChatStampListVer2(
-							new Network.RequestHelper.Listeners.ChatStamp(onGot));
+							new Network.RequestHelper.Listeners.ChatStamp(onGot), null);
 					}
 				)
 				.Then(csList => this.masterStampList = csList);
@@ -47,7 +60,7 @@ namespace Next
 				(System.Action<List<ParsedConstantProperty>> onGot) =>
 				{
 					Network.RequestHelper.GetParsedConstantPropertyListVer2(
-						new Network.RequestHelper.Listeners.ConstantProperty(onGot));
+						new Network.RequestHelper.Listeners.ConstantProperty(onGot), null);
 				}
 			)
 			.Then(constantPropertyList =>
@@ -78,16 +91,17 @@ namespace Next
 					break;
 				}
 
-				// StampMasterList is indexed from 0 on every page, and a favourite list shorter
-				// than the limit would go past its end.
-				string name = ChatUtility.GetStampId(StampMasterList[i]).ToString();
+				// This page's favourites start at StampMaxCountInOnePage * PageIndex; a favourite
+				// list shorter than the limit would go past its end.
+				var stamp = StampMasterList[StampMaxCountInOnePage * PageIndex + i];
+				string name = ChatUtility.GetStampId(stamp).ToString();
 
 				this.RefStampButton[i].gameObject.SetActive(true);
 				this.RefStampButton[i].gameObject.name = name;
 
 				var slotUI = this.RefStampButton[i].gameObject.GetComponent<StampFavorIconDraw>();
 
-				slotUI.SetData((int)PageIndex, StampMasterList[i]);
+				slotUI.SetData((int)PageIndex, stamp);
 			}
 
 			this.isInitialized = true;

@@ -1,3 +1,4 @@
+using Bellero;
 using UnityEngine;
 
 namespace Next
@@ -14,7 +15,7 @@ namespace Next
 
 		protected override void InitializePage(GameObject PageObject, int PageIndex)
 		{
-			StartCoroutine(PageObject.GetComponent<StampButtonPageEntry>().InitializeChatButtonPage(PageIndex));
+			StartCoroutine(PageObject.RequireComponent<StampButtonPageEntry>().InitializeChatButtonPage(PageIndex));
 		}
 	}
 }

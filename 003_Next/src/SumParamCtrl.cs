@@ -1,5 +1,5 @@
 using UnityEngine;
-using Model.User;
+using static Model.User;
 
 namespace Next
 {

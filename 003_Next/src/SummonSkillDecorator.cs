@@ -3,8 +3,7 @@ using UnityEngine;
 namespace Next
 {
     /// <summary>
-    /// Wraps another decorator so setup reaches both; Execute only runs the base behaviour, not the
-    /// wrapped one.
+    /// Wraps another decorator so setup and execution reach both.
     /// </summary>
     public class SummonSkillDecorator : SkillDecorator
      {
@@ -24,6 +23,9 @@ namespace Next
 
             public override void Execute( SkillDecoratorInformation param ) {
                 base.Execute( param );
+                if ( decorateSkill != null ) {
+                    decorateSkill.Execute( param );
+                }
             }
     }
 }

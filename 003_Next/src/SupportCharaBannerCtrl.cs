@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataContext;
 namespace Next
 {
     public class SupportCharaBannerCtrl : CharaBannerCtrl
@@ -57,9 +56,9 @@ namespace Next
             if (hideList != null && un.user != null && UniqueComponent<gv>.Instance.UserData.ArenaHideList.Count > 0
                 && up.Id == hideList.Id)
             {
-                string[] hF = UniqueComponent<gv>.Instance.UserData.ArenaHideList[0].PartyMemberHideFlg.Split(',');
+                string[] hF = UniqueComponent<gv>.Instance.UserData.ArenaHideList[0].PartyMenberHideFlg.Split(',');
                 Model.User.Party.Character c = hideList.CharacterList.Find(x => x.userCharacterFormId == un.user.Id);
-                if (c != null && hF.Length >= UniqueComponent<gv>.Instance.UserData.PartyList[0].CharacterList.Count)
+                if (c != null && hF.Length >= hideList.CharacterList.Count)
                 {
                     hideFlg = hF[c.position - 1] == "1";
                 }

@@ -3,10 +3,8 @@ using System.Collections;
 using Bellero.Yatagarasu;
 using System.Collections.Generic;
 using Bellero;
-using Sheikah.App.CommandReceiver;
 using RealtimeCommunication;
 using RealtimeCommunication.Town;
-using API = Bellero.API;
 
 namespace Next
 {

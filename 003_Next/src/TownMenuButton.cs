@@ -1,8 +1,6 @@
 using UnityEngine;
 using Bellero.Yatagarasu;
 using RealtimeCommunication;
-using Sheikah.App.Common.RealtimeCommunication.MessageGenerator;
-using Sheikah.App.CommandReceiver;
 using Bellero;
 
 namespace Next

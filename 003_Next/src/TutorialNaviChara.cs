@@ -3,8 +3,7 @@ using System.Collections;
 using System;
 using System.Linq;
 
-using Extensions;
-using Shared;
+using Next;
 
 /// <summary>
 /// Guide character that slides in via naviTweeners and shows a typed-out message in a dialogue

@@ -6,7 +6,7 @@ namespace Next
     /// Popup reporting defense wins and arena points earned while away, plus a bonus line filled in
     /// by two chained reward lookups.
     /// </summary>
-    public class UIArenaDefenseBonusWindow : global::UIPopupBase, global::Network.IGetParsedArenaRewardListListener, global::Network.IGetParsedArenaRewardDetailListListener
+    public class UIArenaDefenseBonusWindow : UIPopupBase, global::Network.IGetParsedArenaRewardListListener, global::Network.IGetParsedArenaRewardDetailListListener
     {
         #region properties
         [global::UnityEngine.SerializeField]

@@ -7,6 +7,7 @@ namespace Next
     using Model.Master;
     using Network;
     using UnityEngine;
+    using GameManager = global::gv;
 
     /// <summary>
     /// 【真・闘技場】【G10】非表示設定ウィンドウクラス.
@@ -99,7 +100,7 @@ namespace Next
                 }
 
                 // This indexes ArenaHideList[0] without the count check that Setup makes.
-                var isHide = UniqueComponent<GameManager>.Instance.UserData.ArenaHideList[0].PartyMemberHideFlg.Split(',');
+                var isHide = UniqueComponent<GameManager>.Instance.UserData.ArenaHideList[0].PartyMenberHideFlg.Split(',');
                 for (int i = 0; i < this.unitThumbnails.Count; ++i)
                 {
                     // The flags are a comma list by thumbnail order, e.g. "0,1,0" hides only the
@@ -133,7 +134,7 @@ namespace Next
                         {
                             // 必殺スキルを持つキャラクターのID
                             List<long> specialHartySkillUserCharacterIdList = UniqueComponent<GameManager>.Instance.UserData.SkillList.
-                                Where(skill => skill.SpecialSkillId != (long)SpecialSkillCategory.Normal && skill.SkillCategory == (int)SkillCategory.HARTY).
+                                Where(skill => skill.SpecialSkillId != (long)Constant.SpecialSkillCategory.Normal && skill.SkillCategory == (int)Constant.SkillCategory.Haty).
                                 Select(skill => skill.UserCharacterId).ToList();
 
                             // 必殺スキルを持つユーザーキャラクター一覧から、キャラクターのmID取得
@@ -148,8 +149,7 @@ namespace Next
                                     RequestHelper.GetParsedCharacterSkillList(
                                         new RequestHelper.Listeners.CharacterSkill(onGotSkill),
                                         idList.ConvertAll(x => x.ToString()),
-                                        characterIdList,
-                                        new RequestOption[] { new RequestOption.EnableInvisibleFilter() });
+                                        characterIdList);
                                 })
                                 .Then(skillList =>
                                 {

@@ -10,6 +10,7 @@ namespace Next
 		
 		public void Open(DatabaseAsyncState state)
 		{
+			ChildObjects.FindOrCreate(this, ref this.indicator, "indicator");
 			this.state = state;
 			this.PopupOpen();
 		}

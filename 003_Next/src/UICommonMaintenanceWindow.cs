@@ -11,6 +11,7 @@ namespace Next
 
 		public void Open(Model.MaintenanceInfo maintenanceInfo, System.Action onClosed)
 		{
+			ChildObjects.FindOrCreate(this, ref this.msgLabel, "msgLabel");
 			// With null info the label keeps whatever text it showed before.
 			if (maintenanceInfo != null)
 			{

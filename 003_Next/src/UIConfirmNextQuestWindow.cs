@@ -1,5 +1,6 @@
 using Next;
 using UnityEngine;
+using PlayerQuestData = gv;
 namespace Next {
 public class UIConfirmNextQuestWindow : UIPopupBase
 {

@@ -4,12 +4,11 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Linq;
 using Network;
-using Constant;
+using static Constant;
 using MaintenanceUtils;
 using Utils;
 using Model.Master;
 using Next.Gasha;
-using Next.Gasha.UI;
 using Next.Gasha.Data;
 
 namespace Next
@@ -143,7 +142,7 @@ namespace Next
 					
 					// Parsing needs the master data, so everything from here on waits for it.
 					// createItem starts even if the screen was destroyed inside this wait.
-					Data.Masters.Instance.Wait (delegate
+					Gasha.Data.Masters.Instance.Wait (delegate
 					{
 						if (Methods.IsDestroyedObject(this) == false)
 						{
@@ -153,14 +152,14 @@ namespace Next
 							foreach( var data in UniqueComponent<gv>.Instance.GashaDataList)
 							{
 								// Entries with no master row are dropped and never get a card.
-								if(Data.Masters.Instance.Gasha.TryGetValue(data.Id,out detail))
+								if(Gasha.Data.Masters.Instance.Gasha.TryGetValue(data.Id,out detail))
 								{
 									tempList.Add(detail);
 								}
 							}
 							OnGetParsedGashaList (tempList);
 
-							gashaDischargeGroupList = Data.Masters.Instance.GashaDischargeGroups.Values.ToList ();
+							gashaDischargeGroupList = Gasha.Data.Masters.Instance.GashaDischargeGroups.Values.ToList ();
 
 							// Only the first matching draw (tab 1, type 1, with a free charge)
 							// sets the free FP state, which is why the loop breaks.

@@ -1,7 +1,7 @@
 using System.Linq;
 using UnityEngine;
 using Bellero.Yatagarasu;
-using Model.User;
+using static Model.User;
 
 namespace Next
 {
@@ -25,6 +25,14 @@ namespace Next
 			// Instance is set in Setup, not Awake, so it stays null until the popup has been set
 			// up.
 			Instance = this.GetComponent< UIGashaReviewWindow >();
+		}
+
+		/// <summary>Shows the prizes of the draw; onSelect gets the button the window is closed with.</summary>
+		public void Open(System.Action<Selected> onSelect)
+		{
+			this.onSelect = onSelect;
+			setupThumbnail();
+			PopupOpen();
 		}
 
 		public void Close(Selected selected)

@@ -32,6 +32,8 @@ namespace Next
         /// </summary>
         public void Open(InputConfirm inputConfirm)
         {
+            ChildObjects.FindOrCreate(this, ref idInput, "idInput");
+            ChildObjects.FindOrCreate(this, ref passwardInput, "passwardInput");
             onInputConfirm = inputConfirm;
             PopupOpen();
         }

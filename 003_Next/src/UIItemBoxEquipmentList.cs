@@ -1,13 +1,8 @@
 using UnityEngine;
-using Bellero.UI;
 using Bellero.Yatagarasu;
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using ResourceLoad;
-using Bellero.Game;
-using LT.Tweening;
-using Master;
 using Model;
 
 namespace Next
@@ -48,7 +43,7 @@ namespace Next
         private void Start()
         {
             base.Start();
-            sortFuncs = new Comparison<Transform>[9];
+            sortFuncs = new Comparison<Transform>[(int)EquipmentSelectManager.eSortOrderBy.Agl + 1];
 
             UniqueComponent<UIGlobalMenu>.Instance.setHomeButton();
             UniqueComponent<UIGlobalMenu>.Instance.setBackButton();
@@ -80,7 +75,7 @@ namespace Next
             Order2Param.Add(EquipmentSelectManager.eSortOrderBy.MgcDef, OrganizeManager.eEquipStatus.Mdef);
             Order2Param.Add(EquipmentSelectManager.eSortOrderBy.Agl, OrganizeManager.eEquipStatus.Speed);
             Order2Param.Add(EquipmentSelectManager.eSortOrderBy.HP, OrganizeManager.eEquipStatus.HP);
-            Order2Param.Add(EquipmentSelectManager.eSortOrderBy.InEquiped, OrganizeManager.eEquipStatus.InEquiped);
+            Order2Param.Add(EquipmentSelectManager.eSortOrderBy.InEquipedOrCost, OrganizeManager.eEquipStatus.InEquiped);
             Order2Param.Add(EquipmentSelectManager.eSortOrderBy.Favorites,OrganizeManager.eEquipStatus.Favorites);
             
 
@@ -125,7 +120,7 @@ namespace Next
             }
             else {
                 // Pressing OK also returns to the previous screen, through clickevent.
-                Bellero.UI.UIMessageBox.Instance.Open(string.Empty, outputResult, UIMessageBox.Kind.Ok, this.clickevent, UIMessageBox.Selected.No, "Label_MessageBox_Ok", "Label_MessageBox_Yes", "Label_MessageBox_No");
+                UIMessageBox.Instance.Open(string.Empty, outputResult, UIMessageBox.Kind.Ok, this.clickevent, UIMessageBox.Selected.No, "Label_MessageBox_Ok", "Label_MessageBox_Yes", "Label_MessageBox_No");
             }
             
         }

@@ -2,9 +2,7 @@ using Model;
 using Model.Master;
 using System.Collections.Generic;
 using UnityEngine;
-using Bellero.UI;
 using Bellero.Yatagarasu;
-using Bellero.Game;
 
 namespace Next
 {

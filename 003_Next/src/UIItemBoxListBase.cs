@@ -54,10 +54,10 @@ namespace Next
 
             childList = new List<GameObject>();
 
-            // Both filters start at Max when this screen wakes, replacing any filter left in the
-            // shared SortSettings.
-            SortSettings.equipFilter = EquipmentSelectManager.eFilterBy.Max;
-            SortSettings.unitFilter = UnitSelectManager.eFilterBy.Max;
+            // Both filters start with every bit below Max set (nothing hidden) when this screen
+            // wakes, replacing any filter left in the shared SortSettings.
+            SortSettings.equipFilter = EquipmentSelectManager.eFilterBy.Max - 1;
+            SortSettings.unitFilter = UnitSelectManager.eFilterBy.Max - 1;
         }
 
         protected void Start()

@@ -44,7 +44,7 @@ namespace Next
 			
 			// Nine slots, but the indexes written below go up to Favorites; the array must have
 			// one slot per sort order in use.
-			sortFuncs = new System.Comparison<Transform>[9];
+			sortFuncs = new System.Comparison<Transform>[(int)UnitSelectManager.eSortOrderBy.Agl + 1];
 			
 			UniqueComponent<UIGlobalMenu>.Instance.setButtonBehavior(UIGlobalMenu.GlobalMenuButtonDetailIndex.DETAIL_MAIN_BUTTON,
 				() => checkPlayerPresence(null)
@@ -78,7 +78,7 @@ namespace Next
 			sortFuncs[(int)UnitSelectManager.eSortOrderBy.MgcDef   ] = OrderByMgcDef;
 			sortFuncs[(int)UnitSelectManager.eSortOrderBy.Agl      ] = OrderByAgl;
 			sortFuncs[(int)UnitSelectManager.eSortOrderBy.HP       ] = OrderByHP;
-			sortFuncs[(int)UnitSelectManager.eSortOrderBy.Cost     ] = OrderByCost;
+			sortFuncs[(int)UnitSelectManager.eSortOrderBy.InEquipedOrCost     ] = OrderByCost;
 			sortFuncs[(int)UnitSelectManager.eSortOrderBy.Favorites] = OrderByFavorites;
 			
 			// Runs after the table is filled, so the grid starts with the saved sort order.
@@ -93,7 +93,7 @@ namespace Next
 			Order2Param.Add(UnitSelectManager.eSortOrderBy.MgcDef,    OrganizeManager.eCharaStatus.Mdef     );
 			Order2Param.Add(UnitSelectManager.eSortOrderBy.Agl,       OrganizeManager.eCharaStatus.Speed    );
 			Order2Param.Add(UnitSelectManager.eSortOrderBy.HP,        OrganizeManager.eCharaStatus.HP       );
-			Order2Param.Add(UnitSelectManager.eSortOrderBy.Cost,      OrganizeManager.eCharaStatus.Cost     );
+			Order2Param.Add(UnitSelectManager.eSortOrderBy.InEquipedOrCost,      OrganizeManager.eCharaStatus.Cost     );
 			Order2Param.Add(UnitSelectManager.eSortOrderBy.Favorites, OrganizeManager.eCharaStatus.Favorites);
 		}
 		

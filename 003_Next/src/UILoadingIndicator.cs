@@ -18,6 +18,9 @@ namespace Next
 
         private void Awake()
         {
+            ChildObjects.FindOrCreate<Transform>(this, ref progressGauge, "progressGauge");
+            ChildObjects.FindOrCreate(this, ref loadNumLabel, "loadNumLabel");
+            ChildObjects.FindOrCreate(this, ref loadNumMaxLabel, "loadNumMaxLabel");
         }
 
         private void Update()

@@ -35,8 +35,8 @@ namespace Next
 		
 		public void SetIntroductionData(LoadingIntroductionData data)
 		{
-			titleLabel.text = Next.Localization.Get(data.GetTitleLocalizeKey());
-			messageLabel.text = Next.Localization.Get(data.GetMessageLocalizeKey());
+			titleLabel.text = Localization.Get(data.GetTitleLocalizeKey());
+			messageLabel.text = Localization.Get(data.GetMessageLocalizeKey());
 			
 			Next.TextureLoader.SetAlphaMaskTexture(
 				illustTexture, data.GetIllustTexture(), data.GetMaskTexture(),

@@ -1,5 +1,4 @@
 using Network;
-using Network.Reward;
 using Next.Shop.Currency;
 using System;
 using System.Linq;

@@ -2,8 +2,6 @@ using Model;
 using Network;
 using Bellero;
 using UnityEngine;
-using Network.Query;
-using Network.Query.CommonQuery;
 
 namespace Next
 {

@@ -24,6 +24,16 @@ namespace Next
 		string colorText = null;
 		
 		#endregion
+
+		public override void Setup()
+		{
+			// Made by code, the window makes its background and the message label on it.
+			if (this.labelForMessage == null)
+			{
+				this.widgetForBG = NGUITools.AddChild(this.gameObject, null).AddComponent<UIWidget>();
+				this.labelForMessage = NGUITools.AddChild(this.widgetForBG.gameObject, null).AddComponent<UILabel>();
+			}
+		}
 		
 		public void Open(string Url, string Message)
 		{	

@@ -1,4 +1,4 @@
-using Constant.Quest;
+using static Constant.Quest;
 using Model.Master;
 using Network;
 using System.Collections.Generic;

@@ -1,12 +1,12 @@
-using Constant;
+using static Constant;
 using Model.Master;
-using Model.Menu;
 using Network;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Utils;
+using GameValue = gv;
 
 namespace Next
 {

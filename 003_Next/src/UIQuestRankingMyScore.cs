@@ -1,7 +1,7 @@
-using Constant;
+using static Constant;
 using Model.Master;
-using Model.Menu;
 using UnityEngine;
+using GameValue = gv;
 
 namespace Next
 {

@@ -1,14 +1,10 @@
-using Constant;
-using Model.Entity;
+using static Constant;
 using Next.Quest.Data;
 using Network;
-using Network.AchievementAccept;
 using System.Collections.Generic;
 using Model.Master;
-using Next.Quest.Model;
-using Network.TakeQuestReward;
-using Next.Quest.Rest;
 using UnityEngine;
+using GlobalUI = gv;
 
 namespace Next
 {

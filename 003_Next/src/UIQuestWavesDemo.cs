@@ -3,7 +3,6 @@ namespace Next
 	using System.Collections;
 	using Network;
 	using Model;
-	using Bellero.UI;
 	using UnityEngine;
 
 	using Next.TheaterScript;

@@ -22,6 +22,13 @@ namespace Next
 		/// <param name="ResultTotalRank"></param>
 		public void InitializeBattleScore(out Constant.ResultRank ResultTotalRank)
 		{
+			// Created by code, the entry makes the parts its prefab would hold.
+			ChildObjects.FindOrCreate(this, ref RefClearTimeScore, "ClearTimeScore");
+			ChildObjects.FindOrCreate(this, ref RefHitScore, "HitScore");
+			ChildObjects.FindOrCreate(this, ref RefRengekiScore, "RengekiScore");
+			ChildObjects.FindOrCreate(this, ref RefUiScoreRank, "ScoreRank");
+			ChildObjects.FindOrCreate(this, ref RefRankSEPlayer, "RankSEPlayer");
+
 			// Turns off the in-battle combo display before the result is shown.
 			BattleUtility.Instance.ComponentCache.PlayerCombo.Deactivate();
 

@@ -3,13 +3,11 @@ namespace Next
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using Master2 = Tables.Master2;
     using Model;
     using Model.Master;
-    using Model.User;
+    using Equipment = Model.User.Equipment;
     using Bellero;
     using UnityEngine;
-    using Val = Values.ExtraValue;
 
     /// <summary>
     /// スキル持ち武器の赤バッジ。

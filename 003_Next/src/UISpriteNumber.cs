@@ -12,6 +12,11 @@ public class UISpriteNumber : MyMonoBehaviour {
 	{
 		set
 		{
+			// Made by code, the digits are the sprites below this object, ones digit first.
+			if (Numbers == null)
+			{
+				Numbers = GetComponentsInChildren<UISprite>(true);
+			}
 			for (int i = 0; i < Numbers.Length; ++i)
 			{
 				long n = value % 10;

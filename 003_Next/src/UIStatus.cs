@@ -118,6 +118,10 @@ namespace Next
 		{
 		
 		}
+		[Obsolete("SetHomeHeaderLineは使われていません")]
+		public static void SetHomeHeaderLine()
+		{
+		}
 		[Obsolete("SetTownHeaderLineは使われていません")]
 		public void SetHeaderLine(string spriteName)
 		{

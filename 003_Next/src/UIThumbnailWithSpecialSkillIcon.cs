@@ -42,6 +42,18 @@ namespace Next
             SetEquipmentData(data, false);
         }
 
+        /// <summary>The badge shows when the option is flagged with a permanent special skill.</summary>
+        public void SetEquipmentData(Model.Master.ParsedEquipment data, Model.Master.ParsedEquipmentOption option)
+        {
+            SetEquipmentData(data, option != null && option.PermanentSpecialSkillFlg == 1);
+        }
+
+        /// <summary>The badge shows when the skill is flagged with a permanent special skill.</summary>
+        public void SetCharacterData(Model.Master.ParsedCharacterForm data, Model.Master.ParsedCharacterSkill skill)
+        {
+            SetUnitData(data, skill != null && skill.PermanentSpecialSkillFlg == 1);
+        }
+
         public virtual void SetUnitData(Model.Master.ParsedCharacterForm data, bool hasSpecialSkill)
         {
             base.SetUnitData(data);

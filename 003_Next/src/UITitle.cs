@@ -37,6 +37,11 @@ namespace Next
         /// </summary>
         private void Start()
         {
+            // References the scene leaves empty are found among the children by their field names, or made.
+            ChildObjects.FindOrCreate(this, ref appVersionLabel, "appVersionLabel");
+            ChildObjects.FindOrCreate(this, ref userIdLabel, "userIdLabel");
+            ChildObjects.FindOrCreate(this, ref inheritingWindow, "inheritingWindow");
+            ChildObjects.FindOrCreate(this, ref loginFlow, "loginFlow");
             // IDラベルを非表示にしておく
             userIdLabel.text = string.Empty;
             appVersionLabel.text = string.Format(Localization.Get("Label_Title_Ver"), NativePlugins.VersionInformation.ApplicationVersion);

@@ -33,6 +33,7 @@ namespace Next
 
 		public void Open(Model.MaintenanceInfo maintenanceInfo, Action onClosed)
 		{
+			ChildObjects.FindOrCreate(this, ref this.msgLabel, "msgLabel");
 			// With null info the label keeps its previous text.
 			if (maintenanceInfo != null)
 			{

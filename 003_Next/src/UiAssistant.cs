@@ -59,7 +59,7 @@ namespace Next
             }
             // The assistant gauge only runs in the default battle type; in other types the display
             // stays as Setup left it.
-            if (BattleOptionSetting.Instance.BattleType != BattleOptionSetting.BattleTypeConfig.DEFAULT)
+            if (BattleOptionSetting.Instance.BattleType != Constant.BattleType.Single)
             {
                 return;
             }
@@ -103,7 +103,7 @@ namespace Next
         /// </summary>
         public void OnAssistantEntryClick()
         {
-            if (BattleOptionSetting.Instance.BattleType != BattleOptionSetting.BattleTypeConfig.DEFAULT)
+            if (BattleOptionSetting.Instance.BattleType != Constant.BattleType.Single)
             {
                 return;
             }

@@ -23,7 +23,7 @@ namespace Next
         {
             // Outside the default battle type no listener is added, so the marker never receives
             // entry or leave notices.
-            if (BattleOptionSetting.Instance.BattleType != BattleOptionSetting.BattleTypeConfig.DEFAULT)
+            if (BattleOptionSetting.Instance.BattleType != Constant.BattleType.Single)
             {
                 return;
             }
@@ -36,7 +36,7 @@ namespace Next
         /// </summary>
         private void Update()
         {
-            if (BattleOptionSetting.Instance.BattleType != BattleOptionSetting.BattleTypeConfig.DEFAULT)
+            if (BattleOptionSetting.Instance.BattleType != Constant.BattleType.Single)
             {
                 return;
             }

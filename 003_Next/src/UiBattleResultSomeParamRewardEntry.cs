@@ -4,7 +4,7 @@ using UnityEngine;
 
 using Model;
 
-using Model.User;
+using static Model.User;
 
 namespace Next
 {

@@ -51,6 +51,13 @@ namespace Next
 		/// <param name="ResultContainer"></param>
 		public void TryOpenPlayerRankUpPopup(ResultPhaseUiContainer ResultContainer)
 		{
+			// Created by code, the entry shows the container's experience row and makes its popup.
+			if (refResultExp == null)
+			{
+				refResultExp = ResultContainer.GetComponentInChildren<UiBattleResultRewardExpEntry>();
+			}
+			ChildObjects.FindOrCreate(this, ref refRankUpPopup, "RankUpPopup");
+
 			// Whether the popup opens or not, the result phase moves on only through this
 			// callback.
 			onFinish = () => ResultContainer.NextStepForcively();

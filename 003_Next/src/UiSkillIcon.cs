@@ -84,6 +84,38 @@ namespace Next
         /// </summary>
         private static readonly float syncTweenRepeatTime = 0.4f;
 
+        private void Awake()
+        {
+            // Created by code, the icon makes the parts its prefab would hold; its tweens wait
+            // until played.
+            if (this.RefEventReceiver == null)
+            {
+                this.RefEventReceiver = GetComponent<SwipeEventReceiver>() ?? gameObject.AddComponent<SwipeEventReceiver>();
+            }
+            if (GetComponent<BoxCollider2D>() == null)
+            {
+                gameObject.AddComponent<BoxCollider2D>();
+            }
+            ChildObjects.FindOrCreate<Transform>(this, ref this.RefReadyObj, "Ready");
+            ChildObjects.FindOrCreate<Transform>(this, ref this.RefRengekiObj, "Rengeki");
+            ChildObjects.FindOrCreate<Transform>(this, ref this.RefExecuteObj, "Execute");
+            ChildObjects.FindOrCreate<Transform>(this, ref this.RefExecuteRengekiObj, "ExecuteRengeki");
+            ChildObjects.FindOrCreate<Transform>(this, ref this.RefRengekiChanceObj, "RengekiChance");
+            ChildObjects.FindOrCreate(this, ref this.RefReadySprite, "ReadySprite");
+            ChildObjects.FindOrCreate(this, ref this.RefReadyFaceAddBlend, "ReadyFaceAddBlend");
+            ChildObjects.FindOrCreate(this, ref this.RefSkillIconWidget, "SkillIcon");
+            if (this.RefFaceTween == null)
+            {
+                ChildObjects.FindOrCreate(this, ref this.RefFaceTween, "Face");
+                this.RefFaceTween.enabled = false;
+            }
+            if (this.RefSkillIconTweenAlpha == null)
+            {
+                this.RefSkillIconTweenAlpha = this.RefSkillIconWidget.gameObject.AddComponent<TweenAlpha>();
+                this.RefSkillIconTweenAlpha.enabled = false;
+            }
+        }
+
         private void Update()
         {
             if (this.Owner == null)

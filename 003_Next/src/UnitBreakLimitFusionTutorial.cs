@@ -1,3 +1,4 @@
+using Bellero;
 using Model.Master;
 using UnityEngine;
 using System.Collections.Generic;
@@ -90,7 +91,7 @@ namespace Next
                 //! スクリプト実行
                 Next.TheaterScript.Engine.CommandQueue commandQueue = new Next.TheaterScript.Engine.CommandQueue();
                 Next.TheaterScript.Commands.Yield yielder = null;
-                Jint.JinbelleRo scripbelleRo = new Jint.JinbelleRo();
+                Jint.JintEngine scripbelleRo = new Jint.JintEngine();
                 // The script raises the yielder when it reaches its yield point. The loop below
                 // polls for this to know the dialogue has finished.
                 yielder = Next.TheaterScript.Commands.Yield.Create(scripbelleRo, commandQueue
@@ -241,7 +242,7 @@ namespace Next
                 //! スクリプト実行
                 Next.TheaterScript.Engine.CommandQueue commandQueue = new Next.TheaterScript.Engine.CommandQueue();
                 Next.TheaterScript.Commands.Yield yielder = null;
-                Jint.JinbelleRo scripbelleRo = new Jint.JinbelleRo();
+                Jint.JintEngine scripbelleRo = new Jint.JintEngine();
                 yielder = Next.TheaterScript.Commands.Yield.Create(scripbelleRo, commandQueue
                     , delegate () { }
                     , delegate () { });

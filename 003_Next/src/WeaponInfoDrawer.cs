@@ -31,7 +31,7 @@ namespace Next
             // unready after this line.
             if(mgr.bReady == false)yield return null;
 
-            if(EquipPos == OrganizeManager.eEquips.WEAPON) {
+            if(EquipPos == OrganizeManager.eEquips.Weapon) {
                 fixedlblCaption.text = Localization.Get("Label_SortType_Power");
             }
             else {
@@ -39,7 +39,7 @@ namespace Next
             }
 
             string eqIconName = string.Empty;
-            if(EquipPos == OrganizeManager.eEquips.WEAPON) {
+            if(EquipPos == OrganizeManager.eEquips.Weapon) {
                 // The weapon slot icon follows the unit's weapon type, two digits zero-padded,
                 // e.g. type 3 gives "A_UI_Cmn_Icon_Job_03".
                 eqIconName = "A_UI_Cmn_Icon_Job_" + OrganizeDataHolder.unitInfo.WeaponType.ToString("D2");

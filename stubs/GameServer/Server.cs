@@ -664,7 +664,7 @@ namespace GameServer
 				}
 			}
 			var json = user.ToJson();
-			return new Reply(Success, new Dictionary<string, object> { { "parameter", json["parameter"] }, { "max_value", json["max_value"] }, { "gold", user.Gold }, { "drop_data_list", drops } });
+			return new Reply(Success, new Dictionary<string, object> { { "parameter", json["parameter"] }, { "max_value", json["max_value"] }, { "gold", user.Gold }, { "user_currency", user.Values["currency"] }, { "drop_data_list", drops } });
 		}
 
 		/// <summary>The end of an arena battle is kept as a record of the season, with its replay.</summary>
@@ -678,7 +678,7 @@ namespace GameServer
 				{ "insert_date", DateTime.Now.ToString(DateFormat, CultureInfo.InvariantCulture) },
 			});
 			var json = user.ToJson();
-			return new Reply(Success, new Dictionary<string, object> { { "parameter", json["parameter"] }, { "max_value", json["max_value"] }, { "gold", user.Gold } });
+			return new Reply(Success, new Dictionary<string, object> { { "parameter", json["parameter"] }, { "max_value", json["max_value"] }, { "gold", user.Gold }, { "user_currency", user.Values["currency"] } });
 		}
 
 		/// <summary>The user's records of the season, newest first, with the wins and losses.</summary>

@@ -151,6 +151,9 @@ public class UILabel : UIWidget
     /// <summary>Size of the text as printed (set by ProcessText).</summary>
     public Vector2 printedSize { get; private set; }
 
+    /// <summary>The text as it is shown now (no wrapping is done here, so the text itself).</summary>
+    public string processedText { get { return textValue; } }
+
     /// <summary>
     /// Measures the text with no font: a character below U+0100 takes half the font size, any
     /// other a whole one; lines are the font size high, floatSpacingY apart.

@@ -3,7 +3,7 @@
 // state last asked for by Play/CrossFade; that state's normalizedTime grows with game time as if
 // every state lasted one second (times Animator.speed), so code waiting for a state to finish
 // goes on. An Animator knows no layers by name (GetLayerIndex answers -1) and no clips. Animation
-// has the clips set on it only (none), so it never plays.
+// keeps the clips added to it and plays one for its length on the frame clock.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -173,19 +173,48 @@ namespace UnityEngine
         public float time { get; set; }
 
         public float length { get; set; }
+
+        public float speed { get; set; } = 1f;
+
+        internal float startTime = -1f;
     }
 
+    /// <summary>
+    /// Keeps the clips added to it, each with a state. Play starts a state; it counts as playing
+    /// until its length has passed at its speed on the frame clock. No pose is computed.
+    /// </summary>
     public sealed class Animation : Behaviour
     {
+        private readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+
         public AnimationClip clip { get; set; }
 
-        /// <summary>Only clips added to this component have a state: none here.</summary>
-        public AnimationState this[string name] { get { return null; } }
+        public AnimationState this[string name] { get { AnimationState state; return states.TryGetValue(name, out state) ? state : null; } }
 
-        public bool isPlaying { get { return false; } }
+        public bool isPlaying
+        {
+            get
+            {
+                foreach (var state in states.Values)
+                    if (state.startTime >= 0f && (Time.time - state.startTime) * state.speed < state.length) return true;
+                return false;
+            }
+        }
 
-        public bool Play() { return false; }
+        public void AddClip(AnimationClip clip, string newName) { states[newName] = new AnimationState { length = clip != null ? clip.length : 0f }; }
 
-        public void Stop() { }
+        public bool Play() { return clip != null && Play(clip.name); }
+
+        public bool Play(string animation)
+        {
+            var state = this[animation];
+            if (state == null) return false;
+            foreach (var other in states.Values) other.startTime = -1f;
+            state.time = 0f;
+            state.startTime = Time.time;
+            return true;
+        }
+
+        public void Stop() { foreach (var state in states.Values) state.startTime = -1f; }
     }
 }

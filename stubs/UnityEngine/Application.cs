@@ -115,6 +115,19 @@ namespace UnityEngine
 
         public static void SetInt(string key, int value) { values[key] = value; }
 
+        public static void SetString(string key, string value) { values[key] = value; }
+
+        public static string GetString(string key, string defaultValue = "")
+        {
+            object value;
+            return values.TryGetValue(key, out value) && value is string text ? text : defaultValue;
+        }
+
+        public static void DeleteKey(string key) { values.Remove(key); }
+
+        /// <summary>Kept in memory only: nothing to write.</summary>
+        public static void Save() { }
+
         public static void DeleteAll() { values.Clear(); }
     }
 

@@ -52,7 +52,7 @@ namespace Next.BattleViewUtility
 			return true;
 		}
 
-		public static bool IsEquarl(float LeftHand, float RightHand)
+		public static bool IsEquarl(this float LeftHand, float RightHand)
 		{
 			// Strict comparison: a difference exactly equal to Constant.DeltaForEquarlValue is
 			// treated as unequal.
@@ -66,7 +66,7 @@ namespace Next.BattleViewUtility
 		/// <summary>
 		/// Every component must fall within tolerance; the first mismatch returns false.
 		/// </summary>
-		public static bool IsEquarlPosition(Vector3 LeftHand, Vector3 RightHand)
+		public static bool IsEquarlPosition(this Vector3 LeftHand, Vector3 RightHand)
 		{
 			if (!IsEquarl(LeftHand.x, RightHand.x))
 			{
@@ -83,7 +83,7 @@ namespace Next.BattleViewUtility
 			return true;
 		}
 
-		public static bool IsEquarlPosition(Vector2 LeftHand, Vector2 RightHand)
+		public static bool IsEquarlPosition(this Vector2 LeftHand, Vector2 RightHand)
 		{
 			if (!IsEquarl(LeftHand.x, RightHand.x))
 			{

@@ -1,4 +1,6 @@
+using System;
 using System.Collections;
+using Bellero;
 using UnityEngine;
 using UnityEngine.Events;
 
@@ -77,6 +79,79 @@ namespace Next.Character
 				yield return null;
 			}
 			this.isDone = true;
+		}
+
+		/// <summary>
+		/// A pooled model with the same parts is copied when info asks for pooling; else the model
+		/// is built, and put in the pool when info asks for it. Rejected with the build's error, or
+		/// with AssetRequestCanceledException when the build was cancelled.
+		/// </summary>
+		public Promise<GameObject> LoadFromPoolOrDownload(Information info)
+		{
+			var pooled = info.IsPooling ? PooledObjectInstantiator.Find(info) : null;
+			if (pooled != null)
+			{
+				this.InstantiateAsync(pooled, info);
+			}
+			else
+			{
+				this.LoadAsync(info, character =>
+				{
+					if (info.IsPooling)
+					{
+						PooledObjectInstantiator.Add(info, character);
+					}
+				});
+			}
+			return new Promise<GameObject>((resolve, reject) => this.StartCoroutine(this.WaitForCharacterRoutine(resolve, reject)));
+		}
+
+		private IEnumerator WaitForCharacterRoutine(Action<GameObject> resolve, Action<Exception> reject)
+		{
+			while (!this.isDone)
+			{
+				yield return null;
+			}
+			if (this.generator.GeneratedCharacter != null)
+			{
+				resolve(this.generator.GeneratedCharacter);
+			}
+			else
+			{
+				reject(this.generator.Error ?? new AssetRequestCanceledException());
+			}
+		}
+
+		/// <summary>
+		/// Shows the base type's dummy model with the fetched controller while the model loads,
+		/// then fades the model in and the dummy out; the continuation hears each step.
+		/// </summary>
+		public void LoadWithDummyObject(Information info, Promise<RuntimeAnimatorController> fetchController, ILoadingContinuation continuation = null)
+		{
+			continuation = continuation ?? new LoadingContinuation();
+			fetchController
+				.Then(controller => LoadingCharacter.PreloadRequest(this, info, controller))
+				.Then(dummy =>
+				{
+					continuation.OnLoading(dummy);
+					return this.LoadFromPoolOrDownload(info).Then(character => LoadingCharacter.PostloadRequest(this, character, dummy));
+				})
+				.Then(character =>
+				{
+					continuation.OnSucceeded(character);
+					continuation.OnDone();
+				}, exception =>
+				{
+					if (exception is AssetRequestCanceledException)
+					{
+						continuation.OnCancelled();
+					}
+					else
+					{
+						continuation.OnFailed(exception);
+					}
+					continuation.OnDone();
+				});
 		}
 	}
 }

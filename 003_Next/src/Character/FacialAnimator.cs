@@ -206,9 +206,8 @@ namespace Next.Character
         {
             try
             {
-                // time advances by timeScale per frame, not by elapsed seconds, so duration here
-                // counts frames at scale 1.
-                for (var time = 0.0f; time < duration; time += timeScale)
+                // duration is already divided by timeScale, so time counts plain elapsed seconds.
+                for (var time = 0.0f; time < duration; time += Time.deltaTime)
                 {
                     animator.SetFloat(hash, Mathf.Lerp(from, to, time / duration));
                     yield return null;

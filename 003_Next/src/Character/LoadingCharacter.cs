@@ -20,15 +20,15 @@ namespace Next.Character
                 {
                     onDummyLoaded(dummy);
                 }
-                loader.LoadAsync(information, onCharacterLoaded, null, isCombine);
+                loader.LoadAsync(information, onCharacterLoaded);
                 PostloadRequest(loader, dummy);
                 return loader.Generator.GeneratedCharacter;
             }));
         }
 
         /// <summary>
-        /// Same as the loader overload, except that a new loader is created on the fetcher's game
-        /// object and a load-failure callback can be passed on.
+        /// Same as the loader overload, except that the loader on the fetcher's game object (added
+        /// when missing) is used and a load-failure callback can be passed on.
         /// </summary>
         public static Promise<GameObject> LoadCharacterRequest(MonoBehaviour fetcher, Information information, RuntimeAnimatorController controller, UnityAction<GameObject> onDummyLoaded = null, UnityAction<GameObject> onCharacterLoaded = null, UnityAction onCharacterLoadFailed = null, bool isCombine = true)
         {
@@ -38,8 +38,12 @@ namespace Next.Character
                 {
                     onDummyLoaded(dummy);
                 }
-                CharacterLoader characterLoader = CharacterLoader.LoadAsync(fetcher.gameObject, information, onCharacterLoaded, onCharacterLoadFailed, isCombine);
-                PostloadRequest(characterLoader, dummy);
+                CharacterLoader characterLoader = fetcher.gameObject.RequireComponent<CharacterLoader>();
+                characterLoader.LoadAsync(information, onCharacterLoaded);
+                PostloadRequest(characterLoader, dummy).Catch(e =>
+                {
+                    if (onCharacterLoadFailed != null) onCharacterLoadFailed();
+                });
                 return characterLoader.Generator.GeneratedCharacter;
             }));
         }

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Next.Constant.FacialAnimation;
+using static Constant.FacialAnimation;
 using UnityEngine;
 
 namespace Next.Character {

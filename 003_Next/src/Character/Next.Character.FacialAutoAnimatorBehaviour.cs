@@ -1,4 +1,4 @@
-using Next.Constant.FacialAnimation;
+using static Constant.FacialAnimation;
 using UnityEngine;
 
 namespace Next.Character {

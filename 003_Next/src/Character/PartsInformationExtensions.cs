@@ -1,5 +1,5 @@
-using Constant;
-using Constant.Character;
+using static Constant;
+using static Constant.Character;
 using UnityEngine;
 
 namespace Next.Character

@@ -1,3 +1,4 @@
+using Bellero;
 using UnityEngine;
 
 namespace Next.Tutorial {
@@ -129,7 +130,7 @@ namespace Next.Tutorial {
 
 			// Only Wait is polled here; any other state means the chain has settled, and Fail is
 			// handled right after.
-			while( fetched.State == Bellero.PromiseStatus.Wait ){
+			while( fetched.State == Bellero.PromiseStatus.Pending ){
 				yield return null;
 			}
 
@@ -137,7 +138,7 @@ namespace Next.Tutorial {
 			system.Unblock();
 
 			//何かしら失敗したら、チュートリアル終了して、通常処理に戻す.
-			if( fetched.State == Bellero.PromiseStatus.Fail ){
+			if( fetched.State == Bellero.PromiseStatus.Rejected ){
 				Done();
 				yield break;
 			}

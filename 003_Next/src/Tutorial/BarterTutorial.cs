@@ -1,3 +1,4 @@
+using Bellero;
 namespace Next.Tutorial
 {
 	public class BarterTutorial : OptionalTutorial
@@ -91,7 +92,7 @@ namespace Next.Tutorial
 			yield break;
 		}
 	
-		public override Tutorial.Constant.OptionalTutorial.Topic Topic{
+		public override Constant.OptionalTutorial.Topic Topic{
 			get{ return Constant.OptionalTutorial.Topic.Barter; }
 		}
 		#endregion

@@ -1,3 +1,4 @@
+using Bellero;
 namespace Next.Tutorial {
 	/// <summary>
 	/// キャラのトップ画面の神魂タブのチュートリアル.
@@ -119,8 +120,7 @@ namespace Next.Tutorial {
 		/// トピック.
 		/// </summary>
 		public override Constant.OptionalTutorial.Topic Topic {
-			// This class reuses the EquipmentDetail topic rather than a topic of its own.
-			get { return Constant.OptionalTutorial.Topic.EquipmentDetail; }
+			get { return Constant.OptionalTutorial.Topic.CharaTopSoul; }
 		}
 	}
 }

@@ -1,3 +1,4 @@
+using Bellero;
 using UnityEngine;
 
 namespace Next.Tutorial {
@@ -183,7 +184,7 @@ namespace Next.Tutorial {
 			var commandQueue = new Next.TheaterScript.Engine.CommandQueue();
 			Next.TheaterScript.Commands.Yield yielder = null;
 
-			var scripbelleRo = new Jint.JinbelleRo();
+			var scripbelleRo = new Jint.JintEngine();
 			// The completion callback clears and hides the guide when the script reaches a yield.
 			yielder = Next.TheaterScript.Commands.Yield.Create(scripbelleRo, commandQueue,
 				 //完了通知.

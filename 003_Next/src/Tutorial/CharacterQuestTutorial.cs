@@ -1,3 +1,4 @@
+using Bellero;
 using UnityEngine;
 
 namespace Next.Tutorial
@@ -30,7 +31,7 @@ namespace Next.Tutorial
 			if( (!_IsDone) && 
 				IntroductionTutorial.IsFinished && 
 				(UniqueComponent<gv>.Instance.SelectQuestCategoryId != 0) &&
-				(UniqueComponent<gv>.Instance.SelectQuestCategory == (int)Model.Master.Quest.eQuestCategory.CharacterQuest) ) 
+				(UniqueComponent<gv>.Instance.SelectQuestCategory == (int)Constant.Quest.Category.CharacterQuest) ) 
 			{
 				Run();
 			}
@@ -105,7 +106,7 @@ namespace Next.Tutorial
 		}
 
 		public override Constant.OptionalTutorial.Topic Topic{
-			get{ return Tutorial.Constant.OptionalTutorial.Topic.CharacterQuest; }
+			get{ return Constant.OptionalTutorial.Topic.CharacterQuest; }
 		}
 		#endregion
 	}

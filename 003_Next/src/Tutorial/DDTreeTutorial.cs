@@ -1,5 +1,5 @@
 using Model.Master;
-using Next.Battle;
+using Next.TheaterScript.Engine;
 using System;
 using System.Collections;
 using Bellero;
@@ -180,7 +180,7 @@ namespace Next.Tutorial
                     }
                 };
 
-                var system = Next.Battle.TutorialSystem.Instance;
+                var system = TutorialSystem.Instance;
 
                 var popup = system.OpenTutorialPopup(Topic);
                 // The blackout starts only after the popup has finished closing, so the two never
@@ -318,7 +318,7 @@ namespace Next.Tutorial
 
                 // The steps actually run come from MainScript through Jint. Each yielded command
                 // is executed in turn.
-                var z_engine = new Jint.JinbelleRo();
+                var z_engine = new Jint.JintEngine();
 
                 //TheaterScript
                 z_engine

@@ -1,9 +1,8 @@
 using Model.Master;
-using Next.Battle;
 using Bellero;
 using System.Collections;
 using UnityEngine;
-using Constant;
+using static Constant;
 
 namespace Next.Tutorial
 {

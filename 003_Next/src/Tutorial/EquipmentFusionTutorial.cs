@@ -2,7 +2,7 @@ using Next.TheaterScript.Commands;
 using Next.TheaterScript.Engine;
 using UnityEngine;
 using System.Collections;
-using Constant;
+using static Constant;
 using Model.Master;
 using Bellero;
 using Bellero.Yatagarasu;
@@ -133,7 +133,7 @@ namespace Next.Tutorial
             dialogueInput = go.GetComponentInChildren<UIGuideDialogueInput>();
             dialogueInput.SetMessage += message =>
             {
-                guideMessage.MessageType = GuideMessageKind.Important;
+                guideMessage.MessageType = UIQuestGuideMessage.MessageTypeEnum.Dialogue;
                 guideMessage.StartMessage(message);
             };
             dialogueInput.EndMessage += message =>
@@ -149,7 +149,7 @@ namespace Next.Tutorial
             var commandQueue = new CommandQueue();
 
             Yield yielder = null;
-            var scripbelleRo = new Jint.JinbelleRo();
+            var scripbelleRo = new Jint.JintEngine();
             yielder = Yield.Create(scripbelleRo, commandQueue, () =>
             {
                 // 現在止まっているコマンドがなくなった
@@ -304,7 +304,7 @@ namespace Next.Tutorial
             dialogueInput = go.GetComponentInChildren<UIGuideDialogueInput>();
             dialogueInput.SetMessage += message =>
             {
-                guideMessage.MessageType = GuideMessageKind.Important;
+                guideMessage.MessageType = UIQuestGuideMessage.MessageTypeEnum.Dialogue;
                 guideMessage.StartMessage(message);
             };
             dialogueInput.EndMessage += message =>
@@ -317,7 +317,7 @@ namespace Next.Tutorial
             var commandQueue = new CommandQueue();
 
             Yield yielder = null;
-            var scripbelleRo = new Jint.JinbelleRo();
+            var scripbelleRo = new Jint.JintEngine();
             yielder = Yield.Create(scripbelleRo, commandQueue, () =>
             {
                 // 現在止まっているコマンドがなくなった

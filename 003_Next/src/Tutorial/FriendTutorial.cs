@@ -1,7 +1,6 @@
 namespace Next.Tutorial
 {
-	using Constant;
-	using DeckPopup = Friend.DeckPopup;
+	using static Constant;
 	using Jint;
 	using Model;
 	using Model.Master;  // ParsedTutorial
@@ -12,7 +11,6 @@ namespace Next.Tutorial
 	using TheaterScript.Commands;
 	using TheaterScript.Engine;
 	using UnityEngine;
-	using UnityEngine.UI;
 	using Utils;
 
 	public class FriendTutorial : OptionalTutorial
@@ -74,6 +72,38 @@ namespace Next.Tutorial
 			this.gameObject.SetActive(false);
 
 			FriendTutorial._IsDone = true;
+		}
+
+		/// <summary>
+		/// Shows the topic's explanation unless it has been read, then records it as read.
+		/// </summary>
+		protected override System.Collections.IEnumerator Running()
+		{
+			Model.Master.ParsedTutorial tutorial = null;
+			bool? isFinished = null;
+			Fetch(Topic).Then(result =>
+			{
+				tutorial = result;
+				isFinished = IsFinished(tutorial);
+			});
+			while (!isFinished.HasValue)
+			{
+				yield return null;
+			}
+			if (!isFinished.Value)
+			{
+				var popup = TutorialSystem.Instance.OpenTutorialPopup(Topic);
+				while (popup.IsOpen())
+				{
+					yield return null;
+				}
+				var finished = Finish(tutorial);
+				while (finished.State == PromiseStatus.Pending)
+				{
+					yield return null;
+				}
+			}
+			Done();
 		}
 
 		/// <summary>

@@ -1,8 +1,6 @@
 namespace Next.Tutorial
 {
-	using Constant;
-	using DeckPopup = Friend.DeckPopup;
-	using Friend;
+	using static Constant;
 	using Model;
 	using Model.Master;  // ParsedTutorial
 	using Network;
@@ -14,7 +12,6 @@ namespace Next.Tutorial
 	using TheaterScript;
 	using TheaterScript.Commands;
 	using UnityEngine;
-	using UnityEngine.UI;
 	using Utils;
 
 	/// <summary>
@@ -245,8 +242,8 @@ namespace Next.Tutorial
 			// チュートリアルの状況保存通知。
 			var fetched = OptionalTutorial.Finish(tutorial);
 
-			// The final message is shown only after the server has confirmed completion.
-			while (fetched.State != PromiseStatus.Resolved)
+			// The final message is shown once the server has answered.
+			while (fetched.State == PromiseStatus.Pending)
 			{
 				yield return null;
 			}

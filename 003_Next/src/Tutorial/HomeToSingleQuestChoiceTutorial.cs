@@ -1,8 +1,6 @@
 using System.Collections;
 using UnityEngine;
-using UnityEngine.Assertions;
 using System;
-using Extension;
 using Bellero;
 
 namespace Next.Tutorial

@@ -1,6 +1,6 @@
 namespace Next.Tutorial
 {
-	using Constant;
+	using static Constant;
 	using Model;
 	using Model.Master;  // ParsedTutorial
 	using System.Collections;

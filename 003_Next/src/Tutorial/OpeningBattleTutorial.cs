@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Next.Demos;
 using Network;
 using Bellero;
-using Bellero.Takamagahara;
+using static Bellero.Takamagahara;
 using Bellero.Yatagarasu;
 using UnityEngine;
 

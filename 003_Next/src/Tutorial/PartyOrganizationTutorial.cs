@@ -1,3 +1,4 @@
+using Bellero;
 using System;
 using System.Collections;
 using UnityEngine;
@@ -169,7 +170,7 @@ namespace Next.Tutorial
 			var commandQueue = new CommandQueue();
 			Yield yielder = null;
 
-			var scripbelleRo = new Jint.JinbelleRo();
+			var scripbelleRo = new Jint.JintEngine();
 			// The first callback runs when the script yields: it clears and closes the dialogue
 			// until the next step resumes it.
 			yielder = Yield.Create( scripbelleRo, commandQueue,

@@ -1,3 +1,4 @@
+using Bellero;
 using System.Collections;
 using UnityEngine;
 

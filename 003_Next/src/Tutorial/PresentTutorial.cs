@@ -1,4 +1,4 @@
-using Constant;
+using static Constant.OptionalTutorial;
 using Next.TheaterScript.Commands;
 using Next.TheaterScript.Engine;
 using Network;
@@ -155,7 +155,7 @@ namespace Next.Tutorial
             var commandQueue = new CommandQueue();
 
             Yield yielder = null;
-            var scripbelleRo = new Jint.JinbelleRo();
+            var scripbelleRo = new Jint.JintEngine();
 
             // The first callback closes the navigator dialogue each time the script yields; the
             // coroutine resumes the script with Return.

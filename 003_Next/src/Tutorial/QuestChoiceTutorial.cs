@@ -1,6 +1,6 @@
 using Next.TheaterScript;
 using Bellero;
-using Bellero.Takamagahara;
+using static Bellero.Takamagahara;
 using Bellero.Yatagarasu;
 using UnityEngine;
 

@@ -1,6 +1,7 @@
+using Bellero;
 using UnityEngine;
 using System.Collections;
-using Constant;
+using static Constant.OptionalTutorial;
 
 namespace Next.Tutorial
 {

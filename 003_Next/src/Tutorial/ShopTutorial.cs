@@ -1,6 +1,6 @@
+using Bellero;
 using UnityEngine;
 using System.Collections;
-using PlayerParameterUpPopup = Player.PlayerParameterUpPopup;
 
 namespace Next.Tutorial
 {

@@ -1,4 +1,4 @@
-using Constant;
+using static Constant;
 using Next.TheaterScript.Commands;
 using Next.TheaterScript.Engine;
 using System.Linq;
@@ -98,7 +98,7 @@ namespace Next.Tutorial
 				dialogueInput = go.GetComponentInChildren<UIGuideDialogueInput>();
 				dialogueInput.SetMessage += delegate(string message)
 				{
-					this.guideMessage.MessageType = 1;
+					this.guideMessage.MessageType = UIQuestGuideMessage.MessageTypeEnum.Dialogue;
 					this.guideMessage.StartMessage(message);
 				};
 				dialogueInput.EndMessage += delegate(string message)
@@ -111,7 +111,7 @@ namespace Next.Tutorial
 				};
 				CommandQueue commandQueue = new CommandQueue();
 				Next.TheaterScript.Commands.Yield yielder = null;
-				global::Jint.JinbelleRo scripbelleRo = new global::Jint.JinbelleRo();
+				global::Jint.JintEngine scripbelleRo = new global::Jint.JintEngine();
 				yielder = Next.TheaterScript.Commands.Yield.Create(scripbelleRo, commandQueue, delegate
 				{
 				}, delegate

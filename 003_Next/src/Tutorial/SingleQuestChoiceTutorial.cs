@@ -1,4 +1,5 @@
-using Constant;
+using Bellero;
+using static Constant;
 using Next.TheaterScript.Commands;
 using Next.TheaterScript.Engine;
 using UnityEngine;
@@ -70,6 +71,38 @@ namespace Next.Tutorial
 			base.enabled = false;
 			base.gameObject.SetActive(false);
 			SingleQuestChoiceTutorial._IsDone = true;
+		}
+
+		/// <summary>
+		/// Shows the topic's explanation unless it has been read, then records it as read.
+		/// </summary>
+		protected override System.Collections.IEnumerator Running()
+		{
+			Model.Master.ParsedTutorial tutorial = null;
+			bool? isFinished = null;
+			Fetch(Topic).Then(result =>
+			{
+				tutorial = result;
+				isFinished = IsFinished(tutorial);
+			});
+			while (!isFinished.HasValue)
+			{
+				yield return null;
+			}
+			if (!isFinished.Value)
+			{
+				var popup = TutorialSystem.Instance.OpenTutorialPopup(Topic);
+				while (popup.IsOpen())
+				{
+					yield return null;
+				}
+				var finished = Finish(tutorial);
+				while (finished.State == PromiseStatus.Pending)
+				{
+					yield return null;
+				}
+			}
+			Done();
 		}
 	}
 }

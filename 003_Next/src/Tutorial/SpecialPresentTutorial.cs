@@ -2,11 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-using Extensions;
 using Bellero;
-using TI = TutorialInfo;
-using SM = StageMap;
-using UnitType = UnitCategory;
 
 namespace Next.Tutorial
 {

@@ -1,7 +1,5 @@
 using System.Collections;
-using Extensions;
 using Bellero;
-using TI = TutorialInfo;
 
 namespace Next.Tutorial
 {

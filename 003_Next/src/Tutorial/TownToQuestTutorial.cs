@@ -5,7 +5,7 @@ using Next.Demos;
 using Next.TheaterScript;
 using Network;
 using Bellero;
-using Bellero.Takamagahara;
+using static Bellero.Takamagahara;
 using Bellero.Yatagarasu;
 using UnityEngine;
 using UnityEngine.Events;

@@ -1,4 +1,4 @@
-using Constant;
+using static Constant;
 using Model.Master;
 using Network;
 using System;
@@ -111,7 +111,7 @@ namespace Next.Tutorial
             {
                 // Message type 1 is the guide style used for both the closing dialogue and the
                 // main script.
-                guideMessage.MessageType = 1;
+                guideMessage.MessageType = UIQuestGuideMessage.MessageTypeEnum.Dialogue;
                 guideMessage.StartMessage(message);
             };
             dialogueInput.EndMessage += delegate(string message)
@@ -126,7 +126,7 @@ namespace Next.Tutorial
 
             var commandQueue = new TheaterScript.Engine.CommandQueue();
             TheaterScript.Commands.Yield yielder = null;
-            var scripbelleRo = new global::Jint.JinbelleRo();
+            var scripbelleRo = new global::Jint.JintEngine();
             yielder = TheaterScript.Commands.Yield.Create(scripbelleRo, commandQueue, () => { }, () => { });
             // "Message" script calls show text through the dialogue input and wait until its
             // IsDone becomes true before the next command runs.
@@ -262,7 +262,7 @@ namespace Next.Tutorial
             dialogueInput = go.GetComponentInChildren<UIGuideDialogueInput>();
             dialogueInput.SetMessage += delegate(string message)
             {
-                guideMessage.MessageType = 1;
+                guideMessage.MessageType = UIQuestGuideMessage.MessageTypeEnum.Dialogue;
                 guideMessage.StartMessage(message);
             };
             dialogueInput.EndMessage += delegate(string message)
@@ -275,7 +275,7 @@ namespace Next.Tutorial
             //スクリプトエンジンの初期化と、実行結果を格納
             var commandQueue = new TheaterScript.Engine.CommandQueue();
             TheaterScript.Commands.Yield yielder = null;
-            var scripbelleRo = new global::Jint.JinbelleRo();
+            var scripbelleRo = new global::Jint.JintEngine();
             yielder = TheaterScript.Commands.Yield.Create(scripbelleRo, commandQueue, () => { }, () => { });
             TheaterScript.Commands.Output.Register(scripbelleRo, commandQueue, "Message", () => dialogueInput.IsDone, message => dialogueInput.Message = message);
             // The script is run here but the queue is drained only after the global filter is

@@ -110,7 +110,7 @@ namespace Next.Tutorial
             // is set before every message, not once.
             dialogueInput.SetMessage += (message) =>
             {
-                guideMessage.MessageType = 1;
+                guideMessage.MessageType = UIQuestGuideMessage.MessageTypeEnum.Dialogue;
                 guideMessage.StartMessage(message);
             };
             // The result is true only when the label already shows the whole message. The negated
@@ -126,7 +126,7 @@ namespace Next.Tutorial
             // script itself runs to completion at once and only fills the queue.
             Engine.CommandQueue commandQueue = new Engine.CommandQueue();
             Commands.Yield yielder = null;
-            JinbelleRo scripbelleRo = new JinbelleRo();
+            JintEngine scripbelleRo = new JintEngine();
             // The yielder tells this coroutine when the script has reached its yield point. Both
             // callbacks are left empty on purpose; the polling loop below does the waiting.
             yielder = Commands.Yield.Create(scripbelleRo, commandQueue, () => { }, () => { });
@@ -281,7 +281,7 @@ namespace Next.Tutorial
             dialogueInput = go.GetComponentInChildren<UIGuideDialogueInput>();
             dialogueInput.SetMessage += (message) =>
             {
-                guideMessage.MessageType = 1;
+                guideMessage.MessageType = UIQuestGuideMessage.MessageTypeEnum.Dialogue;
                 guideMessage.StartMessage(message);
             };
             dialogueInput.EndMessage += (message) =>
@@ -292,7 +292,7 @@ namespace Next.Tutorial
             };
             Engine.CommandQueue commandQueue = new Engine.CommandQueue();
             Commands.Yield yielder = null;
-            JinbelleRo scripbelleRo = new JinbelleRo();
+            JintEngine scripbelleRo = new JintEngine();
             yielder = Commands.Yield.Create(scripbelleRo, commandQueue, () => { }, () => { });
             Commands.Output.Register(scripbelleRo, commandQueue, "Message", () => dialogueInput.IsDone, (message) => { dialogueInput.Message = message; });
             scripbelleRo.Run(mainScript.text);

@@ -27,10 +27,14 @@ namespace Purchase
             return StoreBilling.IsSupported();
         }
 
-        /// <summary>Runs OnReachable once a network is available (at once when it already is).</summary>
+        /// <summary>
+        /// Runs OnReachable once a network interface is up (the loopback one counts: the game server
+        /// may be on this machine), checking once a frame.
+        /// </summary>
         public static void CheckInternetReachability(Action OnReachable)
         {
-            Utils.CoroutinesProcessor.Add(Utils.Methods.WaitUntilFalseBeforeCallback(() => !NetworkInterface.GetIsNetworkAvailable(), OnReachable));
+            Utils.CoroutinesProcessor.Add(Utils.Methods.WaitUntilFalseBeforeCallback(
+                () => !NetworkInterface.GetAllNetworkInterfaces().Any(x => x.OperationalStatus == OperationalStatus.Up), OnReachable));
         }
 
         /// <summary>

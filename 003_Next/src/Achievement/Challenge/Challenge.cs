@@ -6,7 +6,6 @@ using System.Text;
 
 using UnityEngine;
 
-using Model = Next.Achievement.Challenge.Model;
 
 namespace Next.Achievement.Challenge
 {
@@ -184,7 +183,7 @@ namespace Next.Achievement.Challenge
 		{
 			try
 			{
-				if (Challenge.IsAllowed && ChallengeInfo != null && ChallengeInfo.AchievementGroupFlg == Network.HomeEnterAchievementGroupInfo.ButtonState.Enabled &&
+				if (Challenge.IsAllowed && ChallengeInfo != null && ChallengeInfo.AchievementGroupFlg == Network.HomeEnterAchievementGroupInfo.ButtonState.Show &&
 				    ChallengeInfo.AchievementGroup != null && 3 <= ChallengeInfo.AchievementGroup.Count)
 				{
 					this.challengeButton.SetActive(true);

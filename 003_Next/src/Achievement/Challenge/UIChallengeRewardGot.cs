@@ -2,7 +2,6 @@ using System;
 
 using UnityEngine;
 
-using Model = Next.Achievement.Challenge.Model;
 
 namespace Next.Achievement.Challenge
 {

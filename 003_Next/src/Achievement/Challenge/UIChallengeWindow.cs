@@ -1,4 +1,3 @@
-using Monaco.Localization;
 using Network;
 using System;
 using System.Collections.Generic;

@@ -19,6 +19,7 @@ namespace Next.Customize.DDTree
 
 		void Awake()
 		{
+			if (RefDDTreeNodeDisplay == null) RefDDTreeNodeDisplay = GetComponentInChildren<DDTreeNodeDisplay>();
 		}
 
 		public void SetData(Data Data)

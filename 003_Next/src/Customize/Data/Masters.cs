@@ -55,29 +55,29 @@ namespace Next.Customize.Data
             RequestHelper.LoadMaster(
                 new IOrder[]
                 {
-                    new Character(items =>
+                    new RequestHelper.Orders.Character(items =>
                     {
                         // Dictionary.Add throws on a duplicate Id, so two records sharing an Id
                         // make this table's load fail.
                         foreach (var v in items)
                             Characters.Add(v.Id, v);
                     }),
-                    new CharacterForm(items =>
+                    new RequestHelper.Orders.CharacterForm(items =>
                     {
                         foreach (var v in items)
                             CharacterForms.Add(v.Id, v);
                     }),
-                    new CharacterModel(items =>
+                    new RequestHelper.Orders.CharacterModel(items =>
                     {
                         foreach (var v in items)
                             CharacterModels.Add(v.Id, v);
                     }),
-                    new ColorCategory(items =>
+                    new RequestHelper.Orders.ColorCategory(items =>
                     {
                         foreach (var v in items)
                             ColorCategories.Add(v.Id, v);
                     }),
-                    new Equipment(items =>
+                    new RequestHelper.Orders.Equipment(items =>
                     {
                         foreach (var v in items)
                             Equipments.Add(v.Id, v);

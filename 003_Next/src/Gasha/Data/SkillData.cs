@@ -10,6 +10,26 @@ public Model.Master.ParsedCharacterForm FormData { get; private set; }
 public Model.Master.ParsedEquipmentOption EquipmentOptionData { get; private set; }
 
 public bool HasSpecialSkill { get; private set; }
+
+/// <summary>A skill of a character form: its character skill row, master skill, special skill and the user's skill.</summary>
+public SkillData(Model.Master.ParsedCharacterForm form, Model.Master.ParsedCharacterSkill characterSkill, Model.Master.ParsedSkill skill, Model.Master.ParsedSkill specialSkill, Model.User.Skill userSkill, bool hasSpecialSkill)
+{
+FormData = form;
+CharacterSkillData = characterSkill;
+Skill = skill;
+SpecialSkill = specialSkill;
+UserSkill = userSkill;
+HasSpecialSkill = hasSpecialSkill;
+}
+
+/// <summary>The skill of an equipment option.</summary>
+public SkillData(Model.Master.ParsedEquipmentOption option, Model.Master.ParsedSkill skill, Model.Master.ParsedSkill specialSkill, bool hasSpecialSkill)
+{
+EquipmentOptionData = option;
+Skill = skill;
+SpecialSkill = specialSkill;
+HasSpecialSkill = hasSpecialSkill;
+}
 public bool PermanentSpecialSkillFlg
 {
 get

@@ -1,6 +1,8 @@
-using Next.Quest.Model.Master;
+using Model.Master;
+using GlobalManager = gv;
 using Network;
-using Next.Quest.Model.User;
+using CharacterForm = Model.User.CharacterForm;
+using Equipment = Model.User.Equipment;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

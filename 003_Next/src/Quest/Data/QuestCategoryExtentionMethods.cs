@@ -1,5 +1,3 @@
-using Next.Quest.Model.Master;
-using Next.Quest.Model.User;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,14 +1,22 @@
-using Constant;
+using ObjectType = Constant.ObjectType;
 using Model.Master;
 using Network;
-using Network.RequestHelper;
-using Network.RequestHelper.Listeners;
-using Network.RequestHelper.Orders;
+using CharacterSkill = Network.RequestHelper.Listeners.CharacterSkill;
+using EquipmentOption = Network.RequestHelper.Listeners.EquipmentOption;
+using QuestRankingRankCategory = Network.RequestHelper.Listeners.QuestRankingRankCategory;
+using QuestRankingReward = Network.RequestHelper.Listeners.QuestRankingReward;
+using QuestRankingRewardDetail = Network.RequestHelper.Listeners.QuestRankingRewardDetail;
+using ChatStamp = Network.RequestHelper.Orders.ChatStamp;
+using CharacterForm = Network.RequestHelper.Orders.CharacterForm;
+using Equipment = Network.RequestHelper.Orders.Equipment;
+using EventPoint = Network.RequestHelper.Orders.EventPoint;
+using IOrder = Network.RequestHelper.Orders.IOrder;
+using Item = Network.RequestHelper.Orders.Item;
+using Title = Network.RequestHelper.Orders.Title;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Tables;
-using Utility;
+using ConstantProperty = Tables.ConstantProperty;
 
 namespace Next.Quest.Data {
 	/// <summary>

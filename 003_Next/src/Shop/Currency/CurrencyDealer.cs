@@ -10,6 +10,7 @@ using Bellero.Kuzuryu.Disposables;
 using UnityEngine;
 using Utils;
 using Utils.IsDestroyedObject;
+using ShopCurrency = Model.ShopCurrency;
 
 namespace Next.Shop.Currency
 {
@@ -162,6 +163,18 @@ namespace Next.Shop.Currency
 				// ダイアログを作り直します
 				this.owner.ResetDealer();
 			}
+		}
+
+		void IPurchaseNotify.serverPurchaseSuccess(long currency, String productKey)
+		{
+			if (CurrencyDealer.IsDead(this))
+			{
+				return;
+			}
+			// ServerValidationフィルタを非表示にします
+			this.HideFilterForPurchase();
+			// ダイアログを作り直します
+			this.owner.ResetDealer();
 		}
 
 		void IPurchaseNotify.productSuccess(List<Model.ShopCurrency> list, List<Model.Master.ParsedShopCurrency> master, List<Model.Master.ParsedItem> item, long agreeViewFlg)
@@ -687,6 +700,7 @@ namespace Next.Shop.Currency
             if (CurrencyDealer.IsDead(this))
             {
                 OnClose();
+                return;
             }
             // Waits until the current message box closes so the two messages never overlap.
             Utils.CoroutinesProcessor.Add(Utils.Methods.WaitUntilFalseBeforeCallback(UIMessageBox.Instance.IsOpen, () =>
@@ -694,6 +708,7 @@ namespace Next.Shop.Currency
                 if (CurrencyDealer.IsDead(this))
                 {
                     OnClose();
+                    return;
                 }
                 UIMessageBox.Instance.Ok(String.Empty, Message, "Label_MessageBox_Ok", (UIMessageBox.Selected _) =>
                 {

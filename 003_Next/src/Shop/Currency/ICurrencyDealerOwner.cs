@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Model;
 using Model.Master;
+using ShopCurrency = Model.ShopCurrency;
 
 namespace Next.Shop.Currency {
     /// <summary>

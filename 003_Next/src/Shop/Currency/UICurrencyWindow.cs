@@ -4,13 +4,10 @@ using System.Collections;
 using System.Collections.Generic;
 using Model;
 using Model.Master;
+using ShopCurrency = Model.ShopCurrency;
 using Bellero.Kuzuryu.Disposables;
-using Bellero.UnitySDK;
 
 using UnityEngine;
-using Shop.NGUI;
-using Shop.Social;
-using Shop;
 
 namespace Next.Shop.Currency
 {

@@ -27,6 +27,7 @@ namespace Model.Master
         public long Id {get; set;}
         public long QuestSceneId {get; set;}
         public string Name {get; set;}
+        public string Story {get; set;}
         public long BossFlg {get; set;}
         /// <summary>
         /// DirectionId and BgmId are kept as strings and not converted to numbers.
@@ -49,6 +50,7 @@ namespace Model.Master
             Id = ModelsHelper.ToInt64(model.Id);
             QuestSceneId = ModelsHelper.ToInt64(model.QuestSceneId);
             Name = model.Name;
+            Story = model.Story;
             BossFlg = ModelsHelper.ToInt64(model.BossFlg);
             DirectionId = model.DirectionId;
             BgmId = model.BgmId;
@@ -65,6 +67,7 @@ namespace Model.Master
             Id = ModelsHelper.ToInt64((string)param["id"]);
             QuestSceneId = ModelsHelper.ToInt64((string)param["quest_scene_id"]);
             Name = (string)param["name"];
+            Story = (string)param["story"];
             BossFlg = ModelsHelper.ToInt64((string)param["boss_flg"]);
             DirectionId = (string)param["direction_id"];
             BgmId = (string)param["bgm_id"];

@@ -25,6 +25,7 @@ namespace Model.Master
 		public string Id { get; set; }
 		public string QuestSceneId { get; set; }
 		public string Name { get; set; }
+		public string Story { get; set; }
 		public string BossFlg { get; set; }
 		public string DirectionId { get; set; }
 		public string BgmId { get; set; }
@@ -41,6 +42,7 @@ namespace Model.Master
             model.Id = Convert.ToString(param.TryGetValue("id"));
             model.QuestSceneId = Convert.ToString(param.TryGetValue("quest_scene_id"));
             model.Name = Convert.ToString(param.TryGetValue("name"));
+            model.Story = Convert.ToString(param.TryGetValue("story"));
             model.BossFlg = Convert.ToString(param.TryGetValue("boss_flg"));
             model.DirectionId = Convert.ToString(param.TryGetValue("direction_id"));
             model.BgmId = Convert.ToString(param.TryGetValue("bgm_id"));
@@ -58,6 +60,7 @@ namespace Model.Master
             schemaList.Add(new UnityLibs.Schema("TEXT", "id", Schema.Attribute.Primary_Key));
             schemaList.Add(new UnityLibs.Schema("TEXT", "quest_scene_id"));
             schemaList.Add(new UnityLibs.Schema("TEXT", "name"));
+            schemaList.Add(new UnityLibs.Schema("TEXT", "story"));
             schemaList.Add(new UnityLibs.Schema("TEXT", "boss_flg"));
             schemaList.Add(new UnityLibs.Schema("TEXT", "direction_id"));
             schemaList.Add(new UnityLibs.Schema("TEXT", "bgm_id"));
@@ -74,6 +77,7 @@ namespace Model.Master
             Param.Add(new UnityLibs.Column("id", Id));
             Param.Add(new UnityLibs.Column("quest_scene_id", QuestSceneId));
             Param.Add(new UnityLibs.Column("name", Name));
+            Param.Add(new UnityLibs.Column("story", Story));
             Param.Add(new UnityLibs.Column("boss_flg", BossFlg));
             Param.Add(new UnityLibs.Column("direction_id", DirectionId));
             Param.Add(new UnityLibs.Column("bgm_id", BgmId));
@@ -91,6 +95,7 @@ namespace Model.Master
             Id = (string)param["id"];
             QuestSceneId = (string)param["quest_scene_id"];
             Name = (string)param["name"];
+            Story = (string)param["story"];
             BossFlg = (string)param["boss_flg"];
             DirectionId = (string)param["direction_id"];
             BgmId = (string)param["bgm_id"];
@@ -107,6 +112,7 @@ namespace Model.Master
             dict.Add("id", Id);
             dict.Add("quest_scene_id", QuestSceneId);
             dict.Add("name", Name);
+            dict.Add("story", Story);
             dict.Add("boss_flg", BossFlg);
             dict.Add("direction_id", DirectionId);
             dict.Add("bgm_id", BgmId);

@@ -1,0 +1,404 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Bellero.Yatagarasu;
+using Model.Master;
+using Network;
+using UnityEngine;
+
+namespace Next
+{
+	/// <summary>
+	/// Starts a battle. The battle scene's root: on Start it makes the battle's parts it does not
+	/// find under itself (settings, utility, view data, waves, phases, the party, the time
+	/// control, the effects, the score, the HUD), seeds the battle's random streams, reads the selected quest scene (gv.SelectQuestScene) and the selected
+	/// party (gv.UserData.PartyList[gv.SelectPartyId], its front members with their active
+	/// skills) from the user data and the masters (quest waves and their enemies, enemies,
+	/// character forms, skills), puts the party and the first wave's enemies into the battle,
+	/// plays the battle start direction and begins the active phase. The static side starts a
+	/// battle from another scene and reports what fails while one is loading.
+	/// </summary>
+	public class BattleStartup : MonoBehaviour,
+		IGetParsedQuestWaveListListener, IGetParsedQuestWaveEnemyListListener, IGetParsedEnemyListListener,
+		IGetParsedCharacterFormListListener, IGetParsedSkillListListener
+	{
+		/// <summary>The scene the battle is played in.</summary>
+		public const string SceneName = "Battle";
+
+		private const string ErrorMessageKey = "Error_Network_Connection_Failed";
+		private const string BattleEndMessageKey = "Battle_End_Message";
+		private const string OkLabelKey = "Label_MessageBox_Ok";
+		/// <summary>Distance between two party members standing side by side.</summary>
+		private const float PartyMemberSpace = 2f;
+		/// <summary>Skill points a unit holds at most (the HUD's five points).</summary>
+		private const int SkillPointMax = 5;
+
+		/// <summary>The kind of battle to start; the battle's setting takes it.</summary>
+		public static Constant.BattleType BattleType { get; set; } = Constant.BattleType.Single;
+
+		/// <summary>The server's id of the battle (from its start), sent back at its end.</summary>
+		public static string BattleId { get; set; } = string.Empty;
+
+		private List<ParsedQuestWave> questWaves;
+		private List<ParsedQuestWaveEnemy> questWaveEnemies;
+		private List<ParsedEnemy> enemies;
+		private List<ParsedCharacterForm> characterForms;
+		private List<ParsedSkill> skills;
+
+		/// <summary>Starts the opening (tutorial) battle of the selected quest scene.</summary>
+		public static void StartOpeningBattle()
+		{
+			BattleType = Constant.BattleType.Tutorial;
+			Navigator.Relocate(SceneName);
+		}
+
+		/// <summary>Starts the co-op battle of the room's members (the lobby's selected quest scene).</summary>
+		public static void StartMultiBattle()
+		{
+			BattleType = Constant.BattleType.Multi;
+			Navigator.Relocate(SceneName);
+		}
+
+		/// <summary>A part of the battle failed to load: the player is told and the battle is left.</summary>
+		public static void OnError(Exception error)
+		{
+			Debug.LogException(error);
+			var phaseManager = PhaseManager.Instance;
+			ShowPopupWindow(phaseManager != null ? (Action)phaseManager.PhaseProcedure.OnBattleEnd : () => Navigator.Relocate("Home"), ErrorMessageKey);
+		}
+
+		/// <summary>Tells the player the battle has ended; onClose runs once the message is closed.</summary>
+		public static void ShowPopupWindow(Action onClose)
+		{
+			ShowPopupWindow(onClose, BattleEndMessageKey);
+		}
+
+		private static void ShowPopupWindow(Action onClose, string messageKey)
+		{
+			UIMessageBox.Instance.Ok(string.Empty, Localization.Get(messageKey), OkLabelKey, selected =>
+			{
+				if (onClose != null)
+				{
+					onClose();
+				}
+			});
+		}
+
+		protected IEnumerator Start()
+		{
+			var options = Require<BattleOptionSetting>("BattleOptionSetting");
+			var utility = Require<BattleUtility>("BattleUtility");
+			Require<BattleViewData>("BattleViewData");
+			Require<TimeCtrl>("TimeCtrl");
+			Require<EffectCreator>("EffectCreator");
+			Require<GameScoreSetting>("GameScoreSetting");
+			var waveSetting = Require<WaveSetting>("WaveSetting");
+			var party = BattleType == Constant.BattleType.Multi ? (BattleParty)Require<MultiBattleParty>("BattleParty") : Require<SingleBattleParty>("BattleParty");
+			var phaseManager = Require<PhaseManager>("PhaseManager");
+			var user = UniqueComponent<gv>.Instance;
+
+			BattleRandom.InitializeBattleRandomSeed();
+			var questScene = user.SelectQuestScene;
+			waveSetting.NowQuestData = new WaveSetting.QuestData { QuestSceneId = questScene.Id, QuestAreaName = questScene.Name, DrainPoint = (int)questScene.DrainPoint };
+			party.User.UserId = user.UserData.UserId;
+
+			RequestHelper.GetParsedQuestWaveListVer2(this, null);
+			RequestHelper.GetParsedQuestWaveEnemyListVer2(this, null);
+			while (questWaves == null || questWaveEnemies == null)
+			{
+				yield return null;
+			}
+			questWaves = questWaves.FindAll(wave => wave.QuestSceneId == questScene.Id);
+			questWaves.Sort((a, b) => a.Id.CompareTo(b.Id));
+			questWaveEnemies = questWaveEnemies.FindAll(waveEnemy => questWaves.Exists(wave => wave.Id == waveEnemy.QuestWaveId));
+			RequestHelper.GetParsedEnemyListVer2(this, questWaveEnemies.ConvertAll(waveEnemy => waveEnemy.EnemyId));
+
+			var members = GetFrontMembers(user);
+			RequestHelper.GetParsedCharacterFormListVer2(this, members.ConvertAll(form => form.CharacterFormId));
+			var memberSkills = user.UserData.SkillList.FindAll(skill => skill.UseFlg == 1
+				&& skill.SkillCategory == (long)Constant.SkillCategory.Active
+				&& members.Exists(form => form.Id == skill.UserCharacterFormId));
+			RequestHelper.GetParsedSkillListVer2(this, memberSkills.ConvertAll(skill => skill.SkillId));
+			while (enemies == null || characterForms == null || skills == null)
+			{
+				yield return null;
+			}
+
+			foreach (var wave in questWaves)
+			{
+				waveSetting.Waves.Add(CreateWave(wave));
+			}
+
+			var playerRoot = CreateChild("Players");
+			for (int i = 0; i < members.Count; i++)
+			{
+				var userSkill = memberSkills.Find(skill => skill.UserCharacterFormId == members[i].Id);
+				party.Units.Add(CreatePlayer(playerRoot, members[i], userSkill, i));
+			}
+			party.User.CharacterFormList = members;
+			party.PlayerUnit = CreatePlayerModel(playerRoot);
+			party.Status.SetPartyStatus(party.PlayerUnits, party.SupportUnits, 1.0, false);
+
+			var viewData = BattleViewData.Instance;
+			viewData.WaveNumCurrent = 1;
+			viewData.WaveNumMax = waveSetting.Waves.Count;
+			waveSetting.CreateNowWaveEnemies(CreateChild("Enemies"));
+
+			CreateHud(party);
+			options.IsBattleInitialized = true;
+
+			var direction = Require<BattleStartDirection>("BattleStartDirection");
+			direction.OnFinished = () => phaseManager.ChangePhase(Constant.PhaseType.Active);
+			direction.Play();
+		}
+
+		public void OnGetParsedQuestWaveList(List<ParsedQuestWave> list)
+		{
+			questWaves = list;
+		}
+
+		public void OnGetParsedQuestWaveEnemyList(List<ParsedQuestWaveEnemy> list)
+		{
+			questWaveEnemies = list;
+		}
+
+		public void OnGetParsedEnemyList(List<ParsedEnemy> list)
+		{
+			enemies = list;
+		}
+
+		public void OnGetParsedCharacterFormList(List<ParsedCharacterForm> list)
+		{
+			characterForms = list;
+		}
+
+		public void OnGetParsedSkillList(List<ParsedSkill> list)
+		{
+			skills = list;
+		}
+
+		/// <summary>The part of type T under this root: the one already there, else a new child.</summary>
+		private T Require<T>(string name) where T : Component
+		{
+			T component = GetComponentInChildren<T>(true);
+			if (component == null)
+			{
+				ChildObjects.FindOrCreate(this, ref component, name);
+			}
+			return component;
+		}
+
+		private Transform CreateChild(string name)
+		{
+			Transform child = null;
+			ChildObjects.FindOrCreate(this, ref child, name);
+			return child;
+		}
+
+		/// <summary>The selected party's front members (party positions 1 to PartyFrontNumMax), in position order.</summary>
+		private static List<Model.User.CharacterForm> GetFrontMembers(gv user)
+		{
+			var partyMembers = new List<Model.User.Party.Character>(user.UserData.PartyList[(int)user.SelectPartyId].CharacterList);
+			partyMembers.RemoveAll(member => member.position < 1 || member.position > Constant.PartyFrontNumMax || member.userCharacterFormId == 0);
+			partyMembers.Sort((a, b) => a.position.CompareTo(b.position));
+			return partyMembers.ConvertAll(member => user.UserData.CharacterFormList.Find(form => form.Id == member.userCharacterFormId));
+		}
+
+		private BattleDataQuestWave CreateWave(ParsedQuestWave master)
+		{
+			var wave = new BattleDataQuestWave();
+			wave.Id = master.Id;
+			wave.Name = master.Name;
+			wave.BossFlag = (int)master.BossFlg;
+			wave.DirectionId = master.DirectionId;
+			int bgmId;
+			wave.BgmId = int.TryParse(master.BgmId, out bgmId) ? bgmId : 0;
+			foreach (var waveEnemy in questWaveEnemies.FindAll(x => x.QuestWaveId == master.Id))
+			{
+				wave.QuestWaveEnemyList.Add(CreateWaveEnemy(waveEnemy));
+			}
+			return wave;
+		}
+
+		private BattleDataQuestWaveEnemy CreateWaveEnemy(ParsedQuestWaveEnemy master)
+		{
+			var enemyMaster = enemies.Find(enemy => enemy.Id == master.EnemyId);
+			var enemy = new BattleDataEnemy();
+			enemy.Id = enemyMaster.Id;
+			enemy.BookNo = (int)enemyMaster.BookNo;
+			enemy.GroupNo = (int)enemyMaster.GroupNo;
+			enemy.Name = enemyMaster.Name;
+			enemy.Caption = enemyMaster.Caption;
+			enemy.EnemyCategoryId = enemyMaster.EnemyCategoryId;
+			enemy.EnemyType = (Constant.EnemyType)enemyMaster.Type;
+			enemy.JobId = (int)enemyMaster.JobId;
+			enemy.Element = (Constant.Element)enemyMaster.AttributeId;
+			enemy.Hp = (int)enemyMaster.Hp;
+			enemy.Atk = (int)enemyMaster.Atk;
+			enemy.Def = (int)enemyMaster.Def;
+			enemy.Mdef = (int)enemyMaster.Mdef;
+			enemy.Speed = (int)enemyMaster.Speed;
+			enemy.EnemyExpGroupNo = (int)enemyMaster.EnemyExpGroupNo;
+			enemy.MaxLevel = (int)enemyMaster.MaxLevel;
+			enemy.Exp = (int)enemyMaster.Exp;
+			enemy.Size = (Constant.Size)enemyMaster.Size;
+			enemy.ActiveTimeMax = enemyMaster.ActiveTime;
+			enemy.IconImageId = enemyMaster.IconImageId;
+			enemy.ModelId = enemyMaster.ModelId;
+			enemy.AttackType = (Constant.AttackType)enemyMaster.AttackType;
+			enemy.AttackRangeType = (Constant.AttackRangeType)enemyMaster.RangeType;
+			enemy.ControllerId = enemyMaster.CtrId;
+
+			var waveEnemy = new BattleDataQuestWaveEnemy();
+			waveEnemy.Id = master.Id;
+			waveEnemy.EnemyId = master.EnemyId;
+			waveEnemy.Enemy = enemy;
+			waveEnemy.QuestWaveId = master.QuestWaveId;
+			waveEnemy.Level = (int)master.EnemyLevel;
+			waveEnemy.MaxLevel = (int)master.EnemyMaxLevel;
+			waveEnemy.LevelUpValue = (int)master.EnemyLevelUpValue;
+			waveEnemy.LevelUpSpan = (int)master.EnemyLevelUpSpan;
+			waveEnemy.PositionX = (int)master.PositionX;
+			waveEnemy.PositionY = (int)master.PositionY;
+			waveEnemy.DropCountMin = (int)master.MinDropCount;
+			waveEnemy.DropCountMax = (int)master.MaxDromCount;
+			waveEnemy.BossFlag = (int)master.BossFlg;
+			waveEnemy.FlinchingRate = (float)master.FlinchingAmount;
+			waveEnemy.BaseExp = (int)master.EnemyBaseExp;
+			waveEnemy.MaxExp = (int)master.EnemyMaxExp;
+			waveEnemy.ExpUpSpan = (int)master.EnemyExpUpSpan;
+			return waveEnemy;
+		}
+
+		/// <summary>A party member from its user form, its form master and its active skill.</summary>
+		private PlayerCtrl CreatePlayer(Transform root, Model.User.CharacterForm form, Model.User.Skill userSkill, int index)
+		{
+			var master = characterForms.Find(x => x.Id == form.CharacterFormId);
+			var skillMaster = userSkill != null ? skills.Find(x => x.Id == userSkill.SkillId) : null;
+
+			var status = new CharacterStatus();
+			status.Index = index;
+			status.IsPlayerSide = true;
+			status.CharacterFormId = form.Id;
+			status.CharacterId = master.CharacterId;
+			status.Name = master.Name;
+			status.IconImageId = master.IconImageId;
+			status.Element = (Constant.Element)master.AttributeId;
+			status.Weapon = (Constant.WeaponType)master.WeaponType;
+			status.AttackType = (Constant.AttackType)master.AttackType;
+			status.AttackRangeType = (Constant.AttackRangeType)master.RangeType;
+			status.HitCount = (int)master.HitCount;
+			status.Level = (int)form.Level;
+			status.Power = (int)form.Atk;
+			status.Defense = (int)form.Def;
+			status.Speed = (int)form.Speed;
+			status.HP.MaxValue = (int)form.Hp;
+			status.HP.Value = (int)form.Hp;
+			status.SP = new BattlePoint(0, SkillPointMax);
+			status.CustomChara = new Next.Character.Information();
+			if (skillMaster != null)
+			{
+				status.NormalSkillData = CreateSkill(skillMaster, userSkill);
+				status.SkillPointRevocerTimeMax = skillMaster.SpRecoverPace;
+			}
+
+			var playerObject = new GameObject("Player" + index);
+			playerObject.transform.SetParent(root, false);
+			playerObject.transform.localPosition = new Vector3(0f, 0f, index * PartyMemberSpace);
+			var player = playerObject.AddComponent<PlayerCtrl>();
+			player.InitialPositon = playerObject.transform.localPosition;
+			player.ActiveTimer.ActiveTimeMax = master.ActiveTime;
+			player.Initialize(status);
+			SetupModel(player);
+			BattleOptionSetting.Instance.AutoBattle.AutoBattleUnits.Add(player);
+			return player;
+		}
+
+		/// <summary>
+		/// The user's own character: it does not fight and stays hidden until the data drain
+		/// shows it.
+		/// </summary>
+		private PlayerCtrl CreatePlayerModel(Transform root)
+		{
+			var status = new CharacterStatus();
+			status.Index = Constant.PlayerIndex;
+			status.IsPlayerModel = true;
+			status.Name = BattleUserData.Name;
+			status.CustomChara = new Next.Character.Information();
+
+			var playerObject = new GameObject("PlayerModel");
+			playerObject.transform.SetParent(root, false);
+			var player = playerObject.AddComponent<PlayerCtrl>();
+			player.Initialize(status);
+			SetupModel(player);
+			playerObject.SetActive(false);
+			player.Shadow.SetActive(false);
+			return player;
+		}
+
+		private static BattleDataSkill CreateSkill(ParsedSkill master, Model.User.Skill userSkill)
+		{
+			var skill = new BattleDataSkill();
+			skill.Id = master.Id;
+			skill.Name = master.Name;
+			skill.Summary = master.Caption;
+			skill.Category = (Constant.SkillCategory)master.Category;
+			skill.Level = (int)userSkill.Level;
+			skill.MaxLevel = (int)master.MaxLevel;
+			skill.Element = (Constant.Element)master.AttributeId;
+			skill.EquipmentCategory = (Constant.WeaponType)master.EquipmentCategory;
+			skill.Cost = (int)master.UseSp;
+			skill.Timing = (Constant.SkillAvailablePhase)master.Timing;
+			skill.RengekiDuration = master.RengekiTime;
+			skill.RengekiStartTime = master.RengekiStartTime;
+			skill.AttackType = (Constant.AttackType)master.AttackType;
+			skill.AttackRangeType = (Constant.AttackRangeType)master.RangeType;
+			return skill;
+		}
+
+		/// <summary>
+		/// Readies the unit's model (a blank placeholder: the art is not shipped) as a loaded model
+		/// is readied: an Animator and an animation event receiver on it, a (blank) skill aura,
+		/// then ModelInitializer.
+		/// </summary>
+		public static void SetupModel(CharacterCtrl ctrl)
+		{
+			var model = ctrl.AnimCtrl.gameObject;
+			_ = ctrl.AnimCtrl.MyAnimator;
+			if (ctrl.SkillAura == null)
+			{
+				ctrl.SkillAura = new GameObject("SkillAura").AddComponent<EffectCtrl>();
+				ctrl.SkillAura.transform.SetParent(ctrl.transform, false);
+				ctrl.SkillAura.gameObject.SetActive(false);
+			}
+			if (model.GetComponent<AnimationEventReceiver>() == null)
+			{
+				model.AddComponent<AnimationEventReceiver>();
+			}
+			LGTM.ModelInitializer.Initialize(model);
+		}
+
+		/// <summary>
+		/// The battle HUD: the party's hit points, the selected enemy's, the data drain gauge and a
+		/// view a party member with its skill icon.
+		/// </summary>
+		private void CreateHud(BattleParty party)
+		{
+			var hud = Require<UiBattleReferenceHolder>("Hud");
+			UiHpGauge partyHp = null;
+			EnemyHpView enemyHp = null;
+			DataDrainView dataDrain = null;
+			ChildObjects.FindOrCreate(hud, ref partyHp, "PartyHp");
+			ChildObjects.FindOrCreate(hud, ref enemyHp, "EnemyHp");
+			ChildObjects.FindOrCreate(hud, ref dataDrain, "DataDrain");
+			foreach (var player in party.PlayerUnits)
+			{
+				PlayerViewReference view = null;
+				ChildObjects.FindOrCreate(hud, ref view, "PlayerView" + player.Status.Index);
+				ChildObjects.FindOrCreate(view, ref view.RefSkillIcon, "SkillIcon");
+				view.RefSkillIcon.Initialize(player);
+				player.SkillIcon = view.RefSkillIcon;
+			}
+		}
+	}
+}

@@ -1,0 +1,16 @@
+namespace Next
+{
+	public class EquipmentFusionSort
+	{
+		public enum SortType
+		{
+			ID,
+			InsertDate,
+			Rarity,
+			Level,
+			Atk,
+			Def,
+			Hp,
+		}
+	}
+}

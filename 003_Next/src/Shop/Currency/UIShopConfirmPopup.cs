@@ -1,0 +1,69 @@
+using System;
+using UnityEngine;
+
+namespace Next.Shop.Currency
+{
+	/// <summary>
+	/// The shop's confirmation popups: a message with Yes and No buttons ("YesButton", "NoButton");
+	/// made by code, they build these children. The answer goes to the callback of the last open.
+	/// </summary>
+	public abstract class UIShopConfirmPopup : UIPopupBase
+	{
+		protected UILabel messageLabel;
+		private Action<bool> onAnswer;
+
+		public override void Setup()
+		{
+			messageLabel = AddChild("Message").AddComponent<UILabel>();
+			AddButton("YesButton", () => Answer(true));
+			AddButton("NoButton", () => Answer(false));
+			deactivate();
+		}
+
+		protected void Ask(string message, Action<bool> onAnswer)
+		{
+			messageLabel.text = message;
+			this.onAnswer = onAnswer;
+			PopupOpen();
+		}
+
+		public override void OnBackButtonPressed()
+		{
+			Answer(false);
+		}
+
+		/// <summary>Closes the popup, then reports the answer (once).</summary>
+		protected virtual void Answer(bool yes)
+		{
+			var answer = onAnswer;
+			onAnswer = null;
+			PopupClose();
+			if (answer != null)
+			{
+				answer(yes);
+			}
+		}
+
+		protected GameObject AddChild(string name)
+		{
+			var child = new GameObject(name);
+			child.transform.SetParent(transform, false);
+			return child;
+		}
+
+		private void AddButton(string name, EventDelegate.Callback onClick)
+		{
+			EventDelegate.Add(AddChild(name).AddComponent<UIButton>().onClick, onClick);
+		}
+
+		/// <summary>The popup of the scene, made on first use when there is none.</summary>
+		protected static T Find<T>(T instance) where T : UIShopConfirmPopup
+		{
+			if (instance == null)
+			{
+				instance = new GameObject(typeof(T).Name).AddComponent<T>();
+			}
+			return instance;
+		}
+	}
+}

@@ -1,0 +1,16 @@
+namespace Next
+{
+	public class UnitSort
+	{
+		public enum SortType
+		{
+			ID,
+			InsertDate,
+			Rarity,
+			Level,
+			Atk,
+			Def,
+			Hp,
+		}
+	}
+}
