@@ -22,8 +22,8 @@ public class SoundTests
 
         int bgm = manager.PlayBGM("BGM_Battle_Win");
         int se = manager.PlaySE(Manager.DefaultButtonSE);
-        Assert.NotEqual(Constant.InvalidControlID, bgm);
-        Assert.NotEqual(Constant.InvalidControlID, se);
+        Assert.NotEqual(BRASALIO.Sound.Constant.InvalidControlID, bgm);
+        Assert.NotEqual(BRASALIO.Sound.Constant.InvalidControlID, se);
         PlayerLoop.Frame();
         Assert.True(manager.IsPlayingCue(bgm));
 
