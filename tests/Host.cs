@@ -90,6 +90,15 @@ static class Host
         return booter;
     }
 
+    /// <summary>The parts' own resource folders (sound parameters, Localization), as the start registers them.</summary>
+    public static void AddResources()
+    {
+        foreach (string part in new[] { "004_Network", "003_Next" })
+        {
+            Resources.AddSearchPath(Path.Combine(RepositoryRoot(), part, "Resources"));
+        }
+    }
+
     /// <summary>The folder holding Game.slnx, above the tests' own folder.</summary>
     public static string RepositoryRoot()
     {
