@@ -13,24 +13,20 @@ using Xunit;
 
 public sealed class TutorialTests : IDisposable
 {
-    readonly GameServer.Server server = new GameServer.Server();
-    readonly gv global;
+    GameServer.Server server;
+    gv global;
 
     public TutorialTests()
     {
-        global = Host.StartWithDatabase();
+        global = Host.Start();
         Host.AddResources();
-        Model.ModelTables.CreateTables(true);
-        int port = Host.FreePort();
-        server.Start(port);
-        GameConfig.Game_Server_Url = "http://127.0.0.1:" + port + "/api.php";
     }
 
     public void Dispose()
     {
         PlayerLoop.RunFrames(10);
         PlayerLoop.Reset();
-        server.Stop();
+        server?.Stop();
         ShopTutorial._IsDone = false;
     }
 
@@ -168,9 +164,15 @@ public sealed class TutorialTests : IDisposable
         return Resources.Load<TextAsset>("Script");
     }
 
-    /// <summary>Registers and logs in a new user whose introduction stands at the given status.</summary>
+    /// <summary>Starts the game server stand-in; registers and logs in a new user whose introduction stands at the given status.</summary>
     void LogIn(long tutorialStatus, long tutorialProgress = 0)
     {
+        global = Host.StartWithDatabase();
+        Model.ModelTables.CreateTables(true);
+        server = new GameServer.Server();
+        int port = Host.FreePort();
+        server.Start(port);
+        GameConfig.Game_Server_Url = "http://127.0.0.1:" + port + "/api.php";
         var calls = new Calls();
         global.UserKey = "";
         RequestHelper.Login(calls, false);
