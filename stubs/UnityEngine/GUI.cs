@@ -1,7 +1,8 @@
 // Part of a stand-in of the Unity engine for running the game's scripts headless: the immediate-mode
 // GUI the developer tools draw with. Nothing is drawn and OnGUI is never called by the frame loop;
-// controls answer their defaults (buttons not pressed, fields and toggles unchanged, windows where
-// they were), and styles hold the values set on them.
+// a window's function runs when the window is drawn, controls answer their defaults (buttons not
+// pressed, fields and toggles unchanged, windows where they were), and styles hold the values set
+// on them.
 using System;
 
 namespace UnityEngine
@@ -67,7 +68,12 @@ namespace UnityEngine
 
     public static class GUILayout
     {
-        public static Rect Window(int id, Rect screenRect, GUI.WindowFunction func, GUIContent content, GUIStyle style, params GUILayoutOption[] options) { return screenRect; }
+        /// <summary>Runs the window's contents, as each GUI event does; the window stays where it was.</summary>
+        public static Rect Window(int id, Rect screenRect, GUI.WindowFunction func, GUIContent content, GUIStyle style, params GUILayoutOption[] options)
+        {
+            func(id);
+            return screenRect;
+        }
 
         public static GUILayoutOption Width(float width) { return new GUILayoutOption(); }
 
