@@ -100,6 +100,14 @@ public sealed class TutorialTests : IDisposable
         Assert.True(Host.RunUntil(() => progressSeenByButton != -1));
         Assert.Equal((long)Constant.IntroductionTutorial.Topic.TutorialBattle, progressSeenByButton);
         Assert.False(UniqueComponent<UIGlobalMenu>.Instance.IsLockButton);
+
+        // The introduction has moved past the topic: another one switches itself off.
+        var late = new GameObject("QuestChoiceTutorial");
+        late.SetActive(false);
+        late.AddComponent(tutorial.GetType());
+        late.SetActive(true);
+        PlayerLoop.Frame();
+        Assert.False(late.activeSelf);
     }
 
     /// <summary>
