@@ -28,12 +28,17 @@ static class Host
     }
 
     /// <summary>
-    /// Clears the engine stand-in and puts the global components on a GameObject, as the scene
-    /// does: gv (with its ViewerManager), ErrorHandlerHelper, ResponseHandlerHelper, MasterUpdater.
+    /// Clears the engine stand-in and the navigator's (static) history, and puts the global
+    /// components on a GameObject, as the scene does: gv (with its ViewerManager),
+    /// ErrorHandlerHelper, ResponseHandlerHelper, MasterUpdater.
     /// </summary>
     public static gv Start()
     {
         PlayerLoop.Reset();
+        while (Bellero.Yatagarasu.Navigator.History.Any())
+        {
+            Bellero.Yatagarasu.Navigator.RemoveFirst();
+        }
         var global = new GameObject("Global");
         global.AddComponent<ErrorHandlerHelper>();
         global.AddComponent<ResponseHandlerHelper>();

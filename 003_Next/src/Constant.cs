@@ -287,9 +287,9 @@ public static class Constant
 	}
 
 	/// <summary>
-	/// Enchant kinds. CharacterEnchantObserver keeps one slot a value in an array of 44, so the
-	/// values stay contiguous below 44: the active enchants in the order the battle log lists them,
-	/// then the passive ones in the order PassiveSkillPattern creates them.
+	/// Enchant kinds. CharacterEnchantObserver keeps one slot a value, so the values stay
+	/// contiguous from 0: the active enchants in the order the battle log lists them, then the
+	/// passive ones in the order PassiveSkillPattern creates them.
 	/// </summary>
 	public enum EnchantType
 	{

@@ -13,7 +13,8 @@
 // that action fail with HTTP 503 (the client reports E9999 and retries).
 // Parties, equipping, selling, room purchases, gifts and drain tree nodes change the user's data
 // (E1301-E1311 when asked for something the user lacks); SetUserRow/SetUserValue put a test's
-// units, equipment, items, gifts or currency into a user.
+// units, equipment, items, gifts or currency into a user. The end of a single battle is kept as
+// the user's "single_battle_end" record (the params as sent), which UserRows reads back.
 // Gasha draws (E1800-E1802), currency purchases with the age check and receipt settlement
 // (E1401-E1403), exchanges (E1501-E1503), challenge tiers and achievements (E1601-E1603), quest
 // ranking rewards and special presents (E1701-E1702) keep their state per user;
@@ -111,6 +112,7 @@ namespace GameServer
 				{ "/skill/openDrainTree", WithSession(SkillOpenDrainTree) },
 				{ "/tutorial/putProgress", WithSession(TutorialPutProgress) },
 				{ "/tutorial/takeProvision", WithSession(TutorialTakeProvision) },
+				{ "/singleBattle/endBattle", WithSession(SingleBattleEndBattle) },
 				{ "/multiBattle/endBattle", WithSession(MultiBattleEndBattle) },
 				{ "/arenaBattle/endBattle", WithSession(ArenaBattleEndBattle) },
 				{ "/arena/getHistoryList", WithSession(ArenaGetHistoryList) },
@@ -163,6 +165,15 @@ namespace GameServer
 				var rows = Rows(users[userKey], list);
 				rows.RemoveAll(x => Text(x, "id") == Text(row, "id"));
 				rows.Add(row);
+			}
+		}
+
+		/// <summary>Test read-out: the rows of a list of the user's data ("single_battle_end", ...).</summary>
+		public List<Dictionary<string, object>> UserRows(string userKey, string list)
+		{
+			lock (sync)
+			{
+				return new List<Dictionary<string, object>>(Kept(users[userKey], list));
 			}
 		}
 
@@ -619,7 +630,7 @@ namespace GameServer
 
 		#endregion
 
-		#region co-op battle end, arena records, hide settings and chat blocks
+		#region single and co-op battle end, arena records, hide settings and chat blocks
 
 		/// <summary>A list the server keeps for the user, empty until something is put in it.</summary>
 		private static List<Dictionary<string, object>> Kept(User user, string key)
@@ -636,6 +647,18 @@ namespace GameServer
 		{
 			object value;
 			return ((body.TryGetValue(key, out value) ? value as List<object> : null) ?? new List<object>()).Cast<Dictionary<string, object>>().ToList();
+		}
+
+		/// <summary>
+		/// The end of a single battle, kept as the user's record (the params as sent): the gold
+		/// earned is the user's.
+		/// </summary>
+		private Reply SingleBattleEndBattle(User user, Dictionary<string, object> body)
+		{
+			Kept(user, "single_battle_end").Add(body);
+			user.Gold += Number(body, "gold");
+			var json = user.ToJson();
+			return new Reply(Success, new Dictionary<string, object> { { "parameter", json["parameter"] }, { "max_value", json["max_value"] }, { "gold", user.Gold }, { "user_currency", user.Values["currency"] } });
 		}
 
 		/// <summary>

@@ -1,0 +1,173 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Bellero.Yatagarasu;
+using Model;
+using Network;
+using Next;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// A single battle from the host's setup (a new user's session, the quest's masters committed to
+/// the local store, the selected party in the user data) through BattleStartup and the frame loop,
+/// against the game server stand-in.
+/// </summary>
+public sealed class BattleFlowTests : IDisposable
+{
+    readonly GameServer.Server server = new GameServer.Server();
+    readonly gv global;
+
+    public BattleFlowTests()
+    {
+        global = Host.StartWithDatabase();
+        ModelTables.CreateTables(true);
+        int port = Host.FreePort();
+        server.Start(port);
+        GameConfig.Game_Server_Url = "http://127.0.0.1:" + port + "/api.php";
+    }
+
+    public void Dispose()
+    {
+        PlayerLoop.RunFrames(10);
+        PlayerLoop.Reset();
+        server.Stop();
+    }
+
+    /// <summary>
+    /// One wave of one enemy: the start direction, the wave fought out by the auto battle, the
+    /// next wave phase (no wave left), the drop chance and the result, whose battle-end request
+    /// the server takes and whose reply opens the result screen; its last tap leaves for home.
+    /// </summary>
+    [Fact]
+    public void ABattleIsFoughtToItsResultAndTheServerTakesItsEnd()
+    {
+        StartBattle(300);
+        var phases = new List<Constant.PhaseType>();
+        Assert.True(Host.RunUntil(() =>
+        {
+            var now = PhaseManager.Instance != null ? PhaseManager.Instance.NowPhaseType : Constant.PhaseType.Initialize;
+            if (phases.Count == 0 || phases[phases.Count - 1] != now)
+            {
+                phases.Add(now);
+            }
+            return now == Constant.PhaseType.Result;
+        }));
+        Assert.Equal(new[] { Constant.PhaseType.Initialize, Constant.PhaseType.Active, Constant.PhaseType.NextWavePhase, Constant.PhaseType.DropChancePhase, Constant.PhaseType.Result }, phases);
+        // The party member is known by its character form master.
+        Assert.Equal(11, BattleParty.Instance.Units[0].Status.CharacterFormId);
+
+        var screen = UnityEngine.Object.FindObjectOfType<ResultPhaseUiContainer>();
+        Assert.True(Host.RunUntil(() => screen.NowStep == ResultPhaseUiContainer.Step.Score));
+        var end = server.UserRows(global.UserKey, "single_battle_end").Single();
+        Assert.Equal("51/1/2/6/1000/400/40/40", string.Join("/", new[] { "quest_scene_id", "battle_result", "result_rank", "result_score", "rest_hp", "enemy_damage", "base_exp", "exp" }.Select(key => end[key])));
+        Assert.Equal("31:1", Entries(end, "enemy").Select(row => row["enemy_id"] + ":" + row["count"]).Single());
+        Assert.Equal("31", Entries(end, "finish_info").Single()["enemy_id"]);
+        Assert.Equal("101:40:40", Entries(end, "party").Select(row => row["user_character_form_id"] + ":" + row["base_exp"] + ":" + row["exp"]).Single());
+        Assert.Equal(2, (int)screen.ResultTotalRank);
+        Assert.NotNull(screen.Response.singleBattleEndResponse);
+
+        screen.SendMessage("OnClick");
+        Assert.Equal(ResultPhaseUiContainer.Step.RewardExp, screen.NowStep);
+        Assert.True(Host.RunUntil(() => { screen.SendMessage("OnClick"); return screen.NowStep == ResultPhaseUiContainer.Step.Finished; }));
+        screen.SendMessage("OnClick");
+        Assert.True(Host.RunUntil(() => Navigator.CurrentScene == "Home"));
+    }
+
+    /// <summary>
+    /// A full gauge enables the data drain button; its tap spends the gauge, plays the direction
+    /// with the user's own character shown, and the battle goes back to the active phase.
+    /// </summary>
+    [Fact]
+    public void AFullDataDrainGaugeIsSpentByTheDirectionOfTheUsersCharacter()
+    {
+        StartBattle(1000000);
+        Assert.True(Host.RunUntil(() => PhaseManager.Instance != null && PhaseManager.Instance.NowPhaseType == Constant.PhaseType.Active));
+        var view = UnityEngine.Object.FindObjectOfType<DataDrainView>();
+        Assert.True(Host.RunUntil(() => BattleViewData.Instance.DataDrainGauge > 0f));
+        Assert.False(view.IsEnableExcute);
+
+        BattleViewData.Instance.DataDrainGauge = BattleViewData.Instance.DataDrainGaugeMax;
+        PlayerLoop.Frame();
+        Assert.True(view.IsEnableExcute);
+        view.transform.Find("ExcuteIcon").gameObject.SendMessage("OnClick");
+        Assert.Equal(Constant.PhaseType.DataDrain, PhaseManager.Instance.NowPhaseType);
+        Assert.Equal(0f, BattleViewData.Instance.DataDrainGauge);
+        Assert.Equal(1, GameScoreSetting.Instance.DataDrainCount);
+        var userCharacter = BattleParty.Instance.PlayerUnit.gameObject;
+        Assert.True(userCharacter.activeSelf);
+        Assert.True(Host.RunUntil(() => PhaseManager.Instance.NowPhaseType == Constant.PhaseType.Active));
+        Assert.False(userCharacter.activeSelf);
+    }
+
+    /// <summary>
+    /// Logs in, commits the masters of a quest scene with one wave of one enemy of these hit
+    /// points, puts one member with an active skill in the selected party and starts the battle.
+    /// </summary>
+    void StartBattle(int enemyHp)
+    {
+        Resources.AddSearchPath(System.IO.Path.Combine(Host.RepositoryRoot(), "003_Next", "Resources"));
+        Resources.AddSearchPath(System.IO.Path.Combine(Host.RepositoryRoot(), "004_Network", "Resources"));
+        Login();
+        Commit(new Dictionary<string, object>
+        {
+            { "character_form", Rows(Row("id", "11", "character_id", "1", "name", "Hero", "active_time", "1")) },
+            { "skill", Rows(Row("id", "21", "name", "Slash", "category", "0", "use_sp", "3", "sp_recover_pace", "2")) },
+            { "enemy", Rows(Row("id", "31", "name", "Slime", "hp", enemyHp.ToString(), "atk", "10", "def", "0", "active_time", "3")) },
+            { "quest_wave", Rows(Row("id", "41", "quest_scene_id", "51", "name", "Wave")) },
+            { "quest_wave_enemy", Rows(Row("id", "61", "quest_wave_id", "41", "enemy_id", "31", "enemy_base_exp", "40")) },
+            { "quest_result_rank", Rows(Row("id", "71", "quest_scene_id", "51", "result_rank", "2", "clear_time", "60", "rengeki_count", "0", "combo_count", "1")) },
+        });
+        var user = global.UserData;
+        user.CharacterFormList = new List<Model.User.CharacterForm> { new Model.User.CharacterForm { Id = 101, CharacterFormId = 11, Level = 1, Hp = 1000, Atk = 200, Def = 50, Speed = 10 } };
+        user.SkillList = new List<Model.User.Skill> { new Model.User.Skill { Id = 201, SkillId = 21, UserCharacterFormId = 101, UseFlg = 1, SkillCategory = 0, Level = 1 } };
+        user.PartyList = new List<Model.User.Party> { new Model.User.Party { Id = 1, CharacterList = new List<Model.User.Party.Character> { new Model.User.Party.Character { position = 1, userCharacterFormId = 101 } } } };
+        global.SelectPartyId = 0;
+        global.SelectQuestScene = new Model.Master.ParsedQuestScene { Id = 51, Name = "Field" };
+        Navigator.FirstStep(BattleStartup.SceneName);
+        new GameObject("BattleStartup").AddComponent<BattleStartup>();
+    }
+
+    static List<Dictionary<string, object>> Entries(Dictionary<string, object> body, string key)
+    {
+        return ((List<object>)body[key]).Cast<Dictionary<string, object>>().ToList();
+    }
+
+    /// <summary>A login without a user key makes a new user, with a session, as a first start does.</summary>
+    void Login()
+    {
+        var calls = new Calls();
+        global.UserKey = "";
+        RequestHelper.Login(calls, false);
+        Assert.True(Host.RunUntil(() => calls.Lines.Contains("OnLoginFailed N0101")));
+    }
+
+    static void Commit(Dictionary<string, object> tables)
+    {
+        var committed = false;
+        RequestHelper.updateTables(tables, () => committed = true);
+        Assert.True(Host.RunUntil(() => committed));
+    }
+
+    static List<object> Rows(params Dictionary<string, object>[] rows)
+    {
+        return rows.Cast<object>().ToList();
+    }
+
+    static Dictionary<string, object> Row(params string[] pairs)
+    {
+        var row = new Dictionary<string, object> { { "delete_flg", "0" }, { "insert_date", "2016-01-01 00:00:00" }, { "update_date", "2016-01-01 00:00:00" } };
+        for (int i = 0; i < pairs.Length; i += 2)
+        {
+            row[pairs[i]] = pairs[i + 1];
+        }
+        return row;
+    }
+
+    class Calls : LoginListener.IEventListener
+    {
+        public readonly List<string> Lines = new List<string>();
+        public void OnLogin(LoginResponse response) { Lines.Add("OnLogin"); }
+        public void OnLoginFailed(string errorCode, LoginResponse response) { Lines.Add("OnLoginFailed " + errorCode); }
+    }
+}
