@@ -34,6 +34,13 @@ static class Host
     public static gv Start()
     {
         PlayerLoop.Reset();
+        // The game's statics live as long as the process: as in a new one, no scene has been
+        // entered and no request has returned to the title yet.
+        while (Bellero.Yatagarasu.Navigator.History.Any())
+        {
+            Bellero.Yatagarasu.Navigator.RemoveFirst();
+        }
+        typeof(DefaultHttpRequest).GetField("reloginTimingLoginCount", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0UL);
         var global = new GameObject("Global");
         global.AddComponent<ErrorHandlerHelper>();
         global.AddComponent<ResponseHandlerHelper>();

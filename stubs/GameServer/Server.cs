@@ -11,6 +11,8 @@
 // Error paths: a missing or unknown session answers E0022; a login with an unknown user key E0020;
 // a login whose user key is "error-CODE" answers CODE; FailNext(action) makes the next call of
 // that action fail with HTTP 503 (the client reports E9999 and retries).
+// UsersFile (the start sets it) keeps the users in a file across restarts, as the game's server
+// keeps its accounts; else they live in memory.
 // Parties, equipping, selling, room purchases, gifts and drain tree nodes change the user's data
 // (E1301-E1311 when asked for something the user lacks); SetUserRow/SetUserValue put a test's
 // units, equipment, items, gifts or currency into a user.
@@ -26,6 +28,7 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Text.Json;
+using System.Text.Json.Serialization;
 using System.Threading;
 
 namespace GameServer
@@ -57,6 +60,12 @@ namespace GameServer
 		/// </summary>
 		public string RealtimeServerUrl { get; set; } =
 			Environment.GetEnvironmentVariable("REALTIME_SERVER_URL") ?? "ws://127.0.0.1:8081";
+
+		/// <summary>
+		/// When set, the users and the ids handed out are read from this file at Start and written
+		/// to it after each call, so a user made in one run logs in again in the next.
+		/// </summary>
+		public string UsersFile { get; set; }
 
 		public static void Main(string[] args)
 		{
@@ -138,6 +147,15 @@ namespace GameServer
 
 		public void Start(int port)
 		{
+			if (UsersFile != null && File.Exists(UsersFile))
+			{
+				var saved = JsonSerializer.Deserialize<SavedUsers>(File.ReadAllText(UsersFile), SavedUsers.Options);
+				saved.Users.ForEach(user => users[user.UserKey] = user);
+				lastUserId = saved.Users.Select(user => user.UserId).DefaultIfEmpty().Max();
+				lastRowId = saved.LastRowId;
+				lastTownFindId = saved.LastTownFindId;
+				lastArenaHistoryId = saved.LastArenaHistoryId;
+			}
 			listener = new HttpListener();
 			baseUrl = $"http://127.0.0.1:{port}/";
 			listener.Prefixes.Add(baseUrl);
@@ -201,6 +219,11 @@ namespace GameServer
 				{
 					Handle(context);
 				}
+				catch (ObjectDisposedException)
+				{
+					// Stop closed the listener, and this call's response with it, while it was answered.
+					return;
+				}
 				catch (Exception e)
 				{
 					Console.Error.WriteLine(e);
@@ -239,6 +262,14 @@ namespace GameServer
 				else
 				{
 					reply = handler(ReadParams(context.Request));
+					if (UsersFile != null)
+					{
+						Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(UsersFile)));
+						File.WriteAllText(UsersFile, JsonSerializer.Serialize(new SavedUsers
+						{
+							Users = users.Values.ToList(), LastRowId = lastRowId, LastTownFindId = lastTownFindId, LastArenaHistoryId = lastArenaHistoryId,
+						}, SavedUsers.Options));
+					}
 				}
 			}
 			if (reply == null)
@@ -1680,21 +1711,58 @@ namespace GameServer
 			public readonly HashSet<User> Members = new HashSet<User>();
 		}
 
+		/// <summary>What UsersFile keeps: the users, with their rows' values read back as ToObject gives them.</summary>
+		private class SavedUsers
+		{
+			public static readonly JsonSerializerOptions Options = new JsonSerializerOptions
+			{
+				IncludeFields = true,
+				Converters = { new PlainValues() },
+			};
+
+			public List<User> Users;
+			public long LastRowId;
+			public long LastTownFindId;
+			public long LastArenaHistoryId;
+
+			private class PlainValues : JsonConverter<object>
+			{
+				public override object Read(ref Utf8JsonReader reader, Type typeToConvert, JsonSerializerOptions options)
+				{
+					using (var document = JsonDocument.ParseValue(ref reader))
+					{
+						return ToObject(document.RootElement);
+					}
+				}
+
+				public override void Write(Utf8JsonWriter writer, object value, JsonSerializerOptions options)
+				{
+					JsonSerializer.Serialize(writer, value, value.GetType(), options);
+				}
+			}
+		}
+
 		private class User
 		{
 			public User(long userId)
+				: this(userId, Guid.NewGuid().ToString("N"), (100000000 + userId).ToString(CultureInfo.InvariantCulture), DateTime.Now.ToString(DateFormat, CultureInfo.InvariantCulture))
+			{
+			}
+
+			[JsonConstructor]
+			public User(long userId, string userKey, string friendId, string entryDate)
 			{
 				UserId = userId;
-				UserKey = Guid.NewGuid().ToString("N");
-				FriendId = (100000000 + userId).ToString(CultureInfo.InvariantCulture);
-				EntryDate = DateTime.Now.ToString(DateFormat, CultureInfo.InvariantCulture);
+				UserKey = userKey;
+				FriendId = friendId;
+				EntryDate = entryDate;
 			}
 
 			public readonly long UserId;
 			public readonly string UserKey;
 			public readonly string FriendId;
 			public readonly string EntryDate;
-			public readonly Dictionary<string, object> Player = new Dictionary<string, object>();
+			public Dictionary<string, object> Player = new Dictionary<string, object>();
 			public bool Registered;
 			public string Name = string.Empty;
 			public string NaviCharacterId = string.Empty;
@@ -1703,13 +1771,13 @@ namespace GameServer
 			public long Gold;
 			public string Introduction = string.Empty;
 			/// <summary>The user's town finds: user town find id to town_find_material id.</summary>
-			public readonly Dictionary<long, long> TownFinds = new Dictionary<long, long>();
+			public Dictionary<long, long> TownFinds = new Dictionary<long, long>();
 			public long Dp = 10;
-			public readonly Dictionary<string, object> Values = new Dictionary<string, object>
+			public Dictionary<string, object> Values = new Dictionary<string, object>
 			{
 				{ "currency", 0L }, { "friend_point", 0L }, { "character_form_piece", 0L }, { "equipment_piece", 0L },
 			};
-			public readonly Dictionary<string, List<Dictionary<string, object>>> Lists = new Dictionary<string, List<Dictionary<string, object>>>();
+			public Dictionary<string, List<Dictionary<string, object>>> Lists = new Dictionary<string, List<Dictionary<string, object>>>();
 
 			/// <summary>The user data in the shape Model.User.createUser reads (every list key present).</summary>
 			public Dictionary<string, object> ToJson()
