@@ -648,12 +648,13 @@ public static class Constant
 		}
 
 		/// <summary>
-		/// A cue a timing; the padded id goes after the sound engine's suffix marker, so the cue
-		/// plays the clip named "voice_" + id. The cue names are plain values.
+		/// One cue, "Voice" (in Sound/Parameters/cue.csv), plays the lines of every timing; the
+		/// padded id goes after the sound engine's suffix marker, so the cue plays the clip named
+		/// "voice_" + id. The cue name is a plain value.
 		/// </summary>
 		public static string ConvertId2CueName(string voiceId, Timing timing)
 		{
-			return "Voice_" + timing + BRASALIO.Sound.Constant.SUFFIX + voiceId.PadLeft(11, '0');
+			return "Voice" + BRASALIO.Sound.Constant.SUFFIX + voiceId.PadLeft(11, '0');
 		}
 
 		public static string ConvertId2CueName(long voiceId)

@@ -9,7 +9,8 @@
 //         <bundle name> <hash, 32 hex digits> <dependency>,<dependency>,...
 //     (the dependency list may be missing). Its one asset, "AssetBundleManifest", is the manifest.
 //   - any other bundle: one asset name a line. Loading a listed asset gives a blank placeholder
-//     of the type asked for (a TextAsset holding the bundle's bytes when no type is given).
+//     of the type asked for (a TextAsset holding the bundle's bytes when no type is given; a
+//     ScriptableObject whose AudioClip[] fields hold a blank clip for each other asset listed).
 // Caching keeps downloaded bundles in memory by bundle name (the last part of the address) and hash.
 using System;
 using System.Collections.Generic;
@@ -181,7 +182,14 @@ namespace UnityEngine
             }
             Object asset;
             if (type == typeof(Object) || type == typeof(TextAsset)) asset = new TextAsset(content);
-            else if (typeof(ScriptableObject).IsAssignableFrom(type)) asset = ScriptableObject.CreateInstance(type);
+            else if (typeof(ScriptableObject).IsAssignableFrom(type))
+            {
+                // A settings asset's clip lists refer to the bundle's other assets: blank clips
+                // named after their files (e.g. a voice bundle's clips).
+                asset = ScriptableObject.CreateInstance(type);
+                var clips = assetNames.Where(other => other != name.ToLowerInvariant()).Select(other => new AudioClip { name = Path.GetFileNameWithoutExtension(other) }).ToArray();
+                foreach (var field in type.GetFields().Where(field => field.FieldType == typeof(AudioClip[]))) field.SetValue(asset, clips);
+            }
             else if (type == typeof(GameObject))
             {
                 // Missing art is a blank placeholder: a prefab with one renderer and a blank material.
