@@ -20,11 +20,10 @@ using Information = Next.Character.Information;
 public sealed class CharacterModelTests : IDisposable
 {
     readonly GameServer.Server server = new GameServer.Server();
-    readonly gv global;
 
     public CharacterModelTests()
     {
-        global = Host.StartWithDatabase();
+        Host.StartWithDatabase();
         ModelTables.CreateTables(true);
         int port = Host.FreePort();
         server.Start(port);
@@ -40,7 +39,7 @@ public sealed class CharacterModelTests : IDisposable
 
     /// <summary>
     /// Form 11 of character 21 (model 31: woman, body size 35, hair 201, face 202, top 301,
-    /// bottom 302 made for men, head 303), default weapon 401 (Light, two blades).
+    /// bottom 302 made for men, head 303), default weapon 401 (Light, two blades); weapon 402 (Heavy).
     /// </summary>
     public static void CommitCharacterRows()
     {
@@ -59,7 +58,7 @@ public sealed class CharacterModelTests : IDisposable
             { "equipment", MasterRows.Of(
                 Equipment("201", "0", "1", "3"), Equipment("202", "0", "2", "4"), Equipment("301", "3", "1", "5"),
                 Equipment("302", "4", "0", "6"), Equipment("303", "2", "2", "9", locatePoint: "2"),
-                Equipment("401", "1", "2", "7", weaponType: "2", subModel: "8")) },
+                Equipment("401", "1", "2", "7", weaponType: "2", subModel: "8"), Equipment("402", "1", "2", "12", weaponType: "1")) },
         });
     }
 
@@ -141,6 +140,8 @@ public sealed class CharacterModelTests : IDisposable
     {
         BootAssetBundles();
         Navigator.LoadSceneFunc = (from, to) => Enumerable.Empty<object>().GetEnumerator();
+        // The navigator's history is static: this test starts and leaves it empty.
+        while (Navigator.History.Any()) Navigator.RemoveFirst();
         try
         {
             Navigator.FirstStep("Home");
@@ -155,6 +156,7 @@ public sealed class CharacterModelTests : IDisposable
         finally
         {
             Navigator.LoadSceneFunc = null;
+            while (Navigator.History.Any()) Navigator.RemoveFirst();
         }
     }
 

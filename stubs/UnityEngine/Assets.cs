@@ -194,10 +194,10 @@ namespace UnityEngine
             {
                 // Missing art is a blank placeholder: a prefab with one renderer and a blank material.
                 var prefab = new GameObject(name, true);
-                prefab.AddComponent<SkinnedMeshRenderer>().sharedMaterial = new Material((Shader)null);
+                prefab.AddComponent<SkinnedMeshRenderer>().sharedMaterial = new Material(Shader.Find("Standard"));
                 asset = prefab;
             }
-            else if (type == typeof(Material)) asset = new Material((Shader)null);
+            else if (type == typeof(Material)) asset = new Material(Shader.Find("Standard"));
             else if (typeof(Component).IsAssignableFrom(type) || type.IsAbstract) return null;
             else asset = (Object)Activator.CreateInstance(type, true);
             asset.name = name;
