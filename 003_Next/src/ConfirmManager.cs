@@ -30,6 +30,23 @@ namespace Next
 				eDBMatserName.Character, eDBMatserName.CharacterForm, eDBMatserName.CharacterModel,
 				eDBMatserName.CharacterSkill, eDBMatserName.Skill, eDBMatserName.Equipment, eDBMatserName.EquipmentOption,
 			};
+			doDBMasterIsReady = setSlots;
+		}
+
+		/// <summary>Shows the current party's members in the slots, in position order; the slots left over are hidden.</summary>
+		void setSlots()
+		{
+			ConfirmSlotCtrl[] all = slots ?? GetComponentsInChildren<ConfirmSlotCtrl>(true);
+			var members = getCurrentParty().CharacterList.Where(c => c.userCharacterFormId != 0).OrderBy(c => c.position).ToList();
+			for (int i = 0; i < all.Length; i++)
+			{
+				all[i].gameObject.SetActive(i < members.Count);
+				if (i >= members.Count) continue;
+				all[i].mgr = this;
+				all[i].Initialize();
+				all[i].setChara(CreateUnitInfo(members[i].userCharacterFormId));
+				all[i].prepareSlot(true);
+			}
 		}
 
 		/// <summary>A long tap on a held unit opens its detail.</summary>

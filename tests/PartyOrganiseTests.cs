@@ -1,0 +1,126 @@
+// Issue 13: the party organise screen (PartyManager on OrganizeManager) against the game server stand-in.
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using Bellero.Yatagarasu;
+using Next;
+using UnityEngine;
+using Xunit;
+
+public sealed class PartyOrganiseTests : System.IDisposable
+{
+    readonly OrganiseHost game = new OrganiseHost();
+    readonly List<string> scenes = new List<string>();
+
+    public PartyOrganiseTests()
+    {
+        // The player on form 11 (Aria) with its leader skill; units 12 (Bran), 13 (Cleo) and 14 (Dune).
+        game.Form(11, 1001, 10);
+        game.Form(12, 1002, 20, hp: 300, atk: 60, def: 40);
+        game.Form(13, 1003, 5, hp: 90, atk: 15, def: 10);
+        game.Form(14, 1004, 8, hp: 120, atk: 30, def: 20);
+        game.PlayerAndParty(11);
+        game.Row("skill", "id", 1L, "skill_id", 501L, "special_skill_id", 0L, "user_character_id", 11L, "user_character_form_id", 11L,
+            "use_flg", 1L, "skill_category", 1L, "leader_skill_flg", 1L, "level", 1L, "exp", 0L);
+        game.LogIn();
+        Navigator.LoadSceneFunc = (from, to) => Load(to);
+        ClearHistory();
+        Navigator.FirstStep("Home");
+        Navigator.Navigate("PartyOrganization");
+        OrganizeManager.isDirtyList.Clear();
+    }
+
+    public void Dispose()
+    {
+        Navigator.LoadSceneFunc = null;
+        ClearHistory();
+        game.Dispose();
+    }
+
+    static void ClearHistory()
+    {
+        while (Navigator.History.Any()) Navigator.RemoveFirst();
+    }
+
+    IEnumerator Load(string to)
+    {
+        scenes.Add(to);
+        yield break;
+    }
+
+    [Fact]
+    public void MembersSetOnTheScreenAreSentAndTheLeaderSkillIsShown()
+    {
+        var manager = OpenScreen(out var gridSkill);
+        var item = gridSkill.transform.Find("0").GetComponent<UISkillInformationItem>();
+        var info = (UISkillInformationItem.SkillInformation)OrganiseHost.Get(item, "skillInfo");
+        Assert.Equal("Brave lead", info.skillLabel.text);
+
+        manager.setMemberToParty(0, manager.getCharacterForm(12), 1);
+        manager.setMemberToParty(0, manager.getCharacterForm(13), 5);
+        OrganizeManager.isDirtyList[0] = true;
+        UniqueComponent<UIGlobalMenu>.Instance.OnClickDetailButton(UIGlobalMenu.GlobalMenuButtonDetailIndex.DETAIL_MAIN_BUTTON);
+        Assert.True(Host.RunUntil(() => scenes.Contains("Town")));
+        Assert.False(OrganizeManager.isDirtyList[0]);
+
+        game.LogIn();
+        Assert.Equal(new long[] { 11, 12, 0, 0, 0, 13, 0, 0 }, Members());
+    }
+
+    [Fact]
+    public void RecommendFillsThePartyStrongestFirstAndDissolveKeepsOnlyThePlayer()
+    {
+        var manager = OpenScreen(out _);
+        manager.onRecommendTap();
+        UIMessageBox.Instance.OnClickYes();
+        var message = (UILabel)OrganiseHost.Get(UIMessageBox.Instance, "messageLabel");
+        Assert.True(Host.RunUntil(() => message.text == Localization.Get("Label_Org_OrgEnd")));
+        Assert.Equal(new long[] { 11, 12, 14, 13, 0, 0, 0, 0 }, Members());
+        game.LogIn();
+        Assert.Equal(new long[] { 11, 12, 14, 13, 0, 0, 0, 0 }, Members());
+
+        manager.reactDissolutionParty(UIMessageBox.Selected.Yes);
+        Assert.Equal(new long[] { 11, 0, 0, 0, 0, 0, 0, 0 }, Members());
+        Assert.True(OrganizeManager.isDirtyList[0]);
+    }
+
+    long[] Members()
+    {
+        return game.Global.UserData.PartyList[0].CharacterList.OrderBy(c => c.position).Select(c => c.userCharacterFormId).ToArray();
+    }
+
+    /// <summary>The party screen as its scene holds it; answers once the slots and the skill grid are built.</summary>
+    PartyManager OpenScreen(out UIGrid gridSkill)
+    {
+        new GameObject("GlobalMenu").AddComponent<UIGlobalMenu>();
+        var prefabs = new GameObject("Prefabs");
+        prefabs.SetActive(false);
+        var skill = new GameObject("Skill");
+        skill.transform.SetParent(prefabs.transform, false);
+        OrganiseHost.Widgets(skill.AddComponent<UISkillInformationItem>());
+        var slot = new GameObject("Slot");
+        slot.transform.SetParent(prefabs.transform, false);
+        slot.AddComponent<ActivateSlot>();
+        OrganiseHost.Child(slot, "Ctrl").AddComponent<PartyInfoCtrl>();
+        OrganiseHost.Child(slot, "MainSoul1").AddComponent<CharaBannerCtrl>();
+
+        var partyGrid = View("PartyView").AddComponent<UIGrid>();
+        partyGrid.gameObject.AddComponent<UICenterOnChild>();
+        gridSkill = View("SkillView").AddComponent<UIGrid>();
+        gridSkill.gameObject.AddComponent<UICenterOnChild>();
+        var pages = new[] { new GameObject("Next").AddComponent<PartyScrollViewButton>(), new GameObject("Previous").AddComponent<PartyScrollViewButton>() };
+        var manager = OrganiseHost.Screen<PartyManager>("PartyOrganization", "PartyGrid", partyGrid, "gridSkill", gridSkill, "PrefabSkill", skill,
+            "prefabOrganizeSlot", slot, "sumCtrl", OrganiseHost.Screen<SumParamCtrl>("Sum"), "skillScrButton", pages);
+        var grid = gridSkill;
+        Assert.True(Host.RunUntil(() => grid.transform.Find("0") != null && !(bool)OrganiseHost.Get(manager, "bUpdatingPartyInfo")));
+        return manager;
+    }
+
+    static GameObject View(string name)
+    {
+        var view = new GameObject(name);
+        view.AddComponent<UIPanel>();
+        view.AddComponent<UIScrollView>();
+        return OrganiseHost.Child(view, "Grid");
+    }
+}
