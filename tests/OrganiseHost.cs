@@ -2,9 +2,11 @@
 // rows a test seeds before logging in (the login brings the masters and the user data), and the
 // scene's part of a screen (its serialized widgets) made by code.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using Bellero.Yatagarasu;
 using Network;
 using UnityEngine;
 using Xunit;
@@ -14,6 +16,8 @@ sealed class OrganiseHost : IDisposable, LoginListener.IEventListener, RegisterL
     public readonly GameServer.Server Server = new GameServer.Server();
     public readonly gv Global;
     public readonly string UserKey;
+    /// <summary>The scenes loaded, in order; the history starts at "Home".</summary>
+    public readonly List<string> Scenes = new List<string>();
     readonly List<string> replies = new List<string>();
 
     /// <summary>A new user, registered; nothing of it is on the client until LogIn.</summary>
@@ -30,6 +34,20 @@ sealed class OrganiseHost : IDisposable, LoginListener.IEventListener, RegisterL
         UserKey = Global.UserKey;
         RequestHelper.Register(this, "Alice", "1", "2", "3", "4", "5", "6", "7", "8", "9");
         Assert.True(Host.RunUntil(() => replies.Contains("OnRegister")));
+        Navigator.LoadSceneFunc = (from, to) => Load(to);
+        ClearHistory();
+        Navigator.FirstStep("Home");
+    }
+
+    IEnumerator Load(string scene)
+    {
+        Scenes.Add(scene);
+        yield break;
+    }
+
+    static void ClearHistory()
+    {
+        while (Navigator.History.Any()) Navigator.RemoveFirst();
     }
 
     /// <summary>Puts a row into a list of the user's data on the server ("character_form", "party", ...).</summary>
@@ -51,9 +69,9 @@ sealed class OrganiseHost : IDisposable, LoginListener.IEventListener, RegisterL
             "head_armor_id", 0L, "back_armor_id", 0L, "display_pattern", "", "keep_flg", 0L, "insert_date", "2016-01-0" + (id % 9 + 1) + " 00:00:00");
     }
 
-    public void Equipment(long id, long equipmentId, long atk, long def = 0)
+    public void Equipment(long id, long equipmentId, long atk, long level = 1)
     {
-        Row("equipment", "id", id, "equipment_id", equipmentId, "exp", 0L, "level", 1L, "hp", 0L, "atk", atk, "def", def, "mdef", 0L,
+        Row("equipment", "id", id, "equipment_id", equipmentId, "exp", 0L, "level", level, "hp", 0L, "atk", atk, "def", 0L, "mdef", 0L,
             "speed", 0L, "keep_flg", 0L, "option_level", 1L, "insert_date", "2016-01-01 00:00:00");
     }
 
@@ -82,6 +100,8 @@ sealed class OrganiseHost : IDisposable, LoginListener.IEventListener, RegisterL
 
     public void Dispose()
     {
+        Navigator.LoadSceneFunc = null;
+        ClearHistory();
         PlayerLoop.RunFrames(10);
         PlayerLoop.Reset();
         Server.Stop();
@@ -91,6 +111,27 @@ sealed class OrganiseHost : IDisposable, LoginListener.IEventListener, RegisterL
     public void OnLoginFailed(string errorCode, LoginResponse response) { replies.Add("OnLoginFailed " + errorCode); }
     public void OnRegister(RegisterResponse response) { replies.Add("OnRegister"); }
     public void OnRegisterFailed(string errorCode) { replies.Add("OnRegisterFailed " + errorCode); }
+
+    /// <summary>
+    /// Runs a tap as the engine delivers it: inside a frame's Update, so what it destroys is gone
+    /// before the coroutines it starts go on in the next frame.
+    /// </summary>
+    public static void Tap(Action tap)
+    {
+        new GameObject("Finger").AddComponent<Finger>().OnTap = tap;
+        PlayerLoop.Frame();
+    }
+
+    sealed class Finger : MonoBehaviour
+    {
+        public Action OnTap;
+
+        void Update()
+        {
+            OnTap();
+            Destroy(gameObject);
+        }
+    }
 
     /// <summary>
     /// A screen object as the scene holds it: made inactive, the script added, its fields set
@@ -163,7 +204,8 @@ sealed class OrganiseHost : IDisposable, LoginListener.IEventListener, RegisterL
                 {
                     field.SetValue(holder, Child(owner, field.Name).AddComponent(field.FieldType));
                 }
-                else if (field.FieldType.IsClass && field.FieldType.IsSerializable && field.FieldType.Namespace == type.Namespace && !field.FieldType.IsArray && field.FieldType != typeof(string))
+                else if (field.FieldType.IsClass && field.FieldType.IsSerializable && field.FieldType.Namespace == type.Namespace && !field.FieldType.IsArray
+                    && field.FieldType != typeof(string) && !typeof(Delegate).IsAssignableFrom(field.FieldType))
                 {
                     var value = field.GetValue(holder) ?? Activator.CreateInstance(field.FieldType);
                     field.SetValue(holder, value);

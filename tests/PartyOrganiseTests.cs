@@ -1,5 +1,4 @@
 // Issue 13: the party organise screen (PartyManager on OrganizeManager) against the game server stand-in.
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Bellero.Yatagarasu;
@@ -10,7 +9,6 @@ using Xunit;
 public sealed class PartyOrganiseTests : System.IDisposable
 {
     readonly OrganiseHost game = new OrganiseHost();
-    readonly List<string> scenes = new List<string>();
 
     public PartyOrganiseTests()
     {
@@ -23,29 +21,13 @@ public sealed class PartyOrganiseTests : System.IDisposable
         game.Row("skill", "id", 1L, "skill_id", 501L, "special_skill_id", 0L, "user_character_id", 11L, "user_character_form_id", 11L,
             "use_flg", 1L, "skill_category", 1L, "leader_skill_flg", 1L, "level", 1L, "exp", 0L);
         game.LogIn();
-        Navigator.LoadSceneFunc = (from, to) => Load(to);
-        ClearHistory();
-        Navigator.FirstStep("Home");
         Navigator.Navigate("PartyOrganization");
         OrganizeManager.isDirtyList.Clear();
     }
 
     public void Dispose()
     {
-        Navigator.LoadSceneFunc = null;
-        ClearHistory();
         game.Dispose();
-    }
-
-    static void ClearHistory()
-    {
-        while (Navigator.History.Any()) Navigator.RemoveFirst();
-    }
-
-    IEnumerator Load(string to)
-    {
-        scenes.Add(to);
-        yield break;
     }
 
     [Fact]
@@ -60,7 +42,7 @@ public sealed class PartyOrganiseTests : System.IDisposable
         manager.setMemberToParty(0, manager.getCharacterForm(13), 5);
         OrganizeManager.isDirtyList[0] = true;
         UniqueComponent<UIGlobalMenu>.Instance.OnClickDetailButton(UIGlobalMenu.GlobalMenuButtonDetailIndex.DETAIL_MAIN_BUTTON);
-        Assert.True(Host.RunUntil(() => scenes.Contains("Town")));
+        Assert.True(Host.RunUntil(() => game.Scenes.Contains("Town")));
         Assert.False(OrganizeManager.isDirtyList[0]);
 
         game.LogIn();

@@ -434,7 +434,7 @@ namespace GameServer
 			{
 				{ "check_info_no", Text(body, "check_info_no") },
 				{ "whats_new_count", 0L },
-				{ "gift_box_count", 0L },
+				{ "gift_box_count", (long)Rows(user, "gift").Count },
 				{ "friend_apply_count", 0L },
 				{ "help_request_count", 0L },
 				{ "is_new_title", 0L },
@@ -1318,7 +1318,7 @@ namespace GameServer
 				{ "currency_count", Value(user, "currency") },
 				{ "point_count", Value(user, "friend_point") },
 				{ "item", changes["item"] },
-				{ "gift_box_count", 0L },
+				{ "gift_box_count", (long)Rows(user, "gift").Count },
 				{ "gasha_history", Kept(user, "gasha_history").Cast<object>().ToList() },
 				{ "open_quest_scene_list", new List<object>() },
 			});
