@@ -20,7 +20,7 @@ sealed class OrganiseHost : IDisposable, LoginListener.IEventListener, RegisterL
     public readonly List<string> Scenes = new List<string>();
     readonly List<string> replies = new List<string>();
 
-    /// <summary>A new user, registered; nothing of it is on the client until LogIn.</summary>
+    /// <summary>A new user, registered (nothing of it is on the client until LogIn); the scene history starts at "Home".</summary>
     public OrganiseHost()
     {
         Global = Host.StartWithDatabase();
