@@ -1318,7 +1318,7 @@ namespace GameServer
 				{ "currency_count", Value(user, "currency") },
 				{ "point_count", Value(user, "friend_point") },
 				{ "item", changes["item"] },
-				{ "gift_box_count", (long)Rows(user, "gift").Count },
+				{ "gift_box_count", 0L },
 				{ "gasha_history", Kept(user, "gasha_history").Cast<object>().ToList() },
 				{ "open_quest_scene_list", new List<object>() },
 			});
