@@ -153,12 +153,12 @@ namespace Next
 		}
 
 		/// <summary>
-		/// The local user's own form of that master (its id is what enchants name); another member's
-		/// forms are known only by their master.
+		/// The local user's own form of that master, from the user data (its id is what enchants
+		/// name); another member's forms are known only by their master.
 		/// </summary>
 		private Model.User.CharacterForm FindUserCharacterForm(long userId, long characterFormId)
 		{
-			var form = userId == User.UserId ? User.CharacterFormList.Find(x => x != null && x.CharacterFormId == characterFormId) : null;
+			var form = userId == User.UserId ? UniqueComponent<gv>.Instance.UserData.CharacterFormList.Find(x => x != null && x.CharacterFormId == characterFormId) : null;
 			return form ?? new Model.User.CharacterForm { CharacterFormId = characterFormId };
 		}
 

@@ -279,7 +279,7 @@ namespace Next
 			var status = new CharacterStatus();
 			status.Index = index;
 			status.IsPlayerSide = true;
-			status.CharacterFormId = form.Id;
+			status.CharacterFormId = form.CharacterFormId;
 			status.CharacterId = master.CharacterId;
 			status.Name = master.Name;
 			status.IconImageId = master.IconImageId;

@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Next;
+using Next.Resume;
+using Next.Skill;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The arena: the replay record of a battle (ArenaBattleHistoryParser through MiniJSON), the
+/// defence party and its hide settings, the battle history list, the defence bonus window and the
+/// end popup of a replay, against the game server stand-in.
+/// </summary>
+public sealed class ArenaTests : IDisposable
+{
+    readonly gv global;
+
+    public ArenaTests()
+    {
+        global = Host.Start();
+    }
+
+    public void Dispose()
+    {
+        PlayerLoop.Reset();
+        EnemiesBuffer.Instance.CreatedEnemiesBuffer.Clear();
+    }
+
+    [Fact]
+    public void ReplayRecordGivesBackTheBattleStateAfterARoundTrip()
+    {
+        global.UserData = new Model.User { Name = "Me", UserId = 1, FriendId = "F1", ArenaScoreList = new List<Model.User.ArenaScore> { new Model.User.ArenaScore { WinCount = 4, LoseCount = 2 } } };
+        global.SelectRival = new Model.Rival { UserId = 2, WinCount = 7, LoseCount = 3, UserList = new List<Model.Rival.User> { new Model.Rival.User { Name = "Rival" } } };
+        global.SelectArenaQuestData = new Model.Master.ParsedArenaQuest { Id = 8, QuestId = 9, PartyName = "Team", PartyLevel = 30, EncounterStory = "s", ThumbnailImageList = "t" };
+        global.SelectArenaBattleType = 1;
+        var battle = new GameObject("Battle");
+        var party = battle.AddComponent<ArenaBattleParty>();
+        var waves = battle.AddComponent<WaveSetting>();
+        var player = Unit<PlayerCtrl>(Status(0, true, 100));
+        party.Units.Add(player);
+        party.PlayerUnit = player;
+        party.SupportUnits.Add(Status(4, true, 101));
+        party.EnemyUnits.Add(Unit<EnemyCtrl>(Status(0, false, 200)));
+        EnemiesBuffer.Instance.CreatedEnemiesBuffer.Add(new EnemiesBuffer.Buffer { summonEnemies = { Unit<EnemyCtrl>(Status(1, false, 201)) } });
+        var wave = new BattleDataQuestWave { Id = 71, Name = "W1", BossFlag = 1, DirectionId = "d", BgmId = 2, Story = "st" };
+        wave.QuestWaveEnemyList.Add(new BattleDataQuestWaveEnemy { Id = 5, EnemyId = 6, Level = 3, Enemy = new BattleDataEnemy { Id = 6, Name = "Slime", Hp = 900, ModelId = "m", ControllerId = "c", Caption = "c", IconImageId = "i" } });
+        waves.Waves.Add(wave);
+        BattleRandom._BattleSeed.StartSeed = 123;
+        BattleRandom._TargetSeed.StartSeed = 456;
+        GameScoreSetting.Instance.ClearTimeSecond = 61.5f;
+        var history = new ResumeData.Recorder().History;
+        history.players[0].action.Add(new ResumeData.Action("Attack", "0", "120", "1", "", "", "", "", "", "", "0.5", "1"));
+
+        string code = ArenaBattleHistoryParser.Common.Serialize(history, ArenaBattleHistoryParser.Character.SerializePlayerParty(), ArenaBattleHistoryParser.Character.SerializeEnemyParty());
+        global.SelectArenaQuestData = null;
+        var back = ArenaBattleHistoryParser.Common.Deserialize(code);
+
+        var mine = back.players[0];
+        AssertSameCharacter(player.Status, mine.party.mainUnit.Single());
+        AssertSameCharacter(party.SupportUnits[0], mine.party.supportUnit.Single());
+        Assert.Equal(("Me", 1L, "F1", 4L, 2L), (mine.userName, mine.userId, mine.friendId, mine.winCount, mine.loseCount));
+        Assert.Equal(new Color(1, 0, 0, 1), mine.playerModel.Data.HairColor);
+        Assert.Equal(("Attack", "120", "0.5"), (mine.action.Single().functionName, mine.action.Single().amount, mine.action.Single().time));
+        var rival = back.players[1];
+        AssertSameCharacter(party.EnemyUnits[0].Status, rival.party.mainUnit.Single());
+        AssertSameCharacter(EnemiesBuffer.Instance.CreatedEnemiesBuffer[0].summonEnemies[0].Status, rival.party.summonUnit.Single());
+        Assert.Equal(("Rival", 2L, "0", 7L, 3L), (rival.userName, rival.userId, rival.friendId, rival.winCount, rival.loseCount));
+
+        var backWave = back.npcQuest.Single().Data;
+        Assert.Equal((71L, "W1", 1, "d", 2, "st"), (backWave.Id, backWave.Name, backWave.BossFlag, backWave.DirectionId, backWave.BgmId, backWave.Story));
+        var enemy = backWave.QuestWaveEnemyList.Single();
+        Assert.Equal((5L, 6L, 3, "Slime", 900), (enemy.Id, enemy.EnemyId, enemy.Level, enemy.Enemy.Name, enemy.Enemy.Hp));
+        Assert.Equal((123, 456, 1, 61.5f), (back.seedNumber, back.seedNumber2, back.selectBattleType, back.battleTime));
+        Assert.Equal(("Team", 30L), (global.SelectArenaQuestData.PartyName, global.SelectArenaQuestData.PartyLevel));
+    }
+
+    static T Unit<T>(CharacterStatus status) where T : CharacterCtrl
+    {
+        var unit = new GameObject(status.Name).AddComponent<T>();
+        unit.Status = status;
+        return unit;
+    }
+
+    /// <summary>A character with every recorded group set to values of its own.</summary>
+    static CharacterStatus Status(int index, bool isPlayerSide, long formId)
+    {
+        var status = new CharacterStatus
+        {
+            Index = index, IsPlayerSide = isPlayerSide, CharacterFormId = formId, CharacterId = formId * 10, WaveEnemyId = isPlayerSide ? 0 : formId + 1,
+            Name = "U" + formId, IconImageId = "icon" + formId, Level = 7, Power = 100, Defense = 50, Speed = 9, Recover = 1.5f,
+            Element = Constant.Element.Water, Weapon = Constant.WeaponType.Light, BaseType = Constant.BaseModelType.Woman, TurnCount = 3,
+            CustomChara = new Next.Character.Information { HairModelID = 3, HairColor = new Color(1, 0, 0, 1) },
+            CharacterVoiceList = new List<Model.Master.ParsedCharacterVoice>(),
+            SkillAnimations = new Dictionary<string, string> { { "skill", "anim" } },
+            NormalSkillData = new BattleDataSkill { Id = 55, Name = "Slash", Level = 3, MaxLevel = 5, Cost = 2, RengekiDuration = 1.5f },
+            TakeEnchantCount = new Dictionary<Constant.EnchantType, int> { { Constant.EnchantType.Poison, 2 }, { Constant.EnchantType.Sleep, 1 } },
+            ResistGroup = new BattleDataResistGroup(),
+            WeaponStatus = new BattleDataEquipment { Id = 31, Name = "Sword", Atk = 40, ModelId = "w", Option = new BattleDataEquipmentOption { Id = 9, EffectValue = 2.5f, Level = 2 } },
+        };
+        status.HP.MaxValue = 900;
+        status.HP.Value = 800 + index;
+        status.SP.Value = 2;
+        status.ResistGroup.ResistList.Add(new BattleDataResist { Type = Constant.EnchantType.Paralyze, BaseAmount = 0.5f, ReduceAmount = 0.25f });
+        var buff = new GameObject("Buff").AddComponent<CharacterEnchant>();
+        buff.Type = Constant.EnchantType.Speed;
+        buff.Time = 3.5f;
+        buff.TimeMax = 5f;
+        buff.Amount = 1.25f;
+        buff.ValueType = Constant.ValueType.Ratio;
+        status.Enchants.Add(buff);
+        return status;
+    }
+
+    static void AssertSameCharacter(CharacterStatus expected, ResumeData.Character record)
+    {
+        var actual = record.Data;
+        Assert.Equal((expected.Index, expected.IsPlayerSide, expected.CharacterFormId, expected.CharacterId, expected.WaveEnemyId, expected.Name, expected.IconImageId),
+            (actual.Index, actual.IsPlayerSide, actual.CharacterFormId, actual.CharacterId, actual.WaveEnemyId, actual.Name, actual.IconImageId));
+        Assert.Equal((expected.HP.Value, expected.HP.MaxValue, expected.SP.Value, expected.Level, expected.Power, expected.Defense, expected.Speed, expected.Recover, expected.TurnCount),
+            (actual.HP.Value, actual.HP.MaxValue, actual.SP.Value, actual.Level, actual.Power, actual.Defense, actual.Speed, actual.Recover, actual.TurnCount));
+        Assert.Equal((expected.Element, expected.Weapon, expected.BaseType), (actual.Element, actual.Weapon, actual.BaseType));
+        var resist = actual.ResistGroup.ResistList.Single();
+        Assert.Equal((Constant.EnchantType.Paralyze, 0.5f, 0.25f), (resist.Type, resist.BaseAmount, resist.ReduceAmount));
+        Assert.Equal(expected.TakeEnchantCount.OrderBy(x => x.Key), actual.TakeEnchantCount.OrderBy(x => x.Key));
+        var buff = record.Buffs.Single();
+        Assert.Equal((Constant.EnchantType.Speed, 3.5f, 5f, 1.25f, Constant.ValueType.Ratio), (buff.Type, buff.Time, buff.TimeMax, buff.Amount, buff.ValueType));
+        Assert.Equal((55L, "Slash", 3, 5, 2, 1.5f), (actual.NormalSkillData.Id, actual.NormalSkillData.Name, actual.NormalSkillData.Level, actual.NormalSkillData.MaxLevel, actual.NormalSkillData.Cost, actual.NormalSkillData.RengekiDuration));
+        Assert.Null(actual.GuardSkillData);
+        Assert.Equal((31L, "Sword", 40, "w", 9L, 2.5f, 2), (actual.WeaponStatus.Id, actual.WeaponStatus.Name, actual.WeaponStatus.Atk, actual.WeaponStatus.ModelId, actual.WeaponStatus.Option.Id, actual.WeaponStatus.Option.EffectValue, actual.WeaponStatus.Option.Level));
+        Assert.Equal(0, actual.TopArmorStatus.Id);
+        Assert.Equal((3, new Color(1, 0, 0, 1)), (actual.CustomChara.HairModelID, actual.CustomChara.HairColor));
+        Assert.Equal(expected.SkillAnimations, actual.SkillAnimations);
+    }
+}
