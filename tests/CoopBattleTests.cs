@@ -96,17 +96,111 @@ public sealed class CoopBattleTests : IDisposable
         Assert.True(Host.RunUntil(() => enemy.Status.HP.Value == 630 && heard.Has($"Damage {waveEnemyId} 250") && heard.Has($"AddContributedPoint {localId} 5") && heard.Has($"AddDataDrainGauge {localId} 2000")));
     }
 
+    [Fact]
+    public void LobbyShowsTheMembersStartsTheMultiBattleAndItsEndIsReported()
+    {
+        MultiPlayerMatchmakingStateView view = null;
+        var heard = EnterLobby((lobby, roster) => view = AddLobbyView(lobby, roster));
+        // A panel, a name tag (with the title) and a model a member; the other slots stay empty.
+        var panels = Field<MatchmakingPlayerInfoEntry[]>(view, "refPlayerInfo");
+        var tags = Field<MatchmakingPlayerNameEntry[]>(view, "refPlayerName");
+        var anchors = Field<GameObject[]>(view, "refCharacterModelAnchor");
+        Func<Component, string, string> label = (entry, name) => entry.transform.Find(name).GetComponent<UILabel>().text;
+        Assert.True(Host.RunUntil(() => tags[1].transform.Find("RefName").GetComponent<UILabel>().enabled
+            && anchors.Take(2).All(anchor => anchor.GetComponentInChildren<MultiBattleCharacterLoader>().CharacterModel != null)));
+        Assert.Equal(new[] { "Me", "Friend" }, panels.Take(2).Select(panel => label(panel, "RefPlayerName")));
+        Assert.Equal(new[] { "Friend", "Rookie" }, new[] { label(tags[1], "RefName"), label(tags[1], "RefTitle") });
+        Assert.False(panels[2].gameObject.activeSelf);
+        Assert.Null(anchors[2].GetComponentInChildren<MultiBattleCharacterLoader>());
+
+        // The host starts the battle: both members go to it, this one into BattleStartup's co-op
+        // battle of the lobby's members.
+        view.OnBattleStart();
+        Assert.True(Host.RunUntil(() => GameObject.Find("YesButton") != null));
+        GameObject.Find("YesButton").SendMessage("OnClick");
+        Assert.True(Host.RunUntil(() => heard.Has("ToBattle") && Navigator.CurrentScene == BattleStartup.SceneName));
+        Assert.Equal(Constant.BattleType.Multi, BattleStartup.BattleType);
+        StartBattle();
+        Assert.Equal(new[] { localId, OtherId }, Enumerable.Range(0, 2).Select(i => MultiPlayerMatchmakeData.GetBattleUserData(i).UserId));
+
+        // Its end leaves the room and is reported to the game server.
+        var end = new EndListener();
+        new MultiBattleEndRequestor().Request(end);
+        Assert.True(Host.RunUntil(() => end.Data != null && !BattleClient.Methods.IsConnecting()));
+        Assert.Equal(MultiBattleParty.Instance.RoomId.ToString(), end.Data.roomId);
+        Assert.Equal(global.UserData.Gold, end.Data.multiBattleEndResponse.Gold);
+    }
+
+    /// <summary>
+    /// The lobby's view as the scene wires it: a player info panel and a name tag a member, the
+    /// model anchors, the model loader and the camera.
+    /// </summary>
+    static MultiPlayerMatchmakingStateView AddLobbyView(GameObject lobby, MultiPlayerMatchmakeData roster)
+    {
+        var slots = Enumerable.Range(0, Constant.MultiBattlePartyNumMax);
+        Child(lobby, "Camera").AddComponent<Camera>();
+        var loader = Child(lobby, "ModelLoader");
+        loader.AddComponent<MultiBattleCharacterLoader>();
+        var view = lobby.AddComponent<MultiPlayerMatchmakingStateView>();
+        Set(view, "refPlayerInfo", slots.Select(i => Wire(Child(lobby, "PlayerInfo" + i).AddComponent<MatchmakingPlayerInfoEntry>())).ToArray());
+        Set(view, "refPlayerName", slots.Select(i => Wire(Child(lobby, "PlayerName" + i).AddComponent<MatchmakingPlayerNameEntry>())).ToArray());
+        Set(view, "refCharacterModelAnchor", slots.Select(i => Child(lobby, "ModelAnchor" + i)).ToArray());
+        Set(view, "refModelLoader", loader);
+        Set(view, "refMatchmakeData", roster);
+        return view;
+    }
+
+    static GameObject Child(GameObject parent, string name)
+    {
+        var child = new GameObject(name);
+        child.transform.SetParent(parent.transform, false);
+        return child;
+    }
+
+    static void Set(object target, string field, object value)
+    {
+        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
+    }
+
+    static T Field<T>(object target, string field)
+    {
+        return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+    }
+
+    /// <summary>Each unset serialized component or GameObject field gets a child of its own, named after the field.</summary>
+    static T Wire<T>(T component) where T : Component
+    {
+        foreach (var field in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public))
+        {
+            if (!field.IsDefined(typeof(SerializeField)) || (field.GetValue(component) as UnityEngine.Object) != null)
+            {
+                continue;
+            }
+            var child = Child(component.gameObject, field.Name);
+            if (field.FieldType == typeof(GameObject))
+            {
+                field.SetValue(component, child);
+            }
+            else if (typeof(Component).IsAssignableFrom(field.FieldType))
+            {
+                field.SetValue(component, child.AddComponent(field.FieldType));
+            }
+        }
+        return component;
+    }
+
     /// <summary>
     /// Logs in, makes the room through the connector, shows the lobby (its roster, and the view
     /// when one is given, with the other member entering; the roster takes the local user first).
     /// Answers what the other member hears.
     /// </summary>
-    RoomLog EnterLobby(Func<GameObject, MultiPlayerMatchmakeData, Component> addView)
+    RoomLog EnterLobby(Action<GameObject, MultiPlayerMatchmakeData> addView)
     {
         Commit("character_form", Row("id", "11", "character_id", "1", "name", "Knight", "hp", "500", "atk", "50", "def", "20"));
         Commit("enemy", Row("id", "6", "name", "Slime", "hp", "1000", "atk", "10", "def", "5"));
         Commit("quest_wave", Row("id", "71", "quest_scene_id", QuestSceneId.ToString(), "name", "W1", "boss_flg", "0"));
         Commit("quest_wave_enemy", Row("id", "5", "quest_wave_id", "71", "enemy_id", "6", "enemy_level", "1"));
+        Commit("title", Row("id", "3", "name", "Rookie"));
         Commit("skill", Row("id", "41", "name", "Slash", "category", "0", "use_sp", "3", "max_level", "5"));
         LogIn();
         localId = global.UserData.UserId;
@@ -116,6 +210,10 @@ public sealed class CoopBattleTests : IDisposable
         RealtimeCommunication.Battle.Methods.MakeRoom(make, QuestSceneId, 0, false, "", 1, 500, 10, 10, "");
         Assert.True(Host.RunUntil(() => make.Done));
         EnterScene("MultiBattleLobby");
+        // The members' models in the lobby come from the asset bundles.
+        GameConfig.Asset_Bundle_Url = GameConfig.Game_Server_Url.Replace("api.php", "assets/");
+        var booter = Host.Boot(typeof(Boot.AssetBundleInitializer));
+        Assert.True(Host.RunUntil(() => !booter.enabled));
 
         var lobby = new GameObject("Lobby");
         lobby.SetActive(false);
@@ -200,7 +298,7 @@ public sealed class CoopBattleTests : IDisposable
 
     static BattleLobbyUserData Member(long userId, string name)
     {
-        var member = new BattleLobbyUserData { UserId = userId, Name = name, CharacterFormId = 11, Hp = 500, TotalDefense = 20 };
+        var member = new BattleLobbyUserData { UserId = userId, Name = name, TitleId = 3, CharacterFormId = 11, Hp = 500, TotalDefense = 20 };
         member.Party.Add(new BattleLobbyCharacterFormData { CharacterFormId = 11, Level = 1, Position = 1 });
         return member;
     }
@@ -222,7 +320,7 @@ public sealed class CoopBattleTests : IDisposable
         return row;
     }
 
-    class RoomLog : BattleWorks.IDamageListener, BattleWorks.IAddDataDrainGaugeListener, BattleWorks.IAddContributedPointListener, BattleWorks.IRemoveUserListener, BattleWorks.IToBattleListener, BattleWorks.IUpdateEnchantListener
+    class RoomLog : BattleWorks.IDamageListener, BattleWorks.IAddDataDrainGaugeListener, BattleWorks.IAddContributedPointListener, BattleWorks.IToBattleListener, BattleWorks.IUpdateEnchantListener
     {
         readonly List<string> lines = new List<string>();
 
@@ -240,8 +338,14 @@ public sealed class CoopBattleTests : IDisposable
         public void OnAddDataDrainGauge(AddDataDrainGaugeArgument Argument) { Add($"AddDataDrainGauge {Argument.AddDataDrainGauge.UserId} {Argument.AddDataDrainGauge.DataDrainGauge}"); }
         public void OnAddContributedPoint(AddContributedPointArgument Argument) { Add($"AddContributedPoint {Argument.AddContributedPoint.UserId} {Argument.AddContributedPoint.ContributedPoint}"); }
         public void OnUpdateEnchant(UpdateEnchantArgument Argument) { Add($"UpdateEnchant {Argument.UpdateEnchant.TargetType} {Argument.UpdateEnchant.TargetIdentifier}"); }
-        public void OnRemoveUser(RemoveUserArgument Argument) { Add("RemoveUser " + Argument.UserId); }
         public void OnToBattle(ToBattleArgument Argument) { Add("ToBattle"); }
+    }
+
+    class EndListener : MultiBattleEndRequestor.IMultiBattleEndEventListener
+    {
+        public MultiBattleEndRequestor.RequestData Data;
+        public void OnSucceed(MultiBattleEndRequestor.RequestData response) { Data = response; }
+        public void OnFailed(string errorCode) { throw new InvalidOperationException(errorCode); }
     }
 
     class Connected : BattleClient.IConnectedListener

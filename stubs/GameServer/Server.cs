@@ -115,6 +115,7 @@ namespace GameServer
 				{ "/arenaBattle/endBattle", WithSession(ArenaBattleEndBattle) },
 				{ "/arena/getHistoryList", WithSession(ArenaGetHistoryList) },
 				{ "/party/changeHideStatus", WithSession(ChangeHideStatus) },
+				{ "/friend/getlist", WithSession((user, body) => new Reply(Success, new Dictionary<string, object> { { "friend_list", Kept(user, "friend").Cast<object>().ToList() }, { "friend_point", user.Values["friend_point"] } })) },
 				{ "/block/getList", WithSession((user, body) => new Reply(Success, new Dictionary<string, object> { { "block_user_list", Kept(user, "block_user").Cast<object>().ToList() } })) },
 				{ "/gasha/getList", WithSession(GashaGetList) },
 				{ "/gasha/play", WithSession(GashaPlay) },
