@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Bellero.Yatagarasu;
+using Model;
+using Network;
 using Next;
 using Next.Resume;
 using Next.Skill;
@@ -15,16 +18,139 @@ using Xunit;
 public sealed class ArenaTests : IDisposable
 {
     readonly gv global;
+    GameServer.Server game;
 
     public ArenaTests()
     {
-        global = Host.Start();
+        global = Host.StartWithDatabase();
+        ModelTables.CreateTables(true);
+        foreach (string part in new[] { "004_Network", "003_Next" })
+        {
+            Resources.AddSearchPath(System.IO.Path.Combine(Host.RepositoryRoot(), part, "Resources"));
+        }
     }
 
     public void Dispose()
     {
+        PlayerLoop.RunFrames(10);
         PlayerLoop.Reset();
+        game?.Stop();
         EnemiesBuffer.Instance.CreatedEnemiesBuffer.Clear();
+    }
+
+    /// <summary>Starts the game server stand-in and logs a new user in.</summary>
+    void LogIn()
+    {
+        game = new GameServer.Server();
+        int port = Host.FreePort();
+        game.Start(port);
+        GameConfig.Game_Server_Url = "http://127.0.0.1:" + port + "/api.php";
+        Host.LogIn("Me");
+    }
+
+    [Fact]
+    public void HistoryListShowsTheRecordsOfTheSeasonBeingHeld()
+    {
+        string yesterday = DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd HH:mm:ss"), tomorrow = DateTime.Now.AddDays(1).ToString("yyyy-MM-dd HH:mm:ss");
+        Host.Commit("arena_season_group", Host.Row("id", "1", "name", "Cup", "display_start_date", yesterday, "display_end_date", tomorrow));
+        Host.Commit("arena_season", Host.Row("id", "3", "arena_season_group_id", "1", "start_date", "2016-01-01 00:00:00", "end_date", yesterday),
+            Host.Row("id", "4", "arena_season_group_id", "1", "start_date", yesterday, "end_date", tomorrow));
+        LogIn();
+        var ended = new Calls();
+        RequestHelper.ArenaBattleEndBattle(ended, "1", "4", "1", "1", "0", "1", "60", "0", "0", "0", "100", "0", "0", "0", "0", "0",
+            new List<SingleBattleEndBattleEnemy>(), "0", "0", "0", new List<SingleBattleEndBattleParty>(), new List<SingleBattleEndBattleSkill>(), new List<SingleBattleEndBattleDrop>(), "10", "replay");
+        Assert.True(Host.RunUntil(() => ended.Done));
+
+        // The chat's history button: the season being held is looked up and its records shown.
+        Host.EnterScene("Town");
+        var screen = new GameObject("ChatArena");
+        screen.SetActive(false);
+        var history = Host.Wire(Host.Child(screen, "History").AddComponent<ChatArenaHistory>());
+        history.gameObject.SetActive(false);
+        var chat = screen.AddComponent<ChatArena>();
+        Host.Set(chat, "chatArenaHistory", history);
+        Host.Wire(chat);
+        Host.Wire(Host.Field<GameObject>(history, "refItem").AddComponent<ChatArenaButton>());
+        var grid = Host.Field<UIGrid>(history, "grid");
+        screen.SetActive(true);
+        chat.OnChatHistoryOpenButton();
+        Assert.True(Host.RunUntil(() => history.gameObject.activeSelf && grid.transform.childCount == 1));
+        Assert.Equal(4, global.HoldingArenaSeason.Id);
+        var item = grid.transform.GetChild(0);
+        Assert.Equal(new[] { "Me", "Attack" }, new[] { "Name", "Result" }.Select(label => item.Find(label).GetComponent<UILabel>().text));
+        Assert.Equal("replay", item.GetComponent<UIArenaHistoryItem>().ArenaHistory.ReplayData);
+
+        // Closing it empties the list for the next open.
+        chat.OnChatHistoryCloseButton();
+        Assert.True(Host.RunUntil(() => grid.transform.childCount == 0));
+        Assert.False(history.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void DefenceBonusWindowShowsTheWinsPointsAndTheBonusOfTheRewards()
+    {
+        Host.Commit("arena_reward", Host.Row("id", "7", "arena_season_id", "4", "win_count", "3"), Host.Row("id", "8", "arena_season_id", "4", "win_count", "5"));
+        Host.Commit("arena_reward_detail", Host.Row("id", "1", "arena_reward_id", "7", "count", "10"), Host.Row("id", "2", "arena_reward_id", "8", "count", "5"));
+        var window = new GameObject("DefenseBonus");
+        window.SetActive(false);
+        var bonus = Host.Wire(window.AddComponent<UIArenaDefenseBonusWindow>());
+        window.SetActive(true);
+        int closed = 0;
+
+        // No defence won: nothing to show, the caller goes on.
+        bonus.TryOpen(0, 0, new List<long> { 7 }, () => closed++);
+        Assert.Equal(1, closed);
+        Assert.False(bonus.IsOpen());
+
+        bonus.TryOpen(4, 120, new List<long> { 7, 8 }, () => closed++);
+        var parent = Host.Field<GameObject>(bonus, "bonusPointParent");
+        Assert.True(Host.RunUntil(() => parent.activeSelf));
+        Func<string, string> label = name => Host.Field<UILabel>(bonus, name).text;
+        Assert.Equal(new[] { "4 wins", "120 pt", "5 wins: bonus 15 pt" }, new[] { "defenseWinCountLabel", "defenseArenaPointLabel", "bonusPointLabel" }.Select(label));
+        Assert.True(bonus.IsOpen());
+        bonus.OnClickClose();
+        Assert.Equal(2, closed);
+        Assert.True(Host.RunUntil(() => !bonus.IsOpen()));
+    }
+
+    [Fact]
+    public void ReplayEndPopupPausesTheReplayAndEndsItOnYes()
+    {
+        Host.EnterScene("Battle");
+        var battle = new GameObject("Battle");
+        var time = battle.AddComponent<TimeCtrl>();
+        battle.AddComponent<PhaseManager>();
+        var popup = battle.AddComponent<ArenaHistoryEndPopup>();
+        PlayerLoop.Frame();
+
+        popup.OpenPopup();
+        popup.OpenPopup();
+        Assert.True(time.IsPause);
+        Answer("NoButton");
+        Assert.False(time.IsPause);
+        Assert.Equal("Battle", Navigator.CurrentScene);
+
+        popup.OpenPopup();
+        Assert.True(time.IsPause);
+        Answer("YesButton");
+        Assert.False(time.IsPause);
+        Assert.NotEqual("Battle", Navigator.CurrentScene);
+        Assert.False(UIMessageBox.Instance.IsOpen());
+    }
+
+    /// <summary>Clicks a button of the message box shown, once it is shown.</summary>
+    static void Answer(string button)
+    {
+        Assert.True(Host.RunUntil(() => GameObject.Find(button) != null));
+        GameObject.Find(button).SendMessage("OnClick");
+        Assert.True(Host.RunUntil(() => GameObject.Find(button) == null));
+    }
+
+    class Calls : ArenaBattleEndBattleListener.IEventListener
+    {
+        public bool Done;
+        public void OnArenaBattleEndBattle(ArenaBattleEndBattleResponse response) { Done = true; }
+        public void OnArenaBattleEndBattleFailed(string errorCode) { throw new InvalidOperationException(errorCode); }
     }
 
     [Fact]

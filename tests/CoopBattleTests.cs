@@ -102,9 +102,9 @@ public sealed class CoopBattleTests : IDisposable
         MultiPlayerMatchmakingStateView view = null;
         var heard = EnterLobby((lobby, roster) => view = AddLobbyView(lobby, roster));
         // A panel, a name tag (with the title) and a model a member; the other slots stay empty.
-        var panels = Field<MatchmakingPlayerInfoEntry[]>(view, "refPlayerInfo");
-        var tags = Field<MatchmakingPlayerNameEntry[]>(view, "refPlayerName");
-        var anchors = Field<GameObject[]>(view, "refCharacterModelAnchor");
+        var panels = Host.Field<MatchmakingPlayerInfoEntry[]>(view, "refPlayerInfo");
+        var tags = Host.Field<MatchmakingPlayerNameEntry[]>(view, "refPlayerName");
+        var anchors = Host.Field<GameObject[]>(view, "refCharacterModelAnchor");
         Func<Component, string, string> label = (entry, name) => entry.transform.Find(name).GetComponent<UILabel>().text;
         Assert.True(Host.RunUntil(() => tags[1].transform.Find("RefName").GetComponent<UILabel>().enabled
             && anchors.Take(2).All(anchor => anchor.GetComponentInChildren<MultiBattleCharacterLoader>().CharacterModel != null)));
@@ -138,55 +138,16 @@ public sealed class CoopBattleTests : IDisposable
     static MultiPlayerMatchmakingStateView AddLobbyView(GameObject lobby, MultiPlayerMatchmakeData roster)
     {
         var slots = Enumerable.Range(0, Constant.MultiBattlePartyNumMax);
-        Child(lobby, "Camera").AddComponent<Camera>();
-        var loader = Child(lobby, "ModelLoader");
+        Host.Child(lobby, "Camera").AddComponent<Camera>();
+        var loader = Host.Child(lobby, "ModelLoader");
         loader.AddComponent<MultiBattleCharacterLoader>();
         var view = lobby.AddComponent<MultiPlayerMatchmakingStateView>();
-        Set(view, "refPlayerInfo", slots.Select(i => Wire(Child(lobby, "PlayerInfo" + i).AddComponent<MatchmakingPlayerInfoEntry>())).ToArray());
-        Set(view, "refPlayerName", slots.Select(i => Wire(Child(lobby, "PlayerName" + i).AddComponent<MatchmakingPlayerNameEntry>())).ToArray());
-        Set(view, "refCharacterModelAnchor", slots.Select(i => Child(lobby, "ModelAnchor" + i)).ToArray());
-        Set(view, "refModelLoader", loader);
-        Set(view, "refMatchmakeData", roster);
+        Host.Set(view, "refPlayerInfo", slots.Select(i => Host.Wire(Host.Child(lobby, "PlayerInfo" + i).AddComponent<MatchmakingPlayerInfoEntry>())).ToArray());
+        Host.Set(view, "refPlayerName", slots.Select(i => Host.Wire(Host.Child(lobby, "PlayerName" + i).AddComponent<MatchmakingPlayerNameEntry>())).ToArray());
+        Host.Set(view, "refCharacterModelAnchor", slots.Select(i => Host.Child(lobby, "ModelAnchor" + i)).ToArray());
+        Host.Set(view, "refModelLoader", loader);
+        Host.Set(view, "refMatchmakeData", roster);
         return view;
-    }
-
-    static GameObject Child(GameObject parent, string name)
-    {
-        var child = new GameObject(name);
-        child.transform.SetParent(parent.transform, false);
-        return child;
-    }
-
-    static void Set(object target, string field, object value)
-    {
-        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
-    }
-
-    static T Field<T>(object target, string field)
-    {
-        return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
-    }
-
-    /// <summary>Each unset serialized component or GameObject field gets a child of its own, named after the field.</summary>
-    static T Wire<T>(T component) where T : Component
-    {
-        foreach (var field in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public))
-        {
-            if (!field.IsDefined(typeof(SerializeField)) || (field.GetValue(component) as UnityEngine.Object) != null)
-            {
-                continue;
-            }
-            var child = Child(component.gameObject, field.Name);
-            if (field.FieldType == typeof(GameObject))
-            {
-                field.SetValue(component, child);
-            }
-            else if (typeof(Component).IsAssignableFrom(field.FieldType))
-            {
-                field.SetValue(component, child.AddComponent(field.FieldType));
-            }
-        }
-        return component;
     }
 
     /// <summary>
@@ -196,20 +157,20 @@ public sealed class CoopBattleTests : IDisposable
     /// </summary>
     RoomLog EnterLobby(Action<GameObject, MultiPlayerMatchmakeData> addView)
     {
-        Commit("character_form", Row("id", "11", "character_id", "1", "name", "Knight", "hp", "500", "atk", "50", "def", "20"));
-        Commit("enemy", Row("id", "6", "name", "Slime", "hp", "1000", "atk", "10", "def", "5"));
-        Commit("quest_wave", Row("id", "71", "quest_scene_id", QuestSceneId.ToString(), "name", "W1", "boss_flg", "0"));
-        Commit("quest_wave_enemy", Row("id", "5", "quest_wave_id", "71", "enemy_id", "6", "enemy_level", "1"));
-        Commit("title", Row("id", "3", "name", "Rookie"));
-        Commit("skill", Row("id", "41", "name", "Slash", "category", "0", "use_sp", "3", "max_level", "5"));
-        LogIn();
+        Host.Commit("character_form", Host.Row("id", "11", "character_id", "1", "name", "Knight", "hp", "500", "atk", "50", "def", "20"));
+        Host.Commit("enemy", Host.Row("id", "6", "name", "Slime", "hp", "1000", "atk", "10", "def", "5"));
+        Host.Commit("quest_wave", Host.Row("id", "71", "quest_scene_id", QuestSceneId.ToString(), "name", "W1", "boss_flg", "0"));
+        Host.Commit("quest_wave_enemy", Host.Row("id", "5", "quest_wave_id", "71", "enemy_id", "6", "enemy_level", "1"));
+        Host.Commit("title", Host.Row("id", "3", "name", "Rookie"));
+        Host.Commit("skill", Host.Row("id", "41", "name", "Slash", "category", "0", "use_sp", "3", "max_level", "5"));
+        Host.LogIn("Me");
         localId = global.UserData.UserId;
         Host.Add("Connector", typeof(Cipher), typeof(BattleWorks).Assembly.GetType("RealtimeCommunication.Battle.BattleConnector"));
         local = Host.Add("Local", typeof(BattleClient), typeof(BattleWorks));
         var make = new RoomListener(Member(localId, "Me"));
         RealtimeCommunication.Battle.Methods.MakeRoom(make, QuestSceneId, 0, false, "", 1, 500, 10, 10, "");
         Assert.True(Host.RunUntil(() => make.Done));
-        EnterScene("MultiBattleLobby");
+        Host.EnterScene("MultiBattleLobby");
         // The members' models in the lobby come from the asset bundles.
         GameConfig.Asset_Bundle_Url = GameConfig.Game_Server_Url.Replace("api.php", "assets/");
         var booter = Host.Boot(typeof(Boot.AssetBundleInitializer));
@@ -256,32 +217,6 @@ public sealed class CoopBattleTests : IDisposable
             && MultiBattleParty.Instance.PartyStatusList.Count == 2 && MultiBattleParty.Instance.PartyStatusList[0].Enemies.Count == 1));
     }
 
-    void LogIn()
-    {
-        var login = new LoginLog();
-        global.UserKey = "";
-        RequestHelper.Login(login, false, new RequestOption.SuppressErrorHandling());
-        Assert.True(Host.RunUntil(() => login.Done));
-        login.Done = false;
-        RequestHelper.Register(login, "Me", "1", "2", "3", "4", "5", "6", "7", "8", "9");
-        Assert.True(Host.RunUntil(() => login.Done));
-        login.Done = false;
-        RequestHelper.Login(login, false);
-        Assert.True(Host.RunUntil(() => login.Done));
-    }
-
-    static void EnterScene(string scene)
-    {
-        if (Navigator.IsNavigable)
-        {
-            Navigator.Relocate(scene);
-        }
-        else
-        {
-            Navigator.FirstStep(scene);
-        }
-    }
-
     /// <summary>Points the realtime clients' static facades at this client's components.</summary>
     static void SpeakAs(GameObject client)
     {
@@ -301,23 +236,6 @@ public sealed class CoopBattleTests : IDisposable
         var member = new BattleLobbyUserData { UserId = userId, Name = name, TitleId = 3, CharacterFormId = 11, Hp = 500, TotalDefense = 20 };
         member.Party.Add(new BattleLobbyCharacterFormData { CharacterFormId = 11, Level = 1, Position = 1 });
         return member;
-    }
-
-    static void Commit(string table, Dictionary<string, object> row)
-    {
-        var committed = false;
-        RequestHelper.updateTables(new Dictionary<string, object> { { table, new List<object> { row } } }, () => committed = true);
-        Assert.True(Host.RunUntil(() => committed));
-    }
-
-    static Dictionary<string, object> Row(params string[] pairs)
-    {
-        var row = new Dictionary<string, object> { { "delete_flg", "0" }, { "insert_date", "2016-01-01 00:00:00" }, { "update_date", "2016-01-01 00:00:00" } };
-        for (int i = 0; i < pairs.Length; i += 2)
-        {
-            row[pairs[i]] = pairs[i + 1];
-        }
-        return row;
     }
 
     class RoomLog : BattleWorks.IDamageListener, BattleWorks.IAddDataDrainGaugeListener, BattleWorks.IAddContributedPointListener, BattleWorks.IToBattleListener, BattleWorks.IUpdateEnchantListener
@@ -352,15 +270,6 @@ public sealed class CoopBattleTests : IDisposable
     {
         public volatile bool Done;
         public void OnConnected() { Done = true; }
-    }
-
-    class LoginLog : LoginListener.IEventListener, RegisterListener.IEventListener
-    {
-        public bool Done;
-        public void OnLogin(LoginResponse response) { Done = true; }
-        public void OnLoginFailed(string errorCode, LoginResponse response) { Done = true; }
-        public void OnRegister(RegisterResponse response) { Done = true; }
-        public void OnRegisterFailed(string errorCode) { Done = true; }
     }
 
     /// <summary>The lobby's room making: the local member's data once asked.</summary>

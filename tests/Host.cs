@@ -1,6 +1,7 @@
 // The tests' host: what Unity and the game's scene give the scripts (the frame loop and the global
 // components on GameObjects), and free loopback ports for the stand-in servers.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -108,5 +109,123 @@ static class Host
         int port = ((IPEndPoint)listener.LocalEndpoint).Port;
         listener.Stop();
         return port;
+    }
+
+    /// <summary>
+    /// A new user, registered and logged in to the game server stand-in through the client's own
+    /// requests (the masters are updated on the way).
+    /// </summary>
+    public static void LogIn(string name)
+    {
+        var login = new LoginCalls();
+        UniqueComponent<gv>.Instance.UserKey = "";
+        RequestHelper.Login(login, false, new RequestOption.SuppressErrorHandling());
+        Assert.True(RunUntil(() => login.Done));
+        login.Done = false;
+        RequestHelper.Register(login, name, "1", "2", "3", "4", "5", "6", "7", "8", "9");
+        Assert.True(RunUntil(() => login.Done));
+        login.Done = false;
+        RequestHelper.Login(login, false);
+        Assert.True(RunUntil(() => login.Done));
+    }
+
+    /// <summary>The scene the game shows now (the first one when none was shown yet).</summary>
+    public static void EnterScene(string scene)
+    {
+        if (Bellero.Yatagarasu.Navigator.IsNavigable)
+        {
+            Bellero.Yatagarasu.Navigator.Relocate(scene);
+        }
+        else
+        {
+            Bellero.Yatagarasu.Navigator.FirstStep(scene);
+        }
+    }
+
+    /// <summary>Commits master rows to the local store (before the masters are loaded).</summary>
+    public static void Commit(string table, params Dictionary<string, object>[] rows)
+    {
+        var committed = false;
+        RequestHelper.updateTables(new Dictionary<string, object> { { table, rows.Cast<object>().ToList() } }, () => committed = true);
+        Assert.True(RunUntil(() => committed));
+    }
+
+    /// <summary>A master row as the server sends it (every value a string): column, value, column, value...</summary>
+    public static Dictionary<string, object> Row(params string[] pairs)
+    {
+        var row = new Dictionary<string, object> { { "delete_flg", "0" }, { "insert_date", "2016-01-01 00:00:00" }, { "update_date", "2016-01-01 00:00:00" } };
+        for (int i = 0; i < pairs.Length; i += 2)
+        {
+            row[pairs[i]] = pairs[i + 1];
+        }
+        return row;
+    }
+
+    public static GameObject Child(GameObject parent, string name)
+    {
+        var child = new GameObject(name);
+        child.transform.SetParent(parent.transform, false);
+        return child;
+    }
+
+    /// <summary>Sets a serialized field, as the scene does.</summary>
+    public static void Set(object target, string field, object value)
+    {
+        FindField(target.GetType(), field).SetValue(target, value);
+    }
+
+    public static T Field<T>(object target, string field)
+    {
+        return (T)FindField(target.GetType(), field).GetValue(target);
+    }
+
+    /// <summary>
+    /// Wires a component's unset serialized component and GameObject fields (its base classes'
+    /// too) as a scene would: each to a child of its own, named after the field.
+    /// </summary>
+    public static T Wire<T>(T component) where T : Component
+    {
+        for (var type = component.GetType(); type != typeof(MonoBehaviour); type = type.BaseType)
+        {
+            foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly))
+            {
+                if (!field.IsDefined(typeof(SerializeField)) || (field.GetValue(component) as UnityEngine.Object) != null)
+                {
+                    continue;
+                }
+                var child = Child(component.gameObject, field.Name);
+                if (field.FieldType == typeof(GameObject))
+                {
+                    field.SetValue(component, child);
+                }
+                else if (typeof(Component).IsAssignableFrom(field.FieldType))
+                {
+                    field.SetValue(component, child.AddComponent(field.FieldType));
+                }
+            }
+        }
+        return component;
+    }
+
+    static FieldInfo FindField(Type type, string field)
+    {
+        for (; type != null; type = type.BaseType)
+        {
+            var found = type.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+            if (found != null)
+            {
+                return found;
+            }
+        }
+        throw new MissingFieldException(field);
+    }
+
+    class LoginCalls : LoginListener.IEventListener, RegisterListener.IEventListener
+    {
+        public bool Done;
+        public void OnLogin(LoginResponse response) { Done = true; }
+        public void OnLoginFailed(string errorCode, LoginResponse response) { Done = true; }
+        public void OnRegister(RegisterResponse response) { Done = true; }
+        public void OnRegisterFailed(string errorCode) { Done = true; }
     }
 }
