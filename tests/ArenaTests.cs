@@ -38,14 +38,85 @@ public sealed class ArenaTests : IDisposable
         EnemiesBuffer.Instance.CreatedEnemiesBuffer.Clear();
     }
 
-    /// <summary>Starts the game server stand-in and logs a new user in.</summary>
-    void LogIn()
+    /// <summary>Starts the game server stand-in and logs a new user in (with these rows of its data).</summary>
+    void LogIn(params (string list, Dictionary<string, object> row)[] userRows)
     {
         game = new GameServer.Server();
         int port = Host.FreePort();
         game.Start(port);
         GameConfig.Game_Server_Url = "http://127.0.0.1:" + port + "/api.php";
-        Host.LogIn("Me");
+        Host.LogIn("Me", userKey =>
+        {
+            foreach (var (list, row) in userRows)
+            {
+                game.SetUserRow(userKey, list, row);
+            }
+        });
+    }
+
+    [Fact]
+    public void DefencePartyHideSettingsAreSentAndShown()
+    {
+        Host.Commit("character_form", Host.Row("id", "11", "character_id", "1", "name", "Knight"), Host.Row("id", "12", "character_id", "2", "name", "Mage"), Host.Row("id", "13", "character_id", "3", "name", "Archer"));
+        var members = new List<object>();
+        var rows = new List<(string, Dictionary<string, object>)>();
+        for (long i = 1; i <= 3; i++)
+        {
+            members.Add(new Dictionary<string, object> { { "position", i }, { "user_character_form_id", 100 + i } });
+            rows.Add(("character_form", new Dictionary<string, object> { { "id", 100 + i }, { "character_form_id", 10 + i }, { "level", 1L }, { "hp", 100L } }));
+        }
+        rows.Add(("party", new Dictionary<string, object> { { "id", 2L }, { "leader", 1L }, { "defense_party_flg", 1L }, { "character", members } }));
+        LogIn(rows.ToArray());
+        // The hide settings the user made before.
+        var changed = new HideCalls();
+        RequestHelper.ChangeHideStatus(changed, "2", "0,0,0", "0", "0");
+        Assert.True(Host.RunUntil(() => changed.Done));
+
+        // The arena's party screen opens on the defence party (the second).
+        new GameObject("GlobalMenu").AddComponent<UIGlobalMenu>();
+        var screen = new GameObject("ArenaParty");
+        screen.SetActive(false);
+        var manager = screen.AddComponent<ArenaPartyManager>();
+        var sum = Host.Child(screen, "Sum").AddComponent<SumParamCtrl>();
+        Host.Set(sum, "mgr", manager);
+        Host.Set(manager, "sumCtrl", Host.Wire(sum));
+        var skills = Host.Child(Host.Child(screen, "SkillView"), "Skills");
+        skills.transform.parent.gameObject.AddComponent<UIPanel>();
+        skills.transform.parent.gameObject.AddComponent<UIScrollView>();
+        skills.AddComponent<UICenterOnChild>();
+        Host.Set(manager, "gridSkill", skills.AddComponent<UIGrid>());
+        Host.Set(manager, "skillScrButton", new[] { Host.Child(screen, "Left").AddComponent<PartyScrollViewButton>(), Host.Child(screen, "Right").AddComponent<PartyScrollViewButton>() });
+        var slot = Host.Field<GameObject>(Host.Wire(manager), "prefabOrganizeSlot");
+        slot.AddComponent<ActivateSlot>();
+        Host.Child(slot, "Ctrl").AddComponent<PartyInfoCtrl>();
+        var window = Host.Field<UIArenaPartyHideSettingWindow>(manager, "hideSettingWindow");
+        var thumbnails = Enumerable.Range(0, 3).Select(i => Host.Wire(Host.Child(window.gameObject, "Unit" + i).AddComponent<UIArenaPartyThumbnail>())).ToList();
+        Host.Set(window, "unitThumbnails", thumbnails);
+        Host.Wire(window);
+        screen.SetActive(true);
+        Assert.True(Host.RunUntil(() => manager.PartyGrid.transform.childCount == 1 && skills.transform.Find("0") != null && !Host.Field<bool>(manager, "bUpdatingPartyInfo")));
+        Assert.Equal(1, OrganizeDataHolder.curParty);
+
+        // Its hide settings: the second member is hidden, the names shown, and the server keeps it.
+        manager.OnClickHideSetting();
+        Assert.True(Host.RunUntil(() => window.IsOpen()));
+        Assert.Equal(new[] { false, false, false }, thumbnails.Select(x => x.IsHide));
+        thumbnails[1].OnClickThumbnail();
+        window.OnClickClose();
+        Assert.True(Host.RunUntil(() => global.UserData.ArenaHideList[0].PartyMenberHideFlg == "0,1,0" && !window.IsOpen()));
+        Assert.Equal((2L, 0L, 0L), (global.UserData.ArenaHideList[0].DefenseUserPartyId, global.UserData.ArenaHideList[0].UserNameHideFlg, global.UserData.ArenaHideList[0].UserRankHideFlg));
+
+        // At most two members are hidden: a third is refused with a warning.
+        manager.OnClickHideSetting();
+        Assert.True(Host.RunUntil(() => window.IsOpen()));
+        Assert.Equal(new[] { false, true, false }, thumbnails.Select(x => x.IsHide));
+        thumbnails[0].OnClickThumbnail();
+        thumbnails[2].OnClickThumbnail();
+        Assert.Equal(new[] { true, true, false }, thumbnails.Select(x => x.IsHide));
+        Answer("OkButton");
+        thumbnails[1].OnClickThumbnail();
+        thumbnails[2].OnClickThumbnail();
+        Assert.Equal(new[] { true, false, true }, thumbnails.Select(x => x.IsHide));
     }
 
     [Fact]
@@ -62,7 +133,7 @@ public sealed class ArenaTests : IDisposable
         Assert.True(Host.RunUntil(() => ended.Done));
 
         // The chat's history button: the season being held is looked up and its records shown.
-        Host.EnterScene("Town");
+        Navigator.FirstStep("Town");
         var screen = new GameObject("ChatArena");
         screen.SetActive(false);
         var history = Host.Wire(Host.Child(screen, "History").AddComponent<ChatArenaHistory>());
@@ -116,7 +187,7 @@ public sealed class ArenaTests : IDisposable
     [Fact]
     public void ReplayEndPopupPausesTheReplayAndEndsItOnYes()
     {
-        Host.EnterScene("Battle");
+        Navigator.FirstStep("Battle");
         var battle = new GameObject("Battle");
         var time = battle.AddComponent<TimeCtrl>();
         battle.AddComponent<PhaseManager>();
@@ -144,6 +215,13 @@ public sealed class ArenaTests : IDisposable
         Assert.True(Host.RunUntil(() => GameObject.Find(button) != null));
         GameObject.Find(button).SendMessage("OnClick");
         Assert.True(Host.RunUntil(() => GameObject.Find(button) == null));
+    }
+
+    class HideCalls : ChangeHideStatusListener.IEventListener
+    {
+        public bool Done;
+        public void OnChangeHideStatus(ChangeHideStatusResponse response) { Done = true; }
+        public void OnChangeHideStatusFailed(string errorCode, ChangeHideStatusResponse response) { throw new InvalidOperationException(errorCode); }
     }
 
     class Calls : ArenaBattleEndBattleListener.IEventListener

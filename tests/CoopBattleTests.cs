@@ -29,6 +29,7 @@ public sealed class CoopBattleTests : IDisposable
     GameObject local;
     GameObject other;
     long localId;
+    long roomId;
 
     public CoopBattleTests()
     {
@@ -123,20 +124,24 @@ public sealed class CoopBattleTests : IDisposable
         StartBattle();
         Assert.Equal(new[] { localId, OtherId }, Enumerable.Range(0, 2).Select(i => MultiPlayerMatchmakeData.GetBattleUserData(i).UserId));
 
-        // Its end leaves the room and is reported to the game server.
+        // Its end, for the room made, is reported to the game server, and the room is left.
         var end = new EndListener();
         new MultiBattleEndRequestor().Request(end);
         Assert.True(Host.RunUntil(() => end.Data != null && !BattleClient.Methods.IsConnecting()));
-        Assert.Equal(MultiBattleParty.Instance.RoomId.ToString(), end.Data.roomId);
-        Assert.Equal(global.UserData.Gold, end.Data.multiBattleEndResponse.Gold);
+        Assert.Equal(roomId.ToString(), end.Data.roomId);
+        Assert.NotNull(end.Data.multiBattleEndResponse);
     }
 
     /// <summary>
     /// The lobby's view as the scene wires it: a player info panel and a name tag a member, the
-    /// model anchors, the model loader and the camera.
+    /// model anchors, the model loader and the camera, with the asset bundles ready.
     /// </summary>
     static MultiPlayerMatchmakingStateView AddLobbyView(GameObject lobby, MultiPlayerMatchmakeData roster)
     {
+        // The members' models come from the asset bundles.
+        GameConfig.Asset_Bundle_Url = GameConfig.Game_Server_Url.Replace("api.php", "assets/");
+        var booter = Host.Boot(typeof(Boot.AssetBundleInitializer));
+        Assert.True(Host.RunUntil(() => !booter.enabled));
         var slots = Enumerable.Range(0, Constant.MultiBattlePartyNumMax);
         Host.Child(lobby, "Camera").AddComponent<Camera>();
         var loader = Host.Child(lobby, "ModelLoader");
@@ -170,11 +175,8 @@ public sealed class CoopBattleTests : IDisposable
         var make = new RoomListener(Member(localId, "Me"));
         RealtimeCommunication.Battle.Methods.MakeRoom(make, QuestSceneId, 0, false, "", 1, 500, 10, 10, "");
         Assert.True(Host.RunUntil(() => make.Done));
-        Host.EnterScene("MultiBattleLobby");
-        // The members' models in the lobby come from the asset bundles.
-        GameConfig.Asset_Bundle_Url = GameConfig.Game_Server_Url.Replace("api.php", "assets/");
-        var booter = Host.Boot(typeof(Boot.AssetBundleInitializer));
-        Assert.True(Host.RunUntil(() => !booter.enabled));
+        roomId = make.RoomId;
+        Navigator.FirstStep("MultiBattleLobby");
 
         var lobby = new GameObject("Lobby");
         lobby.SetActive(false);

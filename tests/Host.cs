@@ -29,12 +29,17 @@ static class Host
     }
 
     /// <summary>
-    /// Clears the engine stand-in and puts the global components on a GameObject, as the scene
-    /// does: gv (with its ViewerManager), ErrorHandlerHelper, ResponseHandlerHelper, MasterUpdater.
+    /// Clears the engine stand-in and the navigator, and puts the global components on a
+    /// GameObject, as the scene does: gv (with its ViewerManager), ErrorHandlerHelper,
+    /// ResponseHandlerHelper, MasterUpdater.
     /// </summary>
     public static gv Start()
     {
         PlayerLoop.Reset();
+        // No scene is shown yet (the navigator's history is static).
+        var navigator = typeof(Bellero.Yatagarasu.Navigator);
+        ((List<string>)navigator.GetField("history", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+        navigator.GetField("position", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, -1);
         var global = new GameObject("Global");
         global.AddComponent<ErrorHandlerHelper>();
         global.AddComponent<ResponseHandlerHelper>();
@@ -113,9 +118,9 @@ static class Host
 
     /// <summary>
     /// A new user, registered and logged in to the game server stand-in through the client's own
-    /// requests (the masters are updated on the way).
+    /// requests (the masters are updated on the way); beforeLogin gets the new user's key first.
     /// </summary>
-    public static void LogIn(string name)
+    public static void LogIn(string name, Action<string> beforeLogin = null)
     {
         var login = new LoginCalls();
         UniqueComponent<gv>.Instance.UserKey = "";
@@ -125,21 +130,9 @@ static class Host
         RequestHelper.Register(login, name, "1", "2", "3", "4", "5", "6", "7", "8", "9");
         Assert.True(RunUntil(() => login.Done));
         login.Done = false;
+        beforeLogin?.Invoke(UniqueComponent<gv>.Instance.UserKey);
         RequestHelper.Login(login, false);
         Assert.True(RunUntil(() => login.Done));
-    }
-
-    /// <summary>The scene the game shows now (the first one when none was shown yet).</summary>
-    public static void EnterScene(string scene)
-    {
-        if (Bellero.Yatagarasu.Navigator.IsNavigable)
-        {
-            Bellero.Yatagarasu.Navigator.Relocate(scene);
-        }
-        else
-        {
-            Bellero.Yatagarasu.Navigator.FirstStep(scene);
-        }
     }
 
     /// <summary>Commits master rows to the local store (before the masters are loaded).</summary>
@@ -180,8 +173,9 @@ static class Host
     }
 
     /// <summary>
-    /// Wires a component's unset serialized component and GameObject fields (its base classes'
-    /// too) as a scene would: each to a child of its own, named after the field.
+    /// Wires a component's unset serialized (public or SerializeField) component and GameObject
+    /// fields, its base classes' too, as a scene would: each to a child of its own, named after
+    /// the field.
     /// </summary>
     public static T Wire<T>(T component) where T : Component
     {
@@ -189,7 +183,7 @@ static class Host
         {
             foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly))
             {
-                if (!field.IsDefined(typeof(SerializeField)) || (field.GetValue(component) as UnityEngine.Object) != null)
+                if (!(field.IsPublic || field.IsDefined(typeof(SerializeField))) || (field.GetValue(component) as UnityEngine.Object) != null)
                 {
                     continue;
                 }
