@@ -434,7 +434,7 @@ namespace GameServer
 			{
 				{ "check_info_no", Text(body, "check_info_no") },
 				{ "whats_new_count", 0L },
-				{ "gift_box_count", 0L },
+				{ "gift_box_count", (long)Rows(user, "gift").Count },
 				{ "friend_apply_count", 0L },
 				{ "help_request_count", 0L },
 				{ "is_new_title", 0L },

@@ -1,0 +1,142 @@
+using System.Collections.Generic;
+using System.Linq;
+using Bellero.Yatagarasu;
+using Next;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The home scene on the engine stand-in: Home waits for the user data and boots the global menu,
+/// the player and units; HomeEnter polls the game server stand-in and routes what it answers.
+/// </summary>
+public class HomeTests : SignedInUser
+{
+    Home home;
+    HomeUnitAllControl units;
+    HomeObjectEvent objects;
+    GameObject giftBadge;
+
+    public HomeTests()
+    {
+        // Home is reached by navigation; its Start asks where from.
+        typeof(Navigator).GetProperty("Requester").SetValue(null, "Title");
+        Next.Tutorial.HomeToSingleQuestChoiceTutorial._IsDone = true;
+    }
+
+    /// <summary>
+    /// The home scene as it is held: the global menu, and the home with its parts wired while it
+    /// is inactive, then activated.
+    /// </summary>
+    void OpenHome()
+    {
+        new GameObject("GlobalMenu").AddComponent<UIGlobalMenu>();
+        var root = new GameObject("Home");
+        root.SetActive(false);
+        home = root.AddComponent<Home>();
+        foreach (string name in new[] { "effectUiTransitionCamera", "gotoTown", "homeIn", "bannerObject" })
+        {
+            Wire(home, name, Child(root, name, false));
+        }
+        Wire(home, "chatLogViewer", Child(root, "ChatLog", true).AddComponent<ChatLogViewer>());
+        Wire(home, "homePlayerControl", Child(root, "Player", false).AddComponent<HomePlayerControl>());
+        units = Child(root, "Units", false).AddComponent<HomeUnitAllControl>();
+        Wire(home, "homeUnitAllControl", units);
+        objects = Child(root, "Objects", true).AddComponent<HomeObjectEvent>();
+        var model = Child(root, "Model", true);
+        Child(model, "mdl_bg_home", true);
+        Wire(objects, "homeModelRoot", model);
+        Wire(home, "homeObjectEvent", objects);
+        var lockButton = Child(root, "Lock", true).AddComponent<UILockedFeature>();
+        Wire(home, "lockButton", lockButton);
+
+        var homeEnter = Child(root, "HomeEnter", true).AddComponent<HomeEnter>();
+        var information = Child(root, "Information", true).AddComponent<HomeInformation>();
+        Wire(information, "whatsNewObject", Child(root, "WhatsNew", false));
+        Wire(information, "badgeIconObject", Child(root, "WhatsNewBadge", false));
+        Wire(information, "homeEnter", homeEnter);
+        var gift = Child(root, "Gift", true).AddComponent<HomeGift>();
+        Wire(gift, "giftObject", Child(root, "GiftButton", false));
+        giftBadge = Child(gift.gameObject, "Badge", true);
+        Child(giftBadge, "Count", true).AddComponent<UILabel>();
+        Wire(gift, "badgeIconObject", giftBadge);
+        Wire(homeEnter, "giftObject", gift);
+        Wire(homeEnter, "informationObject", information);
+        Wire(homeEnter, "lockButton", lockButton);
+        Wire(home, "homeInformation", information);
+        Wire(home, "homeEnter", homeEnter);
+        root.SetActive(true);
+    }
+
+    static GameObject Child(GameObject parent, string name, bool active)
+    {
+        var child = new GameObject(name);
+        child.transform.SetParent(parent.transform);
+        child.SetActive(active);
+        return child;
+    }
+
+    [Fact]
+    public void HomeBootsOnTheUserDataAndPollsHomeEnterEveryFiveMinutes()
+    {
+        Game.SetUserRow(Global.UserKey, "gift", new Dictionary<string, object> { { "id", 1L }, { "type", 2L }, { "object_id", 0L }, { "count", 100L } });
+        OpenHome();
+        Assert.True(Host.RunUntil(() => home.ReadyFlag && units.ReadyFlag && objects.enabled));
+        Assert.False(UIGlobalMenu.Instance.IsBackButtonShown);
+        Assert.Equal(Global.UserData.UserId, LocalData.data.PlayerID);
+
+        // The first reply: the gift box holds one gift.
+        Assert.True(Host.RunUntil(() => giftBadge.activeSelf));
+        Assert.Equal("1", giftBadge.GetComponentInChildren<UILabel>().text);
+
+        // Polled again after 300 s of frames, not before: the reply sets the WP again.
+        Global.UserData.ParameterList[0].Wp = 0;
+        PlayerLoop.RunFrames(8900);
+        Assert.Equal(0, Global.UserData.ParameterList[0].Wp);
+        // The first reply also had the news list read: its button opens the news.
+        home.GetComponentInChildren<HomeInformation>().OpenInformationButton();
+        Assert.Equal("/web/information_list.php", UIWebViewWindow.Instance.Url);
+        Assert.True(Host.RunUntil(() => Global.UserData.ParameterList[0].Wp == 10));
+    }
+
+    [Fact]
+    public void HeaderShowsTheUsersValuesAndItsBadgesFollowTheCounts()
+    {
+        var parameter = Global.UserData.ParameterList[0];
+        parameter.Rank = 2;
+        parameter.Exp = 130;
+        var header = new GameObject("Header");
+        header.SetActive(false);
+        var status = header.AddComponent<UIStatus>();
+        foreach (string name in new[] { "PlayerName", "Gold", "maseki", "stamina" })
+        {
+            Wire(status, name, Child(header, name, true).AddComponent<UILabel>());
+        }
+        Wire(status, "Rank", Child(header, "Rank", true).AddComponent<UISpriteNumber>());
+        var gauge = Child(header, "ExpGauge", true).AddComponent<UISprite>();
+        Wire(status, "expGauge", gauge);
+        var friends = Child(header, "FriendBadge", true).AddComponent<UINewFriendApplyBatch>();
+        Wire(friends, "batch", Child(friends.gameObject, "New", true));
+        var menu = Child(header, "MenuBadge", true).AddComponent<UINewAnnounceMenuBatch>();
+        Wire(menu, "batch", Child(menu.gameObject, "New", true));
+        header.SetActive(true);
+        PlayerLoop.Frame();
+
+        // The gauge shows once the ranks' exp is read: rank 2 starts at 100 total exp and rank 3
+        // at 250, 130 is 30 of 150.
+        Assert.True(Host.RunUntil(() => gauge.gameObject.activeSelf));
+        PlayerLoop.Frame();
+        Assert.Equal(0.2f, gauge.fillAmount, 4);
+        Assert.Equal(new[] { "Alice", "0", "0", "10/10" }, new[] { "PlayerName", "Gold", "maseki", "stamina" }.Select(name => header.transform.Find(name).GetComponent<UILabel>().text));
+        Assert.False(friends.transform.GetChild(0).gameObject.activeSelf);
+
+        Global.FriendApplyCount = 1;
+        PlayerLoop.Frame();
+        Assert.True(friends.transform.GetChild(0).gameObject.activeSelf);
+        Assert.True(menu.transform.GetChild(0).gameObject.activeSelf);
+        Global.FriendApplyCount = 0;
+        Global.IsNewTitle = true;
+        PlayerLoop.Frame();
+        Assert.False(friends.transform.GetChild(0).gameObject.activeSelf);
+        Assert.True(menu.transform.GetChild(0).gameObject.activeSelf);
+    }
+}
