@@ -20,6 +20,7 @@ public class HomeTests : SignedInUser
     {
         // Home is reached by navigation; its Start asks where from.
         typeof(Navigator).GetProperty("Requester").SetValue(null, "Title");
+        // The quest choice tutorial was seen on an earlier visit; HomeEnter shows nothing before.
         Next.Tutorial.HomeToSingleQuestChoiceTutorial._IsDone = true;
     }
 
@@ -80,6 +81,7 @@ public class HomeTests : SignedInUser
     {
         Game.SetUserRow(Global.UserKey, "gift", new Dictionary<string, object> { { "id", 1L }, { "type", 2L }, { "object_id", 0L }, { "count", 100L } });
         OpenHome();
+        float opened = Time.time;
         Assert.True(Host.RunUntil(() => home.ReadyFlag && units.ReadyFlag && objects.enabled));
         Assert.False(UIGlobalMenu.Instance.IsBackButtonShown);
         Assert.Equal(Global.UserData.UserId, LocalData.data.PlayerID);
@@ -96,6 +98,25 @@ public class HomeTests : SignedInUser
         home.GetComponentInChildren<HomeInformation>().OpenInformationButton();
         Assert.Equal("/web/information_list.php", UIWebViewWindow.Instance.Url);
         Assert.True(Host.RunUntil(() => Global.UserData.ParameterList[0].Wp == 10));
+        Assert.InRange(Time.time - opened, 300f, 310f);
+    }
+
+    /// <summary>Without a unit the user data is not ready: the home waits, and boots once there is one.</summary>
+    [Fact]
+    public void HomeWaitsUntilTheUserHasAUnit()
+    {
+        var forms = Global.UserData.CharacterFormList;
+        var unit = forms[0];
+        forms.Clear();
+        OpenHome();
+        UIGlobalMenu.Instance.setBackButton();
+        PlayerLoop.RunFrames(30);
+        Assert.False(home.ReadyFlag);
+        Assert.True(UIGlobalMenu.Instance.IsBackButtonShown);
+
+        forms.Add(unit);
+        Assert.True(Host.RunUntil(() => home.ReadyFlag));
+        Assert.False(UIGlobalMenu.Instance.IsBackButtonShown);
     }
 
     [Fact]

@@ -40,12 +40,14 @@ public abstract class SignedInUser : IDisposable
         LocalData.data.RoomName = string.Empty;
         LocalData.data.PlayerID = 0;
         Placement.ApiBusy = false;
+        Town2.SetTownDetailModeFlag(false);
+        Town2.SetSelectedPlayerId(0);
         SignIn();
     }
 
     protected string RealtimeUrl { get; }
 
-    public virtual void Dispose()
+    public void Dispose()
     {
         // Lets queued database work end before the reset.
         PlayerLoop.RunFrames(10);

@@ -1,5 +1,7 @@
 using System.Collections;
+using System.Collections.Generic;
 using System.Linq;
+using Bellero.Yatagarasu;
 using Next;
 using UnityEngine;
 using Xunit;
@@ -27,6 +29,65 @@ public class TownActionTests : TownScene
         Assert.InRange(Vector3.Distance(figure.transform.position, target), 0f, 4f);
         Assert.Equal(100, RealTimeDataControl.Instance.GetUserData(Global.UserData.UserId).Motion);
         Assert.False(yell.gameObject.activeSelf);
+    }
+
+    /// <summary>The figure wanders about its place until it is the one selected in detail mode.</summary>
+    [Fact]
+    public void WalkWandersAboutThePlaceUntilTheFigureIsSelected()
+    {
+        OpenTown();
+        var figure = OwnFigure;
+        var walk = new GameObject("Walk").AddComponent<ActionWalk>();
+        walk.SetData(figure.gameObject, new ActionData { PurposeId = ActionData.PurposeType.Walk });
+        // Three walks (each at most about 7 units at 1.4 a second) within the square of 5 about it.
+        var visited = new HashSet<Vector3>();
+        for (int frame = 0; frame < 900 && visited.Count < 3; frame++)
+        {
+            PlayerLoop.Frame();
+            visited.Add(figure.GetComponent<NavMeshAgent>().destination);
+            Assert.InRange(Mathf.Max(Mathf.Abs(figure.transform.position.x), Mathf.Abs(figure.transform.position.z)), 0f, 5f);
+        }
+        Assert.Equal(3, visited.Count);
+
+        Town.SelectPlayerId(Global.UserData.UserId);
+        PlayerLoop.Frame();
+        Assert.False(walk.gameObject.activeSelf);
+    }
+
+    /// <summary>
+    /// The figure walks to the door, the camera zooms in, and the navigator is asked for the
+    /// door's scene (refused here, so no scene loads; the history is the one the game keeps).
+    /// </summary>
+    [Fact]
+    public void SceneChangeWalksTheFigureToTheDoorAndAsksForItsScene()
+    {
+        OpenTown();
+        var asked = new Asked();
+        bool firstStep = !Navigator.IsNavigable;
+        if (firstStep)
+        {
+            Navigator.FirstStep("Town");
+        }
+        Navigator.Inspector = asked;
+        try
+        {
+            var change = new GameObject("SceneChange").AddComponent<ActionSceneChange>();
+            var door = new Vector3(0, 0, 10);
+            change.SetData(OwnFigure.gameObject, new ActionData { Target = door, ArgStr1 = "Quest" });
+            Assert.True(Host.RunUntil(() => asked.To != null));
+
+            Assert.Equal("Quest", asked.To);
+            Assert.InRange(Vector3.Distance(OwnFigure.transform.position, door), 0f, 4f);
+            Assert.False(change.gameObject.activeSelf);
+        }
+        finally
+        {
+            Navigator.Inspector = null;
+            if (firstStep)
+            {
+                Navigator.RemoveFirst();
+            }
+        }
     }
 
     [Fact]
@@ -66,23 +127,67 @@ public class TownActionTests : TownScene
     public void TappingAGoldFindTakesItAndFliesTheCoinsToTheCounter()
     {
         OpenTown();
-        var homeEnter = new Calls();
-        Network.RequestHelper.HomeEnter(homeEnter, "0");
-        Assert.True(Host.RunUntil(() => homeEnter.Done));
-        var find = Global.ExtraUserData.TownFindList.Single(each => each.TownFindMaterialId == 1);
-        Model.Master.ParsedTownFindMaterial material = null;
-        MasterData.GetMasterTownFindMaterialList(Players).Then(list => material = list.Single(row => row.Id == 1));
-        Assert.True(Host.RunUntil(() => material != null));
+        var (find, material) = GoldFind();
+        var tap = Tap(find, material);
+        Assert.True(Host.RunUntil(() => counter.GetComponentInChildren<UILabel>().text == "100"));
 
+        Assert.Equal(100, Global.UserData.Gold);
+        Assert.DoesNotContain(Global.ExtraUserData.TownFindList, each => each.Id == find.Id);
+        Assert.True(tap == null);
+        Assert.False(Placement.ApiBusy);
+    }
+
+    [Fact]
+    public void PlacementWalksTheFigureToTheFindAndTakesIt()
+    {
+        OpenTown();
+        var (find, material) = GoldFind();
+        var findObject = new GameObject(find.Id.ToString());
+        findObject.transform.position = new Vector3(6, 0, 0);
+        var placement = new GameObject("Placement").AddComponent<ActionPlacement>();
+        placement.transform.SetParent(findObject.transform);
+        Wire(placement, "placementGoldRoot", counter);
+        Wire(placement, "placementResultGold", coin);
+
+        placement.SetData(OwnFigure.gameObject, new ActionData { PurposeId = ActionData.PurposeType.Placement, Arg1 = find.Id, Target = findObject.transform.position, TargetObject = findObject });
+        Assert.True(Host.RunUntil(() => counter.GetComponentInChildren<UILabel>().text == "100"));
+
+        Assert.InRange(Vector3.Distance(OwnFigure.transform.position, new Vector3(6, 0, 0)), 0f, 1f);
+        Assert.Equal(100, Global.UserData.Gold);
+        Assert.DoesNotContain(Global.ExtraUserData.TownFindList, each => each.Id == find.Id);
+        Assert.True(findObject == null);
+    }
+
+    /// <summary>
+    /// A find already taken (the server answers E3001): after the error popup the object goes,
+    /// nothing flies to the counter and the next find can be tapped.
+    /// </summary>
+    [Fact]
+    public void TappingAFindAlreadyTakenRemovesItAndFreesTheNextTap()
+    {
+        var popups = new GameObject("ErrorHelper").AddComponent<Popups>();
+        Wire(UniqueComponent<Network.ErrorHandlerHelper>.Instance, "helper", popups);
+        OpenTown();
+        var (find, material) = GoldFind();
+        var taken = new Calls();
+        Network.RequestHelper.HomeTakeFind(taken, find.Id.ToString());
+        Assert.True(Host.RunUntil(() => taken.Done));
+        string shown = counter.GetComponentInChildren<UILabel>().text;
+        var tap = Tap(find, material);
+        Assert.True(Host.RunUntil(() => tap == null));
+
+        Assert.Single(popups.Messages);
+        Assert.False(Placement.ApiBusy);
+        PlayerLoop.RunFrames(30);
+        Assert.Equal(shown, counter.GetComponentInChildren<UILabel>().text);
+    }
+
+    /// <summary>
+    /// The find's object (named by its id) with its tap collider under the 2D root; taps it.
+    /// </summary>
+    PlacementTap Tap(Model.TownFind find, Model.Master.ParsedTownFindMaterial material)
+    {
         var root2d = new GameObject("Root2D");
-        var counter = new GameObject("GoldCounter").AddComponent<PlacementGoldRoot>();
-        var coin = new GameObject("Coin");
-        coin.SetActive(false);
-        var flight = coin.AddComponent<PlacementResultGold>();
-        Wire(flight, "placementGoldRoot", counter);
-        Wire(flight, "particleSystemObj", coin.AddComponent<ParticleSystem>());
-        Wire(flight, "cameraObj", TownCamera2.Get3DCamera());
-        Wire(flight, "moveSecond", 1f);
         var tap = new GameObject(find.Id.ToString()).AddComponent<PlacementTap>();
         Wire(tap, "camera3d", TownCamera2.Get3DCamera());
         Wire(tap, "camera2d", TownCamera2.Get2DCamera());
@@ -92,20 +197,61 @@ public class TownActionTests : TownScene
         Wire(tap, "collisionLimit2DSize", new Vector2(50, 50));
         tap.Set(find.Id, Players, material);
         PlayerLoop.Frame();
-
         root2d.transform.Find("PlacementCollider").gameObject.SendMessage("OnClick");
-        Assert.True(Host.RunUntil(() => counter.GetComponentInChildren<UILabel>().text == "100"));
-
-        Assert.Equal(100, Global.UserData.Gold);
-        Assert.DoesNotContain(Global.ExtraUserData.TownFindList, each => each.Id == find.Id);
-        Assert.True(tap == null);
-        Assert.False(Placement.ApiBusy);
+        return tap;
     }
 
-    class Calls : Network.HomeEnterListener.IEventListener
+    PlacementGoldRoot counter;
+    GameObject coin;
+
+    /// <summary>
+    /// The user's gold find (town_find_material 1: 100 gold), placed by the home enter reply, and
+    /// the gold counter with the inactive coin template that flies into it.
+    /// </summary>
+    (Model.TownFind, Model.Master.ParsedTownFindMaterial) GoldFind()
+    {
+        var homeEnter = new Calls();
+        Network.RequestHelper.HomeEnter(homeEnter, "0");
+        Assert.True(Host.RunUntil(() => homeEnter.Done));
+        var find = Global.ExtraUserData.TownFindList.Single(each => each.TownFindMaterialId == 1);
+        Model.Master.ParsedTownFindMaterial material = null;
+        MasterData.GetMasterTownFindMaterialList(Players).Then(list => material = list.Single(row => row.Id == 1));
+        Assert.True(Host.RunUntil(() => material != null));
+
+        counter = new GameObject("GoldCounter").AddComponent<PlacementGoldRoot>();
+        coin = new GameObject("Coin");
+        coin.SetActive(false);
+        var flight = coin.AddComponent<PlacementResultGold>();
+        Wire(flight, "placementGoldRoot", counter);
+        Wire(flight, "particleSystemObj", coin.AddComponent<ParticleSystem>());
+        Wire(flight, "cameraObj", TownCamera2.Get3DCamera());
+        Wire(flight, "moveSecond", 1f);
+        return (find, material);
+    }
+
+    class Asked : Navigator.IInspector
+    {
+        public string To;
+        public bool Inspect(string from, string to) { To = to; return false; }
+    }
+
+    class Calls : Network.HomeEnterListener.IEventListener, Network.HomeTakeFindListener.IEventListener
     {
         public bool Done;
         public void OnHomeEnter(Network.HomeEnterResponse response) { Done = true; }
         public void OnHomeEnterFailed(string errorCode) { Done = true; }
+        public void OnHomeTakeFind(Network.HomeTakeFindResponse response) { Done = true; }
+        public void OnHomeTakeFindFailed(string errorCode) { Done = true; }
+    }
+
+    /// <summary>The error UI the scene configures on ErrorHandlerHelper: each popup is answered with OK at once.</summary>
+    class Popups : MonoBehaviour, Network.ErrorHandlerHelper.IErrorHelper
+    {
+        public readonly List<string> Messages = new List<string>();
+        public void ShowErrorAtOKOnly(string Caption, string Message, System.Action Handler, System.Func<bool> IsCancel) { Messages.Add(Message); Handler(); }
+        public void ShowMaintenancePopup(Model.MaintenanceInfo MaintenanceInfo, System.Action Handler, System.Func<bool> IsCancel) { Handler(); }
+        public System.Action GetReturnTitleAction() { return () => { }; }
+        public System.Action GetReturnHomeAction() { return () => { }; }
+        public System.Action GetUpdateApplicationAction() { return () => { }; }
     }
 }

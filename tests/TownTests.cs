@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using Next;
 using RealtimeCommunication.Town;
 using UnityEngine;
@@ -26,7 +25,7 @@ public class TownTests : TownScene
         Host.Add("Other", typeof(TownClient));
         TownClient.Methods.Connect(RealtimeUrl + "/town", 999, "1.0.0", "session", 0,
             new TownUserAllData { UserData = new TownUserData { Name = "Bob" }, MoveData = new TownUserMoveData { TargetPosition = new Vector3(1, 0, 1) } });
-        Assert.True(Host.RunUntil(() => Players.GetPlayerGameObject("999") != null));
+        Assert.True(Host.RunUntil(() => Players.GetPlayerGameObject("999") != null && Viewer.FindCharacterTransform("0_999") != null));
         var other = Players.GetPlayerGameObject("999");
         Assert.Equal(new Vector3(1, 0, 1), other.transform.position);
 
