@@ -69,6 +69,7 @@ static class Scene
     /// <summary>
     /// Each serialized field of target left empty (an object, a component, or a [Serializable]
     /// part whose fields are wired in turn) gets a child of owner made for it, named after it.
+    /// Fields of the components made are left empty: a test wires those it needs.
     /// </summary>
     public static void Wire(object target, GameObject owner, int depth = 0)
     {
@@ -88,7 +89,14 @@ static class Scene
                 }
                 else if (typeof(Component).IsAssignableFrom(field.FieldType) && !field.FieldType.IsAbstract)
                 {
-                    field.SetValue(target, Child(owner, field.Name, field.FieldType));
+                    var component = Child(owner, field.Name, field.FieldType);
+                    if (component is UIButton)
+                    {
+                        // A button is tapped through its collider and tinted through its widget.
+                        component.gameObject.AddComponent<BoxCollider2D>();
+                        component.gameObject.AddComponent<UISprite>();
+                    }
+                    field.SetValue(target, component);
                 }
                 else if (depth < 3 && field.FieldType.IsClass && field.FieldType.IsDefined(typeof(SerializableAttribute), false)
                     && field.FieldType.Namespace != "System" && !field.FieldType.IsGenericType && field.FieldType.GetConstructor(Type.EmptyTypes) != null)
