@@ -20,6 +20,7 @@ static class Scene
     {
         var global = Host.StartWithDatabase();
         Resources.AddSearchPath(System.IO.Path.Combine(Host.RepositoryRoot(), "003_Next", "Resources"));
+        Resources.AddSearchPath(System.IO.Path.Combine(Host.RepositoryRoot(), "004_Network", "Resources"));
         Model.ModelTables.CreateTables(true);
         int port = Host.FreePort();
         server.Start(port);
@@ -67,7 +68,7 @@ static class Scene
     }
 
     /// <summary>
-    /// Each serialized field of target left empty (an object, a component, or a [Serializable]
+    /// Each serialized field (public or [SerializeField]) of target left empty (an object, a component, or a [Serializable]
     /// part whose fields are wired in turn) gets a child of owner made for it, named after it.
     /// Fields of the components made are left empty: a test wires those it needs.
     /// </summary>
@@ -77,7 +78,8 @@ static class Scene
         {
             foreach (var field in type.GetFields(Fields | BindingFlags.DeclaredOnly))
             {
-                if (field.IsInitOnly || field.GetValue(target) != null)
+                bool serialized = field.IsPublic || field.IsDefined(typeof(SerializeField), false);
+                if (!serialized || field.IsInitOnly || field.GetValue(target) != null)
                 {
                     continue;
                 }
@@ -178,6 +180,16 @@ static class Scene
     static IEnumerator LoadNothing()
     {
         yield return null;
+    }
+
+    /// <summary>A filter the scene puts over the screen while it waits (gv's viewers): how many times it is up.</summary>
+    public class Filter : Utils.IViewer
+    {
+        public int Shown;
+        public void Show() { Shown++; }
+        public void Hide() { Shown--; }
+        public void SetPosition(int x, int y) { }
+        public void SetDefaultPosition() { }
     }
 
     class Popups : MonoBehaviour, ErrorHandlerHelper.IErrorHelper

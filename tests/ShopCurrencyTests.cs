@@ -10,7 +10,7 @@ public sealed class ShopCurrencyTests : IDisposable
 {
     readonly GameServer.Server server = new GameServer.Server();
     readonly string userKey;
-    readonly Filter filter = new Filter();
+    readonly Scene.Filter filter = new Scene.Filter();
     readonly UICurrencyWindow window;
 
     public ShopCurrencyTests()
@@ -30,6 +30,8 @@ public sealed class ShopCurrencyTests : IDisposable
 
     public void Dispose()
     {
+        // The window goes before the scene's purchase component, which its dealer lets go of.
+        UnityEngine.Object.Destroy(window.gameObject);
         Scene.End(server);
     }
 
@@ -167,15 +169,5 @@ public sealed class ShopCurrencyTests : IDisposable
     static bool UIMessageBoxOpen()
     {
         return Next.UIMessageBox.Instance.IsOpen();
-    }
-
-    /// <summary>The scene's filter over the screen while the shop waits: how many times it is up.</summary>
-    class Filter : Utils.IViewer
-    {
-        public int Shown;
-        public void Show() { Shown++; }
-        public void Hide() { Shown--; }
-        public void SetPosition(int x, int y) { }
-        public void SetDefaultPosition() { }
     }
 }
