@@ -14,9 +14,10 @@ static class Scene
 
     /// <summary>
     /// Host.StartWithDatabase with the game's resources (the texts), the server on a free port, a registered user logged in (its key
-    /// returned), scene loads that load nothing, and the first scene.
+    /// returned), scene loads that load nothing, and the first scene. prepare, when given, sets
+    /// the new user's rows on the server before the login that reads them.
     /// </summary>
-    public static string Login(GameServer.Server server, string firstScene)
+    public static string Login(GameServer.Server server, string firstScene, Action<string> prepare = null)
     {
         var global = Host.StartWithDatabase();
         Resources.AddSearchPath(System.IO.Path.Combine(Host.RepositoryRoot(), "003_Next", "Resources"));
@@ -31,6 +32,10 @@ static class Scene
         Assert.True(Host.RunUntil(() => calls.Lines.Contains("OnLoginFailed N0101")));
         RequestHelper.Register(calls, "Alice", "1", "2", "3", "4", "5", "6", "7", "8", "9");
         Assert.True(Host.RunUntil(() => calls.Lines.Contains("OnRegister")));
+        if (prepare != null)
+        {
+            prepare(global.UserKey);
+        }
         RequestHelper.Login(calls, false);
         Assert.True(Host.RunUntil(() => calls.Lines.Contains("OnLogin")));
         Bellero.Yatagarasu.Navigator.LoadSceneFunc = (from, to) => LoadNothing();
@@ -97,6 +102,14 @@ static class Scene
                         // A button is tapped through its collider and tinted through its widget.
                         component.gameObject.AddComponent<BoxCollider2D>();
                         component.gameObject.AddComponent<UISprite>();
+                    }
+                    else if (component is TweenAlpha)
+                    {
+                        component.gameObject.AddComponent<UIWidget>();
+                    }
+                    else if (component is TweenFOV)
+                    {
+                        component.gameObject.AddComponent<Camera>();
                     }
                     field.SetValue(target, component);
                 }

@@ -235,6 +235,11 @@ namespace Next
 		/// <summary>The list is used for a special present.</summary>
 		public bool IsSpecialPresent { get; private set; }
 
+		private void Start()
+		{
+			UpdateList();
+		}
+
 		public void ChangeSpecialPresent(bool flag)
 		{
 			IsSpecialPresent = flag;
@@ -303,11 +308,22 @@ namespace Next
 			return GetComponentsInChildren<UITweener>().Any(tween => tween.enabled);
 		}
 
-		/// <summary>Gives one of the item to the unit chosen (gv's SelectHeartyUserCharaterId).</summary>
+		/// <summary>
+		/// Gives one of the item to the unit chosen (gv's SelectHeartyUserCharaterId). A special
+		/// present only chooses it: the item goes to the server with the present's result.
+		/// </summary>
 		public void UseItem(UIHeartyItem item)
 		{
 			if (usingItem != null)
 			{
+				return;
+			}
+			if (IsSpecialPresent)
+			{
+				if (UseItemEvent != null)
+				{
+					UseItemEvent(item, null);
+				}
 				return;
 			}
 			usingItem = item;

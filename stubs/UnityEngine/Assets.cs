@@ -1,15 +1,19 @@
 // Part of a stand-in of the Unity engine for running the game's scripts headless: assets.
 // Resources.Load finds text assets: a plain file named path + .txt, .csv, .bytes or .json under a
 // folder registered with Resources.AddSearchPath (the start registers the projects' own resource
-// folders), and a blank AudioClip where path + .wav, .ogg or .mp3 is there; anything else answers
-// null, as a missing asset does in Unity.
+// folders), a blank AudioClip where path + .wav, .ogg or .mp3 is there, and a blank model (a
+// renderer and an Animator) where path + .prefab is there; anything else answers null, as a
+// missing asset does in Unity.
 // An asset bundle is built from downloaded bytes, read as UTF-8 text in this stand-in's own plain
 // format:
 //   - a manifest bundle: first line "AssetBundleManifest", then one line a bundle:
 //         <bundle name> <hash, 32 hex digits> <dependency>,<dependency>,...
 //     (the dependency list may be missing). Its one asset, "AssetBundleManifest", is the manifest.
 //   - any other bundle: one asset name a line. Loading a listed asset gives a blank placeholder
-//     of the type asked for (a TextAsset holding the bundle's bytes when no type is given).
+//     of the type asked for (a TextAsset holding the bundle's bytes when no type is given; a
+//     ScriptableObject whose AudioClip[] fields hold a blank clip for each other asset listed).
+//     A model's line may go on with the names of its bones, each after a '|' (e.g.
+//     "mdl_01_body_0030|01T0 Head"): its placeholder holds an empty child for each.
 // Caching keeps downloaded bundles in memory by bundle name (the last part of the address) and hash.
 using System;
 using System.Collections.Generic;
@@ -63,6 +67,18 @@ namespace UnityEngine
                 foreach (var directory in searchPaths)
                     foreach (var extension in audioExtensions)
                         if (File.Exists(Path.Combine(directory, path + extension))) return new AudioClip { name = Path.GetFileName(path) };
+                return null;
+            }
+            if (systemTypeInstance == typeof(GameObject))
+            {
+                foreach (var directory in searchPaths)
+                {
+                    if (!File.Exists(Path.Combine(directory, path + ".prefab"))) continue;
+                    var model = new GameObject(Path.GetFileName(path), true);
+                    model.AddComponent<SkinnedMeshRenderer>().sharedMaterial = new Material(Shader.Find("Standard"));
+                    model.AddComponent<Animator>();
+                    return model;
+                }
                 return null;
             }
             if (!systemTypeInstance.IsAssignableFrom(typeof(TextAsset))) return null;
@@ -158,6 +174,7 @@ namespace UnityEngine
         internal const string ManifestAssetName = "AssetBundleManifest";
         private readonly byte[] content;
         private readonly string[] assetNames;
+        private readonly Dictionary<string, string[]> bones = new Dictionary<string, string[]>();
 
         internal AssetBundle(string name, byte[] content)
         {
@@ -166,7 +183,12 @@ namespace UnityEngine
             var lines = Encoding.UTF8.GetString(content).Split('\n').Select(l => l.Trim()).Where(l => l.Length > 0).ToArray();
             assetNames = lines.Length > 0 && lines[0] == ManifestAssetName
                 ? new[] { ManifestAssetName.ToLowerInvariant() }
-                : lines.Select(l => l.ToLowerInvariant()).ToArray();
+                : lines.Select(l => l.Split('|')[0].ToLowerInvariant()).ToArray();
+            foreach (var line in lines)
+            {
+                var parts = line.Split('|');
+                bones[parts[0].ToLowerInvariant()] = parts.Skip(1).ToArray();
+            }
         }
 
         /// <summary>Asset names in lower case, as Unity gives them.</summary>
@@ -181,15 +203,27 @@ namespace UnityEngine
             }
             Object asset;
             if (type == typeof(Object) || type == typeof(TextAsset)) asset = new TextAsset(content);
-            else if (typeof(ScriptableObject).IsAssignableFrom(type)) asset = ScriptableObject.CreateInstance(type);
+            else if (typeof(ScriptableObject).IsAssignableFrom(type))
+            {
+                // A settings asset's clip lists refer to the bundle's other assets: blank clips
+                // named after their files (e.g. a voice bundle's clips).
+                asset = ScriptableObject.CreateInstance(type);
+                var clips = assetNames.Where(other => other != name.ToLowerInvariant()).Select(other => new AudioClip { name = Path.GetFileNameWithoutExtension(other) }).ToArray();
+                foreach (var field in type.GetFields().Where(field => field.FieldType == typeof(AudioClip[]))) field.SetValue(asset, clips);
+            }
             else if (type == typeof(GameObject))
             {
                 // Missing art is a blank placeholder: a prefab with one renderer and a blank material.
                 var prefab = new GameObject(name, true);
-                prefab.AddComponent<SkinnedMeshRenderer>().sharedMaterial = new Material((Shader)null);
+                prefab.AddComponent<SkinnedMeshRenderer>().sharedMaterial = new Material(Shader.Find("Standard"));
+                foreach (var bone in bones[name.ToLowerInvariant()])
+                {
+                    var child = new GameObject(bone, true);
+                    child.transform.SetParent(prefab.transform, false);
+                }
                 asset = prefab;
             }
-            else if (type == typeof(Material)) asset = new Material((Shader)null);
+            else if (type == typeof(Material)) asset = new Material(Shader.Find("Standard"));
             else if (typeof(Component).IsAssignableFrom(type) || type.IsAbstract) return null;
             else asset = (Object)Activator.CreateInstance(type, true);
             asset.name = name;

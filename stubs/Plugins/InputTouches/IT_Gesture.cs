@@ -1,6 +1,7 @@
 // Plain stand-in for the Input.Touches gesture asset (IT_Gesture with its gesture events, and the
 // Tap, DragInfo, SwipeInfo and PinchInfo it hands to them). There is no touch screen here: the
-// events are kept for the game's handlers to subscribe to, and no device raises them.
+// events are kept for the game's handlers to subscribe to; only a test's own call to the drag
+// methods below raises a drag, as a finger on the screen would.
 using System;
 using UnityEngine;
 
@@ -29,6 +30,24 @@ public class IT_Gesture : MonoBehaviour
     void Awake()
     {
         instance = this;
+    }
+
+    /// <summary>For tests: a finger touches the screen and starts to drag.</summary>
+    public static void DragStartForTest(DragInfo dragInfo)
+    {
+        if (onDraggingStartE != null) onDraggingStartE(dragInfo);
+    }
+
+    /// <summary>For tests: one step of the drag.</summary>
+    public static void DragForTest(DragInfo dragInfo)
+    {
+        if (onDraggingE != null) onDraggingE(dragInfo);
+    }
+
+    /// <summary>For tests: the finger leaves the screen.</summary>
+    public static void DragEndForTest(DragInfo dragInfo)
+    {
+        if (onDraggingEndE != null) onDraggingEndE(dragInfo);
     }
 }
 

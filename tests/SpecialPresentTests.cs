@@ -1,0 +1,146 @@
+// Issue 14: the special present scene (SpecialPresentManager), its coroutine chain from Start to
+// the result sent with EndSpecialPresent, against the game server stand-in and its asset bundles.
+using System;
+using System.Collections.Generic;
+using Bellero;
+using Bellero.Yatagarasu;
+using Boot;
+using Next;
+using UnityEngine;
+using Xunit;
+
+public sealed class SpecialPresentTests : IDisposable
+{
+    readonly GameServer.Server server = new GameServer.Server();
+    readonly List<string> errors;
+    readonly gv global;
+
+    public SpecialPresentTests()
+    {
+        // The user's player (a woman of body size 50), her unit Aria (form 502 of character 501,
+        // master 1001) and a flower to give.
+        Scene.Login(server, "SpecialPresent", userKey =>
+        {
+            server.SetUserRow(userKey, "player", Row("user_character_form_id", 602L, "user_player_character_model_id", 701L));
+            server.SetUserRow(userKey, "player_model", Row("id", 701L, "base_type", 1L, "body_size", 50L, "hair_model_id", 2101L, "face_model_id", 2102L, "top_armor_id", 2103L, "bottom_armor_id", 2104L));
+            server.SetUserRow(userKey, "character", Row("id", 501L, "character_id", 1001L, "friendly_level", 1L, "max_friendly_level", 2L, "friendly_exp", 0L));
+            server.SetUserRow(userKey, "character_form", Row("id", 502L, "user_character_id", 501L, "character_form_id", 1001L, "level", 1L));
+            server.SetUserRow(userKey, "character_form", Row("id", 602L, "user_character_id", 0L, "character_form_id", 1001L, "level", 1L));
+            server.SetUserRow(userKey, "item", Row("id", 801L, "item_id", 40L, "count", 1L));
+        });
+        global = UniqueComponent<gv>.Instance;
+        errors = Scene.Errors();
+        global.InvisibleGlobalFilter = new Scene.Filter();
+        global.GlobalFilter = new Scene.Filter();
+        global.SelectHeartyCharacterForm = global.UserData.CharacterFormList.Find(x => x.Id == 502);
+        GameConfig.Asset_Bundle_Url = GameConfig.Game_Server_Url.Replace("/api.php", "/assets/");
+        var booter = Host.Boot(typeof(AssetBundleInitializer));
+        Assert.True(Host.RunUntil(() => !booter.enabled));
+        new GameObject("Sound").AddComponent<SoundInitializer>().LoadCommonAssetBundle();
+        new GameObject("TouchEffect").AddComponent<TouchEffect>();
+    }
+
+    public void Dispose()
+    {
+        Scene.End(server);
+    }
+
+    /// <summary>
+    /// The scene loads the unit, the player and the town and waits for a present; the flower
+    /// given, the unit takes it, a finger strokes the moving target until the gauge is full, the
+    /// result goes to the server (which doubles the flower's affection for a success), the unit
+    /// says her special message, and skipping it goes back to the hearty scene.
+    /// </summary>
+    [Fact]
+    public void AFullGaugeEndsWithTheResultSentAndTheSpecialMessage()
+    {
+        var manager = SpecialPresentScene();
+        GiveTheFlower(manager);
+
+        var contact = Scene.Get(manager, "physicalContactModeUI");
+        var gauge = (UISprite)Scene.Get(contact, "Gauge");
+        var target = (Transform)Scene.Get(contact, "HappyPointEffect");
+        var camera = (Camera)Scene.Get(manager, "camera2DMain");
+        Assert.True(Host.RunUntil(() => (bool)Scene.Get(manager, "IsPhysicalContactMode")));
+        IT_Gesture.DragStartForTest(new DragInfo { pos = camera.WorldToScreenPoint(target.position) });
+        Assert.True(Host.RunUntil(() =>
+        {
+            IT_Gesture.DragForTest(new DragInfo { pos = camera.WorldToScreenPoint(target.position), delta = new Vector2(300f, 0f) });
+            return gauge.fillAmount >= 1f;
+        }));
+        IT_Gesture.DragEndForTest(new DragInfo { pos = camera.WorldToScreenPoint(target.position) });
+
+        var message = Scene.Get(manager, "specialMessageUI");
+        var skip = (GameObject)Scene.Get(message, "SkipButton");
+        // Hidden in the scene until the message has shown for a while.
+        skip.SetActive(false);
+        Assert.True(Host.RunUntil(() => skip.activeSelf));
+        Assert.Equal("Thank you for everything.", ((UILabel)Scene.Get(message, "SpecialMessageLabel")).text);
+        Assert.Equal(100, ((UiNumber)Scene.Get(Scene.Get(manager, "resultUI"), "ExpNumber")).Value);
+        manager.OnClickSpecialPresentSkipButton();
+        Assert.True(Host.RunUntil(() => Navigator.CurrentScene == "HeartyScene"));
+        Assert.Equal(100, global.UserData.CharacterList.Find(x => x.Id == 501).FriendlyExp);
+        Assert.Empty(errors);
+    }
+
+    /// <summary>
+    /// Left untouched, the time runs out: the present counts as failed (the flower's affection
+    /// alone) and the scene goes back without the special message.
+    /// </summary>
+    [Fact]
+    public void AnUntouchedPresentFailsAndGoesBackWithoutTheMessage()
+    {
+        var manager = SpecialPresentScene();
+        GiveTheFlower(manager);
+        Assert.True(Host.RunUntil(() => Navigator.CurrentScene == "HeartyScene"));
+        Assert.Equal(50, global.UserData.CharacterList.Find(x => x.Id == 501).FriendlyExp);
+        Assert.True(((GameObject)Scene.Get(Scene.Get(manager, "physicalContactFinishDemoUI"), "FaildEffect")).activeSelf);
+        Assert.True(string.IsNullOrEmpty(((UILabel)Scene.Get(Scene.Get(manager, "specialMessageUI"), "SpecialMessageLabel")).text));
+    }
+
+    /// <summary>Waits until the scene has loaded (the back key works), then gives the flower of the item list.</summary>
+    static void GiveTheFlower(SpecialPresentManager manager)
+    {
+        Assert.True(Host.RunUntil(() => (bool)Scene.Get(manager, "IsActiveBackKey")));
+        Assert.Equal("Aria", ((UILabel)Scene.Get(Scene.Get(manager, "startDemoUI"), "UnitNameLabel")).text);
+        var items = (UIHeartyItemList)Scene.Get(manager, "heartyItemList");
+        items.transform.Find("40").SendMessage("OnClick");
+        Assert.False((bool)Scene.Get(manager, "IsActiveBackKey"));
+    }
+
+    SpecialPresentManager SpecialPresentScene()
+    {
+        var scene = new GameObject("SpecialPresent");
+        scene.SetActive(false);
+        var manager = scene.AddComponent<SpecialPresentManager>();
+        foreach (var part in new Component[]
+        {
+            Scene.Child<SpecialPresentPlayerModel>(scene, "playerModel"), Scene.Child<SpecialPresentSoulModel>(scene, "soulModel"),
+            Scene.Child<SizeCorrectionSetting>(scene, "sizeCorrectionSetting"), Scene.Child<UIHeartyItemList>(scene, "heartyItemList"),
+        })
+        {
+            Scene.Wire(part, part.gameObject);
+            Scene.Set(manager, part.name, part);
+        }
+        ((Component)Scene.Get(Scene.Get(manager, "heartyItemList"), "itemTemplate")).gameObject.SetActive(false);
+        var correction = (SizeCorrectionSetting)Scene.Get(manager, "sizeCorrectionSetting");
+        foreach (var animation in new[] { correction.CameraMoveAnimation, correction.CameraFovAnimation })
+        {
+            animation.clip = new AnimationClip { name = "Camera", length = 1f };
+            animation.AddClip(animation.clip, "Camera");
+        }
+        Scene.Wire(manager, scene);
+        scene.SetActive(true);
+        return manager;
+    }
+
+    static Dictionary<string, object> Row(params object[] pairs)
+    {
+        var row = new Dictionary<string, object>();
+        for (int i = 0; i < pairs.Length; i += 2)
+        {
+            row[(string)pairs[i]] = pairs[i + 1];
+        }
+        return row;
+    }
+}
