@@ -44,6 +44,14 @@ static class Scene
         return global.UserKey;
     }
 
+    /// <summary>The asset bundles of the server stand-in, set up by the program's own boot step.</summary>
+    public static void BootAssetBundles()
+    {
+        GameConfig.Asset_Bundle_Url = GameConfig.Game_Server_Url.Replace("/api.php", "/assets/");
+        var booter = Host.Boot(typeof(Boot.AssetBundleInitializer));
+        Assert.True(Host.RunUntil(() => !booter.enabled));
+    }
+
     /// <summary>Lets queued work end, then stops the engine stand-in and the server.</summary>
     public static void End(GameServer.Server server)
     {

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using Bellero;
 using Bellero.Yatagarasu;
-using Boot;
 using Next;
 using UnityEngine;
 using Xunit;
@@ -33,9 +32,7 @@ public sealed class SpecialPresentTests : IDisposable
         global.InvisibleGlobalFilter = new Scene.Filter();
         global.GlobalFilter = new Scene.Filter();
         global.SelectHeartyCharacterForm = global.UserData.CharacterFormList.Find(x => x.Id == 502);
-        GameConfig.Asset_Bundle_Url = GameConfig.Game_Server_Url.Replace("/api.php", "/assets/");
-        var booter = Host.Boot(typeof(AssetBundleInitializer));
-        Assert.True(Host.RunUntil(() => !booter.enabled));
+        Scene.BootAssetBundles();
         new GameObject("Sound").AddComponent<SoundInitializer>().LoadCommonAssetBundle();
         new GameObject("TouchEffect").AddComponent<TouchEffect>();
     }
