@@ -1629,7 +1629,6 @@ namespace GameServer
 			{
 				return new Reply("E1702");
 			}
-			var changes = Changes();
 			long power = 0;
 			if (Number(body, "item_id") != 0)
 			{
@@ -1640,12 +1639,11 @@ namespace GameServer
 					return new Reply("E1701");
 				}
 				item["count"] = Number(item, "count") - count;
-				changes["item"].Add(item);
 				var master = MasterRow("item", Number(body, "item_id"));
 				power = (master == null ? 0 : Number(master, "power")) * count;
 			}
 			character["friendly_exp"] = Number(character, "friendly_exp") + power * (Text(body, "success_flg") == "1" ? 2 : 1);
-			return new Reply(Success, new Dictionary<string, object> { { "character", new List<object> { character } }, { "item", changes["item"] } });
+			return new Reply(Success, new Dictionary<string, object> { { "character", new List<object> { character } }, { "item", Rows(user, "item").Cast<object>().ToList() } });
 		}
 
 		/// <summary>The URL a file of the assets folder (a notice banner) is downloaded from.</summary>
