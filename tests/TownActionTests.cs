@@ -159,6 +159,45 @@ public class TownActionTests : TownScene
     }
 
     /// <summary>
+    /// Training at an experience find (town_find_material 2: three hits, 10 exp): the user agrees,
+    /// taps three times a second and a half apart, and the claim shows the experience; a tap on
+    /// the map then asks to end the training.
+    /// </summary>
+    [Fact]
+    public void PlacementExpClaimsAfterTheHitsAndEndsOnAMapTap()
+    {
+        OpenTown();
+        var homeEnter = new Calls();
+        Network.RequestHelper.HomeEnter(homeEnter, "0");
+        Assert.True(Host.RunUntil(() => homeEnter.Done));
+        var find = Global.ExtraUserData.TownFindList.Single(each => each.TownFindMaterialId == 2);
+        var point = new GameObject("Point").AddComponent<PlacementPanelDraw>();
+        point.gameObject.SetActive(false);
+        var training = new GameObject("PlacementExp").AddComponent<ActionPlacementExp>();
+        Wire(training, "pointLabel", point);
+        Wire(training, "placementExpRoot", new GameObject("ExpRoot"));
+        var data = new ActionData { PurposeId = ActionData.PurposeType.Placement, Arg1 = find.Id, Target = new Vector3(3, 0, 0) };
+
+        training.SetData(OwnFigure.gameObject, data);
+        Assert.Equal(Localization.Get("TownTrainingConfirm"), Scene.Message());
+        Scene.Tap(UIMessageBox.Instance, "YesButton");
+        Assert.True(Host.RunUntil(() => !UIMessageBox.Instance.IsOpen()));
+        for (int hit = 0; hit < 3; hit++)
+        {
+            PlayerLoop.RunFrames(100);
+            Assert.True(training.UpdateData(data));
+        }
+        Assert.True(Host.RunUntil(() => GameObject.Find("Point(Clone)") != null));
+        Assert.Equal("[b] +10[/b]", GameObject.Find("Point(Clone)").GetComponentInChildren<UILabel>().text);
+        Assert.DoesNotContain(Global.ExtraUserData.TownFindList, each => each.Id == find.Id);
+
+        TownTap.MapTap(new RaycastHit());
+        Assert.Equal(Localization.Get("TownTrainingEndConfirm"), Scene.Message());
+        Scene.Tap(UIMessageBox.Instance, "YesButton");
+        Assert.True(Host.RunUntil(() => !training.gameObject.activeSelf));
+    }
+
+    /// <summary>
     /// A find already taken (the server answers E3001): after the error popup the object goes,
     /// nothing flies to the counter and the next find can be tapped.
     /// </summary>
