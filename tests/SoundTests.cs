@@ -7,9 +7,6 @@ using Xunit;
 
 public class SoundTests
 {
-    // Needs the engine stand-in's Resources.Load to answer a placeholder AudioClip (named after the
-    // file) for a path whose .wav/.ogg/.mp3 file lies in a search path; today it answers text only,
-    // so the Common bank reports a load error.
     [Fact]
     public void PlaysStopsAndSetsTheVolumeOfTheCommonBank()
     {

@@ -244,9 +244,10 @@ namespace RealtimeCommunication {
             if (type != 0) {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
                 // The enum member names are not the wire values. Each case writes an explicit
-                // number, for example JonRoom goes out as 20 and SendPublicChat as 16. Reordering
-                // or renumbering the enum in C# leaves the wire format unchanged, but changing a
-                // number here breaks compatibility with existing peers.
+                // number, for example ClTypeCodeDataDrainDamage goes out as 20 and
+                // ClTypeCodeDoDataDrain as 16. Reordering or renumbering the enum in C# leaves the
+                // wire format unchanged, but changing a number here breaks compatibility with
+                // existing peers.
                 switch (type)
                 {
                     case global::RealtimeCommunication.MessageModels.ClTypeCode.ClTypeCodeAuthenticate:
@@ -342,8 +343,8 @@ namespace RealtimeCommunication {
             if (authenticate != null)
             {
                 // The payload field numbers are part of the wire contract. Authenticate uses 16,
-                // while the payloads from CreateRoom to BattleWin use field numbers equal to their
-                // type code, for example Damage in 21 with type 21.
+                // while the payloads from CreateRoom to BattleWin use fields 19 to 28, not their
+                // type codes, for example Damage in 21 while ClTypeCodeDamage is 11.
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.String, dest);
                 global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(authenticate, dest);
                 global::RealtimeCommunication.MessageSerializer.Write(authenticate, dest);

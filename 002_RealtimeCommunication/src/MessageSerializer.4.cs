@@ -130,7 +130,7 @@ namespace RealtimeCommunication {
 
         /// <summary>
         /// The wire numbers are fixed per member and are not contiguous: 3, 4 and 12 to 15 have no
-        /// member. Example: CL_SEND_KEY is written as 0x08 0x1E, the field-1 header
+        /// member. Example: ClTypeCodeLongLost is written as 0x08 0x1E, the field-1 header
         /// followed by 30. Renumbering a member changes the bytes that peers receive.
         /// </summary>
         private static void Write(ClTypeCode a, ProtoWriter b) {
@@ -286,8 +286,9 @@ namespace RealtimeCommunication {
                     ProtoWriter.WriteInt64(num, b);
                 }
             }
-            // Each scalar below is omitted when it holds its zero value: PLAYER, 0, DEFAULT,
-            // NEGATIVE or false. The reader leaves a property untouched when its field is absent.
+            // Each scalar below is omitted when it holds its zero value:
+            // IdentifierTypeForBattlePlayer, 0, EnemyStateAfterDamageNone, SignTypePositive or
+            // false. The reader leaves a property untouched when its field is absent.
             // An object with every member at its default, and no extension data, therefore writes
             // no bytes.
             IdentifierTypeForBattle targetType = a.TargetType;
@@ -331,8 +332,8 @@ namespace RealtimeCommunication {
                 }
             }
             SignType damageSignType = a.DamageSignType;
-            // NEGATIVE maps to wire value 0, which is why NEGATIVE is the value omitted here, not
-            // POSITIVE.
+            // SignTypePositive maps to wire value 0, which is why SignTypePositive is the value
+            // omitted here, not SignTypeNegative.
             if (damageSignType != SignType.SignTypePositive) {
                 ProtoWriter.WriteFieldHeader(7, WireType.Variant, b);
                 SignType signType = damageSignType;

@@ -195,8 +195,8 @@ namespace RealtimeCommunication
         /// <summary>
         /// Enum values are written through an explicit map to wire numbers, not through their C#
         /// numeric values. Reordering members in C# does not change the wire. Changing these
-        /// numbers breaks peers. For example, Damaged goes out as 08 02, which is field 1, varint,
-        /// value 2.
+        /// numbers breaks peers. For example, EnemyStateAfterDamageKnockDown goes out as 08 02,
+        /// which is field 1, varint, value 2.
         /// </summary>
         private static void Write(global::RealtimeCommunication.MessageModels.EnemyStateAfterDamage obj, ProtoBuf.ProtoWriter writer)
         {
@@ -250,8 +250,8 @@ namespace RealtimeCommunication
         }
 
         /// <summary>
-        /// Same scheme as EnemyStateAfterDamage: Mission is 0 and Event is 1. Other values throw in
-        /// both directions.
+        /// Same scheme as EnemyStateAfterDamage: IdentifierTypeForBattlePlayer is 0 and
+        /// IdentifierTypeForBattleEnemy is 1. Other values throw in both directions.
         /// </summary>
         private static void Write(global::RealtimeCommunication.MessageModels.IdentifierTypeForBattle obj, ProtoBuf.ProtoWriter writer)
         {
@@ -289,7 +289,7 @@ namespace RealtimeCommunication
         }
 
         /// <summary>
-        /// Increase is 0 and Decrease is 1. Other values throw in both directions.
+        /// SignTypePositive is 0 and SignTypeNegative is 1. Other values throw in both directions.
         /// </summary>
         private static void Write(global::RealtimeCommunication.MessageModels.SignType obj, ProtoBuf.ProtoWriter writer)
         {

@@ -75,7 +75,8 @@ namespace RealtimeCommunication
                     case 4:
                         if (value == null) { value = new global::RealtimeCommunication.MessageModels.SvBattleRoot(); ProtoReader.NoteObject(value, source); }
                         int tmp4 = source.ReadInt32();
-                        // This follows the same rule as the result code: only None, Msg and Kill
+                        // This follows the same rule as the result code: only
+                        // SvErrorActionNeglect, SvErrorActionPopupOnly and SvErrorActionRelogin
                         // pass, and anything else throws.
                         switch ((global::RealtimeCommunication.MessageModels.SvErrorActionCode)tmp4)
                         {

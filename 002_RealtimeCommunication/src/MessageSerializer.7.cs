@@ -64,9 +64,9 @@ namespace RealtimeCommunication
         }
 
         /// <summary>
-        /// Writes the enum as an Int32 varint under field 1. Only None = 0, Force_Disconnect = 1
-        /// and Invalid_Claim = 4 have wire values. Any other value reaches the default branch and
-        /// throws.
+        /// Writes the enum as an Int32 varint under field 1. Only SvErrorActionNeglect = 0,
+        /// SvErrorActionPopupOnly = 1 and SvErrorActionRelogin = 4 have wire values. Any other
+        /// value reaches the default branch and throws.
         /// </summary>
         private static void Write(global::RealtimeCommunication.MessageModels.SvErrorActionCode value, ProtoBuf.ProtoWriter dest)
         {

@@ -79,8 +79,8 @@ namespace RealtimeCommunication
 
             {
                 var tmp = value.Category;
-                // None maps to 0 and is omitted. Because of this check, the None case below is
-                // never taken here.
+                // ChatCategoryForBattleSystem maps to 0 and is omitted. Because of this check, the
+                // ChatCategoryForBattleSystem case below is never taken here.
                 if (tmp != global::RealtimeCommunication.MessageModels.ChatCategoryForBattle.ChatCategoryForBattleSystem)
                 {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
@@ -199,10 +199,11 @@ namespace RealtimeCommunication
 
             {
                 var tmp = value.Category;
-                // The omitted default here is PrivateExceptFriends (wire 1), not Public. Public is
-                // written explicitly as 0, while PrivateExceptFriends leaves field 3 absent. Read
-                // assigns Category only when field 3 is present. So PrivateExceptFriends survives
-                // a round trip only if the receiving object already holds that value.
+                // The omitted default here is ChatCategoryForTownHitokoto (wire 1), not
+                // ChatCategoryForTownInTown. ChatCategoryForTownInTown is written explicitly as 0,
+                // while ChatCategoryForTownHitokoto leaves field 3 absent. Read assigns Category
+                // only when field 3 is present. So ChatCategoryForTownHitokoto survives a round
+                // trip only if the receiving object already holds that value.
                 if (tmp != global::RealtimeCommunication.MessageModels.ChatCategoryForTown.ChatCategoryForTownHitokoto)
                 {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
@@ -294,7 +295,7 @@ namespace RealtimeCommunication
                     case 3:
                         if (value == null) { value = new global::RealtimeCommunication.MessageModels.SvPublicChatWasDeliveredForTown(); global::ProtoBuf.ProtoReader.NoteObject(value, reader); }
                         // 0 and 1 are the only accepted values. The mapping mirrors Write, with
-                        // Public = 0.
+                        // ChatCategoryForTownInTown = 0.
                         var enumValue = reader.ReadInt32();
                         switch (enumValue)
                         {
@@ -398,8 +399,8 @@ namespace RealtimeCommunication
             return value;
         }
         /// <summary>
-        /// The enum is written as field 1 with no default check, so None is sent as 08 00 rather
-        /// than omitted. There is no exact-type check or extension data here.
+        /// The enum is written as field 1 with no default check, so SvResultCodeSuccess is sent as
+        /// 08 00 rather than omitted. There is no exact-type check or extension data here.
         /// </summary>
         private static void Write(global::RealtimeCommunication.MessageModels.SvResultCode value, global::ProtoBuf.ProtoWriter writer)
         {
@@ -473,8 +474,8 @@ namespace RealtimeCommunication
             return value;
         }
         /// <summary>
-        /// Holds just the battle category. With None and no unknown fields, the encoded body is
-        /// empty.
+        /// Holds just the battle category. With ChatCategoryForBattleSystem and no unknown fields,
+        /// the encoded body is empty.
         /// </summary>
         private static void Write(global::RealtimeCommunication.MessageModels.SvSendPublicChatForBattle value, global::ProtoBuf.ProtoWriter writer)
         {
@@ -531,7 +532,8 @@ namespace RealtimeCommunication
             return value;
         }
         /// <summary>
-        /// Town counterpart: PrivateExceptFriends encodes to an empty body, Public to 08 00.
+        /// Town counterpart: ChatCategoryForTownHitokoto encodes to an empty body,
+        /// ChatCategoryForTownInTown to 08 00.
         /// </summary>
         private static void Write(global::RealtimeCommunication.MessageModels.SvSendPublicChatForTown value, global::ProtoBuf.ProtoWriter writer)
         {
@@ -570,7 +572,7 @@ namespace RealtimeCommunication
                         switch (enumValue)
                         {
                             // Same mapping as the delivered town message, with the same round-trip
-                            // rule for the omitted PrivateExceptFriends.
+                            // rule for the omitted ChatCategoryForTownHitokoto.
                             case 0: value.Category = global::RealtimeCommunication.MessageModels.ChatCategoryForTown.ChatCategoryForTownInTown; break;
                             case 1: value.Category = global::RealtimeCommunication.MessageModels.ChatCategoryForTown.ChatCategoryForTownHitokoto; break;
                             default: reader.ThrowEnumException(typeof(global::RealtimeCommunication.MessageModels.ChatCategoryForTown), enumValue); break;

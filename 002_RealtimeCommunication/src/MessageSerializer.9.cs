@@ -130,8 +130,8 @@ namespace RealtimeCommunication
         /// <summary>
         /// Reverse of the table above. Every number must map back to the same member the writer
         /// used, or a round trip silently changes the message type. A number with no case,
-        /// including any gap value, throws rather than falling back to None. The value parameter is
-        /// not read.
+        /// including any gap value, throws rather than falling back to SvTypeCodeAuthenticate. The
+        /// value parameter is not read.
         /// </summary>
         private static SvTypeCode Read(SvTypeCode value, ProtoReader source)
         {
@@ -412,13 +412,13 @@ namespace RealtimeCommunication
                 TypeModel.ThrowUnexpectedSubtype(typeof(UpdateEnchantForBattle), obj.GetType());
             }
             IdentifierTypeForBattle targetType = obj.TargetType;
-            // Player is the zero value and is omitted like any default. Only Npc actually produces
-            // field 1.
+            // IdentifierTypeForBattlePlayer is the zero value and is omitted like any default. Only
+            // IdentifierTypeForBattleEnemy actually produces field 1.
             if (targetType != IdentifierTypeForBattle.IdentifierTypeForBattlePlayer)
             {
                 ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-                // Explicit mapping from enum to wire number (Player 0, Npc 1). An unlisted value
-                // throws.
+                // Explicit mapping from enum to wire number (IdentifierTypeForBattlePlayer 0,
+                // IdentifierTypeForBattleEnemy 1). An unlisted value throws.
                 switch (targetType)
                 {
                     case IdentifierTypeForBattle.IdentifierTypeForBattlePlayer:
@@ -473,8 +473,8 @@ namespace RealtimeCommunication
         /// </summary>
         private static UpdateEnchantForBattle Read(UpdateEnchantForBattle obj, ProtoReader source)
         {
-            // Shared across iterations. It starts as Player and is assigned to the object only
-            // when field 1 is present.
+            // Shared across iterations. It starts as IdentifierTypeForBattlePlayer and is assigned
+            // to the object only when field 1 is present.
             IdentifierTypeForBattle targetType = default(IdentifierTypeForBattle);
             int num;
             while ((num = source.ReadFieldHeader()) > 0)

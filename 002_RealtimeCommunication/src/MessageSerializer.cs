@@ -141,8 +141,9 @@ namespace RealtimeCommunication
             ProtoWriter.WriteInt64(contributedPoint, writer);
         }
         global::RealtimeCommunication.MessageModels.AddContributedPointAction action = value.Action;
-        // Doing maps to wire value 0, the enum default, so it is omitted just like a zero number.
-        // A reader that sees no field 3 keeps whatever Action the new object starts with.
+        // AddContributedPointActionAttack maps to wire value 0, the enum default, so it is omitted
+        // just like a zero number. A reader that sees no field 3 keeps whatever Action the new
+        // object starts with.
         if (action != global::RealtimeCommunication.MessageModels.AddContributedPointAction.AddContributedPointActionAttack)
         {
             ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);

@@ -217,9 +217,9 @@ namespace RealtimeCommunication {
                 global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::RealtimeCommunication.MessageModels.ClSendPublicChatForBattle), a.GetType());
             }
             global::RealtimeCommunication.MessageModels.ChatCategoryForBattle val = a.Category;
-            // Public is 0 and is never written, so a reader that gets no field 1 keeps the
-            // constructor's Category. Because of the outer check, the zero branch inside can never
-            // run.
+            // ChatCategoryForBattleSystem is 0 and is never written, so a reader that gets no
+            // field 1 keeps the constructor's Category. Because of the outer check, the zero
+            // branch inside can never run.
             if ((val != 0)) {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
                 global::RealtimeCommunication.MessageModels.ChatCategoryForBattle val1 = val;
@@ -235,8 +235,10 @@ namespace RealtimeCommunication {
                             global::ProtoBuf.ProtoWriter.WriteInt32(2, b);
                         }
                         else {
-                            // A value outside Public, Team and Squad throws here, after field
-                            // header 1 is already written. The writer's output is then incomplete.
+                            // A value outside ChatCategoryForBattleSystem,
+                            // ChatCategoryForBattlePlayer and ChatCategoryForBattleHitokoto throws
+                            // here, after field header 1 is already written. The writer's output is
+                            // then incomplete.
                             global::ProtoBuf.ProtoWriter.ThrowEnumException(b, val1);
                         }
                     }
@@ -373,14 +375,17 @@ namespace RealtimeCommunication {
                 global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::RealtimeCommunication.MessageModels.ClSendPublicChatForTown), a.GetType());
             }
             global::RealtimeCommunication.MessageModels.ChatCategoryForTown val = a.Category;
-            // Town category is skipped when it equals Neighbor, not when it is zero, so Neighbor
-            // is the default on the wire. Neighbor writes as 1 and World as 0, so a World category
-            // is always written explicitly as field 1 with value 0.
+            // Town category is skipped when it equals ChatCategoryForTownHitokoto, not when it is
+            // zero, so ChatCategoryForTownHitokoto is the default on the wire.
+            // ChatCategoryForTownHitokoto writes as 1 and ChatCategoryForTownInTown as 0, so a
+            // ChatCategoryForTownInTown category is always written explicitly as field 1 with
+            // value 0.
             if ((val != global::RealtimeCommunication.MessageModels.ChatCategoryForTown.ChatCategoryForTownHitokoto)) {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
                 global::RealtimeCommunication.MessageModels.ChatCategoryForTown val1 = val;
-                // World is enum value 0 and is written as wire value 0. This branch runs only
-                // because Neighbor, not zero, is the value that gets skipped.
+                // ChatCategoryForTownInTown is enum value 0 and is written as wire value 0. This
+                // branch runs only because ChatCategoryForTownHitokoto, not zero, is the value that
+                // gets skipped.
                 if ((val1 == 0)) {
                     global::ProtoBuf.ProtoWriter.WriteInt32(0, b);
                 }
@@ -464,9 +469,10 @@ namespace RealtimeCommunication {
                     // Every path either sets it or throws.
                     global::RealtimeCommunication.MessageModels.ChatCategoryForTown val = default(global::RealtimeCommunication.MessageModels.ChatCategoryForTown);
                     int num1 = b.ReadInt32();
-                    // Wire value 0 maps to World and wire value 1 maps to Neighbor. A message with
-                    // no field 1 leaves Category at whatever the constructor set, so a matching
-                    // default is needed for Neighbor to round-trip.
+                    // Wire value 0 maps to ChatCategoryForTownInTown and wire value 1 maps to
+                    // ChatCategoryForTownHitokoto. A message with no field 1 leaves Category at
+                    // whatever the constructor set, so a matching default is needed for
+                    // ChatCategoryForTownHitokoto to round-trip.
                     if ((num1 == 0)) {
                         val = global::RealtimeCommunication.MessageModels.ChatCategoryForTown.ChatCategoryForTownInTown;
                     }
@@ -593,10 +599,10 @@ namespace RealtimeCommunication {
             if ((val != 0)) {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
                 global::RealtimeCommunication.MessageModels.ClTypeCode val1 = val;
-                // The wire numbers are explicit and sparse, for example UpdateUserDataForTown is 5
-                // and UpdateStamina is 16. Changing an enum member's value in C# does not change
-                // the bytes written. Only editing this table does, and a matching reader must
-                // agree with it.
+                // The wire numbers are explicit and sparse, for example
+                // ClTypeCodeUpdateUserDataForTown is 5 and ClTypeCodeDoDataDrain is 16. Changing an
+                // enum member's value in C# does not change the bytes written. Only editing this
+                // table does, and a matching reader must agree with it.
                 if ((val1 == 0)) {
                     global::ProtoBuf.ProtoWriter.WriteInt32(0, b);
                 }

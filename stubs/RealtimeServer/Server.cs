@@ -1,5 +1,6 @@
 // Stand-in of the game's realtime server, not the product's own: a plain WebSocket server on
-// 127.0.0.1 (System.Net.HttpListener accepting WebSockets) for the client's town socket (/town)
+// 127.0.0.1 (System.Net.HttpListener accepting WebSockets: the WebSocketSharp package's server,
+// like its client, relies on Delegate.BeginInvoke, which .NET 10 does not support) for the client's town socket (/town)
 // and battle socket (/battle). Each binary frame holds one protobuf root (ClTownRoot/ClBattleRoot up,
 // SvTownRoot/SvBattleRoot down) encoded through part 002's MessageSerializer. It authenticates,
 // keeps the towns and battle rooms the clients enter, relays what they send as the clients expect,

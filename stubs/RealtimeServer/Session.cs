@@ -1,3 +1,5 @@
+// Part of the realtime server stand-in (see Server.cs): one client socket, reading and writing
+// whole binary frames.
 using System;
 using System.IO;
 using System.Net;

@@ -1,3 +1,4 @@
+// Part of the realtime server stand-in (see Server.cs): the town socket's handling.
 using System.Collections.Generic;
 using System.Linq;
 using RealtimeCommunication.MessageModels;
