@@ -65,7 +65,6 @@ public sealed class BattleFlowTests : IDisposable
         Assert.Equal("31", Entries(end, "finish_info").Single()["enemy_id"]);
         Assert.Equal("101:40:40", Entries(end, "party").Select(row => row["user_character_form_id"] + ":" + row["base_exp"] + ":" + row["exp"]).Single());
         Assert.Equal(2, (int)screen.ResultTotalRank);
-        Assert.NotNull(screen.Response.singleBattleEndResponse);
 
         screen.SendMessage("OnClick");
         Assert.Equal(ResultPhaseUiContainer.Step.RewardExp, screen.NowStep);

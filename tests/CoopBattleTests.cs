@@ -124,12 +124,12 @@ public sealed class CoopBattleTests : IDisposable
         StartBattle();
         Assert.Equal(new[] { localId, OtherId }, Enumerable.Range(0, 2).Select(i => MultiPlayerMatchmakeData.GetBattleUserData(i).UserId));
 
-        // Its end, for the room made, is reported to the game server, and the room is left.
-        var end = new EndListener();
-        new MultiBattleEndRequestor().Request(end);
-        Assert.True(Host.RunUntil(() => end.Data != null && !BattleClient.Methods.IsConnecting()));
-        Assert.Equal(roomId.ToString(), end.Data.roomId);
-        Assert.NotNull(end.Data.multiBattleEndResponse);
+        // The result phase reports its end, for the room made, to the game server's multi battle
+        // end, the room is left and the result screen shows.
+        PhaseManager.Instance.ChangePhase(Constant.PhaseType.Result);
+        var screen = UnityEngine.Object.FindObjectOfType<ResultPhaseUiContainer>();
+        Assert.True(Host.RunUntil(() => screen.NowStep == ResultPhaseUiContainer.Step.Score && !BattleClient.Methods.IsConnecting()));
+        Assert.Equal(roomId.ToString(), game.UserRows(global.UserKey, "multi_battle_end").Single()["room_id"].ToString());
     }
 
     /// <summary>
@@ -259,13 +259,6 @@ public sealed class CoopBattleTests : IDisposable
         public void OnAddContributedPoint(AddContributedPointArgument Argument) { Add($"AddContributedPoint {Argument.AddContributedPoint.UserId} {Argument.AddContributedPoint.ContributedPoint}"); }
         public void OnUpdateEnchant(UpdateEnchantArgument Argument) { Add($"UpdateEnchant {Argument.UpdateEnchant.TargetType} {Argument.UpdateEnchant.TargetIdentifier}"); }
         public void OnToBattle(ToBattleArgument Argument) { Add("ToBattle"); }
-    }
-
-    class EndListener : MultiBattleEndRequestor.IMultiBattleEndEventListener
-    {
-        public MultiBattleEndRequestor.RequestData Data;
-        public void OnSucceed(MultiBattleEndRequestor.RequestData response) { Data = response; }
-        public void OnFailed(string errorCode) { throw new InvalidOperationException(errorCode); }
     }
 
     class Connected : BattleClient.IConnectedListener

@@ -11,7 +11,7 @@ namespace Next
 	/// Final victory phase: plays win effects, then reports the result to the server and reacts to
 	/// its answer.
 	/// </summary>
-	public class ResultPhase : PhaseBase, SingleBattleEndRequestor.ISingleBattleEndEventListener
+	public class ResultPhase : PhaseBase, SingleBattleEndRequestor.ISingleBattleEndEventListener, MultiBattleEndRequestor.IMultiBattleEndEventListener
 	{
 		[SerializeField] BattlePhaseProcedure RefPhaseProcedure;
 		[SerializeField] float CameraMoveDuration = 0.5f;
@@ -59,6 +59,18 @@ namespace Next
 			if (IntroductionTutorial.IsFinished == true)
 			{
 				PhaseManager.Instance.PhaseProcedure.YellReceiver.Disable();
+			}
+		}
+
+		public delegate void OnSuccessMultiBattleEnd(MultiBattleEndRequestor.RequestData response);
+		private List<OnSuccessMultiBattleEnd> multiCallBackListenner = new List<OnSuccessMultiBattleEnd>();
+
+		public void OnSucceed(MultiBattleEndRequestor.RequestData response)
+		{
+			Singleton<BattleResumer, BattleResumer.Traits>.Instance.SaveBattleResult();
+			foreach (OnSuccessMultiBattleEnd listenner in multiCallBackListenner)
+			{
+				listenner(response);
 			}
 		}
 
@@ -151,8 +163,19 @@ namespace Next
 			callBackListenner.Add(listenner);
 		}
 
+		public void AddMultiListenner(OnSuccessMultiBattleEnd listenner)
+		{
+			multiCallBackListenner.Add(listenner);
+		}
+
 		public void RequestBattleEndAPI()
 		{
+			// A co-op battle's end goes with its room through the multi battle end API.
+			if (BattleOptionSetting.Instance.BattleType == Constant.BattleType.Multi)
+			{
+				new MultiBattleEndRequestor().Request(this);
+				return;
+			}
 			Requestor.Request(this);
 		}
 	}

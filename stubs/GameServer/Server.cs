@@ -16,7 +16,8 @@
 // Parties, equipping, selling, room purchases, gifts and drain tree nodes change the user's data
 // (E1301-E1311 when asked for something the user lacks); SetUserRow/SetUserValue put a test's
 // units, equipment, items, gifts or currency into a user. The end of a single battle is kept as
-// the user's "single_battle_end" record (the params as sent), which UserRows reads back.
+// the user's "single_battle_end" record (the params as sent), which UserRows reads back; a co-op
+// battle's end likewise as "multi_battle_end".
 // Gasha draws (E1800-E1802), currency purchases with the age check and receipt settlement
 // (E1401-E1403), exchanges (E1501-E1503), challenge tiers and achievements (E1601-E1603), quest
 // ranking rewards and special presents (E1701-E1702) keep their state per user;
@@ -699,6 +700,7 @@ namespace GameServer
 		/// </summary>
 		private Reply MultiBattleEndBattle(User user, Dictionary<string, object> body)
 		{
+			Kept(user, "multi_battle_end").Add(body);
 			user.Gold += Number(body, "gold");
 			List<Dictionary<string, object>> groups;
 			masterTables.TryGetValue("drop_discharge_group", out groups);

@@ -33,7 +33,7 @@ namespace Next
 
 		public Constant.ResultRank ResultTotalRank { get; private set; }
 
-		public SingleBattleEndRequestor.RequestData Response { get; private set; }
+		private List<Model.User.Parameter> parametersAfterBattle;
 
 		protected void Start()
 		{
@@ -43,7 +43,8 @@ namespace Next
 			var parameters = UniqueComponent<gv>.Instance.UserData.ParameterList;
 			parameterBeforeBattle = parameters != null && parameters.Count > 0 ? parameters[0] : new Model.User.Parameter();
 			resultPhase = PhaseManager.Instance.GetPhase(Constant.PhaseType.Result) as ResultPhase;
-			resultPhase.AddListenner(OnSucceedBattleEnd);
+			resultPhase.AddListenner(response => OnSucceedBattleEnd(response.singleBattleEndResponse.ParameterList));
+			resultPhase.AddMultiListenner(response => OnSucceedBattleEnd(response.multiBattleEndResponse.ParameterList));
 		}
 
 		/// <summary>Runs once more when the current step ends.</summary>
@@ -85,9 +86,9 @@ namespace Next
 			}
 		}
 
-		private void OnSucceedBattleEnd(SingleBattleEndRequestor.RequestData response)
+		private void OnSucceedBattleEnd(List<Model.User.Parameter> parameters)
 		{
-			Response = response;
+			parametersAfterBattle = parameters;
 			NextStepForcively();
 		}
 
@@ -101,8 +102,7 @@ namespace Next
 					ResultTotalRank = rank;
 					break;
 				case Step.RewardExp:
-					var parameters = Response.singleBattleEndResponse.ParameterList;
-					var parameterAfterBattle = parameters != null && parameters.Count > 0 ? parameters[0] : parameterBeforeBattle;
+					var parameterAfterBattle = parametersAfterBattle != null && parametersAfterBattle.Count > 0 ? parametersAfterBattle[0] : parameterBeforeBattle;
 					RefRewardExpEntry.Setup(parameterBeforeBattle.Rank, parameterBeforeBattle.Exp, parameterAfterBattle.Rank, parameterAfterBattle.Exp);
 					break;
 				case Step.RankUp:
