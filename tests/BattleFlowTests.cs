@@ -56,6 +56,8 @@ public sealed class BattleFlowTests : IDisposable
         Assert.Equal(new[] { Constant.PhaseType.Initialize, Constant.PhaseType.Active, Constant.PhaseType.NextWavePhase, Constant.PhaseType.DropChancePhase, Constant.PhaseType.Result }, phases);
         // The party member is known by its character form master.
         Assert.Equal(11, BattleParty.Instance.Units[0].Status.CharacterFormId);
+        // The blows dealt show as damage popups made from the HUD's template.
+        Assert.Contains(DamagePopupCreator.Instance.GetComponentsInChildren<UiDamagePopup>(true), popup => popup.name == "DamagePopUp(Clone)");
 
         var screen = UnityEngine.Object.FindObjectOfType<ResultPhaseUiContainer>();
         Assert.True(Host.RunUntil(() => screen.NowStep == ResultPhaseUiContainer.Step.Score));

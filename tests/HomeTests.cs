@@ -44,8 +44,9 @@ public class HomeTests : SignedInUser
         Wire(home, "homeUnitAllControl", units);
         objects = Child(root, "Objects", true).AddComponent<HomeObjectEvent>();
         var model = Child(root, "Model", true);
-        Child(model, "mdl_bg_home", true);
+        Child(Child(model, "mdl_bg_home", true), "paper", true).AddComponent<MeshRenderer>();
         Wire(objects, "homeModelRoot", model);
+        Wire(objects, "paperObjectName", "paper");
         Wire(home, "homeObjectEvent", objects);
         var lockButton = Child(root, "Lock", true).AddComponent<UILockedFeature>();
         Wire(home, "lockButton", lockButton);
@@ -80,15 +81,38 @@ public class HomeTests : SignedInUser
     public void HomeBootsOnTheUserDataAndPollsHomeEnterEveryFiveMinutes()
     {
         Game.SetUserRow(Global.UserKey, "gift", new Dictionary<string, object> { { "id", 1L }, { "type", 2L }, { "object_id", 0L }, { "count", 100L } });
+        // The first challenge tier is reached and its effect seen. The challenge button and the
+        // ranking reward window are in the scene.
+        Game.ClearAchievement(Global.UserKey, 101);
+        Game.ClearAchievement(Global.UserKey, 102);
+        Network.RequestHelper.ChallengePutShowFlg(new Network.RequestHelper.Listeners.ChallengePutShowFlg(), "1");
+        Assert.True(Host.RunUntil(() => Game.UserRows(Global.UserKey, "shown_group").Count == 1));
+        var challengeRoot = new GameObject("Challenge");
+        challengeRoot.SetActive(false);
+        var challenge = challengeRoot.AddComponent<Next.Achievement.Challenge.Challenge>();
+        Wire(challenge, "challengeButton", Child(challengeRoot, "Button", true));
+        Wire(challenge, "challengeButtonBadge", Child(challengeRoot, "Badge", true));
+        challengeRoot.SetActive(true);
+        var rankingRoot = new GameObject("RankingReward");
+        rankingRoot.SetActive(false);
+        var rankingReward = rankingRoot.AddComponent<UIQuestRankingRewardWindow>();
+        Scene.Wire(rankingReward, rankingRoot);
+        rankingRoot.SetActive(true);
+        Global.GlobalFilter = new Scene.Filter();
         OpenHome();
         float opened = Time.time;
         Assert.True(Host.RunUntil(() => home.ReadyFlag && units.ReadyFlag && objects.enabled));
         Assert.False(UIGlobalMenu.Instance.IsBackButtonShown);
         Assert.Equal(Global.UserData.UserId, LocalData.data.PlayerID);
 
-        // The first reply: the gift box holds one gift.
+        // The first reply: the challenge button shows with its badge, the gift box holds one gift,
+        // and the rewards of the ended quest ranking (2) are taken and shown.
         Assert.True(Host.RunUntil(() => giftBadge.activeSelf));
+        Assert.True(challengeRoot.transform.Find("Button").gameObject.activeSelf && challengeRoot.transform.Find("Badge").gameObject.activeSelf);
         Assert.Equal("1", giftBadge.GetComponentInChildren<UILabel>().text);
+        Assert.True(Host.RunUntil(() => rankingReward.IsOpen()));
+        Assert.Equal(MenuHelper.GetRewardItemText("Crystal", 5, 50), ((Component)Scene.Get(rankingReward, "questRankingReward")).GetComponentInChildren<UILabel>().text);
+        rankingReward.OnClickClose();
 
         // Polled again after 300 s of frames, not before: the reply sets the WP again.
         Global.UserData.ParameterList[0].Wp = 0;
@@ -99,6 +123,30 @@ public class HomeTests : SignedInUser
         Assert.Equal("/web/information_list.php", UIWebViewWindow.Instance.Url);
         Assert.True(Host.RunUntil(() => Global.UserData.ParameterList[0].Wp == 10));
         Assert.InRange(Time.time - opened, 300f, 310f);
+    }
+
+    /// <summary>
+    /// The home objects of the master whose dates hold today are loaded, an event (1) as the
+    /// calendar paper's picture, furniture (2) as an object of its own; one whose dates are past
+    /// (3) is not. A tap on the paper opens its page; the furniture takes no tap.
+    /// </summary>
+    [Fact]
+    public void HomeObjectsAreChosenByDate()
+    {
+        GameConfig.Asset_Bundle_Url = GameConfig.Game_Server_Url.Replace("api.php", "assets/");
+        var booter = Host.Boot(typeof(Boot.AssetBundleInitializer));
+        Assert.True(Host.RunUntil(() => !booter.enabled));
+        OpenHome();
+        var paper = objects.GetComponentInParent<Home>().GetComponentInChildren<MeshRenderer>();
+        Assert.True(Host.RunUntil(() => objects.transform.Find("2") != null && paper.name == "HomeObj_1"));
+        PlayerLoop.RunFrames(10);
+        Assert.Null(objects.transform.Find("3"));
+        Assert.NotNull(paper.material.mainTexture);
+        Assert.NotNull(paper.GetComponent<MeshCollider>());
+
+        Assert.False(objects.OnClickHomeObject(objects.transform.Find("2").gameObject));
+        Assert.True(objects.OnClickHomeObject(paper.gameObject));
+        Assert.Equal("/web/event_calendar.php", UIWebViewWindow.Instance.Url);
     }
 
     /// <summary>Without a unit the user data is not ready: the home waits, and boots once there is one.</summary>

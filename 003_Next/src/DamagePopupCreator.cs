@@ -33,6 +33,11 @@ namespace Next
         private void Awake()
         {
             Instance = this;
+            // Created by code, the creator makes the popup templates its prefab would hold (blank
+            // placeholders: the art is not shipped).
+            ChildObjects.FindOrCreate<UiDamagePopup>(this, ref RefDamagePopUpObj, "DamagePopUp");
+            ChildObjects.FindOrCreate<UiDamagePopup>(this, ref RefBigDamagePopUpObj, "BigDamagePopUp");
+            ChildObjects.FindOrCreate<UiDamagePopup>(this, ref RefSpecificDamagePopUpObj, "SpecificDamagePopUp");
         }
 
         /// <summary>

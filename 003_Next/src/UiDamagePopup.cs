@@ -15,7 +15,7 @@ namespace Next
             public TweenPosition RefTween;
         }
         [SerializeField]
-        private DamageDigits[] RefDigits;
+        private DamageDigits[] RefDigits = new DamageDigits[0];
 
         [SerializeField]
         private GameObject RefSpecificSprite;

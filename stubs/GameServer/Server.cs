@@ -493,6 +493,13 @@ namespace GameServer
 				{ "max_dp", user.Dp },
 				{ "item", new List<object>() },
 				{ "town_find", TownFinds(user, true) },
+				// The challenge button is shown, with the user's tiers.
+				{ "achievement_group_flg", 1L },
+				{ "show_effect_flg", 0L },
+				{ "achievement_group", AchievementGroups(user) },
+				// The ended quest rankings whose rewards the user has not taken.
+				{ "quest_reward_ranking_list", Master("quest_ranking").Where(row => string.CompareOrdinal(Text(row, "end_date"), Now()) < 0 && !Has(user, "taken_quest_ranking", Number(row, "id")))
+					.Select(row => (object)new Dictionary<string, object> { { "quest_ranking_id", Number(row, "id") } }).ToList() },
 			});
 		}
 

@@ -379,8 +379,9 @@ namespace Next
 		}
 
 		/// <summary>
-		/// The battle HUD: the party's hit points, the selected enemy's, the data drain gauge and a
-		/// view a party member with its skill icon.
+		/// The battle HUD: the party's hit points, the selected enemy's, the data drain gauge, the
+		/// damage popups (on a widget, whose depth they take) and a view of each party member with its
+		/// skill icon.
 		/// </summary>
 		private void CreateHud(BattleParty party)
 		{
@@ -391,6 +392,10 @@ namespace Next
 			ChildObjects.FindOrCreate(hud, ref partyHp, "PartyHp");
 			ChildObjects.FindOrCreate(hud, ref enemyHp, "EnemyHp");
 			ChildObjects.FindOrCreate(hud, ref dataDrain, "DataDrain");
+			UIWidget damagePopupLayer = null;
+			DamagePopupCreator damagePopup = null;
+			ChildObjects.FindOrCreate(hud, ref damagePopupLayer, "DamagePopup");
+			ChildObjects.FindOrCreate(hud, ref damagePopup, "DamagePopup");
 			foreach (var player in party.PlayerUnits)
 			{
 				PlayerViewReference view = null;

@@ -62,6 +62,7 @@ namespace Network
 				.OptionallySetTownFindList(Utils.ModelUserMethods.ParseToList<Model.TownFind>("town_find", response, d => Model.TownFind.createTownFind(d)))
 				.SetOpenablaTreasureList(Utils.ModelUserMethods.ParseToList<Model.User.Item>("item", response, d => new Model.User.Item(d)));
 
+			gv.Instance.HomeEnterAchievementGroupInfo = new HomeEnterAchievementGroupInfo(response);
 			QuestRewardRankingList = Utils.ModelUserMethods.ParseToList<long>("quest_reward_ranking_list", response, a => System.Convert.ToInt64(ModelsHelper.TryGetValue<string, object>(a, "quest_ranking_id")));
 
 			// Depends on GiftBoxCount being set above, so it must stay after that line.
