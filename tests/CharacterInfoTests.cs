@@ -93,7 +93,7 @@ public sealed class CharacterInfoTests : IDisposable
 
         Assert.NotNull(character);
         Assert.Same(stage.transform, character.transform.parent);
-        Assert.Equal(new[] { "bottom", "face", "hair", "head", "top", "weapon", "weapon" }, character.transform.Cast<Transform>().Select(part => part.name).OrderBy(name => name));
+        Assert.Equal(new[] { "bottom", "face", "hair", "head", "top", "wep_L", "wep_R" }, character.transform.Cast<Transform>().Select(part => part.name).OrderBy(name => name));
         Assert.Equal("ctr_home_01_0000_00_00", character.GetComponent<Animator>().runtimeAnimatorController.name);
         Assert.Equal((Constant.BaseModelType.Woman, 30), (player.BaseType, (int)player.BodySize));
         // The model fades in (half a second) in its skin colour.

@@ -116,8 +116,11 @@ public sealed class CharacterModelTests : IDisposable
         Assert.True(Host.RunUntil(() => character != null));
 
         Assert.Equal("body", character.name);
-        Assert.Equal(new[] { "face", "hair", "head", "top", "weapon", "weapon" },
+        Assert.Equal(new[] { "face", "hair", "head", "top", "wep_L", "wep_R" },
             character.transform.Cast<Transform>().Select(part => part.name).OrderBy(name => name));
+        // The two blades in the body's hand bones.
+        Assert.NotNull(character.transform.Find("wep_R/weapon"));
+        Assert.NotNull(character.transform.Find("wep_L/weapon"));
         Assert.NotNull(character.GetComponent<Animator>());
         // Colours through MaterialChanger: the body and face take the skin, the face the eyes.
         Assert.Equal(information.HairColor, character.transform.Find("hair").GetComponent<Renderer>().sharedMaterial.GetColor("_Color"));
