@@ -43,6 +43,9 @@ static class Host
             Bellero.Yatagarasu.Navigator.RemoveFirst();
         }
         typeof(DefaultHttpRequest).GetField("reloginTimingLoginCount", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0UL);
+        // A request an earlier test left queued would wait for the processor the reset stopped.
+        var queue = typeof(DefaultHttpRequest).Assembly.GetType("Network.RequestQueue").GetField("queue", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        queue.GetType().GetMethod("Clear").Invoke(queue, null);
         var global = new GameObject("Global");
         global.AddComponent<ErrorHandlerHelper>();
         global.AddComponent<ResponseHandlerHelper>();
