@@ -24,10 +24,7 @@ public sealed class ArenaTests : IDisposable
     {
         global = Host.StartWithDatabase();
         ModelTables.CreateTables(true);
-        foreach (string part in new[] { "004_Network", "003_Next" })
-        {
-            Resources.AddSearchPath(System.IO.Path.Combine(Host.RepositoryRoot(), part, "Resources"));
-        }
+        Host.AddResources();
     }
 
     public void Dispose()

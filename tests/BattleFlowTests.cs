@@ -107,8 +107,7 @@ public sealed class BattleFlowTests : IDisposable
     /// </summary>
     void StartBattle(int enemyHp)
     {
-        Resources.AddSearchPath(System.IO.Path.Combine(Host.RepositoryRoot(), "003_Next", "Resources"));
-        Resources.AddSearchPath(System.IO.Path.Combine(Host.RepositoryRoot(), "004_Network", "Resources"));
+        Host.AddResources();
         Login();
         Commit(new Dictionary<string, object>
         {

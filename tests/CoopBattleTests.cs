@@ -42,10 +42,7 @@ public sealed class CoopBattleTests : IDisposable
         port = Host.FreePort();
         game.Start(port);
         GameConfig.Game_Server_Url = "http://127.0.0.1:" + port + "/api.php";
-        foreach (string part in new[] { "004_Network", "003_Next" })
-        {
-            Resources.AddSearchPath(System.IO.Path.Combine(Host.RepositoryRoot(), part, "Resources"));
-        }
+        Host.AddResources();
     }
 
     public void Dispose()
@@ -139,9 +136,7 @@ public sealed class CoopBattleTests : IDisposable
     static MultiPlayerMatchmakingStateView AddLobbyView(GameObject lobby, MultiPlayerMatchmakeData roster)
     {
         // The members' models come from the asset bundles.
-        GameConfig.Asset_Bundle_Url = GameConfig.Game_Server_Url.Replace("api.php", "assets/");
-        var booter = Host.Boot(typeof(Boot.AssetBundleInitializer));
-        Assert.True(Host.RunUntil(() => !booter.enabled));
+        Scene.BootAssetBundles();
         var slots = Enumerable.Range(0, Constant.MultiBattlePartyNumMax);
         Host.Child(lobby, "Camera").AddComponent<Camera>();
         var loader = Host.Child(lobby, "ModelLoader");

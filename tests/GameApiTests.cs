@@ -83,15 +83,13 @@ public sealed class GameApiTests : IDisposable
     [Fact]
     public void ErrorCodesGoThroughTheErrorHandlerToReturnToTitleOrRetry()
     {
-        var popups = new GameObject("ErrorHelper").AddComponent<Popups>();
-        typeof(ErrorHandlerHelper).GetField("helper", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-            .SetValue(UniqueComponent<ErrorHandlerHelper>.Instance, popups);
+        var popups = Scene.Errors();
 
         // Not in the result_code master: the fixed handling of E0020 returns to the title.
         global.UserKey = "error-E0020";
         RequestHelper.Login(calls, false);
         Assert.True(Host.RunUntil(() => calls.Has("OnLoginFailed E0020")));
-        Assert.Equal(new[] { "Error_Not_Found_UserData", "ReturnTitle" }, popups.Lines);
+        Assert.Equal(new[] { "Error_Not_Found_UserData", "ReturnTitle" }, popups);
 
         // An N code is passed on without a popup.
         global.UserKey = "";
@@ -102,7 +100,7 @@ public sealed class GameApiTests : IDisposable
         server.FailNext("/login/register");
         RequestHelper.Register(calls, "Bob", "1", "2", "3", "4", "5", "6", "7", "8", "9");
         Assert.True(Host.RunUntil(() => calls.Has("OnRegister")));
-        Assert.Equal(new[] { "Error_Not_Found_UserData", "ReturnTitle", "Error_Network_Connection_Failed" }, popups.Lines);
+        Assert.Equal(new[] { "Error_Not_Found_UserData", "ReturnTitle", "Error_Network_Connection_Failed" }, popups);
         Assert.Equal(new[] { "OnLoginFailed E0020", "OnLoginFailed N0101", "OnRegister" }, calls.Lines);
     }
 
@@ -144,29 +142,5 @@ public sealed class GameApiTests : IDisposable
         public Action<List<Model.Master.ConstantProperty>> OnGot;
 
         public void OnGetConstantPropertyList(List<Model.Master.ConstantProperty> list) { OnGot(list); }
-    }
-
-    /// <summary>The error UI the scene configures on ErrorHandlerHelper: each popup is answered with OK at once.</summary>
-    class Popups : MonoBehaviour, ErrorHandlerHelper.IErrorHelper
-    {
-        readonly List<string> lines = new List<string>();
-
-        public string[] Lines { get { return lines.ToArray(); } }
-
-        public void ShowErrorAtOKOnly(string Caption, string Message, Action Handler, Func<bool> IsCancel)
-        {
-            lines.Add(Message);
-            Handler();
-        }
-
-        public void ShowMaintenancePopup(MaintenanceInfo MaintenanceInfo, Action Handler, Func<bool> IsCancel)
-        {
-            lines.Add("Maintenance");
-            Handler();
-        }
-
-        public Action GetReturnTitleAction() { return () => lines.Add("ReturnTitle"); }
-        public Action GetReturnHomeAction() { return () => lines.Add("ReturnHome"); }
-        public Action GetUpdateApplicationAction() { return () => lines.Add("UpdateApplication"); }
     }
 }

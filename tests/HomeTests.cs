@@ -133,9 +133,7 @@ public class HomeTests : SignedInUser
     [Fact]
     public void HomeObjectsAreChosenByDate()
     {
-        GameConfig.Asset_Bundle_Url = GameConfig.Game_Server_Url.Replace("api.php", "assets/");
-        var booter = Host.Boot(typeof(Boot.AssetBundleInitializer));
-        Assert.True(Host.RunUntil(() => !booter.enabled));
+        Scene.BootAssetBundles();
         OpenHome();
         var paper = objects.GetComponentInParent<Home>().GetComponentInChildren<MeshRenderer>();
         Assert.True(Host.RunUntil(() => objects.transform.Find("2") != null && paper.name == "HomeObj_1"));

@@ -202,14 +202,13 @@ static class Host
                 {
                     continue;
                 }
-                var child = Child(component.gameObject, field.Name);
                 if (field.FieldType == typeof(GameObject))
                 {
-                    field.SetValue(component, child);
+                    field.SetValue(component, Child(component.gameObject, field.Name));
                 }
                 else if (typeof(Component).IsAssignableFrom(field.FieldType))
                 {
-                    field.SetValue(component, child.AddComponent(field.FieldType));
+                    field.SetValue(component, Child(component.gameObject, field.Name).AddComponent(field.FieldType));
                 }
             }
         }

@@ -156,9 +156,7 @@ sealed class OrganiseHost : IDisposable, LoginListener.IEventListener, RegisterL
 
     public static GameObject Child(GameObject parent, string name)
     {
-        var child = new GameObject(name);
-        child.transform.SetParent(parent.transform, false);
-        return child;
+        return Host.Child(parent, name);
     }
 
     /// <summary>Sets fields (serialized or public, of the class or its bases) by name.</summary>
@@ -166,23 +164,13 @@ sealed class OrganiseHost : IDisposable, LoginListener.IEventListener, RegisterL
     {
         for (int i = 0; i < fields.Length; i += 2)
         {
-            Field(target.GetType(), (string)fields[i]).SetValue(target, fields[i + 1]);
+            Host.Set(target, (string)fields[i], fields[i + 1]);
         }
     }
 
     public static object Get(object target, string name)
     {
-        return Field(target.GetType(), name).GetValue(target);
-    }
-
-    static FieldInfo Field(Type type, string name)
-    {
-        for (; type != null; type = type.BaseType)
-        {
-            var field = type.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-            if (field != null) return field;
-        }
-        throw new MissingFieldException(name);
+        return Host.Field<object>(target, name);
     }
 
     /// <summary>

@@ -20,8 +20,7 @@ static class Scene
     public static string Login(GameServer.Server server, string firstScene, Action<string> prepare = null)
     {
         var global = Host.StartWithDatabase();
-        Resources.AddSearchPath(System.IO.Path.Combine(Host.RepositoryRoot(), "003_Next", "Resources"));
-        Resources.AddSearchPath(System.IO.Path.Combine(Host.RepositoryRoot(), "004_Network", "Resources"));
+        Host.AddResources();
         Model.ModelTables.CreateTables(true);
         int port = Host.FreePort();
         server.Start(port);
@@ -64,20 +63,18 @@ static class Scene
 
     public static void Set(object target, string field, object value)
     {
-        Field(target, field).SetValue(target, value);
+        Host.Set(target, field, value);
     }
 
     public static object Get(object target, string field)
     {
-        return Field(target, field).GetValue(target);
+        return Host.Field<object>(target, field);
     }
 
     /// <summary>A child object of parent holding a T.</summary>
     public static T Child<T>(GameObject parent, string name) where T : Component
     {
-        var go = new GameObject(name);
-        go.transform.SetParent(parent.transform, false);
-        return go.AddComponent<T>();
+        return Host.Child(parent, name).AddComponent<T>();
     }
 
     /// <summary>
@@ -172,22 +169,7 @@ static class Scene
 
     static Component Child(GameObject owner, string name, Type type)
     {
-        var go = new GameObject(name);
-        go.transform.SetParent(owner.transform, false);
-        return go.AddComponent(type);
-    }
-
-    static FieldInfo Field(object target, string name)
-    {
-        for (var type = target.GetType(); type != null; type = type.BaseType)
-        {
-            var field = type.GetField(name, Fields | BindingFlags.DeclaredOnly);
-            if (field != null)
-            {
-                return field;
-            }
-        }
-        throw new ArgumentException(target.GetType() + " has no field " + name);
+        return Host.Child(owner, name).AddComponent(type);
     }
 
     static void ClearHistory()

@@ -23,10 +23,7 @@ public abstract class SignedInUser : IDisposable
     {
         Global = Host.StartWithDatabase();
         // The resource folders the start registers (the sound's cue parameters, the localization).
-        foreach (string part in new[] { "004_Network", "003_Next" })
-        {
-            Resources.AddSearchPath(System.IO.Path.Combine(Host.RepositoryRoot(), part, "Resources"));
-        }
+        Host.AddResources();
         ModelTables.CreateTables(true);
         int realtimePort = Host.FreePort();
         realtime.Start(realtimePort);
@@ -59,13 +56,7 @@ public abstract class SignedInUser : IDisposable
     /// <summary>Sets a serialized field of a scene script (declared on it or a base), as the scene does.</summary>
     protected static void Wire(object script, string field, object value)
     {
-        var type = script.GetType();
-        System.Reflection.FieldInfo info;
-        while ((info = type.GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic)) == null)
-        {
-            type = type.BaseType;
-        }
-        info.SetValue(script, value);
+        Host.Set(script, field, value);
     }
 
     void SignIn()

@@ -25,10 +25,7 @@ public sealed class TitleAndLoginTests : IDisposable
 
     public TitleAndLoginTests()
     {
-        foreach (string part in new[] { "004_Network", "003_Next" })
-        {
-            Resources.AddSearchPath(Path.Combine(Host.RepositoryRoot(), part, "Resources"));
-        }
+        Host.AddResources();
         int port = Host.FreePort();
         server.Start(port);
         GameConfig.Game_Server_Url = "http://127.0.0.1:" + port + "/api.php";
@@ -177,30 +174,6 @@ public sealed class TitleAndLoginTests : IDisposable
         Assert.Empty(list);
         Assert.Equal(5, loader.Count);
         Assert.Equal(5, loader.MaxCount);
-    }
-
-    [Fact]
-    public void MessageBoxShowsOneMessageAtATimeInOrderAndHandsEachItsChoice()
-    {
-        Host.Start();
-        var log = new List<string>();
-        UIMessageBox.Instance.YesNo("", "first", "Label_MessageBox_Yes", "Label_MessageBox_No", selected => log.Add("first " + selected), UIMessageBox.Selected.No, () => log.Add("first end"));
-        UIMessageBox.Instance.YesNo("", "second", "Label_MessageBox_Yes", "Label_MessageBox_No", selected => log.Add("second " + selected), UIMessageBox.Selected.No, () => log.Add("second end"));
-        PlayerLoop.Frame();
-        var message = GameObject.Find("Message").GetComponent<UILabel>();
-        Assert.Equal("first", message.text);
-        Assert.Null(GameObject.Find("OkButton"));
-
-        // A click of the Yes button answers Yes; the next message shows once the box has closed.
-        GameObject.Find("YesButton").SendMessage("OnClick");
-        Assert.Equal("first", message.text);
-        Assert.True(Host.RunUntil(() => message.text == "second"));
-        Assert.Equal(new[] { "first Yes", "first end" }, log);
-
-        // The back button takes the default choice, No.
-        BackButtonOrderedEvents.Invoke();
-        Assert.True(Host.RunUntil(() => !UIMessageBox.Instance.IsOpen()));
-        Assert.Equal(new[] { "first Yes", "first end", "second No", "second end" }, log);
     }
 
     /// <summary>

@@ -204,8 +204,7 @@ public class TownActionTests : TownScene
     [Fact]
     public void TappingAFindAlreadyTakenRemovesItAndFreesTheNextTap()
     {
-        var popups = new GameObject("ErrorHelper").AddComponent<Popups>();
-        Wire(UniqueComponent<Network.ErrorHandlerHelper>.Instance, "helper", popups);
+        var popups = Scene.Errors();
         OpenTown();
         var (find, material) = GoldFind();
         var taken = new Calls();
@@ -215,7 +214,7 @@ public class TownActionTests : TownScene
         var tap = Tap(find, material);
         Assert.True(Host.RunUntil(() => tap == null));
 
-        Assert.Single(popups.Messages);
+        Assert.Single(popups);
         Assert.False(Placement.ApiBusy);
         PlayerLoop.RunFrames(30);
         Assert.Equal(shown, counter.GetComponentInChildren<UILabel>().text);
@@ -281,16 +280,5 @@ public class TownActionTests : TownScene
         public void OnHomeEnterFailed(string errorCode) { Done = true; }
         public void OnHomeTakeFind(Network.HomeTakeFindResponse response) { Done = true; }
         public void OnHomeTakeFindFailed(string errorCode) { Done = true; }
-    }
-
-    /// <summary>The error UI the scene configures on ErrorHandlerHelper: each popup is answered with OK at once.</summary>
-    class Popups : MonoBehaviour, Network.ErrorHandlerHelper.IErrorHelper
-    {
-        public readonly List<string> Messages = new List<string>();
-        public void ShowErrorAtOKOnly(string Caption, string Message, System.Action Handler, System.Func<bool> IsCancel) { Messages.Add(Message); Handler(); }
-        public void ShowMaintenancePopup(Model.MaintenanceInfo MaintenanceInfo, System.Action Handler, System.Func<bool> IsCancel) { Handler(); }
-        public System.Action GetReturnTitleAction() { return () => { }; }
-        public System.Action GetReturnHomeAction() { return () => { }; }
-        public System.Action GetUpdateApplicationAction() { return () => { }; }
     }
 }

@@ -77,10 +77,10 @@ public sealed class TutorialTests : IDisposable
         var tutorialObject = new GameObject("QuestChoiceTutorial");
         tutorialObject.SetActive(false);
         var tutorial = tutorialObject.AddComponent(typeof(Theater).Assembly.GetType("Next.Tutorial.QuestChoiceTutorial"));
-        Set(tutorial, "singleQuestButton", singleQuest);
-        Set(tutorial, "panelForBlackout", panel);
-        Set(tutorial, "originalEngine", template.AddComponent<Theater>());
-        Set(tutorial, "mainScript", Script("Message('Choose a quest'); Message('Go alone');"));
+        Host.Set(tutorial, "singleQuestButton", singleQuest);
+        Host.Set(tutorial, "panelForBlackout", panel);
+        Host.Set(tutorial, "originalEngine", template.AddComponent<Theater>());
+        Host.Set(tutorial, "mainScript", Script("Message('Choose a quest'); Message('Go alone');"));
         tutorialObject.SetActive(true);
 
         Assert.True(Host.RunUntil(() => UnityEngine.Object.FindObjectOfType<Theater>() != null));
@@ -155,11 +155,6 @@ public sealed class TutorialTests : IDisposable
     {
         public readonly List<string> Lines = new List<string>();
         public void OnLog(string log, Color? color = null) { Lines.Add(log); }
-    }
-
-    static void Set(object target, string field, object value)
-    {
-        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
     }
 
     /// <summary>A script asset, as the scene hands one to a tutorial (a text file in a resource folder).</summary>
