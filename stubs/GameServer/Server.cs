@@ -1605,7 +1605,7 @@ namespace GameServer
 
 		private Reply ChallengePutShowFlg(User user, Dictionary<string, object> body)
 		{
-			foreach (long id in IdList(body, "achievement_group_id"))
+			foreach (long id in IdList(body, "achievement_group_id_list"))
 			{
 				Mark(user, "shown_group", id);
 			}
@@ -1625,12 +1625,21 @@ namespace GameServer
 			{
 				return new Reply("E1602");
 			}
+			var changes = Changes();
 			foreach (var reward in Master("achievement_group_reward").Where(row => Number(row, "achievement_group_id") == id))
 			{
-				Give(user, Number(reward, "type"), Number(reward, "object_id"), Number(reward, "count"), Changes());
+				Give(user, Number(reward, "type"), Number(reward, "object_id"), Number(reward, "count"), changes);
 			}
 			Mark(user, "rewarded_group", id);
-			return new Reply(Success, new Dictionary<string, object> { { "achievement_group", AchievementGroups(user) } });
+			// The user's values as they are now, and the rows the rewards changed.
+			return new Reply(Success, new Dictionary<string, object>
+			{
+				{ "achievement_group", AchievementGroups(user) },
+				{ "gold", user.Gold }, { "currency", Value(user, "currency") }, { "friend_point", Value(user, "friend_point") },
+				{ "character_form_piece", Value(user, "character_form_piece") }, { "equipment_piece", Value(user, "equipment_piece") }, { "arena_medal", Value(user, "arena_medal") },
+				{ "item", changes["item"] }, { "skill", new List<object>() }, { "equipment", changes["equipment"] }, { "character", new List<object>() },
+				{ "open_quest_scene_list", new List<object>() },
+			});
 		}
 
 		private Reply AchievementGetList(User user, Dictionary<string, object> body)
@@ -1663,7 +1672,7 @@ namespace GameServer
 		/// </summary>
 		private Reply TakeQuestRankingReward(User user, Dictionary<string, object> body)
 		{
-			long rankingId = Number(body, "quest_ranking_id");
+			long rankingId = Number(body, "quest_ranking_ids");
 			const long rank = 1;
 			var taken = new List<object>();
 			if (!Has(user, "taken_quest_ranking", rankingId))
@@ -1675,10 +1684,10 @@ namespace GameServer
 					{
 						Give(user, Number(detail, "type"), Number(detail, "object_id"), Number(detail, "count"), Changes());
 					}
-					taken.Add(Number(reward, "id"));
+					taken.Add(new Dictionary<string, object> { { "quest_ranking_id", rankingId }, { "quest_ranking_reward_id", Number(reward, "id") } });
 				}
 			}
-			return new Reply(Success, new Dictionary<string, object> { { "quest_ranking_reward", taken } });
+			return new Reply(Success, new Dictionary<string, object> { { "reward_list", taken } });
 		}
 
 		/// <summary>

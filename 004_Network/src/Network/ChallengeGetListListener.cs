@@ -1,35 +1,46 @@
-using System;
+using UnityLibs.Network;
 
 namespace Network
 {
-	/// <summary>
-	/// Hands the reply of the challenge list request to the listener that asked for it, unless that
-	/// listener has been destroyed.
-	/// </summary>
-	public class ChallengeGetListListener : DefaultRequestListener
+/// <summary>
+/// Passes the challenge list on to the listener, but only while the listener object has not been
+/// destroyed.
+/// </summary>
+public class ChallengeGetListListener : DefaultRequestListener
+{
+    public interface IEventListener
+    {
+        void OnChallengeGetList(ChallengeGetListResponse response);
+        void OnChallengeGetListFailed(string errorCode);
+    }
+
+	public ChallengeGetListListener(IEventListener listener) : base()
 	{
-		public interface IEventListener
+		this.listener = listener;
+		// The response object is created up front so the base class can fill it.
+		this.Response = new ChallengeGetListResponse();
+	}
+
+	override protected void success()
+	{
+		if(false == Utils.Methods.IsDestroyedObject(listener))
 		{
-			void OnChallengeGetList(ChallengeGetListResponse response);
-			void OnChallengeGetListFailed(string errorCode);
-		}
-		private IEventListener listener { get; set; }
-
-		public ChallengeGetListListener(IEventListener listener) {
-			this.listener = listener;
-			Response = new ChallengeGetListResponse();
-		}
-
-		protected override void success() {
-			if (!Utils.Methods.IsDestroyedObject(listener)) {
-				listener.OnChallengeGetList(Response as ChallengeGetListResponse);
-			}
-		}
-
-		protected override void error(string errorCode) {
-			if (!Utils.Methods.IsDestroyedObject(listener)) {
-				listener.OnChallengeGetListFailed(errorCode);
-			}
+			listener.OnChallengeGetList(this.Response as ChallengeGetListResponse);
 		}
 	}
+
+	/// <summary>
+	/// On error, only the error code is passed on.
+	/// </summary>
+	override protected void error(string errorCode)
+	{
+		if(false == Utils.Methods.IsDestroyedObject(listener))
+		{
+			listener.OnChallengeGetListFailed(errorCode);
+		}
+	}
+	
+	private IEventListener listener;
+}
+
 }

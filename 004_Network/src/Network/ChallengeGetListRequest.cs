@@ -2,19 +2,21 @@ using UnityLibs.Network;
 
 namespace Network
 {
-	/// <summary>
-	/// The challenge (achievement group) list request: posts /challenge/getList with the fields below and the session id.
-	/// </summary>
-	public class ChallengeGetListRequest : ContainerHttpRequest
+/// <summary>
+/// Asks the game server for the challenge list; the body carries only the session id.
+/// </summary>
+public class ChallengeGetListRequest : ContainerHttpRequest
+{
+    public ChallengeGetListRequest() : base(GameConfig.Game_Server_Url + "/challenge/getList")
 	{
-		public ChallengeGetListRequest() : base(GameConfig.Game_Server_Url + "/challenge/getList")
-		{
-			Body["session_id"] = UniqueComponent<gv>.Instance.SessionId;
-		}
-
-		public static void send(DefaultHttpRequest.IEventListener target, RequestOption[] options)
-		{
-			CipherHttpRequest.send(new ChallengeGetListRequest(), target, options);
-		}
+		Body["session_id"] = UniqueComponent<gv>.Instance.SessionId;
 	}
+
+	public static void send(DefaultHttpRequest.IEventListener target, RequestOption[] options)
+	{
+		ChallengeGetListRequest request = new ChallengeGetListRequest();
+		CipherHttpRequest.send(request, target, options);
+	}
+}
+
 }

@@ -1,35 +1,46 @@
-using System;
+using UnityLibs.Network;
 
 namespace Network
 {
-	/// <summary>
-	/// Hands the reply of the challenge shown-flag request to the listener that asked for it,
-	/// unless that listener has been destroyed.
-	/// </summary>
-	public class ChallengePutShowFlgListener : DefaultRequestListener
+/// <summary>
+/// Passes the show flag result on to the listener, but only while the listener object has not been
+/// destroyed.
+/// </summary>
+public class ChallengePutShowFlgListener : DefaultRequestListener
+{
+    public interface IEventListener
+    {
+        void OnChallengePutShowFlg(ChallengePutShowFlgResponse response);
+        void OnChallengePutShowFlgFailed(string errorCode);
+    }
+
+	public ChallengePutShowFlgListener(IEventListener listener) : base()
 	{
-		public interface IEventListener
+		this.listener = listener;
+		// The response object is created up front so the base class can fill it.
+		this.Response = new ChallengePutShowFlgResponse();
+	}
+
+	override protected void success()
+	{
+		if(false == Utils.Methods.IsDestroyedObject(listener))
 		{
-			void OnChallengePutShowFlg(ChallengePutShowFlgResponse response);
-			void OnChallengePutShowFlgFailed(string errorCode);
-		}
-		private IEventListener listener { get; set; }
-
-		public ChallengePutShowFlgListener(IEventListener listener) {
-			this.listener = listener;
-			Response = new ChallengePutShowFlgResponse();
-		}
-
-		protected override void success() {
-			if (!Utils.Methods.IsDestroyedObject(listener)) {
-				listener.OnChallengePutShowFlg(Response as ChallengePutShowFlgResponse);
-			}
-		}
-
-		protected override void error(string errorCode) {
-			if (!Utils.Methods.IsDestroyedObject(listener)) {
-				listener.OnChallengePutShowFlgFailed(errorCode);
-			}
+			listener.OnChallengePutShowFlg(this.Response as ChallengePutShowFlgResponse);
 		}
 	}
+
+	/// <summary>
+	/// On error, only the error code is passed on.
+	/// </summary>
+	override protected void error(string errorCode)
+	{
+		if(false == Utils.Methods.IsDestroyedObject(listener))
+		{
+			listener.OnChallengePutShowFlgFailed(errorCode);
+		}
+	}
+	
+	private IEventListener listener;
+}
+
 }

@@ -3,10 +3,14 @@ using System.Collections.Generic;
 namespace Network
 {
 	/// <summary>
-	/// The shown-flag reply carries nothing besides its result code.
+	/// The reply carries nothing to read, so success only signals completion.
 	/// </summary>
 	public class ChallengePutShowFlgResponse : ResponseBase
 	{
+		public ChallengePutShowFlgResponse()
+		{
+		}
+
 		public override void success(HttpRequestCompleteCallback complete, DefaultHttpRequest.DefaultField field, Dictionary<string, object> response)
 		{
 			complete();

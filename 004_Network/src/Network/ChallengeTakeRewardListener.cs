@@ -1,35 +1,46 @@
-using System;
+using UnityLibs.Network;
 
 namespace Network
 {
-	/// <summary>
-	/// Hands the reply of the challenge take reward request to the listener that asked for it,
-	/// unless that listener has been destroyed.
-	/// </summary>
-	public class ChallengeTakeRewardListener : DefaultRequestListener
+/// <summary>
+/// Passes the challenge reward result on to the listener, but only while the listener object has
+/// not been destroyed.
+/// </summary>
+public class ChallengeTakeRewardListener : DefaultRequestListener
+{
+    public interface IEventListener
+    {
+        void OnChallengeTakeReward(ChallengeTakeRewardResponse response);
+        void OnChallengeTakeRewardFailed(string errorCode);
+    }
+
+	public ChallengeTakeRewardListener(IEventListener listener) : base()
 	{
-		public interface IEventListener
+		this.listener = listener;
+		// The response object is created up front so the base class can fill it.
+		this.Response = new ChallengeTakeRewardResponse();
+	}
+
+	override protected void success()
+	{
+		if(false == Utils.Methods.IsDestroyedObject(listener))
 		{
-			void OnChallengeTakeReward(ChallengeTakeRewardResponse response);
-			void OnChallengeTakeRewardFailed(string errorCode);
-		}
-		private IEventListener listener { get; set; }
-
-		public ChallengeTakeRewardListener(IEventListener listener) {
-			this.listener = listener;
-			Response = new ChallengeTakeRewardResponse();
-		}
-
-		protected override void success() {
-			if (!Utils.Methods.IsDestroyedObject(listener)) {
-				listener.OnChallengeTakeReward(Response as ChallengeTakeRewardResponse);
-			}
-		}
-
-		protected override void error(string errorCode) {
-			if (!Utils.Methods.IsDestroyedObject(listener)) {
-				listener.OnChallengeTakeRewardFailed(errorCode);
-			}
+			listener.OnChallengeTakeReward(this.Response as ChallengeTakeRewardResponse);
 		}
 	}
+
+	/// <summary>
+	/// On error, only the error code is passed on.
+	/// </summary>
+	override protected void error(string errorCode)
+	{
+		if(false == Utils.Methods.IsDestroyedObject(listener))
+		{
+			listener.OnChallengeTakeRewardFailed(errorCode);
+		}
+	}
+	
+	private IEventListener listener;
+}
+
 }

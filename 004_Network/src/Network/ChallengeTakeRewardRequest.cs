@@ -2,20 +2,25 @@ using UnityLibs.Network;
 
 namespace Network
 {
-	/// <summary>
-	/// The challenge take reward request: posts /challenge/takeReward with the fields below and the session id.
-	/// </summary>
-	public class ChallengeTakeRewardRequest : ContainerHttpRequest
+public class ChallengeTakeRewardRequest : ContainerHttpRequest
+{
+    /// <summary>
+    /// Claims the reward for a single achievement group, given its id as a string.
+    /// </summary>
+    public ChallengeTakeRewardRequest(string achievementGroupId) : base(GameConfig.Game_Server_Url + "/challenge/takeReward")
 	{
-		public ChallengeTakeRewardRequest(string achievementGroupId) : base(GameConfig.Game_Server_Url + "/challenge/takeReward")
-		{
-			Body["achievement_group_id"] = achievementGroupId;
-			Body["session_id"] = UniqueComponent<gv>.Instance.SessionId;
-		}
-
-		public static void send(DefaultHttpRequest.IEventListener target, string achievementGroupId, RequestOption[] options)
-		{
-			CipherHttpRequest.send(new ChallengeTakeRewardRequest(achievementGroupId), target, options);
-		}
+		Body["achievement_group_id"] = (object)achievementGroupId;
+		Body["session_id"] = UniqueComponent<gv>.Instance.SessionId;
 	}
+
+	/// <summary>
+	/// Builds the request and sends it enciphered; the result goes to the given listener.
+	/// </summary>
+	public static void send(DefaultHttpRequest.IEventListener target, string achievementGroupId, RequestOption[] options)
+	{
+		ChallengeTakeRewardRequest request = new ChallengeTakeRewardRequest(achievementGroupId);
+		CipherHttpRequest.send(request, target, options);
+	}
+}
+
 }
