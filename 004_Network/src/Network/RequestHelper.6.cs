@@ -30,7 +30,7 @@ namespace Network
 				conditions = new Column[idList.Count];
 				for (int i = 0; i < idList.Count; i++)
 				{
-					conditions[i] = new Column("id", idList[i], Column.ConditionType.Eq, Column.ConjuctionType.Or);
+					conditions[i] = new Column("id", idList[i]);
 				}
 			}
 			// The callback may run after the caller has gone away, so the listener is checked
@@ -63,7 +63,7 @@ namespace Network
 				conditions = new Column[idList.Count];
 				for (int i = 0; i < idList.Count; i++)
 				{
-					conditions[i] = new Column("id", idList[i], Column.ConditionType.Eq, Column.ConjuctionType.Or);
+					conditions[i] = new Column("id", idList[i]);
 				}
 			}
 			// The destroyed check has to stay inside the callback, because the listener can be
@@ -87,7 +87,7 @@ namespace Network
 				conditions = new Column[idList.Count];
 				for (int i = 0; i < idList.Count; i++)
 				{
-					conditions[i] = new Column("id", idList[i], Column.ConditionType.Eq, Column.ConjuctionType.Or);
+					conditions[i] = new Column("id", idList[i]);
 				}
 			}
 			Database.Instance.getList<LoginBonusGroup>((System.Collections.Generic.List<LoginBonusGroup> result) =>
@@ -109,7 +109,7 @@ namespace Network
 				conditions = new Column[idList.Count];
 				for (int i = 0; i < idList.Count; i++)
 				{
-					conditions[i] = new Column("id", idList[i], Column.ConditionType.Eq, Column.ConjuctionType.Or);
+					conditions[i] = new Column("id", idList[i]);
 				}
 			}
 			Database.Instance.getList<LoginBonus>((System.Collections.Generic.List<LoginBonus> result) =>
@@ -131,7 +131,7 @@ namespace Network
 				conditions = new Column[idList.Count];
 				for (int i = 0; i < idList.Count; i++)
 				{
-					conditions[i] = new Column("id", idList[i], Column.ConditionType.Eq, Column.ConjuctionType.Or);
+					conditions[i] = new Column("id", idList[i]);
 				}
 			}
 			Database.Instance.getList<LoginBonusWords>((System.Collections.Generic.List<LoginBonusWords> result) =>
@@ -153,7 +153,7 @@ namespace Network
 				conditions = new Column[idList.Count];
 				for (int i = 0; i < idList.Count; i++)
 				{
-					conditions[i] = new Column("id", idList[i], Column.ConditionType.Eq, Column.ConjuctionType.Or);
+					conditions[i] = new Column("id", idList[i]);
 				}
 			}
 			Database.Instance.getList<MasterUpdateDate>((System.Collections.Generic.List<MasterUpdateDate> result) =>
@@ -175,7 +175,7 @@ namespace Network
 				conditions = new Column[idList.Count];
 				for (int i = 0; i < idList.Count; i++)
 				{
-					conditions[i] = new Column("id", idList[i], Column.ConditionType.Eq, Column.ConjuctionType.Or);
+					conditions[i] = new Column("id", idList[i]);
 				}
 			}
 			// Fully qualified, because Message on its own could clash with another type of that
@@ -199,7 +199,7 @@ namespace Network
 				conditions = new Column[idList.Count];
 				for (int i = 0; i < idList.Count; i++)
 				{
-					conditions[i] = new Column("id", idList[i], Column.ConditionType.Eq, Column.ConjuctionType.Or);
+					conditions[i] = new Column("id", idList[i]);
 				}
 			}
 			// Written with the full namespace like Message above. The query itself does not
@@ -223,7 +223,7 @@ namespace Network
 				conditions = new Column[idList.Count];
 				for (int i = 0; i < idList.Count; i++)
 				{
-					conditions[i] = new Column("id", idList[i], Column.ConditionType.Eq, Column.ConjuctionType.Or);
+					conditions[i] = new Column("id", idList[i]);
 				}
 			}
 			Database.Instance.getList<NaviVoice>((System.Collections.Generic.List<NaviVoice> result) =>
@@ -245,7 +245,7 @@ namespace Network
 				conditions = new Column[idList.Count];
 				for (int i = 0; i < idList.Count; i++)
 				{
-					conditions[i] = new Column("id", idList[i], Column.ConditionType.Eq, Column.ConjuctionType.Or);
+					conditions[i] = new Column("id", idList[i]);
 				}
 			}
 			Database.Instance.getList<PremiumMemberDailyBonus>((System.Collections.Generic.List<PremiumMemberDailyBonus> result) =>
@@ -267,7 +267,7 @@ namespace Network
 				conditions = new Column[idList.Count];
 				for (int i = 0; i < idList.Count; i++)
 				{
-					conditions[i] = new Column("id", idList[i], Column.ConditionType.Eq, Column.ConjuctionType.Or);
+					conditions[i] = new Column("id", idList[i]);
 				}
 			}
 			Database.Instance.getList<PremiumMember>((System.Collections.Generic.List<PremiumMember> result) =>
@@ -289,7 +289,7 @@ namespace Network
 				conditions = new Column[idList.Count];
 				for (int i = 0; i < idList.Count; i++)
 				{
-					conditions[i] = new Column("id", idList[i], Column.ConditionType.Eq, Column.ConjuctionType.Or);
+					conditions[i] = new Column("id", idList[i]);
 				}
 			}
 			Database.Instance.getList<QuestCategory>((System.Collections.Generic.List<QuestCategory> result) =>
@@ -311,7 +311,7 @@ namespace Network
 				conditions = new Column[idList.Count];
 				for (int i = 0; i < idList.Count; i++)
 				{
-					conditions[i] = new Column("id", idList[i], Column.ConditionType.Eq, Column.ConjuctionType.Or);
+					conditions[i] = new Column("id", idList[i]);
 				}
 			}
 			Database.Instance.getList<QuestGroup>((System.Collections.Generic.List<QuestGroup> result) =>
@@ -333,7 +333,7 @@ namespace Network
 				conditions = new Column[idList.Count];
 				for (int i = 0; i < idList.Count; i++)
 				{
-					conditions[i] = new Column("id", idList[i], Column.ConditionType.Eq, Column.ConjuctionType.Or);
+					conditions[i] = new Column("id", idList[i]);
 				}
 			}
 			Database.Instance.getList<Quest>((System.Collections.Generic.List<Quest> result) =>
@@ -355,7 +355,7 @@ namespace Network
 				conditions = new Column[idList.Count];
 				for (int i = 0; i < idList.Count; i++)
 				{
-					conditions[i] = new Column("id", idList[i], Column.ConditionType.Eq, Column.ConjuctionType.Or);
+					conditions[i] = new Column("id", idList[i]);
 				}
 			}
 			Database.Instance.getList<QuestMission>((System.Collections.Generic.List<QuestMission> result) =>
@@ -377,7 +377,7 @@ namespace Network
 				conditions = new Column[idList.Count];
 				for (int i = 0; i < idList.Count; i++)
 				{
-					conditions[i] = new Column("id", idList[i], Column.ConditionType.Eq, Column.ConjuctionType.Or);
+					conditions[i] = new Column("id", idList[i]);
 				}
 			}
 			Database.Instance.getList<QuestOrder>((System.Collections.Generic.List<QuestOrder> result) =>
@@ -399,7 +399,7 @@ namespace Network
 				conditions = new Column[idList.Count];
 				for (int i = 0; i < idList.Count; i++)
 				{
-					conditions[i] = new Column("id", idList[i], Column.ConditionType.Eq, Column.ConjuctionType.Or);
+					conditions[i] = new Column("id", idList[i]);
 				}
 			}
 			Database.Instance.getList<QuestResultRank>((System.Collections.Generic.List<QuestResultRank> result) =>
@@ -421,7 +421,7 @@ namespace Network
 				conditions = new Column[idList.Count];
 				for (int i = 0; i < idList.Count; i++)
 				{
-					conditions[i] = new Column("id", idList[i], Column.ConditionType.Eq, Column.ConjuctionType.Or);
+					conditions[i] = new Column("id", idList[i]);
 				}
 			}
 			Database.Instance.getList<QuestReward>((System.Collections.Generic.List<QuestReward> result) =>
@@ -447,7 +447,7 @@ namespace Network
 		        {
 		            // The column name is the only difference from GetQuestRewardList. Mixing up
 		            // the two methods would silently match quest ids against reward ids.
-		            conditions[i] = new Column("quest_id", idList[i], Column.ConditionType.Eq, Column.ConjuctionType.Or);
+		            conditions[i] = new Column("quest_id", idList[i]);
 		        }
 		    }
             // The result goes to the same OnGetQuestRewardList as the id-based query. A listener
@@ -473,7 +473,7 @@ namespace Network
 				conditions = new Column[idList.Count];
 				for (int i = 0; i < idList.Count; i++)
 				{
-					conditions[i] = new Column("id", idList[i], Column.ConditionType.Eq, Column.ConjuctionType.Or);
+					conditions[i] = new Column("id", idList[i]);
 				}
 			}
 			Database.Instance.getList<QuestSceneDropChance>((System.Collections.Generic.List<QuestSceneDropChance> result) =>
@@ -495,7 +495,7 @@ namespace Network
 				conditions = new Column[idList.Count];
 				for (int i = 0; i < idList.Count; i++)
 				{
-					conditions[i] = new Column("id", idList[i], Column.ConditionType.Eq, Column.ConjuctionType.Or);
+					conditions[i] = new Column("id", idList[i]);
 				}
 			}
 			Database.Instance.getList<QuestScene>((System.Collections.Generic.List<QuestScene> result) =>
@@ -517,7 +517,7 @@ namespace Network
 				conditions = new Column[idList.Count];
 				for (int i = 0; i < idList.Count; i++)
 				{
-					conditions[i] = new Column("id", idList[i], Column.ConditionType.Eq, Column.ConjuctionType.Or);
+					conditions[i] = new Column("id", idList[i]);
 				}
 			}
 			Database.Instance.getList<QuestWaveEnemyDrop>((System.Collections.Generic.List<QuestWaveEnemyDrop> result) =>
@@ -539,7 +539,7 @@ namespace Network
 				conditions = new Column[idList.Count];
 				for (int i = 0; i < idList.Count; i++)
 				{
-					conditions[i] = new Column("id", idList[i], Column.ConditionType.Eq, Column.ConjuctionType.Or);
+					conditions[i] = new Column("id", idList[i]);
 				}
 			}
 			Database.Instance.getList<QuestWaveEnemy>((System.Collections.Generic.List<QuestWaveEnemy> result) =>
@@ -561,7 +561,7 @@ namespace Network
 				conditions = new Column[idList.Count];
 				for (int i = 0; i < idList.Count; i++)
 				{
-					conditions[i] = new Column("id", idList[i], Column.ConditionType.Eq, Column.ConjuctionType.Or);
+					conditions[i] = new Column("id", idList[i]);
 				}
 			}
 			Database.Instance.getList<QuestWave>((System.Collections.Generic.List<QuestWave> result) =>
@@ -583,7 +583,7 @@ namespace Network
 				conditions = new Column[idList.Count];
 				for (int i = 0; i < idList.Count; i++)
 				{
-					conditions[i] = new Column("id", idList[i], Column.ConditionType.Eq, Column.ConjuctionType.Or);
+					conditions[i] = new Column("id", idList[i]);
 				}
 			}
 			Database.Instance.getList<RankExp>((System.Collections.Generic.List<RankExp> result) =>
@@ -605,7 +605,7 @@ namespace Network
 				conditions = new Column[idList.Count];
 				for (int i = 0; i < idList.Count; i++)
 				{
-					conditions[i] = new Column("id", idList[i], Column.ConditionType.Eq, Column.ConjuctionType.Or);
+					conditions[i] = new Column("id", idList[i]);
 				}
 			}
 			Database.Instance.getList<Ranking>((System.Collections.Generic.List<Ranking> result) =>
@@ -627,7 +627,7 @@ namespace Network
 				conditions = new Column[idList.Count];
 				for (int i = 0; i < idList.Count; i++)
 				{
-					conditions[i] = new Column("id", idList[i], Column.ConditionType.Eq, Column.ConjuctionType.Or);
+					conditions[i] = new Column("id", idList[i]);
 				}
 			}
 			Database.Instance.getList<RankingRewardDetail>((System.Collections.Generic.List<RankingRewardDetail> result) =>
@@ -649,7 +649,7 @@ namespace Network
 				conditions = new Column[idList.Count];
 				for (int i = 0; i < idList.Count; i++)
 				{
-					conditions[i] = new Column("id", idList[i], Column.ConditionType.Eq, Column.ConjuctionType.Or);
+					conditions[i] = new Column("id", idList[i]);
 				}
 			}
 			Database.Instance.getList<RankingReward>((System.Collections.Generic.List<RankingReward> result) =>
@@ -671,7 +671,7 @@ namespace Network
 				conditions = new Column[idList.Count];
 				for (int i = 0; i < idList.Count; i++)
 				{
-					conditions[i] = new Column("id", idList[i], Column.ConditionType.Eq, Column.ConjuctionType.Or);
+					conditions[i] = new Column("id", idList[i]);
 				}
 			}
 			Database.Instance.getList<RegisterBonus>((System.Collections.Generic.List<RegisterBonus> result) =>
@@ -693,7 +693,7 @@ namespace Network
 				conditions = new Column[idList.Count];
 				for (int i = 0; i < idList.Count; i++)
 				{
-					conditions[i] = new Column("id", idList[i], Column.ConditionType.Eq, Column.ConjuctionType.Or);
+					conditions[i] = new Column("id", idList[i]);
 				}
 			}
 			Database.Instance.getList<ResistGroup>((System.Collections.Generic.List<ResistGroup> result) =>
@@ -715,7 +715,7 @@ namespace Network
 				conditions = new Column[idList.Count];
 				for (int i = 0; i < idList.Count; i++)
 				{
-					conditions[i] = new Column("id", idList[i], Column.ConditionType.Eq, Column.ConjuctionType.Or);
+					conditions[i] = new Column("id", idList[i]);
 				}
 			}
 			Database.Instance.getList<Resist>((System.Collections.Generic.List<Resist> result) =>
@@ -737,7 +737,7 @@ namespace Network
 				conditions = new Column[idList.Count];
 				for (int i = 0; i < idList.Count; i++)
 				{
-					conditions[i] = new Column("id", idList[i], Column.ConditionType.Eq, Column.ConjuctionType.Or);
+					conditions[i] = new Column("id", idList[i]);
 				}
 			}
 			Database.Instance.getList<ResultCode>((System.Collections.Generic.List<ResultCode> result) =>
@@ -759,7 +759,7 @@ namespace Network
 				conditions = new Column[idList.Count];
 				for (int i = 0; i < idList.Count; i++)
 				{
-					conditions[i] = new Column("id", idList[i], Column.ConditionType.Eq, Column.ConjuctionType.Or);
+					conditions[i] = new Column("id", idList[i]);
 				}
 			}
 			Database.Instance.getList<ShopCountReset>((System.Collections.Generic.List<ShopCountReset> result) =>
@@ -781,7 +781,7 @@ namespace Network
 				conditions = new Column[idList.Count];
 				for (int i = 0; i < idList.Count; i++)
 				{
-					conditions[i] = new Column("id", idList[i], Column.ConditionType.Eq, Column.ConjuctionType.Or);
+					conditions[i] = new Column("id", idList[i]);
 				}
 			}
 			Database.Instance.getList<ShopCurrency>((System.Collections.Generic.List<ShopCurrency> result) =>

@@ -199,6 +199,8 @@ namespace UnityLibs
         {
             switch (conjuction)
             {
+                // Conditions given without a conjunction (one a listed id) match any of them.
+                case Column.ConjuctionType.None:
                 case Column.ConjuctionType.Or: return "OR";
                 case Column.ConjuctionType.And: return "AND";
             }
