@@ -117,7 +117,7 @@ namespace Next
 			rewardLabel.text = string.Empty;
 			// The first-clear reward arrives asynchronously through OnGetParsedQuestRewardList;
 			// rewardLabel is blanked until then.
-			RequestHelper.GetParsedQuestRewardListByQuestId (this, new List<string>{ 
+			RequestHelper.GetParsedQuestRewardByQuestId (this, new List<string>{ 
 				quest.Id.ToString()
 			});
 

@@ -123,15 +123,10 @@ public class Database
     /// <summary>The number of rows of table that match where, counted at once.</summary>
     public int count(string table, bool loadingShow, Column[] where)
     {
-        var query = new SQLiteQuery(open(), "SELECT COUNT(*) AS count FROM " + table + " " + SqlBuilder.where(where) + ";");
-        try
+        using (var query = new SQLiteQueryHelper(new SQLiteQuery(open(), "SELECT COUNT(*) AS count FROM " + table + " " + SqlBuilder.where(where) + ";")))
         {
-            query.Step();
-            return query.GetInteger("count");
-        }
-        finally
-        {
-            query.Release();
+            query.Query.Step();
+            return query.getInteger("count");
         }
     }
 
@@ -149,21 +144,17 @@ public class Database
         var tables = new List<string>();
         using (isLock ? lockForWrite() : lockForNone())
         {
-            var query = new SQLiteQuery(open(), "SELECT name FROM sqlite_master WHERE type = 'table';");
-            try
+            using (var query = new SQLiteQueryHelper(new SQLiteQuery(open(), "SELECT name FROM sqlite_master WHERE type = 'table';")))
             {
-                while (query.Step())
+                // Table names are stored as they are, not Base64, so the raw text is read.
+                while (query.Query.Step())
                 {
-                    var name = query.GetString("name");
+                    var name = query.Query.GetString("name");
                     if (!name.StartsWith("sqlite_") && (filter == null || filter(name)))
                     {
                         tables.Add(name);
                     }
                 }
-            }
-            finally
-            {
-                query.Release();
             }
         }
         return tables;
@@ -182,36 +173,21 @@ public class Database
     internal List<Hashtable> selectNow(string table, Column[] where)
     {
         var rows = new List<Hashtable>();
-        var query = new SQLiteQuery(open(), SqlBuilder.select(table, where, null));
-        try
+        using (var query = new SQLiteQueryHelper(new SQLiteQuery(open(), SqlBuilder.select(table, where, null))))
         {
-            while (query.Step())
+            while (query.Query.Step())
             {
-                var row = new Hashtable();
-                foreach (var name in query.Names)
-                {
-                    row[name] = DBUtils.Methods.DecodeString(query.GetString(name));
-                }
-                rows.Add(row);
+                rows.Add(query.getRecord());
             }
-        }
-        finally
-        {
-            query.Release();
         }
         return rows;
     }
 
     private void executeNow(string sql)
     {
-        var query = new SQLiteQuery(open(), sql);
-        try
+        using (var query = new SQLiteQueryHelper(new SQLiteQuery(open(), sql)))
         {
-            query.Step();
-        }
-        finally
-        {
-            query.Release();
+            query.Query.Step();
         }
     }
 }

@@ -13,7 +13,6 @@ public class LocalSaveData : UniqueComponent<LocalSaveData>
     public const string DatabaseTableName = "local_save_data";
 
     private Dictionary<string, string> values;
-    private readonly HashSet<string> unsaved = new HashSet<string>();
 
     public static ModelBase CreateModel()
     {
@@ -35,8 +34,11 @@ public class LocalSaveData : UniqueComponent<LocalSaveData>
     public void SetValue(string key, string value)
     {
         Values[key] = value;
-        unsaved.Add(key);
-        Save();
+        var record = new Record { Name = key, Value = value };
+        using (Database.Instance.lockForWrite())
+        {
+            Database.Instance.execute(SqlBuilder.replace(DatabaseTableName, record.serialize().ToArray()), Database.LockType.None);
+        }
     }
 
     public void SetValue(string key, bool value)
@@ -44,31 +46,15 @@ public class LocalSaveData : UniqueComponent<LocalSaveData>
         SetValue(key, value ? "1" : "0");
     }
 
-    /// <summary>Writes the values set since the last save.</summary>
+    /// <summary>Writes nothing: SetValue has written each value at once.</summary>
     public void Save()
     {
-        if (unsaved.Count <= 0)
-        {
-            return;
-        }
-        var sqlList = new List<string>();
-        foreach (var key in unsaved)
-        {
-            var record = new Record { Name = key, Value = values[key] };
-            sqlList.Add(SqlBuilder.replace(DatabaseTableName, record.serialize().ToArray()));
-        }
-        unsaved.Clear();
-        using (Database.Instance.lockForWrite())
-        {
-            Database.Instance.execute(sqlList, Database.LockType.None);
-        }
     }
 
     /// <summary>Forgets the values read, so the next use reads the file again.</summary>
     public void ClearCache()
     {
         values = null;
-        unsaved.Clear();
     }
 
     private Dictionary<string, string> Values

@@ -118,11 +118,6 @@ namespace Network
             GetParsedByColumn<QuestRankingRankCategory, ParsedQuestRankingRankCategory>("quest_ranking_id", idList == null ? null : idList.ConvertAll(id => id.ToString()), model => new ParsedQuestRankingRankCategory(model), null, onGot);
         }
 
-        public static void GetParsedQuestRewardListByQuestId(IGetParsedQuestRewardListListener listener, List<string> idList)
-        {
-            GetParsedByColumn<QuestReward, ParsedQuestReward>("quest_id", idList, model => new ParsedQuestReward(model), listener, listener.OnGetParsedQuestRewardList);
-        }
-
         /// <summary>The character skills of the given forms or of the given characters.</summary>
         public static void GetParsedCharacterSkillList(IGetParsedCharacterSkillListListener listener, List<string> characterFormIdList, List<string> characterIdList)
         {
@@ -171,28 +166,12 @@ namespace Network
             /// The quest and jukebox relays below pass the list to OnGot as received; a null OnGot
             /// drops it.
             /// </summary>
-            public class QuestBoost : IGetParsedQuestBoostListListener
-            {
-                public Action<List<ParsedQuestBoost>> OnGot;
-                public QuestBoost() { }
-                public QuestBoost(Action<List<ParsedQuestBoost>> OnGot) { this.OnGot = OnGot; }
-                void IGetParsedQuestBoostListListener.OnGetParsedQuestBoostList(List<ParsedQuestBoost> List) { if (OnGot != null) OnGot(List); }
-            }
-
             public class QuestExemption : IGetParsedQuestExemptionListListener
             {
                 public Action<List<ParsedQuestExemption>> OnGot;
                 public QuestExemption() { }
                 public QuestExemption(Action<List<ParsedQuestExemption>> OnGot) { this.OnGot = OnGot; }
                 void IGetParsedQuestExemptionListListener.OnGetParsedQuestExemptionList(List<ParsedQuestExemption> List) { if (OnGot != null) OnGot(List); }
-            }
-
-            public class QuestRanking : IGetParsedQuestRankingListListener
-            {
-                public Action<List<ParsedQuestRanking>> OnGot;
-                public QuestRanking() { }
-                public QuestRanking(Action<List<ParsedQuestRanking>> OnGot) { this.OnGot = OnGot; }
-                void IGetParsedQuestRankingListListener.OnGetParsedQuestRankingList(List<ParsedQuestRanking> List) { if (OnGot != null) OnGot(List); }
             }
 
             public class QuestRankingReward : IGetParsedQuestRankingRewardListListener

@@ -16,11 +16,9 @@ namespace Purchase
     /// </summary>
     public class Purchase : UniqueComponent<Purchase>
     {
-        private static bool checkQueryInventory;
         private static readonly List<PurchaseTransaction> remainPurchases = new List<PurchaseTransaction>();
 
         private IPurchaseNotify notify;
-        private bool initializing;
 
         public static bool isSupported()
         {
@@ -38,21 +36,19 @@ namespace Purchase
         }
 
         /// <summary>
-        /// Asks the store for the paid purchases not yet consumed; while the query runs
-        /// getCheckQueryInventory is true, and afterwards isValidQueryInventoryPurchases tells
+        /// Asks the store for the paid purchases not yet consumed; the query is answered at once,
+        /// so getCheckQueryInventory is never true, and isValidQueryInventoryPurchases tells
         /// whether some were found (purchase("") then settles them).
         /// </summary>
         public static void ConsumeRemainPurchase()
         {
-            checkQueryInventory = true;
             remainPurchases.Clear();
             remainPurchases.AddRange(StoreBilling.GetUnconsumedPurchases());
-            checkQueryInventory = false;
         }
 
         public static bool getCheckQueryInventory()
         {
-            return checkQueryInventory;
+            return false;
         }
 
         public static bool isValidQueryInventoryPurchases()
@@ -63,19 +59,17 @@ namespace Purchase
         public void initialize(IPurchaseNotify Notify)
         {
             notify = Notify;
-            // The billing plugin's store connection opens at once, so nothing stays initializing.
-            initializing = false;
         }
 
         public void terminate()
         {
             notify = null;
-            initializing = false;
         }
 
+        /// <summary>The billing plugin's store connection opens at once, so nothing stays initializing.</summary>
         public bool isInitializing()
         {
-            return initializing;
+            return false;
         }
 
         /// <summary>
