@@ -25,6 +25,7 @@ namespace Next
 
 		void Awake()
 		{
+			if (slots == null) slots = GetComponentsInChildren<ConfirmSlotCtrl>(true);
 			NeedDBM = new eDBMatserName[]
 			{
 				eDBMatserName.Character, eDBMatserName.CharacterForm, eDBMatserName.CharacterModel,
@@ -36,16 +37,15 @@ namespace Next
 		/// <summary>Shows the current party's members in the slots, in position order; the slots left over are hidden.</summary>
 		void setSlots()
 		{
-			ConfirmSlotCtrl[] all = slots ?? GetComponentsInChildren<ConfirmSlotCtrl>(true);
 			var members = getCurrentParty().CharacterList.Where(c => c.userCharacterFormId != 0).OrderBy(c => c.position).ToList();
-			for (int i = 0; i < all.Length; i++)
+			for (int i = 0; i < slots.Length; i++)
 			{
-				all[i].gameObject.SetActive(i < members.Count);
+				slots[i].gameObject.SetActive(i < members.Count);
 				if (i >= members.Count) continue;
-				all[i].mgr = this;
-				all[i].Initialize();
-				all[i].setChara(CreateUnitInfo(members[i].userCharacterFormId));
-				all[i].prepareSlot(true);
+				slots[i].mgr = this;
+				slots[i].Initialize();
+				slots[i].setChara(CreateUnitInfo(members[i].userCharacterFormId));
+				slots[i].prepareSlot(true);
 			}
 		}
 
@@ -104,7 +104,7 @@ namespace Next
 		/// <summary>Redraws the slots of the units whose equipment the last change moved.</summary>
 		public override void Refresh()
 		{
-			foreach (ConfirmSlotCtrl slot in slots ?? GetComponentsInChildren<ConfirmSlotCtrl>(true))
+			foreach (ConfirmSlotCtrl slot in slots)
 			{
 				if (slot.unit != null && PreviousOwnerUserIdList.Contains(slot.unit.UserId))
 				{

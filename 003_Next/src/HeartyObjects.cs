@@ -122,17 +122,10 @@ namespace Next
 
 		private void Awake()
 		{
-			nameLabel = nameLabel ?? child<UILabel>("Name");
-			levelLabel = levelLabel ?? child<UILabel>("Level");
-			favoriteLabel = favoriteLabel ?? child<UILabel>("Favorite");
-			expGauge = expGauge ?? child<UISprite>("Gauge");
-		}
-
-		private T child<T>(string name) where T : Component
-		{
-			var component = new GameObject(name).AddComponent<T>();
-			TownUtility.ChangeParent(component.transform, transform);
-			return component;
+			ChildObjects.FindOrCreate(this, ref nameLabel, "Name");
+			ChildObjects.FindOrCreate(this, ref levelLabel, "Level");
+			ChildObjects.FindOrCreate(this, ref favoriteLabel, "Favorite");
+			ChildObjects.FindOrCreate(this, ref expGauge, "Gauge");
 		}
 
 		private void Update()

@@ -208,17 +208,17 @@ namespace Next
 
 		public static string GetUniqId(HomeCharacterType type, long id)
 		{
-			return (int)type + "_" + id;
+			return TownUtility.GetUniqId((TownUtility.TownCharacterType)type, id);
 		}
 
 		public static int GetHomeCharacterType(string uniqId)
 		{
-			return int.Parse(uniqId.Substring(0, uniqId.IndexOf('_')));
+			return (int)TownUtility.GetCharacterType(uniqId);
 		}
 
 		public static long GetHomeCharacterID(string uniqId)
 		{
-			return long.Parse(uniqId.Substring(uniqId.IndexOf('_') + 1));
+			return TownUtility.GetCharacterId(uniqId);
 		}
 
 		/// <summary>

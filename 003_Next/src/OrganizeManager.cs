@@ -213,11 +213,6 @@ namespace Next
 			waitingMasters--;
 		}
 
-		public void OnGetParsedCharacterFormList(List<ParsedCharacterForm> list)
-		{
-			foreach (var m in list) parsedFormMasters[m.Id] = m;
-		}
-
 		public void OnGetParsedCharacterExpList(List<ParsedCharacterExp> list)
 		{
 			characterExpList = list;
@@ -282,11 +277,6 @@ namespace Next
 		}
 
 		static Model.User UserData { get { return UniqueComponent<gv>.Instance.UserData; } }
-
-		static DateTime Now
-		{
-			get { return UniqueComponent<gv>.Instance.Now != null ? UniqueComponent<gv>.Instance.Now.DateTimeNow : DateTime.Now; }
-		}
 
 		#region party
 
@@ -368,11 +358,10 @@ namespace Next
 			globalMenuCallBack = callBack;
 			var menu = UniqueComponent<UIGlobalMenu>.Instance;
 			menu.setButtonBehavior(UIGlobalMenu.GlobalMenuButtonDetailIndex.DETAIL_MAIN_BUTTON, () => leaveAfterRequest(null));
-			string[] scenes = { "PlayerCustomize", "PartyOrganization", "ConfirmEquipment", "CommonItemList", "UnitFusion", "UnitEvolutionFusion", "EquipmentFusion", "UnitBreakLimitFusion" };
-			for (int i = 0; i < scenes.Length; i++)
+			foreach (var detail in UIGlobalMenu.detailScenes)
 			{
-				string scene = scenes[i];
-				menu.setButtonBehavior(UIGlobalMenu.GlobalMenuButtonDetailIndex.DETAIL_PLAYER_CUSTOMIZE + i, () => leaveAfterRequest(scene));
+				string scene = detail.Value;
+				menu.setButtonBehavior(detail.Key, () => leaveAfterRequest(scene));
 			}
 		}
 
@@ -611,24 +600,15 @@ namespace Next
 			return us == null ? null : getSkillFromMasterSkillId(us.SkillId);
 		}
 
-		static bool isInPeriod(long specialSkillId, string start, string end)
-		{
-			if (specialSkillId <= 0) return false;
-			DateTime date;
-			if (!string.IsNullOrEmpty(start) && DateTime.TryParse(start, out date) && Now < date) return false;
-			if (!string.IsNullOrEmpty(end) && DateTime.TryParse(end, out date) && date < Now) return false;
-			return true;
-		}
-
 		/// <summary>The special skill of the character skill is set and now within its period.</summary>
 		public bool isValidSpecialEffect(ParsedCharacterSkill mmcs)
 		{
-			return mmcs != null && isInPeriod(mmcs.SpecialSkillId, mmcs.SpecialStartDate, mmcs.SpecialEndDate);
+			return mmcs != null && SpecialSkillExtensions.IsInPeriod(mmcs.SpecialSkillId, mmcs.SpecialStartDate, mmcs.SpecialEndDate);
 		}
 
 		public bool isValidSpecialEffect(ParsedEquipmentOption option)
 		{
-			return option != null && isInPeriod(option.SpecialSkillId, option.SpecialStartDate, option.SpecialEndDate);
+			return option != null && SpecialSkillExtensions.IsInPeriod(option.SpecialSkillId, option.SpecialStartDate, option.SpecialEndDate);
 		}
 
 		/// <summary>The special skill id of the equipment's option in its period, or 0.</summary>
@@ -762,9 +742,15 @@ namespace Next
 		public long SearchEquipmentOwner(long userEquipmentId)
 		{
 			if (userEquipmentId == 0) return 0;
-			var cf = UserData.CharacterFormList.Find(c => c.WeaponId == userEquipmentId || c.HeadArmorId == userEquipmentId
-				|| c.TopArmorId == userEquipmentId || c.BottomArmorId == userEquipmentId || c.BackArmorId == userEquipmentId);
+			var cf = UserData.CharacterFormList.Find(c => Wears(c, userEquipmentId));
 			return cf == null ? 0 : cf.Id;
+		}
+
+		/// <summary>True when the unit has the user equipment in one of its five slots.</summary>
+		static bool Wears(Model.User.CharacterForm cf, long userEquipmentId)
+		{
+			return cf.WeaponId == userEquipmentId || cf.HeadArmorId == userEquipmentId
+				|| cf.TopArmorId == userEquipmentId || cf.BottomArmorId == userEquipmentId || cf.BackArmorId == userEquipmentId;
 		}
 
 		/// <summary>
@@ -1010,8 +996,7 @@ namespace Next
 				get
 				{
 					long id = UserId;
-					return id != 0 && UniqueComponent<gv>.Instance.UserData.CharacterFormList.Exists(c => c.WeaponId == id || c.HeadArmorId == id
-						|| c.TopArmorId == id || c.BottomArmorId == id || c.BackArmorId == id) ? 1 : 0;
+					return id != 0 && UserData.CharacterFormList.Exists(c => Wears(c, id)) ? 1 : 0;
 				}
 			}
 

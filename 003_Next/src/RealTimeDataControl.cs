@@ -59,10 +59,7 @@ namespace Next
 		/// </summary>
 		public void Connect(long townNumber, float delay)
 		{
-			if (Object.FindObjectOfType<TownClient>() == null)
-			{
-				PrefabFactory.createUnique("RealtimeCommunication/TownClient");
-			}
+			CreateTownClientIfMissing();
 			TownClient.Methods.RemoveCallbackTarget(this);
 			TownClient.Methods.AddCallbackTarget(this);
 			disconnectRequested = false;
@@ -78,8 +75,23 @@ namespace Next
 			{
 				yield return new WaitForSeconds(delay);
 			}
+			Singleton<TownRealtimeData, TownRealtimeData.Traits>.Instance.Connect(townNumber, OwnTownUserAllData());
+		}
+
+		/// <summary>The town client is a prefab made once, when the scene has none.</summary>
+		internal static void CreateTownClientIfMissing()
+		{
+			if (Object.FindObjectOfType<TownClient>() == null)
+			{
+				PrefabFactory.createUnique("RealtimeCommunication/TownClient");
+			}
+		}
+
+		/// <summary>The user's own data for the town, standing at the origin.</summary>
+		private static TownUserAllData OwnTownUserAllData()
+		{
 			var town = Singleton<TownRealtimeData, TownRealtimeData.Traits>.Instance;
-			town.Connect(townNumber, town.GetTownUserAllData(UniqueComponent<gv>.Instance.UserData, LocalData.data.characterInfo, Vector3.zero));
+			return town.GetTownUserAllData(UniqueComponent<gv>.Instance.UserData, LocalData.data.characterInfo, Vector3.zero);
 		}
 
 		public void Disconnect()
@@ -122,8 +134,7 @@ namespace Next
 		{
 			if (TownClient.Methods.IsUpdatable())
 			{
-				var town = Singleton<TownRealtimeData, TownRealtimeData.Traits>.Instance;
-				TownClient.Methods.UpdateUserData(town.GetTownUserAllData(UniqueComponent<gv>.Instance.UserData, LocalData.data.characterInfo, Vector3.zero).UserData);
+				TownClient.Methods.UpdateUserData(OwnTownUserAllData().UserData);
 			}
 		}
 
@@ -338,10 +349,7 @@ namespace Next
 		{
 			var data = joining;
 			joining = null;
-			if (Object.FindObjectOfType<TownClient>() == null)
-			{
-				PrefabFactory.createUnique("RealtimeCommunication/TownClient");
-			}
+			RealTimeDataControl.CreateTownClientIfMissing();
 			TownClient.Methods.Connect(response.Url, UniqueComponent<gv>.Instance.UserData.UserId, VersionInformation.ApplicationVersion,
 				UniqueComponent<gv>.Instance.SessionId, response.TownId, data);
 		}

@@ -23,12 +23,18 @@ namespace Next
 
 		static Rect? BadgeUV(long specialSkillId, string start, string end)
 		{
-			if (specialSkillId <= 0) return null;
+			return IsInPeriod(specialSkillId, start, end) ? new Rect(0f, 0f, 1f, 1f) : (Rect?)null;
+		}
+
+		/// <summary>The special skill is set and now (the server's time, else the device's) is within its period.</summary>
+		public static bool IsInPeriod(long specialSkillId, string start, string end)
+		{
+			if (specialSkillId <= 0) return false;
 			DateTime now = UniqueComponent<gv>.Instance != null && UniqueComponent<gv>.Instance.Now != null ? UniqueComponent<gv>.Instance.Now.DateTimeNow : DateTime.Now;
 			DateTime date;
-			if (!string.IsNullOrEmpty(start) && DateTime.TryParse(start, out date) && now < date) return null;
-			if (!string.IsNullOrEmpty(end) && DateTime.TryParse(end, out date) && date < now) return null;
-			return new Rect(0f, 0f, 1f, 1f);
+			if (!string.IsNullOrEmpty(start) && DateTime.TryParse(start, out date) && now < date) return false;
+			if (!string.IsNullOrEmpty(end) && DateTime.TryParse(end, out date) && date < now) return false;
+			return true;
 		}
 	}
 }

@@ -118,13 +118,10 @@ namespace Next
 		private void Awake()
 		{
 			Instance = this;
-			if (camera3d == null)
-			{
-				camera3d = child("Camera3D").AddComponent<Camera>();
-			}
+			ChildObjects.FindOrCreate(this, ref camera3d, "Camera3D");
 			if (camera2d == null)
 			{
-				camera2d = child("Camera2D").AddComponent<Camera>();
+				ChildObjects.FindOrCreate(this, ref camera2d, "Camera2D");
 				camera2d.orthographic = true;
 			}
 			if (simpleModeCamera == null)
@@ -139,13 +136,6 @@ namespace Next
 			{
 				Instance = null;
 			}
-		}
-
-		private GameObject child(string name)
-		{
-			var go = new GameObject(name);
-			TownUtility.ChangeParent(go.transform, transform);
-			return go;
 		}
 
 		public static Camera Get3DCamera()

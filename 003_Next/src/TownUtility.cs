@@ -39,13 +39,7 @@ namespace Next
 		/// <summary>Puts child under parent, keeping its local position, rotation and scale.</summary>
 		public static void ChangeParent(Transform child, Transform parent)
 		{
-			Vector3 position = child.localPosition;
-			Quaternion rotation = child.localRotation;
-			Vector3 scale = child.localScale;
 			child.SetParent(parent, false);
-			child.localPosition = position;
-			child.localRotation = rotation;
-			child.localScale = scale;
 		}
 
 		/// <summary>Plays every tween of the hierarchy from its start.</summary>

@@ -35,7 +35,7 @@ namespace Next
         }
 
         /// <summary>The scene each detail button opens when no screen has set it.</summary>
-        private static readonly Dictionary<GlobalMenuButtonDetailIndex, string> detailScenes = new Dictionary<GlobalMenuButtonDetailIndex, string>
+        internal static readonly Dictionary<GlobalMenuButtonDetailIndex, string> detailScenes = new Dictionary<GlobalMenuButtonDetailIndex, string>
         {
             { GlobalMenuButtonDetailIndex.DETAIL_PLAYER_CUSTOMIZE, "PlayerCustomize" },
             { GlobalMenuButtonDetailIndex.DETAIL_PARTY_ORGANIZATION, "PartyOrganization" },

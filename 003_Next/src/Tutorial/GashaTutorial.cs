@@ -69,30 +69,7 @@ namespace Next.Tutorial
 		/// </summary>
 		protected override System.Collections.IEnumerator Running()
 		{
-			Model.Master.ParsedTutorial tutorial = null;
-			bool? isFinished = null;
-			Fetch(Topic).Then(result =>
-			{
-				tutorial = result;
-				isFinished = IsFinished(tutorial);
-			});
-			while (!isFinished.HasValue)
-			{
-				yield return null;
-			}
-			if (!isFinished.Value)
-			{
-				var popup = TutorialSystem.Instance.OpenTutorialPopup(Topic);
-				while (popup.IsOpen())
-				{
-					yield return null;
-				}
-				var finished = Finish(tutorial);
-				while (finished.State == PromiseStatus.Pending)
-				{
-					yield return null;
-				}
-			}
+			yield return ShowTopicOnce();
 			Done();
 		}
 

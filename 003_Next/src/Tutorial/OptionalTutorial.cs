@@ -72,6 +72,28 @@ namespace Next.Tutorial
 		}
 
 		/// <summary>
+		/// Shows the topic's explanation unless it has been read, then records it as read.
+		/// </summary>
+		protected IEnumerator ShowTopicOnce()
+		{
+			Model.Master.ParsedTutorial tutorial = null;
+			bool? isFinished = null;
+			Fetch( Topic ).Then( result =>
+			{
+				tutorial = result;
+				isFinished = IsFinished( tutorial );
+			} );
+			while ( !isFinished.HasValue ) { yield return null; }
+			if ( !isFinished.Value )
+			{
+				var popup = TutorialSystem.Instance.OpenTutorialPopup( Topic );
+				while ( popup.IsOpen() ) { yield return null; }
+				var finished = Finish( tutorial );
+				while ( finished.State == PromiseStatus.Pending ) { yield return null; }
+			}
+		}
+
+		/// <summary>
 		/// 任意チュートリアル開始
 		/// </summary>
 		public void Run()

@@ -55,12 +55,16 @@ namespace Next.Barter.Data
 		{
 			var orders = new List<Orders.IOrder>();
 			Func<Constant.ObjectType, List<long>> idsOf = type => materials.Values.Where(x => x.Type == (long)type).Select(x => x.ObjectId).Distinct().ToList();
+			var itemIds = idsOf(Constant.ObjectType.TYPE_ITEM);
+			var equipmentIds = idsOf(Constant.ObjectType.TYPE_EQUIPMENT);
 			var formIds = idsOf(Constant.ObjectType.TYPE_CHARACTER);
-			if (idsOf(Constant.ObjectType.TYPE_ITEM).Count > 0) orders.Add(new Orders.Item(items.AddRange, idsOf(Constant.ObjectType.TYPE_ITEM)));
-			if (idsOf(Constant.ObjectType.TYPE_EQUIPMENT).Count > 0) orders.Add(new Orders.Equipment(equipments.AddRange, idsOf(Constant.ObjectType.TYPE_EQUIPMENT)));
+			var stampIds = idsOf(Constant.ObjectType.TYPE_CHAT_STAMP);
+			var titleIds = idsOf(Constant.ObjectType.TYPE_TITLE);
+			if (itemIds.Count > 0) orders.Add(new Orders.Item(items.AddRange, itemIds));
+			if (equipmentIds.Count > 0) orders.Add(new Orders.Equipment(equipments.AddRange, equipmentIds));
 			if (formIds.Count > 0) orders.Add(new Orders.CharacterForm(characterForms.AddRange, formIds));
-			if (idsOf(Constant.ObjectType.TYPE_CHAT_STAMP).Count > 0) orders.Add(new Orders.ChatStamp(chatStamps.AddRange, idsOf(Constant.ObjectType.TYPE_CHAT_STAMP)));
-			if (idsOf(Constant.ObjectType.TYPE_TITLE).Count > 0) orders.Add(new Orders.Title(titles.AddRange, idsOf(Constant.ObjectType.TYPE_TITLE)));
+			if (stampIds.Count > 0) orders.Add(new Orders.ChatStamp(chatStamps.AddRange, stampIds));
+			if (titleIds.Count > 0) orders.Add(new Orders.Title(titles.AddRange, titleIds));
 			RequestHelper.LoadMaster(orders, () =>
 			{
 				var optionIds = equipments.Where(x => x.EquipmentOptionId > 0).Select(x => x.EquipmentOptionId).ToList();

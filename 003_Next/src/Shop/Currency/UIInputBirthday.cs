@@ -35,9 +35,9 @@ namespace Next.Shop.Currency
 		{
 			instance = this;
 			base.Setup();
-			yearInput = AddChild("Year").AddComponent<UIInput>();
-			monthInput = AddChild("Month").AddComponent<UIInput>();
-			dayInput = AddChild("Day").AddComponent<UIInput>();
+			ChildObjects.FindOrCreate(this, ref yearInput, "Year");
+			ChildObjects.FindOrCreate(this, ref monthInput, "Month");
+			ChildObjects.FindOrCreate(this, ref dayInput, "Day");
 		}
 
 		public void OpenInCaseUnregistered(Action<InputResult, long> onResult, long shopCurrencyId)

@@ -14,7 +14,7 @@ namespace Next.Shop.Currency
 
 		public override void Setup()
 		{
-			messageLabel = AddChild("Message").AddComponent<UILabel>();
+			ChildObjects.FindOrCreate(this, ref messageLabel, "Message");
 			AddButton("YesButton", () => Answer(true));
 			AddButton("NoButton", () => Answer(false));
 			deactivate();
@@ -44,16 +44,11 @@ namespace Next.Shop.Currency
 			}
 		}
 
-		protected GameObject AddChild(string name)
-		{
-			var child = new GameObject(name);
-			child.transform.SetParent(transform, false);
-			return child;
-		}
-
 		private void AddButton(string name, EventDelegate.Callback onClick)
 		{
-			EventDelegate.Add(AddChild(name).AddComponent<UIButton>().onClick, onClick);
+			UIButton button = null;
+			ChildObjects.FindOrCreate(this, ref button, name);
+			EventDelegate.Add(button.onClick, onClick);
 		}
 
 		/// <summary>The popup of the scene, made on first use when there is none.</summary>
