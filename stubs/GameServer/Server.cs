@@ -145,7 +145,7 @@ namespace GameServer
 				{ "/quest/takeRankingReward", WithSession(TakeQuestRankingReward) },
 				{ "/hearty/endSpecialPresent", WithSession(EndSpecialPresent) },
 				{ "/file/getAssetSignedUrl", WithSession(GetAssetSignedUrl) },
-				{ "/room/open", WithSession((user, body) => new Reply(rooms.ContainsKey(long.TryParse(Text(body, "room_id"), out var roomId) ? roomId : 0) ? Success : "E2001")) },
+				{ "/room/open", WithSession((user, body) => new Reply(rooms.ContainsKey(Number(body, "room_id")) ? Success : "E2001")) },
 			};
 		}
 
@@ -513,11 +513,9 @@ namespace GameServer
 		{
 			if (place && user.TownFinds.Count == 0)
 			{
-				List<Dictionary<string, object>> materials;
-				masterTables.TryGetValue("town_find_material", out materials);
-				foreach (var material in materials ?? new List<Dictionary<string, object>>())
+				foreach (var material in Master("town_find_material"))
 				{
-					user.TownFinds[++lastTownFindId] = long.Parse((string)material["id"], CultureInfo.InvariantCulture);
+					user.TownFinds[++lastTownFindId] = Number(material, "id");
 				}
 			}
 			return user.TownFinds.Select(find => (object)new Dictionary<string, object>
@@ -531,17 +529,17 @@ namespace GameServer
 		/// <summary>Takes one of the user's finds: a gold find (type 2) adds its count to the gold. E3001: no such find.</summary>
 		private Reply HomeTakeFind(User user, Dictionary<string, object> body)
 		{
-			long findId;
+			long findId = Number(body, "user_town_find_id");
 			long materialId;
-			if (!long.TryParse(Text(body, "user_town_find_id"), out findId) || !user.TownFinds.TryGetValue(findId, out materialId))
+			if (!user.TownFinds.TryGetValue(findId, out materialId))
 			{
 				return new Reply("E3001");
 			}
 			user.TownFinds.Remove(findId);
-			var material = masterTables["town_find_material"].First(row => (string)row["id"] == materialId.ToString(CultureInfo.InvariantCulture));
+			var material = MasterRow("town_find_material", materialId);
 			if ((string)material["type"] == "2")
 			{
-				user.Gold += long.Parse((string)material["count"], CultureInfo.InvariantCulture);
+				user.Gold += Number(material, "count");
 			}
 			return new Reply(Success, new Dictionary<string, object> { { "gold", user.Gold }, { "town_find", TownFinds(user, false) } });
 		}
@@ -607,9 +605,7 @@ namespace GameServer
 
 		private Reply GetTownUrl(User user, Dictionary<string, object> body)
 		{
-			long townId;
-			long.TryParse(Text(body, "town_id"), out townId);
-			return new Reply(Success, new Dictionary<string, object> { { "url", RealtimeServerUrl + "/town" }, { "town_id", townId } });
+			return new Reply(Success, new Dictionary<string, object> { { "url", RealtimeServerUrl + "/town" }, { "town_id", Number(body, "town_id") } });
 		}
 
 		private Reply RoomMake(User user, Dictionary<string, object> body)
@@ -618,7 +614,6 @@ namespace GameServer
 			{
 				Id = ++lastRoomId,
 				Owner = user,
-				QuestSceneId = Text(body, "quest_scene_id"),
 				Password = Text(body, "password_flg") == "1" ? Text(body, "password") : null,
 				ExpireDate = DateTime.Now.AddHours(1),
 			};
@@ -630,7 +625,7 @@ namespace GameServer
 		private Reply RoomEnter(User user, Dictionary<string, object> body)
 		{
 			Room room;
-			if (!rooms.TryGetValue(long.TryParse(Text(body, "room_id"), out var roomId) ? roomId : 0, out room))
+			if (!rooms.TryGetValue(Number(body, "room_id"), out room))
 			{
 				return new Reply("E2001");
 			}
@@ -646,7 +641,7 @@ namespace GameServer
 		private Reply RoomLeave(User user, Dictionary<string, object> body)
 		{
 			Room room;
-			if (!rooms.TryGetValue(long.TryParse(Text(body, "room_id"), out var roomId) ? roomId : 0, out room))
+			if (!rooms.TryGetValue(Number(body, "room_id"), out room))
 			{
 				return new Reply("E2001");
 			}
@@ -709,12 +704,10 @@ namespace GameServer
 		{
 			Kept(user, "multi_battle_end").Add(body);
 			user.Gold += Number(body, "gold");
-			List<Dictionary<string, object>> groups;
-			masterTables.TryGetValue("drop_discharge_group", out groups);
 			var drops = new List<object>();
 			foreach (var discharge in Entries(body, "drop_discharge"))
 			{
-				var rows = (groups ?? new List<Dictionary<string, object>>()).Where(row => !IsDeleted(row) && Number(row, "group_no") == Number(discharge, "drop_discharge_group_no")).ToList();
+				var rows = Master("drop_discharge_group").Where(row => Number(row, "group_no") == Number(discharge, "drop_discharge_group_no")).ToList();
 				long roll = random.Next((int)Math.Max(1, rows.Sum(row => Number(row, "weight"))));
 				var drawn = rows.FirstOrDefault(row => (roll -= Number(row, "weight")) < 0);
 				if (drawn != null)
@@ -849,8 +842,7 @@ namespace GameServer
 
 		private static void Add(User user, string key, long amount)
 		{
-			object value;
-			user.Values[key] = (user.Values.TryGetValue(key, out value) ? Convert.ToInt64(value, CultureInfo.InvariantCulture) : 0L) + amount;
+			user.Values[key] = Value(user, key) + amount;
 		}
 
 		private static IEnumerable<long> IdList(Dictionary<string, object> body, string key)
@@ -1010,8 +1002,7 @@ namespace GameServer
 			{
 				price = Number(body, "currency");
 			}
-			object held;
-			long currency = user.Values.TryGetValue("currency", out held) ? Convert.ToInt64(held, CultureInfo.InvariantCulture) : 0;
+			long currency = Value(user, "currency");
 			if (price <= 0 || currency < price)
 			{
 				return new Reply("E1306");
@@ -1127,8 +1118,7 @@ namespace GameServer
 			{
 				return new Reply("E1310");
 			}
-			List<Dictionary<string, object>> conditionRows;
-			var conditions = masterTables.TryGetValue("drain_tree_condition", out conditionRows) ? conditionRows.Where(c => Number(c, "drain_tree_id") == id && Number(c, "type") == 1).ToList() : new List<Dictionary<string, object>>();
+			var conditions = Master("drain_tree_condition").Where(c => Number(c, "drain_tree_id") == id && Number(c, "type") == 1).ToList();
 			var spent = new List<object>();
 			foreach (var condition in conditions)
 			{
@@ -1745,7 +1735,6 @@ namespace GameServer
 		{
 			public long Id;
 			public User Owner;
-			public string QuestSceneId;
 			public string Password;
 			public DateTime ExpireDate;
 			public readonly HashSet<User> Members = new HashSet<User>();

@@ -1,7 +1,7 @@
 // A small working replacement of the NGUI UI library for running the game's scripts headless.
-// This file: UIGrid (children in cells of cellWidth x cellHeight, maxPerLine to a line, sorted as
-// asked) and UITable (children in columns, each cell as large as its widgets). Both lay out on
-// Start, on Reposition(), and in the next Update after repositionNow is set; then onReposition runs.
+// This file: UIGrid (children in one line of cells cellWidth apart, sorted as asked) and UITable
+// (children in one row, each cell as wide as its widgets). Both lay out on Start, on Reposition(),
+// and in the next Update after repositionNow is set; then UIGrid's onReposition runs.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -10,14 +10,9 @@ public class UIGrid : MonoBehaviour
 {
     public delegate void OnReposition();
 
-    public enum Arrangement { Horizontal, Vertical }
+    public enum Sorting { None, Custom }
 
-    public enum Sorting { None, Alphabetic, Horizontal, Vertical, Custom }
-
-    public Arrangement arrangement = Arrangement.Horizontal;
     public Sorting sorting = Sorting.None;
-    /// <summary>Cells to a line before the next line starts; 0 puts all on one line.</summary>
-    public int maxPerLine;
     public float cellWidth = 200f;
     public float cellHeight = 200f;
     /// <summary>Inactive children take no cell.</summary>
@@ -35,13 +30,7 @@ public class UIGrid : MonoBehaviour
         {
             if (!hideInactive || child.gameObject.activeSelf) list.Add(child);
         }
-        switch (sorting)
-        {
-            case Sorting.Alphabetic: list.Sort((a, b) => string.CompareOrdinal(a.name, b.name)); break;
-            case Sorting.Horizontal: list.Sort((a, b) => a.localPosition.x.CompareTo(b.localPosition.x)); break;
-            case Sorting.Vertical: list.Sort((a, b) => b.localPosition.y.CompareTo(a.localPosition.y)); break;
-            case Sorting.Custom: if (onCustomSort != null) list.Sort(onCustomSort); break;
-        }
+        if (sorting == Sorting.Custom && onCustomSort != null) list.Sort(onCustomSort);
         return list;
     }
 
@@ -60,21 +49,13 @@ public class UIGrid : MonoBehaviour
         Reposition();
     }
 
-    /// <summary>Lines run right (Horizontal) or down (Vertical) from the grid's origin.</summary>
+    /// <summary>The line runs right from the grid's origin.</summary>
     public void Reposition()
     {
-        int along = 0, line = 0;
+        int along = 0;
         foreach (var child in GetChildList())
         {
-            var z = child.localPosition.z;
-            child.localPosition = arrangement == Arrangement.Horizontal
-                ? new Vector3(cellWidth * along, -cellHeight * line, z)
-                : new Vector3(cellWidth * line, -cellHeight * along, z);
-            if (++along >= maxPerLine && maxPerLine > 0)
-            {
-                along = 0;
-                line++;
-            }
+            child.localPosition = new Vector3(cellWidth * along++, 0f, child.localPosition.z);
         }
         if (onReposition != null) onReposition();
     }
@@ -82,10 +63,6 @@ public class UIGrid : MonoBehaviour
 
 public class UITable : MonoBehaviour
 {
-    /// <summary>Cells to a row; 0 puts all in one row.</summary>
-    public int columns;
-    public Vector2 padding = Vector2.zero;
-    public bool hideInactive = true;
     public bool repositionNow;
 
     protected virtual void Start() { Reposition(); }
@@ -98,41 +75,22 @@ public class UITable : MonoBehaviour
     }
 
     /// <summary>
-    /// Rows run down from the table's origin. A column is as wide as its widest child and a row as
-    /// high as its highest, plus the padding on each side.
+    /// The row runs right from the table's origin, its top on the origin; inactive children take no
+    /// cell. A cell is as wide as its child's widgets.
     /// </summary>
     public void Reposition()
     {
-        var children = new List<Transform>();
+        float x = 0f;
         foreach (Transform child in transform)
         {
-            if (!hideInactive || child.gameObject.activeSelf) children.Add(child);
-        }
-        int columnCount = columns > 0 ? columns : Mathf.Max(children.Count, 1);
-        var mins = new Vector2[children.Count];
-        var maxs = new Vector2[children.Count];
-        var columnWidths = new float[columnCount];
-        var rowHeights = new float[(children.Count + columnCount - 1) / columnCount];
-        for (int i = 0; i < children.Count; i++)
-        {
+            if (!child.gameObject.activeSelf) continue;
             // The child's widgets, measured from the child's origin in the table's space.
-            NGUITools.WidgetBounds(transform, children[i], out mins[i], out maxs[i]);
-            mins[i] -= (Vector2)children[i].localPosition;
-            maxs[i] -= (Vector2)children[i].localPosition;
-            columnWidths[i % columnCount] = Mathf.Max(columnWidths[i % columnCount], maxs[i].x - mins[i].x);
-            rowHeights[i / columnCount] = Mathf.Max(rowHeights[i / columnCount], maxs[i].y - mins[i].y);
-        }
-        float y = 0f;
-        for (int row = 0; row < rowHeights.Length; row++)
-        {
-            float x = 0f;
-            for (int column = 0; column < columnCount && row * columnCount + column < children.Count; column++)
-            {
-                int i = row * columnCount + column;
-                children[i].localPosition = new Vector3(x + padding.x - mins[i].x, -y - padding.y - maxs[i].y, children[i].localPosition.z);
-                x += columnWidths[column] + padding.x * 2f;
-            }
-            y += rowHeights[row] + padding.y * 2f;
+            Vector2 min, max;
+            NGUITools.WidgetBounds(transform, child, out min, out max);
+            min -= (Vector2)child.localPosition;
+            max -= (Vector2)child.localPosition;
+            child.localPosition = new Vector3(x - min.x, -max.y, child.localPosition.z);
+            x += max.x - min.x;
         }
     }
 }

@@ -42,9 +42,10 @@ public class UIScrollView : MonoBehaviour
     {
         get
         {
+            if (!canMoveHorizontally) return false;
             Vector2 min, max;
             NGUITools.WidgetBounds(transform, transform, out min, out max);
-            return canMoveHorizontally && max.x - min.x > panel.clipRegion.z;
+            return max.x - min.x > panel.clipRegion.z;
         }
     }
 
@@ -52,9 +53,10 @@ public class UIScrollView : MonoBehaviour
     {
         get
         {
+            if (!canMoveVertically) return false;
             Vector2 min, max;
             NGUITools.WidgetBounds(transform, transform, out min, out max);
-            return canMoveVertically && max.y - min.y > panel.clipRegion.w;
+            return max.y - min.y > panel.clipRegion.w;
         }
     }
 

@@ -114,8 +114,6 @@ namespace UnityEngine
 
         public void SetInteger(int id, int value) { parameters[id] = value; }
 
-        public int GetInteger(string name) { return Get<int>(StringToHash(name)); }
-
         public int GetInteger(int id) { return Get<int>(id); }
 
         public void SetFloat(string name, float value) { parameters[StringToHash(name)] = value; }
@@ -127,8 +125,6 @@ namespace UnityEngine
         public float GetFloat(int id) { return Get<float>(id); }
 
         public void SetBool(string name, bool value) { parameters[StringToHash(name)] = value; }
-
-        public void SetBool(int id, bool value) { parameters[id] = value; }
 
         public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity) { Play(StringToHash(stateName), layer, normalizedTime); }
 

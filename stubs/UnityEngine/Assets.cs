@@ -74,8 +74,7 @@ namespace UnityEngine
                 foreach (var directory in searchPaths)
                 {
                     if (!File.Exists(Path.Combine(directory, path + ".prefab"))) continue;
-                    var model = new GameObject(Path.GetFileName(path), true);
-                    model.AddComponent<SkinnedMeshRenderer>().sharedMaterial = new Material(Shader.Find("Standard"));
+                    var model = BlankModel(Path.GetFileName(path));
                     model.AddComponent<Animator>();
                     return model;
                 }
@@ -91,6 +90,14 @@ namespace UnityEngine
                 }
             }
             return null;
+        }
+
+        /// <summary>Missing art's blank placeholder: a model with one renderer and a blank material.</summary>
+        internal static GameObject BlankModel(string name)
+        {
+            var model = new GameObject(name, true);
+            model.AddComponent<SkinnedMeshRenderer>().sharedMaterial = new Material(Shader.Find("Standard"));
+            return model;
         }
 
         public static void UnloadAsset(Object assetToUnload) { }
@@ -213,9 +220,8 @@ namespace UnityEngine
             }
             else if (type == typeof(GameObject))
             {
-                // Missing art is a blank placeholder: a prefab with one renderer and a blank material.
-                var prefab = new GameObject(name, true);
-                prefab.AddComponent<SkinnedMeshRenderer>().sharedMaterial = new Material(Shader.Find("Standard"));
+                // Missing art is a blank placeholder, with an empty child for each of its bones.
+                var prefab = Resources.BlankModel(name);
                 foreach (var bone in bones[name.ToLowerInvariant()])
                 {
                     var child = new GameObject(bone, true);

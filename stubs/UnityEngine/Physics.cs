@@ -98,7 +98,6 @@ namespace UnityEngine
 
     public struct SoftJointLimit
     {
-        public float limit { get; set; }
     }
 
     public sealed class CharacterJoint : Component

@@ -68,8 +68,6 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original) where T : Object { return (T)Clone(original, null); }
 
-        public static Object Instantiate(Object original) { return Clone(original, null); }
-
         public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Clone(original, parent); }
 
         /// <summary>Destroys at the end of the current frame (or t seconds of game time later).</summary>
@@ -277,7 +275,7 @@ namespace UnityEngine
         {
             foreach (RequireComponent require in componentType.GetCustomAttributes(typeof(RequireComponent), true))
             {
-                foreach (var required in new[] { require.m_Type0, require.m_Type1, require.m_Type2 })
+                foreach (var required in new[] { require.m_Type0, require.m_Type1 })
                 {
                     if (required != null && GetComponent(required) == null) AddComponent(required);
                 }
@@ -436,8 +434,6 @@ namespace UnityEngine
         public Component GetComponent(Type type) { return owner.GetComponent(type); }
 
         public T GetComponent<T>() { return owner.GetComponent<T>(); }
-
-        public Component[] GetComponents(Type type) { return owner.GetComponents(type); }
 
         public T[] GetComponents<T>() { return owner.GetComponents<T>(); }
 
@@ -607,8 +603,6 @@ namespace UnityEngine
         }
 
         public Transform parent { get { return parentValue; } set { SetParent(value, true); } }
-
-        public Transform root { get { return parentValue == null ? this : parentValue.root; } }
 
         public int childCount { get { return children.Count; } }
 

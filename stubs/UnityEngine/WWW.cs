@@ -8,6 +8,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text;
@@ -18,10 +19,8 @@ namespace UnityEngine
 {
     public sealed class WWWForm
     {
-        private readonly List<KeyValuePair<string, string>> textFields = new List<KeyValuePair<string, string>>();
         private readonly List<Part> parts = new List<Part>();
         private readonly string boundary = "----StandInFormBoundary" + Guid.NewGuid().ToString("N");
-        private bool multipart;
 
         private sealed class Part
         {
@@ -31,18 +30,16 @@ namespace UnityEngine
             public string MimeType;
         }
 
+        private bool multipart { get { return parts.Any(part => part.FileName != null); } }
+
         public void AddField(string fieldName, string value)
         {
-            textFields.Add(new KeyValuePair<string, string>(fieldName, value));
             parts.Add(new Part { Name = fieldName, Data = Encoding.UTF8.GetBytes(value ?? ""), MimeType = "text/plain; charset=\"utf-8\"" });
         }
-
-        public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
 
         /// <summary>Binary data makes the form multipart/form-data.</summary>
         public void AddBinaryData(string fieldName, byte[] contents, string fileName = null, string mimeType = null)
         {
-            multipart = true;
             parts.Add(new Part { Name = fieldName, Data = contents, FileName = fileName ?? "file.dat", MimeType = mimeType ?? "application/octet-stream" });
         }
 
@@ -64,10 +61,10 @@ namespace UnityEngine
                 if (!multipart)
                 {
                     var text = new StringBuilder();
-                    foreach (var pair in textFields)
+                    foreach (var part in parts)
                     {
                         if (text.Length > 0) text.Append('&');
-                        text.Append(WebUtility.UrlEncode(pair.Key)).Append('=').Append(WebUtility.UrlEncode(pair.Value ?? ""));
+                        text.Append(WebUtility.UrlEncode(part.Name)).Append('=').Append(WebUtility.UrlEncode(Encoding.UTF8.GetString(part.Data)));
                     }
                     return Encoding.UTF8.GetBytes(text.ToString());
                 }

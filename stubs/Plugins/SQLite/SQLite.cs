@@ -2,17 +2,14 @@
 // (made from a db and one SQL text; Step, Names, GetString, GetInteger, Release) in the global
 // namespace, and the namespace vu that the game imports, holding the plugin's error. A small
 // replacement written from its callers, handing the work on to Microsoft.Data.Sqlite (with its
-// bundled e_sqlite3). Plain SQLite has no encryption: Key only records the key it is given, and the
-// file is stored unencrypted.
+// bundled e_sqlite3). Plain SQLite has no encryption: Key takes the key and does nothing with it, and
+// the file is stored unencrypted.
 using System.Collections.Generic;
 using Microsoft.Data.Sqlite;
 
 public class SQLiteDB
 {
     internal SqliteConnection Connection { get; private set; }
-
-    /// <summary>The key handed to Key; recorded only, since plain SQLite cannot apply it.</summary>
-    internal string EncryptionKey { get; private set; }
 
     /// <summary>Opens (and creates when missing) the database file at path.</summary>
     public void Open(string path)
@@ -32,9 +29,9 @@ public class SQLiteDB
         }
     }
 
+    /// <summary>Takes the key and does nothing with it, since plain SQLite cannot apply it.</summary>
     public void Key(string key)
     {
-        EncryptionKey = key;
     }
 
     public void Close()
