@@ -42,12 +42,26 @@ namespace Next
 	{
 		protected virtual RequestDataBase SetRequestData<T>() where T : RequestDataBase, new()
 		{
+			var data = new T();
+			SetCommonRequestData(data);
+			// The player side's chain count, as the contribution points send it.
+			data.rengekiTotalCount = BattleOptionSetting.Instance.AutoBattle.RengekiState[0].Count.ToString();
+			data.dropDischarge = BattleEndRequestHelper.GetSingleBattleDropItemList(BattleParty.Instance.DroppedItem);
+			data.continueCount = GameScoreSetting.Instance.ContinueCount.ToString();
+			return data;
+		}
+
+		/// <summary>
+		/// Fills the fields that every kind of battle-end request sends, the single battle's too:
+		/// the battle, the scores, and the experience and gold of the dropped items.
+		/// </summary>
+		public static void SetCommonRequestData(RequestDataBase data)
+		{
 			var score = GameScoreSetting.Instance;
 			var dropped = BattleParty.Instance.DroppedItem;
 			var user = UniqueComponent<gv>.Instance;
 			var drainTree = user.UserData.DrainTreeList != null ? user.UserData.DrainTreeList.Find(tree => tree.DataDrainId == user.SelectDataDrainType + 1) : null;
 
-			var data = new T();
 			data.battleId = BattleStartup.BattleId;
 			data.questSceneId = WaveSetting.Instance.NowQuestData.QuestSceneId.ToString();
 			data.userDrainTreeId = drainTree != null ? drainTree.Id.ToString() : "0";
@@ -56,8 +70,6 @@ namespace Next
 			data.clearTime = ((int)score.ClearTimeSecond).ToString();
 			data.comboCount = score.HitCount.ToString();
 			data.rengekiMaxCount = score.RengekiMaxCount.ToString();
-			// The player side's chain count, as the contribution points send it.
-			data.rengekiTotalCount = BattleOptionSetting.Instance.AutoBattle.RengekiState[0].Count.ToString();
 			data.dataDrainCount = score.DataDrainCount.ToString();
 			data.restHp = score.RestHp.ToString();
 			data.userDamage = score.TakeDamageTotal.ToString();
@@ -68,9 +80,6 @@ namespace Next
 			data.baseExp = dropped.Experience.ToString();
 			data.exp = BattleEndRequestHelper.GetBattleExp(dropped.Experience).ToString();
 			data.gold = BattleEndRequestHelper.GetBattleGold(dropped.Gold).ToString();
-			data.dropDischarge = BattleEndRequestHelper.GetSingleBattleDropItemList(dropped);
-			data.continueCount = score.ContinueCount.ToString();
-			return data;
 		}
 
 		protected abstract IEnumerator RequestBattleEndAPI<T>() where T : RequestDataBase, new();

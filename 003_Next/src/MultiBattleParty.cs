@@ -207,8 +207,7 @@ namespace Next
 				MultiBattleDamageDetector.TakeDamageEnemy(damage, waveEnemyId, state, new List<CharacterCtrl> { attacker }, attacker != null && attacker.Status.TemporalIsSpecificSkillEnable);
 				if (attacker != null && attacker.Status.IsPlayerSide && 0 < damage)
 				{
-					var skill = attacker.Command.CurrentType == Constant.CmdType.NormalSkill ? attacker.Status.GetSkillData() : null;
-					long skillId = skill != null ? skill.Id : 0;
+					long skillId = attacker.GetUsingSkillId();
 					contributedPointProperty.AddDamagePoint(waveEnemyId, damage, enemy.Status.HP.MaxValue, skillId);
 					ContributedPoint.Sender.SendDamagePoint(waveEnemyId, skillId, damage, enemy.Status.HP.MaxValue);
 				}

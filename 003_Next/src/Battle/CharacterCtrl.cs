@@ -489,10 +489,16 @@ namespace Next
 			if (attacker != null)
 			{
 				weaponType = (long)attacker.Status.Weapon;
-				var skill = attacker.Command.CurrentType == Constant.CmdType.NormalSkill ? attacker.Status.GetSkillData() : null;
-				skillId = skill != null ? skill.Id : 0;
+				skillId = attacker.GetUsingSkillId();
 			}
 			return new Network.SingleBattleEndBattleFinishInfo((long)finishType, status.CharacterId, skillId, weaponType);
+		}
+
+		/// <summary>The id of the skill the character is using now; 0 when it is using none.</summary>
+		public long GetUsingSkillId()
+		{
+			var skill = Command.CurrentType == Constant.CmdType.NormalSkill ? Status.GetSkillData() : null;
+			return skill != null ? skill.Id : 0;
 		}
 
 		/// <summary>

@@ -86,7 +86,7 @@ namespace Next
 			owner.SwitchCommand(Constant.CmdType.NormalSkill);
 			NotifySkillExecuted();
 
-			SkillDecorator decorator = skill.IsType(Constant.SkillType.Cure) ? new CureSkillDecorator() : new SkillDecorator();
+			var decorator = new SkillDecorator();
 			decorator.Setup(owner);
 			decorator.Execute(new SkillDecoratorInformation(owner, skill, GetTargets(owner)));
 			owner.StartCoroutine(FinishSkill(owner));

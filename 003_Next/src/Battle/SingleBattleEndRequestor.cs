@@ -21,30 +21,12 @@ namespace Next
 		}
 
 		/// <summary>What was sent, and the server's reply once it has come.</summary>
-		public class RequestData
+		public class RequestData : RequestDataBase
 		{
-			public string battleId;
-			public string questSceneId;
-			public string userDrainTreeId;
-			public string resultRank;
-			public string clearTime;
-			public string comboCount;
-			public string rengekiCount;
-			public string dataDrainCount;
-			public string restHp;
-			public string userDamage;
-			public string enemyDamage;
-			public string attackCount;
-			public string superiorityCount;
-			public string resultScore;
 			public List<SingleBattleEndBattleEnemy> enemy;
-			public string baseExp;
-			public string exp;
-			public string gold;
 			public List<SingleBattleEndBattleParty> party;
 			public List<SingleBattleEndBattleSkill> skill;
 			public List<SingleBattleEndBattleDrop> drop;
-			public string battleResult;
 			public List<SingleBattleEndBattleFinishInfo> finishInfo;
 			public SingleBattleEndBattleResponse singleBattleEndResponse;
 		}
@@ -65,7 +47,7 @@ namespace Next
 
 			requestData = CreateRequestData();
 			RequestHelper.SingleBattleEndBattle(this, requestData.battleId, requestData.questSceneId, requestData.userDrainTreeId,
-				requestData.resultRank, requestData.clearTime, requestData.comboCount, requestData.rengekiCount, requestData.dataDrainCount,
+				requestData.resultRank, requestData.clearTime, requestData.comboCount, requestData.rengekiMaxCount, requestData.dataDrainCount,
 				requestData.restHp, requestData.userDamage, requestData.enemyDamage, requestData.attackCount, requestData.superiorityCount,
 				requestData.resultScore, requestData.enemy, requestData.baseExp, requestData.exp, requestData.gold, requestData.party,
 				requestData.skill, requestData.drop, requestData.battleResult, requestData.finishInfo, "0", string.Empty, string.Empty,
@@ -83,37 +65,18 @@ namespace Next
 			{
 				dropped.Clear();
 			}
-			var user = UniqueComponent<gv>.Instance;
-			var drainTree = user.UserData.DrainTreeList != null ? user.UserData.DrainTreeList.Find(tree => tree.DataDrainId == user.SelectDataDrainType + 1) : null;
 
 			var data = new RequestData();
-			data.battleId = BattleStartup.BattleId;
-			data.questSceneId = WaveSetting.Instance.NowQuestData.QuestSceneId.ToString();
-			data.userDrainTreeId = drainTree != null ? drainTree.Id.ToString() : "0";
-			data.resultRank = score.ScoreRank.ToString();
-			data.clearTime = ((int)score.ClearTimeSecond).ToString();
-			data.comboCount = score.HitCount.ToString();
-			data.rengekiCount = score.RengekiMaxCount.ToString();
-			data.dataDrainCount = score.DataDrainCount.ToString();
-			data.restHp = score.RestHp.ToString();
-			data.userDamage = score.TakeDamageTotal.ToString();
-			data.enemyDamage = score.GiveDamageTotal.ToString();
-			data.attackCount = score.GiveDamageCount.ToString();
-			data.superiorityCount = score.SuperiorityCount.ToString();
-			data.resultScore = score.Score.ToString();
+			BattleEndRequestor.SetCommonRequestData(data);
 			data.enemy = new List<SingleBattleEndBattleEnemy>();
 			foreach (var beaten in score.EnemyIdDictionary)
 			{
 				data.enemy.Add(new SingleBattleEndBattleEnemy(beaten.Key, beaten.Value));
 			}
-			data.baseExp = dropped.Experience.ToString();
-			data.exp = BattleEndRequestHelper.GetBattleExp(dropped.Experience).ToString();
-			data.gold = BattleEndRequestHelper.GetBattleGold(dropped.Gold).ToString();
 			data.party = BattleEndRequestHelper.GetSingleBattlePartyExpList<SingleBattleEndBattleParty>(dropped.Experience);
 			data.skill = new List<SingleBattleEndBattleSkill>(score.ExecutedSkillList);
 			data.drop = dropped.Items.ConvertAll(item => BattleEndRequestHelper.GetBattleDrop<SingleBattleEndBattleDrop>(
 				(long)BattleEndRequestHelper.ConvItemCategory(item.Category), 0, item.Id, item.Count));
-			data.battleResult = BattleEndRequestHelper.GetRequestBattleResult();
 			data.finishInfo = new List<SingleBattleEndBattleFinishInfo>(score.FinishInfoList);
 			return data;
 		}
