@@ -9,91 +9,59 @@ namespace Next
 	/// </summary>
 	public class BattleCameraCtrl : MonoBehaviour
 	{
-		/// <summary>Moves the camera's local position to a point over a duration.</summary>
-		public class MoveTween
+		/// <summary>
+		/// Runs a value of the camera (read by get, written by set) from where it is to an end over
+		/// a duration.
+		/// </summary>
+		public class Tween<T>
 		{
-			private readonly Transform target;
-			private Vector3 from;
-			private Vector3 to;
+			private readonly System.Func<T> get;
+			private readonly System.Action<T> set;
+			private readonly System.Func<T, T, float, T> lerp;
+			private T from;
+			private T to;
 			private float duration;
 			private float time;
 
-			public MoveTween(Transform target)
+			public Tween(System.Func<T> get, System.Action<T> set, System.Func<T, T, float, T> lerp)
 			{
-				this.target = target;
+				this.get = get;
+				this.set = set;
+				this.lerp = lerp;
 			}
 
-			public bool IsMoving { get; private set; }
+			public bool IsPlaying { get; private set; }
 
-			public void Begin(Vector3 position, float duration)
+			public void Begin(T value, float duration)
 			{
-				from = target.localPosition;
-				to = position;
+				from = get();
+				to = value;
 				this.duration = duration;
 				time = 0f;
-				IsMoving = true;
+				IsPlaying = true;
 				Update(0f);
 			}
 
-			/// <summary>Stops the move; isMoveToEnd puts the camera at the end point first.</summary>
+			/// <summary>Stops the tween; isMoveToEnd puts the value at the end first.</summary>
 			public void Stop(bool isMoveToEnd)
 			{
-				if (IsMoving && isMoveToEnd)
+				if (IsPlaying && isMoveToEnd)
 				{
-					target.localPosition = to;
+					set(to);
 				}
-				IsMoving = false;
+				IsPlaying = false;
 			}
 
 			public void Update(float deltaTime)
 			{
-				if (!IsMoving)
+				if (!IsPlaying)
 				{
 					return;
 				}
 				time += deltaTime;
 				float rate = duration > 0f ? Mathf.Clamp01(time / duration) : 1f;
-				target.localPosition = Vector3.Lerp(from, to, rate);
-				IsMoving = rate < 1f;
-			}
-		}
-
-		/// <summary>Turns the camera's local rotation to a rotation over a duration.</summary>
-		public class RotateTween
-		{
-			private readonly Transform target;
-			private Quaternion from;
-			private Quaternion to;
-			private float duration;
-			private float time;
-
-			public RotateTween(Transform target)
-			{
-				this.target = target;
-			}
-
-			public bool IsRotating { get; private set; }
-
-			public void Begin(Quaternion rotation, float duration)
-			{
-				from = target.localRotation;
-				to = rotation;
-				this.duration = duration;
-				time = 0f;
-				IsRotating = true;
-				Update(0f);
-			}
-
-			public void Update(float deltaTime)
-			{
-				if (!IsRotating)
-				{
-					return;
-				}
-				time += deltaTime;
-				float rate = duration > 0f ? Mathf.Clamp01(time / duration) : 1f;
-				target.localRotation = Quaternion.Slerp(from, to, rate);
-				IsRotating = rate < 1f;
+				set(lerp(from, to, rate));
+				IsPlaying = rate < 1f;
 			}
 		}
 
@@ -103,23 +71,28 @@ namespace Next
 		[SerializeField]
 		private Animation[] RefAnimations;
 
-		private MoveTween move;
-		private RotateTween rotate;
-		private float fovFrom;
-		private float fovTo;
-		private float fovDuration;
-		private float fovTime = -1f;
+		private Tween<Vector3> move;
+		private Tween<Quaternion> rotate;
+		private Tween<float> fov;
 		private string playingAnimation;
 		private float animationSpeed = 1f;
 
-		public MoveTween Move
+		/// <summary>Moves the camera's local position to a point over a duration.</summary>
+		public Tween<Vector3> Move
 		{
-			get { return move ?? (move = new MoveTween(transform)); }
+			get { return move ?? (move = new Tween<Vector3>(() => transform.localPosition, value => transform.localPosition = value, Vector3.Lerp)); }
 		}
 
-		public RotateTween Rotate
+		/// <summary>Turns the camera's local rotation to a rotation over a duration.</summary>
+		public Tween<Quaternion> Rotate
 		{
-			get { return rotate ?? (rotate = new RotateTween(transform)); }
+			get { return rotate ?? (rotate = new Tween<Quaternion>(() => transform.localRotation, value => transform.localRotation = value, Quaternion.Slerp)); }
+		}
+
+		/// <summary>Zooms every camera's field of view (the first camera's is where it starts).</summary>
+		private Tween<float> Fov
+		{
+			get { return fov ?? (fov = new Tween<float>(() => GetCameras()[0].fieldOfView, SetCamerasFov, Mathf.Lerp)); }
 		}
 
 		/// <summary>Speed of the playing camera animation (0 pauses it).</summary>
@@ -156,11 +129,7 @@ namespace Next
 		/// <summary>Zooms every camera to fov over duration seconds.</summary>
 		public void SetFov(float fov, float duration)
 		{
-			fovFrom = GetCameras()[0].fieldOfView;
-			fovTo = fov;
-			fovDuration = duration;
-			fovTime = 0f;
-			UpdateFov(0f);
+			Fov.Begin(fov, duration);
 		}
 
 		public void AddAnimationClip(AnimationClip clip)
@@ -180,24 +149,14 @@ namespace Next
 			float deltaTime = Time.unscaledDeltaTime;
 			Move.Update(deltaTime);
 			Rotate.Update(deltaTime);
-			UpdateFov(deltaTime);
+			Fov.Update(deltaTime);
 		}
 
-		private void UpdateFov(float deltaTime)
+		private void SetCamerasFov(float fov)
 		{
-			if (fovTime < 0f)
-			{
-				return;
-			}
-			fovTime += deltaTime;
-			float rate = fovDuration > 0f ? Mathf.Clamp01(fovTime / fovDuration) : 1f;
 			foreach (var camera in GetCameras())
 			{
-				camera.fieldOfView = Mathf.Lerp(fovFrom, fovTo, rate);
-			}
-			if (rate >= 1f)
-			{
-				fovTime = -1f;
+				camera.fieldOfView = fov;
 			}
 		}
 
