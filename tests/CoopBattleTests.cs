@@ -120,6 +120,7 @@ public sealed class CoopBattleTests : IDisposable
         Assert.Equal(Constant.BattleType.Multi, BattleStartup.BattleType);
         StartBattle();
         Assert.Equal(new[] { localId, OtherId }, Enumerable.Range(0, 2).Select(i => MultiPlayerMatchmakeData.GetBattleUserData(i).UserId));
+        Assert.NotNull(MultiBattleParty.Instance.GetUserPlayerModel(OtherId));
 
         // The result phase reports its end, for the room made, to the game server's multi battle
         // end, the room is left and the result screen shows.

@@ -136,7 +136,17 @@ namespace Next
 				party.Units.Add(CreatePlayer(playerRoot, members[i], userSkill, i));
 			}
 			party.User.CharacterFormList = members;
-			party.PlayerUnit = CreatePlayerModel(playerRoot);
+			party.PlayerUnit = CreatePlayerModel(playerRoot, BattleUserData.Name);
+			// The other members' characters, shown with the user's when a co-op data drain goes off.
+			var multiParty = party as MultiBattleParty;
+			for (int i = 0; multiParty != null && i < MultiPlayerMatchmakeData.GetMatchmakedCount(); i++)
+			{
+				var member = MultiPlayerMatchmakeData.GetUserData(i);
+				if (member.UserId != user.UserData.UserId)
+				{
+					multiParty.SetUserPlayerModel(member.UserId, CreatePlayerModel(playerRoot, member.Name));
+				}
+			}
 			party.Status.SetPartyStatus(party.PlayerUnits, party.SupportUnits, 1.0, false);
 
 			var viewData = BattleViewData.Instance;
@@ -315,15 +325,15 @@ namespace Next
 		}
 
 		/// <summary>
-		/// The user's own character: it does not fight and stays hidden until the data drain
-		/// shows it.
+		/// A member's own character (the user's, or in co-op another member's): it does not fight
+		/// and stays hidden until the data drain shows it.
 		/// </summary>
-		private PlayerCtrl CreatePlayerModel(Transform root)
+		private PlayerCtrl CreatePlayerModel(Transform root, string name)
 		{
 			var status = new CharacterStatus();
 			status.Index = Constant.PlayerIndex;
 			status.IsPlayerModel = true;
-			status.Name = BattleUserData.Name;
+			status.Name = name;
 			status.CustomChara = new Next.Character.Information();
 
 			var playerObject = new GameObject("PlayerModel");
