@@ -112,23 +112,24 @@ public sealed class BattleRuleTests : IDisposable
     }
 
     /// <summary>
-    /// The effect log's summary, in the keys of the text table (a key not listed shows as itself):
-    /// none for a damage skill; range, targets and effect for a recover one, five elements naming
-    /// none; a status enchant by its value, with no text when the value changes nothing.
+    /// The effect log's summary, the texts of the table's keys joined: none for a damage skill;
+    /// range, targets and effect for a recover one, five elements naming none; a status enchant by
+    /// its value, with no text when the value changes nothing.
     /// </summary>
     [Fact]
     public void TheEffectLogSummarisesRecoverCureAndEnchantSkillsInRangeTargetEffectOrder()
     {
         Host.Start();
         Assert.Equal(string.Empty, EffectLogCreator.GetSummaryMessage(Constant.SkillType.Damage, 10, Constant.ValueType.Fixed, Constant.EnchantType.None, Constant.SkillRange.Single, "E1"));
-        Assert.Equal("Battle_PartyRange_Message" + "Battle_RangeTarget_Message" + "Battle_FireElementEffectTarget_Message" + "Battle_MultiTarget_Message" + "Battle_LightJobEffectTarget_Message"
-            + "Battle_RangeTarget_Message" + "Battle_ExecutedRecover_MessageBattle_SingleEnchantTarget_Message" + "Battle_RecoverEffectType_Message",
+        Func<string[], string> texts = keys => string.Concat(keys.Select(Localization.Get));
+        Assert.Equal(texts(new[] { "Battle_PartyRange_Message", "Battle_RangeTarget_Message", "Battle_FireElementEffectTarget_Message", "Battle_MultiTarget_Message", "Battle_LightJobEffectTarget_Message",
+            "Battle_RangeTarget_Message", "Battle_ExecutedRecover_Message", "Battle_SingleEnchantTarget_Message", "Battle_RecoverEffectType_Message" }),
             EffectLogCreator.GetSummaryMessage(Constant.SkillType.Recover, 30, Constant.ValueType.Fixed, Constant.EnchantType.None, Constant.SkillRange.Party, "E1,C2"));
-        Assert.Equal("Battle_PartyRange_Message" + "Battle_RangeTarget_Message" + "Battle_ExecutedRecover_MessageBattle_SingleEnchantTarget_Message" + "Battle_RecoverEffectType_Message",
+        Assert.Equal(texts(new[] { "Battle_PartyRange_Message", "Battle_RangeTarget_Message", "Battle_ExecutedRecover_Message", "Battle_SingleEnchantTarget_Message", "Battle_RecoverEffectType_Message" }),
             EffectLogCreator.GetSummaryMessage(Constant.SkillType.Recover, 30, Constant.ValueType.Fixed, Constant.EnchantType.None, Constant.SkillRange.Party, "E1,E2,E3,E4,E5"));
         string speed = EffectLogCreator.GetSummaryMessage(Constant.SkillType.Enchant, 20, Constant.ValueType.Ratio, Constant.EnchantType.Speed, Constant.SkillRange.User, "");
-        Assert.Equal("Battle_UserRange_Message" + "Battle_SingleTarget_Message" + "Battle_SpeedEnchant_Message" + "Battle_EnchantEffectType_Message", speed);
-        Assert.Equal("Battle_UserRange_Message" + "Battle_SingleTarget_Message" + "Battle_SpeedEnchant_Message",
+        Assert.Equal(texts(new[] { "Battle_UserRange_Message", "Battle_SingleTarget_Message", "Battle_SpeedEnchant_Message", "Battle_EnchantEffectType_Message" }), speed);
+        Assert.Equal(texts(new[] { "Battle_UserRange_Message", "Battle_SingleTarget_Message", "Battle_SpeedEnchant_Message" }),
             EffectLogCreator.GetSummaryMessage(Constant.SkillType.Enchant, 0, Constant.ValueType.Ratio, Constant.EnchantType.Speed, Constant.SkillRange.User, ""));
     }
 }

@@ -49,7 +49,7 @@ public sealed class ChatUiTests : IDisposable
         Assert.Equal(new[] { "103", "104", "105", "106", "107" }, Names(pages.Find("0")));
 
         var lastOneTapPage = pages.Find("3").GetComponent<OneTapChatButtonPageEntry>().RefOneTapChatButton;
-        Assert.Equal(new[] { "Label_OneTapChat_Message_7", "Label_OneTapChat_Message_8", "Label_OneTapChat_Message_9", "Label_OneTapChat_Message_10" },
+        Assert.Equal(new[] { 7, 8, 9, 10 }.Select(n => Localization.Get("Label_OneTapChat_Message_" + n)),
             lastOneTapPage.Take(4).Select(button => button.RefMessage.text));
         Assert.Equal(new[] { true, true, true, true, false, false }, lastOneTapPage.Select(button => button.GetObject.activeSelf));
         Assert.Equal(10, lastOneTapPage[3].RefOneTap.Symbol);
@@ -79,10 +79,11 @@ public sealed class ChatUiTests : IDisposable
         PlayerLoop.RunFrames(5);
         Assert.Equal(new[] { "5", "6", "7", "8", "9" }, Names(grid));
         var entry = grid.GetChild(0).GetComponent<BattleOneTapChatEntry>();
-        Assert.Equal("Label_OneTapChat_Message_6", entry.RefOneTapButton.Message);
+        Assert.Equal(Localization.Get("Label_OneTapChat_Message_6"), entry.RefOneTapButton.Message);
         Assert.Equal(6, entry.RefOneTapButton.Symbol);
         Assert.Equal("A_UI_Chat_OneTap_06", grid.GetChild(0).GetComponentsInChildren<UISprite>(true).Single().spriteName);
-        Assert.Equal(5, grid.GetComponentsInChildren<UILabel>(true).Count(label => label.text.StartsWith("Label_OneTapChat_Message_")));
+        var messages = Enumerable.Range(6, 5).Select(n => Localization.Get("Label_OneTapChat_Message_" + n)).ToList();
+        Assert.Equal(5, grid.GetComponentsInChildren<UILabel>(true).Count(label => messages.Contains(label.text)));
     }
 
     /// <summary>The log keeps the newest lines up to its limit, dropping the oldest and any line it already holds.</summary>
