@@ -15,6 +15,9 @@ public class HomeTests : SignedInUser
     HomeUnitAllControl units;
     HomeObjectEvent objects;
     GameObject giftBadge;
+    HomePlayerControl player;
+    Camera camera3d;
+    HomeUnitProfile profile;
 
     public HomeTests()
     {
@@ -25,10 +28,10 @@ public class HomeTests : SignedInUser
     }
 
     /// <summary>
-    /// The home scene as it is held: the global menu, and the home with its parts wired while it
-    /// is inactive, then activated.
+    /// The home scene as it is held: the global menu, and the home with its parts (its 3D camera
+    /// looking along z, the tap on it) wired while it is inactive, then activated.
     /// </summary>
-    void OpenHome()
+    void OpenHome(System.Action<GameObject> wire = null)
     {
         new GameObject("GlobalMenu").AddComponent<UIGlobalMenu>();
         var root = new GameObject("Home");
@@ -39,12 +42,21 @@ public class HomeTests : SignedInUser
             Wire(home, name, Child(root, name, false));
         }
         Wire(home, "chatLogViewer", Child(root, "ChatLog", true).AddComponent<ChatLogViewer>());
-        Wire(home, "homePlayerControl", Child(root, "Player", false).AddComponent<HomePlayerControl>());
+        player = Child(root, "Player", false).AddComponent<HomePlayerControl>();
+        Wire(home, "homePlayerControl", player);
+        camera3d = Child(root, "Camera3D", true).AddComponent<Camera>();
+        profile = Child(root, "Profile", false).AddComponent<HomeUnitProfile>();
+        var tap = Child(root, "Tap", true).AddComponent<HomeTap>();
+        Wire(tap, "camera3d", camera3d);
+        Wire(tap, "homeUnitProfile", profile);
         units = Child(root, "Units", false).AddComponent<HomeUnitAllControl>();
         Wire(home, "homeUnitAllControl", units);
         objects = Child(root, "Objects", true).AddComponent<HomeObjectEvent>();
         var model = Child(root, "Model", true);
-        Child(Child(model, "mdl_bg_home", true), "paper", true).AddComponent<MeshRenderer>();
+        var paper = Child(Child(model, "mdl_bg_home", true), "paper", true);
+        paper.AddComponent<MeshRenderer>();
+        paper.AddComponent<BoxCollider>();
+        paper.transform.position = new Vector3(0, 0, 5);
         Wire(objects, "homeModelRoot", model);
         Wire(objects, "paperObjectName", "paper");
         Wire(home, "homeObjectEvent", objects);
@@ -66,6 +78,7 @@ public class HomeTests : SignedInUser
         Wire(homeEnter, "lockButton", lockButton);
         Wire(home, "homeInformation", information);
         Wire(home, "homeEnter", homeEnter);
+        wire?.Invoke(root);
         root.SetActive(true);
     }
 
@@ -128,7 +141,8 @@ public class HomeTests : SignedInUser
     /// <summary>
     /// The home objects of the master whose dates hold today are loaded, an event (1) as the
     /// calendar paper's picture, furniture (2) as an object of its own; one whose dates are past
-    /// (3) is not. A tap on the paper opens its page; the furniture takes no tap.
+    /// (3) is not. A tap on the paper opens its page; the furniture (with a box to be tapped on)
+    /// takes no tap.
     /// </summary>
     [Fact]
     public void HomeObjectsAreChosenByDate()
@@ -142,9 +156,67 @@ public class HomeTests : SignedInUser
         Assert.NotNull(paper.material.mainTexture);
         Assert.NotNull(paper.GetComponent<MeshCollider>());
 
-        Assert.False(objects.OnClickHomeObject(objects.transform.Find("2").gameObject));
-        Assert.True(objects.OnClickHomeObject(paper.gameObject));
+        var furniture = objects.transform.Find("2");
+        furniture.gameObject.AddComponent<BoxCollider>();
+        furniture.position = new Vector3(3, 0, 5);
+        TapOn(camera3d, furniture.position);
+        Assert.Null(UIWebViewWindow.Instance.Url);
+        TapOn(camera3d, paper.transform.position);
         Assert.Equal("/web/event_calendar.php", UIWebViewWindow.Instance.Url);
+    }
+
+    /// <summary>
+    /// The user's unit (form 1001: model 1, personality 1) is made from the template at the move
+    /// point and asked to come in with its home controllers. Once it stands (the stand-in's
+    /// animator has no controller to leave the entrance by, so the test plays the standing state),
+    /// a tap on its head opens its profile and its talk turns it to the camera.
+    /// </summary>
+    [Fact]
+    public void AUnitStandsInTheHomeAndATapOnItTurnsItsTalkToTheCamera()
+    {
+        Scene.BootAssetBundles();
+        // The unit's own character (the sign-in gave only its form).
+        Global.UserData.CharacterList.Add(new Model.User.Character { Id = 1, CharacterId = 1001 });
+        Global.UserData.CharacterFormList[0].UserCharacterId = 1;
+        OpenHome(root =>
+        {
+            var points = Child(root, "MovePoints", true).AddComponent<HomeMapMovepoint>();
+            Child(points.gameObject, "Counter", true).transform.position = new Vector3(2, 0, 6);
+            Wire(units, "homeMapMovepoint", points);
+            var template = Child(root, "UnitTemplate", false);
+            var control = template.AddComponent<HomeUnitControl>();
+            template.AddComponent<Animator>();
+            var talk = template.AddComponent<HomeTalk>();
+            Wire(control, "homeUnitProfile", profile);
+            Wire(control, "createPersonModel", Child(template, "Model", true));
+            Wire(control, "homeMapMovepoint", points);
+            Wire(control, "homeTalk", talk);
+            Wire(talk, "unitRoot", units);
+            Wire(talk, "player", player);
+            Wire(talk, "cameraObject", camera3d);
+            Wire(talk, "homeUnitProfile", profile);
+            Wire(units, "unitTemplate", control);
+        });
+        HomeUnitControl unit = null;
+        Assert.True(Host.RunUntil(() => (unit = units.GetHomeUnitControl(1)) != null && unit.LoadDoneFlag));
+        var move = unit.GetComponent<Animator>();
+        var body = unit.GetComponentsInChildren<Animator>().Single(animator => animator != move);
+        Assert.Equal("ctr_homemove_03_0001_00_00", move.runtimeAnimatorController.name);
+        Assert.Equal("ctr_home_01_0001_00_00", body.runtimeAnimatorController.name);
+        var hashes = Constant.HomeAnimation.AnimatorParamHashes;
+        Assert.Equal(0, body.GetInteger(hashes[0]));
+        Assert.Equal(new Vector3(2, 0, 6), new Vector3(body.GetFloat(hashes[5]), body.GetFloat(hashes[6]), body.GetFloat(hashes[7])));
+        Assert.Equal((int)HomePlayerControl.MotionCode.MoveIn, move.GetInteger(Animator.StringToHash("Motion")));
+
+        body.Play("home-stand");
+        Assert.True(Host.RunUntil(() => unit.ReadyFlag));
+        camera3d.transform.LookAt(unit.HeadObject.transform.position);
+        TapOn(camera3d, unit.HeadObject.transform.position);
+        Assert.True(profile.GetProfileActivate());
+        Assert.Equal(1, profile.UnitId);
+        PlayerLoop.Frame();
+        Assert.Equal(HomePersonUtility.GetUniqId(HomePersonUtility.HomeCharacterType.Cam, 0), unit.HomeTalkComponent.GetConversationalPartner());
+        Assert.Equal((int)Constant.HomeAnimation.TalkState.ATTRACT, body.GetInteger(hashes[(int)Constant.HomeAnimation.AnimatorParamKind.Talk]));
     }
 
     /// <summary>Without a unit the user data is not ready: the home waits, and boots once there is one.</summary>

@@ -59,6 +59,12 @@ public abstract class SignedInUser : IDisposable
         Host.Set(script, field, value);
     }
 
+    /// <summary>A finger taps the screen where the camera shows this point, as the input plugin raises it.</summary>
+    protected static void TapOn(Camera camera, Vector3 point)
+    {
+        IT_Gesture.ShortTapForTest(camera.WorldToScreenPoint(point));
+    }
+
     void SignIn()
     {
         var login = new Login();

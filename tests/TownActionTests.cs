@@ -191,7 +191,11 @@ public class TownActionTests : TownScene
         Assert.Equal("[b] +10[/b]", GameObject.Find("Point(Clone)").GetComponentInChildren<UILabel>().text);
         Assert.DoesNotContain(Global.ExtraUserData.TownFindList, each => each.Id == find.Id);
 
-        TownTap.MapTap(new RaycastHit());
+        // The map under the camera, which looks down on the figure's target.
+        var map = new GameObject("Map").AddComponent<BoxCollider>();
+        map.size = new Vector3(100, 1, 100);
+        map.center = new Vector3(0, -0.5f, 0);
+        TapOn(TownCamera2.Get3DCamera(), new Vector3(3, 0, 0));
         Assert.Equal(Localization.Get("TownTrainingEndConfirm"), Scene.Message());
         Scene.Tap(UIMessageBox.Instance, "YesButton");
         Assert.True(Host.RunUntil(() => !training.gameObject.activeSelf));

@@ -271,9 +271,10 @@ namespace Next
 	}
 
 	/// <summary>
-	/// Taps of the home screen: on an object (TapEvent handlers answer true when they used it) or on
-	/// nothing (FreeTapEvent, with the screen position). While a unit is set, only that unit is
-	/// meant to be tapped.
+	/// Taps of the home screen (the input plugin's short tap, cast as a ray from the 3D camera): on
+	/// an object (TapEvent handlers answer true when they used it; a unit's tap no handler used
+	/// opens its profile) or on nothing (FreeTapEvent, with the screen position). While a unit is
+	/// set, only that unit can be tapped.
 	/// </summary>
 	public class HomeTap : MonoBehaviour
 	{
@@ -285,7 +286,48 @@ namespace Next
 
 		public static event FreeTapEventHandler FreeTapEvent;
 
+		[SerializeField]
+		private Camera camera3d;
+
+		[SerializeField]
+		private HomeUnitProfile homeUnitProfile;
+
 		public long TapUserCharacterFormId { get; private set; }
+
+		private void OnEnable()
+		{
+			IT_Gesture.onShortTapE += onTap;
+		}
+
+		private void OnDisable()
+		{
+			IT_Gesture.onShortTapE -= onTap;
+		}
+
+		private void onTap(Vector2 position)
+		{
+			RaycastHit hit;
+			GameObject tapped = Physics.Raycast(camera3d.ScreenPointToRay(position), out hit, float.PositiveInfinity) ? hit.collider.gameObject : null;
+			PersonId person = tapped == null ? null : tapped.GetComponent<PersonId>();
+			bool unit = person != null && !person.PlayerFlag;
+			if (TapUserCharacterFormId != 0 && !(unit && person.Id == TapUserCharacterFormId))
+			{
+				return;
+			}
+			if (tapped != null && TapEvent != null && TapEvent.GetInvocationList().Cast<TapEventHandler>().Any(handler => handler(tapped)))
+			{
+				return;
+			}
+			if (unit)
+			{
+				homeUnitProfile.UnitId = person.Id;
+				homeUnitProfile.gameObject.SetActive(true);
+			}
+			else if (FreeTapEvent != null)
+			{
+				FreeTapEvent(position);
+			}
+		}
 
 		public void SetTapUserCharacterFormId(long unitId)
 		{

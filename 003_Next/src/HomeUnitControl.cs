@@ -502,11 +502,12 @@ namespace Next
 				{
 					// Cancellation exceptions are thrown by the steps above when this component
 					// was destroyed or a lookup came back empty; they leave the object alone. Any
-					// other failure, including the throws for missing equipment, sets LoadDoneFlag
-					// and destroys the whole unit, so callers waiting on LoadDoneFlag are not left
-					// hanging.
+					// other failure, including the throws for missing equipment, is logged, sets
+					// LoadDoneFlag and destroys the whole unit, so callers waiting on LoadDoneFlag
+					// are not left hanging.
 					if (this != null && !(e is CharacterLoadCancelledException) && !(e is AssetRequestCanceledException))
 					{
+						Debug.LogError(string.Format("Home unit {0} not shown: {1}", unitId, e));
 						LoadDoneFlag = true;
 						if( gameObj != null)
 						{

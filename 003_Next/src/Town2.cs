@@ -100,7 +100,8 @@ namespace Next
 
 	/// <summary>
 	/// The cameras of the town: the 3D camera, the 2D (UI) camera and the overview camera's
-	/// control. Cameras not set are made under this object.
+	/// control. Cameras not set are made under this object. While it is on, the player's taps go to
+	/// TownTap.
 	/// </summary>
 	public class TownCamera2 : MonoBehaviour
 	{
@@ -128,6 +129,16 @@ namespace Next
 			{
 				simpleModeCamera = camera3d.gameObject.AddComponent<TownSimpleModeCamera>();
 			}
+		}
+
+		private void OnEnable()
+		{
+			IT_Gesture.onShortTapE += TownTap.OnTap;
+		}
+
+		private void OnDisable()
+		{
+			IT_Gesture.onShortTapE -= TownTap.OnTap;
 		}
 
 		private void OnDestroy()
@@ -215,6 +226,24 @@ namespace Next
 	/// </summary>
 	public static class TownTap
 	{
+		/// <summary>
+		/// The input plugin's short tap (TownCamera2 listens while it is on): what the 3D camera's
+		/// ray meets goes to PersonTap when it is a figure of the town, else to MapTap.
+		/// </summary>
+		public static void OnTap(Vector2 position)
+		{
+			RaycastHit hit;
+			if (!Physics.Raycast(TownCamera2.Get3DCamera().ScreenPointToRay(position), out hit, float.PositiveInfinity))
+			{
+				return;
+			}
+			var tap = hit.collider.GetComponentInParent<TownCharacterBaseControl>() != null ? PersonTap : MapTap;
+			if (tap != null)
+			{
+				tap(hit);
+			}
+		}
+
 		public static Func<RaycastHit, bool> MapTap { get; private set; }
 
 		public static Func<RaycastHit, bool> PersonTap { get; private set; }

@@ -1,6 +1,7 @@
 // Part of a stand-in of the Unity engine for running the game's scripts headless: physics and
 // navigation. There is no simulation: bodies, colliders, joints and agents hold the values set
-// on them, and raycasts hit nothing. A NavMeshAgent with a destination moves its transform
+// on them. Physics.Raycast answers the nearest enabled box or sphere collider on an active object
+// that the ray meets (other colliders and 2D raycasts hit nothing). A NavMeshAgent with a destination moves its transform
 // straight toward it at its speed, one step a frame, after Update.
 using System;
 
@@ -116,7 +117,7 @@ namespace UnityEngine
 
     public struct RaycastHit
     {
-        public Collider collider { get { return null; } }
+        public Collider collider { get; internal set; }
     }
 
     /// <summary>A miss: no collider, and false as a condition.</summary>
@@ -129,10 +130,65 @@ namespace UnityEngine
 
     public static class Physics
     {
+        /// <summary>The nearest box or sphere collider met within maxDistance.</summary>
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
         {
             hitInfo = new RaycastHit();
-            return false;
+            float nearest = maxDistance;
+            foreach (var go in PlayerLoop.AllGameObjects())
+            {
+                if (!go.activeInHierarchy) continue;
+                foreach (var collider in go.GetComponents<Collider>())
+                {
+                    float distance = collider.enabled ? Distance(ray, collider) : -1f;
+                    if (distance >= 0f && distance <= nearest)
+                    {
+                        nearest = distance;
+                        hitInfo.collider = collider;
+                    }
+                }
+            }
+            return hitInfo.collider != null;
+        }
+
+        /// <summary>How far along the ray it meets the collider; -1 when it does not.</summary>
+        private static float Distance(Ray ray, Collider collider)
+        {
+            var transform = collider.transform;
+            var sphere = collider as SphereCollider;
+            if (sphere != null)
+            {
+                var scale = transform.lossyScale;
+                float radius = sphere.radius * Mathf.Max(Mathf.Abs(scale.x), Mathf.Max(Mathf.Abs(scale.y), Mathf.Abs(scale.z)));
+                var toCenter = transform.TransformPoint(sphere.center) - ray.origin;
+                float along = Vector3.Dot(toCenter, ray.direction);
+                float inside = radius * radius - (toCenter.sqrMagnitude - along * along);
+                if (inside < 0f) return -1f;
+                float root = Mathf.Sqrt(inside);
+                return along - root >= 0f ? along - root : along + root >= 0f ? 0f : -1f;
+            }
+            var box = collider as BoxCollider;
+            if (box == null) return -1f;
+            // In the box's own space a step along the ray is still one world unit of distance.
+            var o = transform.InverseTransformPoint(ray.origin) - box.center;
+            var d = transform.InverseTransformPoint(ray.origin + ray.direction) - box.center - o;
+            var s = box.size;
+            float[] origin = { o.x, o.y, o.z }, direction = { d.x, d.y, d.z }, size = { s.x, s.y, s.z };
+            float enter = 0f, exit = float.PositiveInfinity;
+            for (int axis = 0; axis < 3; axis++)
+            {
+                float half = Mathf.Abs(size[axis]) / 2f;
+                if (direction[axis] == 0f)
+                {
+                    if (Mathf.Abs(origin[axis]) > half) return -1f;
+                    continue;
+                }
+                float near = (-half - origin[axis]) / direction[axis];
+                float far = (half - origin[axis]) / direction[axis];
+                enter = Mathf.Max(enter, Mathf.Min(near, far));
+                exit = Mathf.Min(exit, Mathf.Max(near, far));
+            }
+            return enter <= exit ? enter : -1f;
         }
     }
 

@@ -1,7 +1,7 @@
 // Plain stand-in for the Input.Touches gesture asset (IT_Gesture with its gesture events, and the
 // Tap, DragInfo, SwipeInfo and PinchInfo it hands to them). There is no touch screen here: the
-// events are kept for the game's handlers to subscribe to; only a test's own call to the drag
-// methods below raises a drag, as a finger on the screen would.
+// events are kept for the game's handlers to subscribe to; only a test's own call to the tap and
+// drag methods below raises a tap or a drag, as a finger on the screen would.
 using System;
 using UnityEngine;
 
@@ -10,6 +10,8 @@ public class IT_Gesture : MonoBehaviour
     public static IT_Gesture instance;
 
     public static event Action<Tap> onLongTapE;
+
+    public static event Action<Vector2> onShortTapE;
 
     public static event Action<Vector2> onTouchDownE;
 
@@ -30,6 +32,12 @@ public class IT_Gesture : MonoBehaviour
     void Awake()
     {
         instance = this;
+    }
+
+    /// <summary>For tests: a finger taps the screen at this position.</summary>
+    public static void ShortTapForTest(Vector2 pos)
+    {
+        if (onShortTapE != null) onShortTapE(pos);
     }
 
     /// <summary>For tests: a finger touches the screen and starts to drag.</summary>
