@@ -35,14 +35,28 @@ public sealed class BattleFlowTests : IDisposable
     }
 
     /// <summary>
-    /// One wave of one enemy: the start direction, the wave fought out by the auto battle, the
+    /// One wave of one enemy: the start direction, the party's hit points raised by its abilities,
+    /// the member's skill used by a tap on its icon, the wave fought out by the auto battle, the
     /// next wave phase (no wave left), the drop chance and the result, whose battle-end request
-    /// the server takes and whose reply opens the result screen; its last tap leaves for home.
+    /// (with the skill used) the server takes and whose reply opens the result screen; its last
+    /// tap leaves for home.
     /// </summary>
     [Fact]
     public void ABattleIsFoughtToItsResultAndTheServerTakesItsEnd()
     {
         StartBattle(300);
+        Assert.True(Host.RunUntil(() => PhaseManager.Instance != null && PhaseManager.Instance.NowPhaseType == Constant.PhaseType.Active));
+        // The member's support skill (HP+50) and its sword's ability (HP+100) raise the party's hit points.
+        Assert.Equal(1150, BattleParty.Instance.Status.HitPoint.MaxValue);
+        // With its points full, a tap on the member's skill icon uses its skill, whose damage effect row hits the enemy.
+        var member = BattleParty.Instance.PlayerUnits[0];
+        member.AddSkillPoint(member.Status.SP.MaxValue);
+        PlayerLoop.Frame();
+        var enemy = BattleParty.Instance.GetEnemiesWithoutNull().Single();
+        int enemyHp = enemy.Status.HP.Value;
+        member.SkillIcon.gameObject.SendMessage("OnClick");
+        Assert.Equal(enemyHp - 250, enemy.Status.HP.Value);
+
         var phases = new List<Constant.PhaseType>();
         Assert.True(Host.RunUntil(() =>
         {
@@ -53,7 +67,7 @@ public sealed class BattleFlowTests : IDisposable
             }
             return now == Constant.PhaseType.Result;
         }));
-        Assert.Equal(new[] { Constant.PhaseType.Initialize, Constant.PhaseType.Active, Constant.PhaseType.NextWavePhase, Constant.PhaseType.DropChancePhase, Constant.PhaseType.Result }, phases);
+        Assert.Equal(new[] { Constant.PhaseType.Active, Constant.PhaseType.NextWavePhase, Constant.PhaseType.DropChancePhase, Constant.PhaseType.Result }, phases);
         // The party member is known by its character form master.
         Assert.Equal(11, BattleParty.Instance.Units[0].Status.CharacterFormId);
         // The blows dealt show as damage popups made from the HUD's template.
@@ -62,9 +76,10 @@ public sealed class BattleFlowTests : IDisposable
         var screen = UnityEngine.Object.FindObjectOfType<ResultPhaseUiContainer>();
         Assert.True(Host.RunUntil(() => screen.NowStep == ResultPhaseUiContainer.Step.Score));
         var end = server.UserRows(global.UserKey, "single_battle_end").Single();
-        Assert.Equal("51/1/2/6/1000/400/40/40", string.Join("/", new[] { "quest_scene_id", "battle_result", "result_rank", "result_score", "rest_hp", "enemy_damage", "base_exp", "exp" }.Select(key => end[key])));
+        Assert.Equal("51/1/2/6/1150/450/40/40", string.Join("/", new[] { "quest_scene_id", "battle_result", "result_rank", "result_score", "rest_hp", "enemy_damage", "base_exp", "exp" }.Select(key => end[key])));
         Assert.Equal("31:1", Entries(end, "enemy").Select(row => row["enemy_id"] + ":" + row["count"]).Single());
         Assert.Equal("31", Entries(end, "finish_info").Single()["enemy_id"]);
+        Assert.Equal("21:1:1", Entries(end, "skill").Select(row => row["skill_id"] + ":" + row["count"] + ":" + row["success_count"]).Single());
         Assert.Equal("101:40:40", Entries(end, "party").Select(row => row["user_character_form_id"] + ":" + row["base_exp"] + ":" + row["exp"]).Single());
         Assert.Equal(2, (int)screen.ResultTotalRank);
 
@@ -103,7 +118,8 @@ public sealed class BattleFlowTests : IDisposable
 
     /// <summary>
     /// Logs in, commits the masters of a quest scene with one wave of one enemy of these hit
-    /// points, puts one member with an active skill in the selected party and starts the battle.
+    /// points, puts one member with an active skill, a support skill and a sword in the selected
+    /// party and starts the battle.
     /// </summary>
     void StartBattle(int enemyHp)
     {
@@ -112,7 +128,7 @@ public sealed class BattleFlowTests : IDisposable
         Commit(new Dictionary<string, object>
         {
             { "character_form", Rows(Row("id", "11", "character_id", "1", "name", "Hero", "active_time", "1")) },
-            { "skill", Rows(Row("id", "21", "name", "Slash", "category", "0", "use_sp", "3", "sp_recover_pace", "2")) },
+            { "skill", Rows(Row("id", "21", "name", "Slash", "category", "0", "use_sp", "3", "sp_recover_pace", "2", "skill_effect_ids", "601")) },
             { "enemy", Rows(Row("id", "31", "name", "Slime", "hp", enemyHp.ToString(), "atk", "10", "def", "0", "active_time", "3")) },
             { "quest_wave", Rows(Row("id", "41", "quest_scene_id", "51", "name", "Wave")) },
             { "quest_wave_enemy", Rows(Row("id", "61", "quest_wave_id", "41", "enemy_id", "31", "enemy_base_exp", "40")) },
@@ -121,6 +137,10 @@ public sealed class BattleFlowTests : IDisposable
         var user = global.UserData;
         user.CharacterFormList = new List<Model.User.CharacterForm> { new Model.User.CharacterForm { Id = 101, CharacterFormId = 11, Level = 1, Hp = 1000, Atk = 200, Def = 50, Speed = 10 } };
         user.SkillList = new List<Model.User.Skill> { new Model.User.Skill { Id = 201, SkillId = 21, UserCharacterFormId = 101, UseFlg = 1, SkillCategory = 0, Level = 1 } };
+        // A support skill and a worn sword whose option skill is an ability (masterdata.json's skills 502, 503 and equipment 2003).
+        user.SkillList.Add(new Model.User.Skill { Id = 202, SkillId = 502, UserCharacterFormId = 101, UseFlg = 1, SkillCategory = 4, Level = 1 });
+        user.EquipmentList = new List<Model.User.Equipment> { new Model.User.Equipment { Id = 301, EquipmentId = 2003, OptionLevel = 1 } };
+        user.CharacterFormList[0].WeaponId = 301;
         user.PartyList = new List<Model.User.Party> { new Model.User.Party { Id = 1, CharacterList = new List<Model.User.Party.Character> { new Model.User.Party.Character { position = 1, userCharacterFormId = 101 } } } };
         global.SelectPartyId = 0;
         global.SelectQuestScene = new Model.Master.ParsedQuestScene { Id = 51, Name = "Field" };
@@ -140,6 +160,10 @@ public sealed class BattleFlowTests : IDisposable
         global.UserKey = "";
         RequestHelper.Login(calls, false);
         Assert.True(Host.RunUntil(() => calls.Lines.Contains("OnLoginFailed N0101")));
+        // The masters of masterdata.json, as the title's master update takes them.
+        var updated = false;
+        RequestHelper.CommonGetMasterUpdateDate(new RequestHelper.Listeners.CommonGetMasterUpdateDate { OnSucceeded = response => updated = true });
+        Assert.True(Host.RunUntil(() => updated));
     }
 
     static void Commit(Dictionary<string, object> tables)

@@ -1,8 +1,10 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using Bellero.Yatagarasu;
 using Model.Master;
+using ModelsUtil;
 using Network;
 using UnityEngine;
 
@@ -12,15 +14,17 @@ namespace Next
 	/// Starts a battle. The battle scene's root: on Start it makes the battle's parts it does not
 	/// find under itself (settings, utility, view data, waves, phases, the party, the time
 	/// control, the effects, the score, the HUD), seeds the battle's random streams, reads the selected quest scene (gv.SelectQuestScene) and the selected
-	/// party (gv.UserData.PartyList[gv.SelectPartyId], its front members with their active
-	/// skills) from the user data and the masters (quest waves and their enemies, enemies,
-	/// character forms, skills), puts the party and the first wave's enemies into the battle,
+	/// party (gv.UserData.PartyList[gv.SelectPartyId], its front members with their active and
+	/// support skills and the abilities of the items they wear) from the user data and the masters
+	/// (quest waves and their enemies, enemies, character forms, equipment and their options,
+	/// skills and their effects), puts the party and the first wave's enemies into the battle,
 	/// plays the battle start direction and begins the active phase. The static side starts a
 	/// battle from another scene and reports what fails while one is loading.
 	/// </summary>
 	public class BattleStartup : MonoBehaviour,
 		IGetParsedQuestWaveListListener, IGetParsedQuestWaveEnemyListListener, IGetParsedEnemyListListener,
-		IGetParsedCharacterFormListListener, IGetParsedSkillListListener
+		IGetParsedCharacterFormListListener, IGetParsedSkillListListener, IGetParsedSkillEffectListListener,
+		IGetParsedEquipmentListListener, IGetParsedEquipmentOptionListListener
 	{
 		/// <summary>The scene the battle is played in.</summary>
 		public const string SceneName = "Battle";
@@ -44,6 +48,11 @@ namespace Next
 		private List<ParsedEnemy> enemies;
 		private List<ParsedCharacterForm> characterForms;
 		private List<ParsedSkill> skills;
+		private List<ParsedSkillEffect> skillEffects;
+		private List<ParsedEquipment> equipments;
+		private List<ParsedEquipmentOption> equipmentOptions;
+		private List<Model.User.Skill> memberSkills;
+		private List<Model.User.Equipment> memberEquipments;
 
 		/// <summary>Starts the opening (tutorial) battle of the selected quest scene.</summary>
 		public static void StartOpeningBattle()
@@ -115,11 +124,29 @@ namespace Next
 
 			var members = GetFrontMembers(user);
 			RequestHelper.GetParsedCharacterFormListVer2(this, members.ConvertAll(form => form.CharacterFormId));
-			var memberSkills = user.UserData.SkillList.FindAll(skill => skill.UseFlg == 1
-				&& skill.SkillCategory == (long)Constant.SkillCategory.Active
+			memberSkills = user.UserData.SkillList.FindAll(skill => skill.UseFlg == 1
+				&& (skill.SkillCategory == (long)Constant.SkillCategory.Active || skill.SkillCategory == (long)Constant.SkillCategory.Support)
 				&& members.Exists(form => form.Id == skill.UserCharacterFormId));
-			RequestHelper.GetParsedSkillListVer2(this, memberSkills.ConvertAll(skill => skill.SkillId));
-			while (enemies == null || characterForms == null || skills == null)
+			memberEquipments = user.UserData.EquipmentList.FindAll(item => members.Exists(form => GetEquippedIds(form).Contains(item.Id)));
+			RequestHelper.GetParsedEquipmentListVer2(this, memberEquipments.ConvertAll(item => item.EquipmentId));
+			while (equipments == null)
+			{
+				yield return null;
+			}
+			RequestHelper.GetParsedEquipmentOptionListVer2(this, equipments.ConvertAll(equipment => equipment.EquipmentOptionId));
+			while (equipmentOptions == null)
+			{
+				yield return null;
+			}
+			var skillIds = memberSkills.ConvertAll(skill => skill.SkillId);
+			skillIds.AddRange(equipmentOptions.ConvertAll(option => option.SkillId));
+			RequestHelper.GetParsedSkillListVer2(this, skillIds);
+			while (skills == null)
+			{
+				yield return null;
+			}
+			RequestHelper.GetParsedSkillEffectListVer2(this, skills.SelectMany(skill => skill.SkillEffectIds.StringToInt64List()));
+			while (enemies == null || characterForms == null || skillEffects == null)
 			{
 				yield return null;
 			}
@@ -132,7 +159,7 @@ namespace Next
 			var playerRoot = CreateChild("Players");
 			for (int i = 0; i < members.Count; i++)
 			{
-				var userSkill = memberSkills.Find(skill => skill.UserCharacterFormId == members[i].Id);
+				var userSkill = memberSkills.Find(skill => skill.UserCharacterFormId == members[i].Id && skill.SkillCategory == (long)Constant.SkillCategory.Active);
 				party.Units.Add(CreatePlayer(playerRoot, members[i], userSkill, i));
 			}
 			party.User.CharacterFormList = members;
@@ -187,6 +214,21 @@ namespace Next
 			skills = list;
 		}
 
+		public void OnGetParsedSkillEffectList(List<ParsedSkillEffect> list)
+		{
+			skillEffects = list;
+		}
+
+		public void OnGetParsedEquipmentList(List<ParsedEquipment> list)
+		{
+			equipments = list;
+		}
+
+		public void OnGetParsedEquipmentOptionList(List<ParsedEquipmentOption> list)
+		{
+			equipmentOptions = list;
+		}
+
 		/// <summary>The part of type T under this root: the one already there, else a new child.</summary>
 		private T Require<T>(string name) where T : Component
 		{
@@ -212,6 +254,12 @@ namespace Next
 			partyMembers.RemoveAll(member => member.position < 1 || member.position > Constant.PartyFrontNumMax || member.userCharacterFormId == 0);
 			partyMembers.Sort((a, b) => a.position.CompareTo(b.position));
 			return partyMembers.ConvertAll(member => user.UserData.CharacterFormList.Find(form => form.Id == member.userCharacterFormId));
+		}
+
+		/// <summary>The user equipment ids the form wears (weapon and armours).</summary>
+		private static long[] GetEquippedIds(Model.User.CharacterForm form)
+		{
+			return new[] { form.WeaponId, form.TopArmorId, form.BottomArmorId, form.HeadArmorId, form.BackArmorId };
 		}
 
 		private BattleDataQuestWave CreateWave(ParsedQuestWave master)
@@ -280,7 +328,10 @@ namespace Next
 			return waveEnemy;
 		}
 
-		/// <summary>A party member from its user form, its form master and its active skill.</summary>
+		/// <summary>
+		/// A party member from its user form, its form master, its active skill, its support skills
+		/// and the abilities (equipment option skills) of the items it wears.
+		/// </summary>
 		private PlayerCtrl CreatePlayer(Transform root, Model.User.CharacterForm form, Model.User.Skill userSkill, int index)
 		{
 			var master = characterForms.Find(x => x.Id == form.CharacterFormId);
@@ -308,8 +359,21 @@ namespace Next
 			status.CustomChara = new Next.Character.Information();
 			if (skillMaster != null)
 			{
-				status.NormalSkillData = CreateSkill(skillMaster, userSkill);
+				status.NormalSkillData = SkillInitializer.CreateSkill(skillMaster, skillEffects, (int)userSkill.Level, false);
 				status.SkillPointRevocerTimeMax = skillMaster.SpRecoverPace;
+			}
+			foreach (var support in memberSkills.FindAll(skill => skill.UserCharacterFormId == form.Id && skill.SkillCategory == (long)Constant.SkillCategory.Support))
+			{
+				AddAbility(status.SupportAbillityData, status, support.SkillId, support.Level);
+			}
+			foreach (var item in memberEquipments.FindAll(item => GetEquippedIds(form).Contains(item.Id)))
+			{
+				var equipment = equipments.Find(x => x.Id == item.EquipmentId);
+				var option = equipment != null ? equipmentOptions.Find(x => x.Id == equipment.EquipmentOptionId) : null;
+				if (option != null)
+				{
+					AddAbility(status.EquipmentAbillityData, status, option.SkillId, item.OptionLevel);
+				}
 			}
 
 			var playerObject = new GameObject("Player" + index);
@@ -346,24 +410,17 @@ namespace Next
 			return player;
 		}
 
-		private static BattleDataSkill CreateSkill(ParsedSkill master, Model.User.Skill userSkill)
+		/// <summary>A passive skill (an ability) of the unit from its skill row and effect rows.</summary>
+		private void AddAbility(List<PassiveSkillCollection> abilities, CharacterStatus status, long skillId, long level)
 		{
-			var skill = new BattleDataSkill();
-			skill.Id = master.Id;
-			skill.Name = master.Name;
-			skill.Summary = master.Caption;
-			skill.Category = (Constant.SkillCategory)master.Category;
-			skill.Level = (int)userSkill.Level;
-			skill.MaxLevel = (int)master.MaxLevel;
-			skill.Element = (Constant.Element)master.AttributeId;
-			skill.EquipmentCategory = (Constant.WeaponType)master.EquipmentCategory;
-			skill.Cost = (int)master.UseSp;
-			skill.Timing = (Constant.SkillAvailablePhase)master.Timing;
-			skill.RengekiDuration = master.RengekiTime;
-			skill.RengekiStartTime = master.RengekiStartTime;
-			skill.AttackType = (Constant.AttackType)master.AttackType;
-			skill.AttackRangeType = (Constant.AttackRangeType)master.RangeType;
-			return skill;
+			var master = skills.Find(x => x.Id == skillId);
+			if (master == null)
+			{
+				return;
+			}
+			var ability = new PassiveSkillCollection();
+			ability.Initialize(SkillInitializer.CreateSkill(master, skillEffects, (int)level, false), status, null);
+			abilities.Add(ability);
 		}
 
 		/// <summary>
@@ -391,7 +448,7 @@ namespace Next
 		/// <summary>
 		/// The battle HUD: the party's hit points, the selected enemy's, the data drain gauge, the
 		/// damage popups (on a widget, whose depth they take) and a view of each party member with its
-		/// skill icon.
+		/// skill icon, whose tap uses the member's skill.
 		/// </summary>
 		private void CreateHud(BattleParty party)
 		{
@@ -412,6 +469,7 @@ namespace Next
 				ChildObjects.FindOrCreate(hud, ref view, "PlayerView" + player.Status.Index);
 				ChildObjects.FindOrCreate(view, ref view.RefSkillIcon, "SkillIcon");
 				view.RefSkillIcon.Initialize(player);
+				EventDelegate.Add(view.RefSkillIcon.gameObject.AddComponent<UIButton>().onClick, view.RefSkillIcon.OnTapExecuteSkill);
 				player.SkillIcon = view.RefSkillIcon;
 			}
 		}

@@ -56,7 +56,7 @@ namespace Next
 	/// <summary>
 	/// スキル攻撃: uses the character's skill when the skill rules allow it (its cost in skill
 	/// points, the NormalSkill command while the skill plays), on the opponents with the selected
-	/// one first.
+	/// one first. A party member's skill used is counted for the battle's end.
 	/// </summary>
 	public class CharacterSkillAttackEvent : CharacterSkillEvent, IAttackEvent
 	{
@@ -81,6 +81,10 @@ namespace Next
 				return;
 			}
 			PayCost(owner, skill);
+			if (owner.Status.IsPlayerSide && GameScoreSetting.Instance != null)
+			{
+				GameScoreSetting.Instance.AddExecutedSkill(skill.Id);
+			}
 
 			SkillState.LastSkillCharacter = owner;
 			owner.SwitchCommand(Constant.CmdType.NormalSkill);

@@ -45,6 +45,19 @@ namespace Next
 		public List<SingleBattleEndBattleSkill> ExecutedSkillList { get; } = new List<SingleBattleEndBattleSkill>();
 		public List<SingleBattleEndBattleFinishInfo> FinishInfoList { get; } = new List<SingleBattleEndBattleFinishInfo>();
 
+		/// <summary>Counts a use of a party member's skill, by skill id; a use that executes succeeds.</summary>
+		public void AddExecutedSkill(long skillId)
+		{
+			var executed = ExecutedSkillList.Find(x => x.SkillId == skillId);
+			if (executed == null)
+			{
+				executed = new SingleBattleEndBattleSkill(skillId, 0, 0);
+				ExecutedSkillList.Add(executed);
+			}
+			executed.Count++;
+			executed.SuccessCount++;
+		}
+
 		/// <summary>Sum of the three section ranks, set by CalculateScore.</summary>
 		public int Score { get; private set; }
 

@@ -61,6 +61,12 @@ namespace Next
 				status.SkillPointRevocerTime += TimeCtrl.GetDeltaTime(TimeScaleGroup) * LocalTimeScale.Scale * status.SkillPointRecoverRate;
 				UpdateSkillPointAddition();
 			}
+			if (SkillIcon != null && PhaseManager.Instance != null && PhaseManager.Instance.NowPhaseType == Constant.PhaseType.Active)
+			{
+				// The member's skill icon takes a tap while the skill may be used, as an enemy's action checks it.
+				status.IsExecuteActiveSkill = SkillState.IsExecuteSkill(this);
+				BattleViewData.Instance.IsActivateSkill[status.Index] = status.IsExecuteActiveSkill;
+			}
 			UpdateEnchantTime();
 		}
 

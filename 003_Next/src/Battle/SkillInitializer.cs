@@ -55,7 +55,7 @@ namespace Next
 			var effectIds = new List<long>(skill.SkillEffectIds.StringToInt64List());
 			if (effectIds.Count == 0)
 			{
-				onFinished(new List<BattleDataSkill> { CreateSkill(new List<ParsedSkillEffect>(), effectIds) });
+				onFinished(new List<BattleDataSkill> { CreateSkill(skill, new List<ParsedSkillEffect>(), information.Level, information.IsLeaderSkill) });
 				return;
 			}
 			RequestHelper.GetParsedSkillEffectListVer2(this, effectIds);
@@ -63,12 +63,16 @@ namespace Next
 
 		void IGetParsedSkillEffectListListener.OnGetParsedSkillEffectList(List<ParsedSkillEffect> list)
 		{
-			onFinished(new List<BattleDataSkill> { CreateSkill(list, new List<long>(skill.SkillEffectIds.StringToInt64List())) });
+			onFinished(new List<BattleDataSkill> { CreateSkill(skill, list, information.Level, information.IsLeaderSkill) });
 		}
 
-		private BattleDataSkill CreateSkill(List<ParsedSkillEffect> effects, List<long> effectIds)
+		/// <summary>
+		/// The battle skill of a skill row at a level, with its effects: the rows of effects whose
+		/// ids are in its SkillEffectIds, in that order (rows not found are left out).
+		/// </summary>
+		public static BattleDataSkill CreateSkill(ParsedSkill skill, List<ParsedSkillEffect> effects, int level, bool isLeaderSkill)
 		{
-			int level = Math.Max(1, information.Level);
+			level = Math.Max(1, level);
 			var data = new BattleDataSkill();
 			data.Id = skill.Id;
 			data.Name = skill.Name;
@@ -83,7 +87,7 @@ namespace Next
 			data.RengekiDuration = skill.RengekiDuration;
 			data.RengekiStartTime = skill.RengekiStartTime;
 			data.LowerSkillId = skill.LowerSkillId;
-			data.IsLeaderSkill = information.IsLeaderSkill;
+			data.IsLeaderSkill = isLeaderSkill;
 			data.AnimId = skill.AnimId;
 			data.AnimIdCount = string.IsNullOrEmpty(skill.AnimId) ? 0 : skill.AnimId.Split(',').Length;
 			data.AnimTransType = (Constant.AnimationTransType)skill.AnimTransType;
@@ -91,7 +95,7 @@ namespace Next
 			data.AttackType = (Constant.AttackType)skill.AttackType;
 			data.AttackRangeType = (Constant.AttackRangeType)skill.RangeType;
 
-			foreach (var id in effectIds)
+			foreach (var id in skill.SkillEffectIds.StringToInt64List())
 			{
 				var master = effects.Find(x => x.Id == id);
 				if (master == null)
