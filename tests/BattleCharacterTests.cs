@@ -147,7 +147,7 @@ public sealed class BattleCharacterTests : IDisposable
         return player;
     }
 
-    static EnemyCtrl Enemy(int hp)
+    internal static EnemyCtrl Enemy(int hp)
     {
         var go = new GameObject("Enemy");
         var enemy = go.AddComponent<EnemyCtrl>();

@@ -35,9 +35,11 @@ public sealed class BattleFlowTests : IDisposable
     }
 
     /// <summary>
-    /// One wave of one enemy: the start direction, the wave fought out by the auto battle, the
-    /// next wave phase (no wave left), the drop chance and the result, whose battle-end request
-    /// the server takes and whose reply opens the result screen; its last tap leaves for home.
+    /// Two waves of one enemy each: the start direction, each wave fought out by the auto battle
+    /// (wave 2's enemy attacking on its pattern), the next wave phases (wave 2 put in through the
+    /// standby and wait phases, opening with the party's cross talk; then no wave left), the drop
+    /// chance and the result, whose battle-end request the server takes and whose reply opens the
+    /// result screen; its last tap leaves for home.
     /// </summary>
     [Fact]
     public void ABattleIsFoughtToItsResultAndTheServerTakesItsEnd()
@@ -53,7 +55,14 @@ public sealed class BattleFlowTests : IDisposable
             }
             return now == Constant.PhaseType.Result;
         }));
-        Assert.Equal(new[] { Constant.PhaseType.Initialize, Constant.PhaseType.Active, Constant.PhaseType.NextWavePhase, Constant.PhaseType.DropChancePhase, Constant.PhaseType.Result }, phases);
+        Assert.Equal(new[] { Constant.PhaseType.Initialize, Constant.PhaseType.Active, Constant.PhaseType.NextWavePhase, Constant.PhaseType.Active, Constant.PhaseType.NextWavePhase, Constant.PhaseType.DropChancePhase, Constant.PhaseType.Result }, phases);
+        // Wave 2's enemy came with its resist group and skill rows; it attacked on its pattern and the party took damage.
+        var goblin = WaveSetting.Instance.Waves[1].QuestWaveEnemyList[0].Enemy;
+        Assert.Equal(0.5f, goblin.ResistGroup.ResistList.Single().BaseAmount);
+        Assert.Equal(901, goblin.EnemySkillSet.Single().Id);
+        Assert.True(BattleParty.Instance.Status.HitPoint.Value < 1000);
+        // The wave 2 opening talk of the party's character, from its cross talk rows.
+        Assert.Equal("One more wave!", CharacterCrosstalkCtrl.Instance.GetComponentInChildren<UILabel>(true).text);
         // The party member is known by its character form master.
         Assert.Equal(11, BattleParty.Instance.Units[0].Status.CharacterFormId);
         // The blows dealt show as damage popups made from the HUD's template.
@@ -62,10 +71,10 @@ public sealed class BattleFlowTests : IDisposable
         var screen = UnityEngine.Object.FindObjectOfType<ResultPhaseUiContainer>();
         Assert.True(Host.RunUntil(() => screen.NowStep == ResultPhaseUiContainer.Step.Score));
         var end = server.UserRows(global.UserKey, "single_battle_end").Single();
-        Assert.Equal("51/1/2/6/1000/400/40/40", string.Join("/", new[] { "quest_scene_id", "battle_result", "result_rank", "result_score", "rest_hp", "enemy_damage", "base_exp", "exp" }.Select(key => end[key])));
-        Assert.Equal("31:1", Entries(end, "enemy").Select(row => row["enemy_id"] + ":" + row["count"]).Single());
-        Assert.Equal("31", Entries(end, "finish_info").Single()["enemy_id"]);
-        Assert.Equal("101:40:40", Entries(end, "party").Select(row => row["user_character_form_id"] + ":" + row["base_exp"] + ":" + row["exp"]).Single());
+        Assert.Equal("51/1/2/6/875/800/100/100", string.Join("/", new[] { "quest_scene_id", "battle_result", "result_rank", "result_score", "rest_hp", "enemy_damage", "base_exp", "exp" }.Select(key => end[key])));
+        Assert.Equal("31:1 32:1", string.Join(" ", Entries(end, "enemy").Select(row => row["enemy_id"] + ":" + row["count"])));
+        Assert.Equal("31 32", string.Join(" ", Entries(end, "finish_info").Select(row => row["enemy_id"])));
+        Assert.Equal("101:100:100", Entries(end, "party").Select(row => row["user_character_form_id"] + ":" + row["base_exp"] + ":" + row["exp"]).Single());
         Assert.Equal(2, (int)screen.ResultTotalRank);
 
         screen.SendMessage("OnClick");
@@ -109,6 +118,10 @@ public sealed class BattleFlowTests : IDisposable
     {
         Host.AddResources();
         Login();
+        // The masters the game server serves (masterdata.json): wave 2 of this quest scene, its enemy's pattern, the party's cross talk.
+        var masters = false;
+        RequestHelper.CommonGetMasterUpdateDate(new RequestHelper.Listeners.CommonGetMasterUpdateDate { OnEnded = () => masters = true });
+        Assert.True(Host.RunUntil(() => masters));
         Commit(new Dictionary<string, object>
         {
             { "character_form", Rows(Row("id", "11", "character_id", "1", "name", "Hero", "active_time", "1")) },
@@ -123,6 +136,8 @@ public sealed class BattleFlowTests : IDisposable
         user.SkillList = new List<Model.User.Skill> { new Model.User.Skill { Id = 201, SkillId = 21, UserCharacterFormId = 101, UseFlg = 1, SkillCategory = 0, Level = 1 } };
         user.PartyList = new List<Model.User.Party> { new Model.User.Party { Id = 1, CharacterList = new List<Model.User.Party.Character> { new Model.User.Party.Character { position = 1, userCharacterFormId = 101 } } } };
         global.SelectPartyId = 0;
+        // The introduction is over (FINAL_TUTORIAL): the party's cross talk speaks.
+        user.TutorialStatus = 2;
         global.SelectQuestScene = new Model.Master.ParsedQuestScene { Id = 51, Name = "Field" };
         Navigator.FirstStep(BattleStartup.SceneName);
         new GameObject("BattleStartup").AddComponent<BattleStartup>();

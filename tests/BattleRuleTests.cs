@@ -9,7 +9,7 @@ using Xunit;
 
 /// <summary>
 /// The battle's rules: contribution points from the constant masters, the battle-end payload
-/// (BattleEndRequestHelper) and the seeded battle random.
+/// (BattleEndRequestHelper), the seeded battle random and the enemy action pattern choice.
 /// </summary>
 public sealed class BattleRuleTests : IDisposable
 {
@@ -88,6 +88,36 @@ public sealed class BattleRuleTests : IDisposable
         Assert.Equal(new[] { "101:100:160", "102:100:160" }, records.Select(x => x.UserCharacterFormId + ":" + x.BaseExp + ":" + x.Exp));
         party.Status.PremiumGoldRate = 0.25f;
         Assert.Equal(125, BattleEndRequestHelper.GetBattleGold(100));
+    }
+
+    /// <summary>
+    /// An enemy takes the action of its highest-priority pattern sequence whose condition holds
+    /// (the opening sequence, priority 999999, left out); its normal attack action sends it to attack.
+    /// </summary>
+    [Fact]
+    public void AnEnemyActsOnItsHighestPrioritySequenceWhoseConditionHolds()
+    {
+        BattleCharacterTests.StartScene();
+        BattleCharacterTests.Player(1000);
+        var enemy = BattleCharacterTests.Enemy(1000);
+        enemy.gameObject.AddComponent<BattleScheduler>().SetSchedule(new List<BattleDataEnemyPatternSequence>
+        {
+            Sequence(1, 1, null, "self.EnemyProperty.ActionType = 0;"),
+            Sequence(2, 2, "self.Status.HP.Value < 500", "self.EnemyProperty.ActionType = 1;"),
+            Sequence(999999, 3, null, "self.EnemyProperty.ActionType = 1;"),
+        });
+
+        Assert.Equal(1, ActionPatternExecutor.ExecuteActionPattern(enemy).Id);
+        Assert.Equal(Constant.CmdType.Neutral, enemy.Command.CurrentType);
+        enemy.Status.HP.Value = 400;
+        Assert.Equal(2, ActionPatternExecutor.ExecuteActionPattern(enemy).Id);
+        Assert.Equal(Constant.CmdType.NormalAttack, enemy.Command.CurrentType);
+    }
+
+    static BattleDataEnemyPatternSequence Sequence(int priority, long actionId, string condition, string action)
+    {
+        var pattern = new BattleDataEnemyPattern { Condition = new BattleDataEnemyCondition { Script = condition }, Action = new BattleDataEnemyAction { Id = actionId, Script = action } };
+        return new BattleDataEnemyPatternSequence { Priority = priority, Pattern = pattern };
     }
 
     [Fact]

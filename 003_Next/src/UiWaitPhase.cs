@@ -42,6 +42,17 @@ namespace Next {
 		#endregion
 
 		#region Methods
+		private void Awake() {
+			// The battle scene holding the wait screen is not part of the code: its tap screen is made
+			// here when none was given, its tap ending the wait.
+			if (tapUI == null) {
+				ChildObjects.FindOrCreate<Transform>(this, ref tapUI, "TapUI");
+				ChildObjects.FindOrCreate<Transform>(this, ref equipmentAbilityDemoUI, "EquipmentAbilityDemoUI");
+				ChildObjects.FindOrCreate<UIButton>(this, ref tapColliderObject, "TapCollider");
+				EventDelegate.Add(tapColliderObject.GetComponent<UIButton>().onClick, () => StartCoroutine(FinishWaitPhase()));
+			}
+		}
+
 		public void Initialize() {
 			if (BattleViewData.Instance.IsEnableEquipmentAbilityDemo){
 				//装備品効果のデモを表示する場合

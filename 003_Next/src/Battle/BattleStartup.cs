@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using Bellero.Yatagarasu;
 using Model.Master;
+using ModelsUtil;
 using Network;
 using UnityEngine;
 
@@ -13,14 +14,18 @@ namespace Next
 	/// find under itself (settings, utility, view data, waves, phases, the party, the time
 	/// control, the effects, the score, the HUD), seeds the battle's random streams, reads the selected quest scene (gv.SelectQuestScene) and the selected
 	/// party (gv.UserData.PartyList[gv.SelectPartyId], its front members with their active
-	/// skills) from the user data and the masters (quest waves and their enemies, enemies,
-	/// character forms, skills), puts the party and the first wave's enemies into the battle,
-	/// plays the battle start direction and begins the active phase. The static side starts a
-	/// battle from another scene and reports what fails while one is loading.
+	/// skills) from the user data and the masters (quest waves and their enemies, enemies with
+	/// their action patterns, skills and resists, character forms, skills, the party's cross talk),
+	/// puts the party and the first wave's enemies into the battle and begins the initialize phase,
+	/// whose end plays the battle start direction and goes on to the standby phase. The static side
+	/// starts a battle from another scene and reports what fails while one is loading.
 	/// </summary>
 	public class BattleStartup : MonoBehaviour,
 		IGetParsedQuestWaveListListener, IGetParsedQuestWaveEnemyListListener, IGetParsedEnemyListListener,
-		IGetParsedCharacterFormListListener, IGetParsedSkillListListener
+		IGetParsedCharacterFormListListener, IGetParsedSkillListListener,
+		IGetParsedEnemyPatternSequenceListListener, IGetParsedEnemyPatternListListener, IGetParsedEnemyActionListListener,
+		IGetParsedEnemyConditionListListener, IGetParsedEnemySkillListListener, IGetParsedResistGroupListListener, IGetParsedResistListListener,
+		IGetParsedCharacterListListener, IGetParsedCharacterCrosstalkListListener, IGetParsedCharacterCrosstalkConditionListListener
 	{
 		/// <summary>The scene the battle is played in.</summary>
 		public const string SceneName = "Battle";
@@ -44,6 +49,18 @@ namespace Next
 		private List<ParsedEnemy> enemies;
 		private List<ParsedCharacterForm> characterForms;
 		private List<ParsedSkill> skills;
+		private List<ParsedEnemyPatternSequence> patternSequences;
+		private List<ParsedEnemyPattern> patterns;
+		private List<ParsedEnemyAction> actions;
+		private List<ParsedEnemyCondition> conditions;
+		private List<ParsedEnemySkill> enemySkills;
+		private List<ParsedResistGroup> resistGroups;
+		private List<ParsedResist> resists;
+		private List<ParsedCharacter> characters;
+		private List<ParsedCharacterCrosstalk> crosstalks;
+		private List<ParsedCharacterCrosstalkCondition> crosstalkConditions;
+		/// <summary>Enemy skills asked of SkillInitializer and not built yet.</summary>
+		private int pendingEnemySkills;
 
 		/// <summary>Starts the opening (tutorial) battle of the selected quest scene.</summary>
 		public static void StartOpeningBattle()
@@ -95,6 +112,8 @@ namespace Next
 			var waveSetting = Require<WaveSetting>("WaveSetting");
 			var party = BattleType == Constant.BattleType.Multi ? (BattleParty)Require<MultiBattleParty>("BattleParty") : Require<SingleBattleParty>("BattleParty");
 			var phaseManager = Require<PhaseManager>("PhaseManager");
+			// The end of the initialize phase plays the start direction (the guard tutorial holds it back until its script is ready).
+			((InitializePhase)phaseManager.GetPhase(Constant.PhaseType.Initialize)).OnInitializeEnd = PlayStartDirection;
 			var user = UniqueComponent<gv>.Instance;
 
 			BattleRandom.InitializeBattleRandomSeed();
@@ -112,6 +131,15 @@ namespace Next
 			questWaves.Sort((a, b) => a.Id.CompareTo(b.Id));
 			questWaveEnemies = questWaveEnemies.FindAll(waveEnemy => questWaves.Exists(wave => wave.Id == waveEnemy.QuestWaveId));
 			RequestHelper.GetParsedEnemyListVer2(this, questWaveEnemies.ConvertAll(waveEnemy => waveEnemy.EnemyId));
+			RequestHelper.GetParsedEnemyPatternSequenceListVer2(this, null);
+			RequestHelper.GetParsedEnemyPatternListVer2(this, null);
+			RequestHelper.GetParsedEnemyActionListVer2(this, null);
+			RequestHelper.GetParsedEnemyConditionListVer2(this, null);
+			RequestHelper.GetParsedEnemySkillListVer2(this, null);
+			RequestHelper.GetParsedResistGroupListVer2(this, null);
+			RequestHelper.GetParsedResistListVer2(this, null);
+			RequestHelper.GetParsedCharacterCrosstalkListVer2(this, null);
+			RequestHelper.GetParsedCharacterCrosstalkConditionListVer2(this, null);
 
 			var members = GetFrontMembers(user);
 			RequestHelper.GetParsedCharacterFormListVer2(this, members.ConvertAll(form => form.CharacterFormId));
@@ -123,11 +151,22 @@ namespace Next
 			{
 				yield return null;
 			}
+			while (patternSequences == null || patterns == null || actions == null || conditions == null || enemySkills == null
+				|| resistGroups == null || resists == null || crosstalks == null || crosstalkConditions == null)
+			{
+				yield return null;
+			}
+			RequestHelper.GetParsedCharacterListVer2(this, characterForms.ConvertAll(form => form.CharacterId));
 
 			foreach (var wave in questWaves)
 			{
 				waveSetting.Waves.Add(CreateWave(wave));
 			}
+			while (pendingEnemySkills > 0 || characters == null)
+			{
+				yield return null;
+			}
+			AddCrosstalk(utility.Crosstalk);
 
 			var playerRoot = CreateChild("Players");
 			for (int i = 0; i < members.Count; i++)
@@ -152,13 +191,19 @@ namespace Next
 			var viewData = BattleViewData.Instance;
 			viewData.WaveNumCurrent = 1;
 			viewData.WaveNumMax = waveSetting.Waves.Count;
-			waveSetting.CreateNowWaveEnemies(CreateChild("Enemies"));
+			waveSetting.CreateNowWaveEnemies(waveSetting.transform);
 
 			CreateHud(party);
 			options.IsBattleInitialized = true;
 
+			phaseManager.ChangePhase(Constant.PhaseType.Initialize);
+		}
+
+		/// <summary>The battle start direction, then the standby phase.</summary>
+		private void PlayStartDirection()
+		{
 			var direction = Require<BattleStartDirection>("BattleStartDirection");
-			direction.OnFinished = () => phaseManager.ChangePhase(Constant.PhaseType.Active);
+			direction.OnFinished = () => PhaseManager.Instance.ChangePhase(Constant.PhaseType.Standby);
 			direction.Play();
 		}
 
@@ -185,6 +230,56 @@ namespace Next
 		public void OnGetParsedSkillList(List<ParsedSkill> list)
 		{
 			skills = list;
+		}
+
+		public void OnGetParsedEnemyPatternSequenceList(List<ParsedEnemyPatternSequence> list)
+		{
+			patternSequences = list;
+		}
+
+		public void OnGetParsedEnemyPatternList(List<ParsedEnemyPattern> list)
+		{
+			patterns = list;
+		}
+
+		public void OnGetParsedEnemyActionList(List<ParsedEnemyAction> list)
+		{
+			actions = list;
+		}
+
+		public void OnGetParsedEnemyConditionList(List<ParsedEnemyCondition> list)
+		{
+			conditions = list;
+		}
+
+		public void OnGetParsedEnemySkillList(List<ParsedEnemySkill> list)
+		{
+			enemySkills = list;
+		}
+
+		public void OnGetParsedResistGroupList(List<ParsedResistGroup> list)
+		{
+			resistGroups = list;
+		}
+
+		public void OnGetParsedResistList(List<ParsedResist> list)
+		{
+			resists = list;
+		}
+
+		public void OnGetParsedCharacterList(List<ParsedCharacter> list)
+		{
+			characters = list;
+		}
+
+		public void OnGetParsedCharacterCrosstalkList(List<ParsedCharacterCrosstalk> list)
+		{
+			crosstalks = list;
+		}
+
+		public void OnGetParsedCharacterCrosstalkConditionList(List<ParsedCharacterCrosstalkCondition> list)
+		{
+			crosstalkConditions = list;
 		}
 
 		/// <summary>The part of type T under this root: the one already there, else a new child.</summary>
@@ -258,6 +353,17 @@ namespace Next
 			enemy.AttackType = (Constant.AttackType)enemyMaster.AttackType;
 			enemy.AttackRangeType = (Constant.AttackRangeType)enemyMaster.RangeType;
 			enemy.ControllerId = enemyMaster.CtrId;
+			enemy.ScheduleSet = patternSequences.FindAll(x => x.GroupNo == enemyMaster.PatternGroupNo).ConvertAll(CreatePatternSequence);
+			enemy.ResistGroup = CreateResistGroup(resistGroups.Find(x => x.Id == enemyMaster.ResistGroupId));
+			foreach (var enemySkill in enemySkills.FindAll(x => x.EnemyId == enemyMaster.Id))
+			{
+				pendingEnemySkills++;
+				SkillInitializer.Request(new SkillInitializer.SkillInformation(enemySkill.SkillId, (int)enemySkill.Level, false), built =>
+				{
+					enemy.EnemySkillSet.AddRange(built);
+					pendingEnemySkills--;
+				});
+			}
 
 			var waveEnemy = new BattleDataQuestWaveEnemy();
 			waveEnemy.Id = master.Id;
@@ -278,6 +384,71 @@ namespace Next
 			waveEnemy.MaxExp = (int)master.EnemyMaxExp;
 			waveEnemy.ExpUpSpan = (int)master.EnemyExpUpSpan;
 			return waveEnemy;
+		}
+
+		/// <summary>One row of an enemy's action pattern sequence, with its pattern's condition and action.</summary>
+		private BattleDataEnemyPatternSequence CreatePatternSequence(ParsedEnemyPatternSequence master)
+		{
+			var sequence = new BattleDataEnemyPatternSequence();
+			sequence.Priority = (int)master.Priority;
+			sequence.GroupNo = master.GroupNo;
+			sequence.PatternId = master.EnemyPatternId;
+			var patternMaster = patterns.Find(x => x.Id == master.EnemyPatternId);
+			if (patternMaster == null)
+			{
+				return sequence;
+			}
+			var condition = conditions.Find(x => x.Id == patternMaster.EnemyConditionId);
+			var action = actions.Find(x => x.Id == patternMaster.EnemyActionId);
+			sequence.Pattern = new BattleDataEnemyPattern();
+			sequence.Pattern.ConditionId = patternMaster.EnemyConditionId;
+			sequence.Pattern.ActionId = patternMaster.EnemyActionId;
+			sequence.Pattern.Condition = condition != null ? new BattleDataEnemyCondition { Id = condition.Id, Script = condition.ScriptCode } : null;
+			sequence.Pattern.Action = action != null ? new BattleDataEnemyAction { Id = action.Id, Script = action.ScriptCode } : null;
+			return sequence;
+		}
+
+		/// <summary>An enemy's resist group from its row and the resist rows of its ResistIdList (ids joined by commas).</summary>
+		private BattleDataResistGroup CreateResistGroup(ParsedResistGroup master)
+		{
+			if (master == null)
+			{
+				return null;
+			}
+			var group = new BattleDataResistGroup();
+			foreach (var id in master.ResistIdList.StringToInt64List())
+			{
+				var resist = resists.Find(x => x.Id == id);
+				if (resist != null)
+				{
+					group.ResistList.Add(new BattleDataResist { Type = (Constant.EnchantType)resist.Type, BaseAmount = (float)resist.BaseResist, ReduceAmount = (float)resist.ResistData });
+				}
+			}
+			return group;
+		}
+
+		/// <summary>
+		/// The cross talk of the party's characters: each character's talk rows (the character's
+		/// crosstalk group) with their conditions.
+		/// </summary>
+		private void AddCrosstalk(BattleUtility.CrosstalkData crosstalk)
+		{
+			foreach (var character in characters)
+			{
+				foreach (var master in crosstalks.FindAll(x => x.GroupNo == character.CrosstalkGroupNo))
+				{
+					var condition = crosstalkConditions.Find(x => x.Id == master.ConditionId);
+					if (condition == null)
+					{
+						continue;
+					}
+					var set = new CharacterCrosstalkMessageSet();
+					set.talkCharacterId = character.Id;
+					set.crosstalk = new CharacterCrosstalkMessageSet.Crosstalk { MessageId = master.MessageId, Priority = master.Priority };
+					set.condition = new CharacterCrosstalkMessageSet.Condition { Timing = (Constant.CrossTalkTiming)condition.Timing, TriggerCharacterId = condition.TriggerCharacterId };
+					crosstalk.CrosstalkSetList.Add(set);
+				}
+			}
 		}
 
 		/// <summary>A party member from its user form, its form master and its active skill.</summary>
@@ -406,6 +577,11 @@ namespace Next
 			DamagePopupCreator damagePopup = null;
 			ChildObjects.FindOrCreate(hud, ref damagePopupLayer, "DamagePopup");
 			ChildObjects.FindOrCreate(hud, ref damagePopup, "DamagePopup");
+			// The cross talk balloon, and the navigator whose waking resets the battle's talk allowances.
+			CharacterCrosstalkCtrl crosstalk = null;
+			BattleNaviCharacter navi = null;
+			ChildObjects.FindOrCreate(hud, ref crosstalk, "Crosstalk");
+			ChildObjects.FindOrCreate(hud, ref navi, "NaviCharacter");
 			foreach (var player in party.PlayerUnits)
 			{
 				PlayerViewReference view = null;

@@ -84,6 +84,7 @@ namespace Next
 				status.AttackType = master.AttackType;
 				status.AttackRangeType = master.AttackRangeType;
 				status.FlinchingAmount.Rate = waveEnemy.FlinchingRate;
+				status.ResistGroup = master.ResistGroup;
 
 				var enemyObject = new GameObject("Enemy" + i);
 				enemyObject.transform.SetParent(parent, false);
