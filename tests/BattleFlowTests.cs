@@ -35,11 +35,12 @@ public sealed class BattleFlowTests : IDisposable
     }
 
     /// <summary>
-    /// One wave of one enemy: the start direction, the party's hit points raised by its abilities,
-    /// the member's skill used by a tap on its icon, the wave fought out by the auto battle, the
-    /// next wave phase (no wave left), the drop chance and the result, whose battle-end request
-    /// (with the skill used) the server takes and whose reply opens the result screen; its last
-    /// tap leaves for home.
+    /// Two waves of one enemy each: the start direction, the party's hit points raised by its
+    /// abilities, the member's skill used by a tap on its icon, each wave fought out by the auto
+    /// battle (wave 2's enemy attacking on its pattern), the next wave phases (wave 2 put in through
+    /// the standby and wait phases, opening with the party's cross talk; then no wave left), the
+    /// drop chance and the result, whose battle-end request (with the skill used) the server takes
+    /// and whose reply opens the result screen; its last tap leaves for home.
     /// </summary>
     [Fact]
     public void ABattleIsFoughtToItsResultAndTheServerTakesItsEnd()
@@ -67,7 +68,14 @@ public sealed class BattleFlowTests : IDisposable
             }
             return now == Constant.PhaseType.Result;
         }));
-        Assert.Equal(new[] { Constant.PhaseType.Active, Constant.PhaseType.NextWavePhase, Constant.PhaseType.DropChancePhase, Constant.PhaseType.Result }, phases);
+        Assert.Equal(new[] { Constant.PhaseType.Active, Constant.PhaseType.NextWavePhase, Constant.PhaseType.Active, Constant.PhaseType.NextWavePhase, Constant.PhaseType.DropChancePhase, Constant.PhaseType.Result }, phases);
+        // Wave 2's enemy came with its resist group and skill rows; it attacked on its pattern and the party took damage.
+        var goblin = WaveSetting.Instance.Waves[1].QuestWaveEnemyList[0].Enemy;
+        Assert.Equal(0.5f, goblin.ResistGroup.ResistList.Single().BaseAmount);
+        Assert.Equal(901, goblin.EnemySkillSet.Single().Id);
+        Assert.True(BattleParty.Instance.Status.HitPoint.Value < 1150);
+        // The wave 2 opening talk of the party's character, from its cross talk rows.
+        Assert.Equal("One more wave!", CharacterCrosstalkCtrl.Instance.GetComponentInChildren<UILabel>(true).text);
         // The party member is known by its character form master.
         Assert.Equal(11, BattleParty.Instance.Units[0].Status.CharacterFormId);
         // The blows dealt show as damage popups made from the HUD's template.
@@ -76,11 +84,11 @@ public sealed class BattleFlowTests : IDisposable
         var screen = UnityEngine.Object.FindObjectOfType<ResultPhaseUiContainer>();
         Assert.True(Host.RunUntil(() => screen.NowStep == ResultPhaseUiContainer.Step.Score));
         var end = server.UserRows(global.UserKey, "single_battle_end").Single();
-        Assert.Equal("51/1/2/6/1150/450/40/40", string.Join("/", new[] { "quest_scene_id", "battle_result", "result_rank", "result_score", "rest_hp", "enemy_damage", "base_exp", "exp" }.Select(key => end[key])));
-        Assert.Equal("31:1", Entries(end, "enemy").Select(row => row["enemy_id"] + ":" + row["count"]).Single());
-        Assert.Equal("31", Entries(end, "finish_info").Single()["enemy_id"]);
+        Assert.Equal("51/1/2/6/1025/850/100/100", string.Join("/", new[] { "quest_scene_id", "battle_result", "result_rank", "result_score", "rest_hp", "enemy_damage", "base_exp", "exp" }.Select(key => end[key])));
+        Assert.Equal("31:1 32:1", string.Join(" ", Entries(end, "enemy").Select(row => row["enemy_id"] + ":" + row["count"])));
+        Assert.Equal("31 32", string.Join(" ", Entries(end, "finish_info").Select(row => row["enemy_id"])));
         Assert.Equal("21:1:1", Entries(end, "skill").Select(row => row["skill_id"] + ":" + row["count"] + ":" + row["success_count"]).Single());
-        Assert.Equal("101:40:40", Entries(end, "party").Select(row => row["user_character_form_id"] + ":" + row["base_exp"] + ":" + row["exp"]).Single());
+        Assert.Equal("101:100:100", Entries(end, "party").Select(row => row["user_character_form_id"] + ":" + row["base_exp"] + ":" + row["exp"]).Single());
         Assert.Equal(2, (int)screen.ResultTotalRank);
 
         screen.SendMessage("OnClick");
@@ -117,7 +125,7 @@ public sealed class BattleFlowTests : IDisposable
     }
 
     /// <summary>
-    /// Logs in, commits the masters of a quest scene with one wave of one enemy of these hit
+    /// Logs in, commits the masters of wave 1 of a quest scene (wave 2 is masterdata.json's), one enemy of these hit
     /// points, puts one member with an active skill, a support skill and a sword in the selected
     /// party and starts the battle.
     /// </summary>
@@ -143,6 +151,8 @@ public sealed class BattleFlowTests : IDisposable
         user.CharacterFormList[0].WeaponId = 301;
         user.PartyList = new List<Model.User.Party> { new Model.User.Party { Id = 1, CharacterList = new List<Model.User.Party.Character> { new Model.User.Party.Character { position = 1, userCharacterFormId = 101 } } } };
         global.SelectPartyId = 0;
+        // The introduction is over (FINAL_TUTORIAL): the party's cross talk speaks.
+        user.TutorialStatus = 2;
         global.SelectQuestScene = new Model.Master.ParsedQuestScene { Id = 51, Name = "Field" };
         Navigator.FirstStep(BattleStartup.SceneName);
         new GameObject("BattleStartup").AddComponent<BattleStartup>();
@@ -160,7 +170,8 @@ public sealed class BattleFlowTests : IDisposable
         global.UserKey = "";
         RequestHelper.Login(calls, false);
         Assert.True(Host.RunUntil(() => calls.Lines.Contains("OnLoginFailed N0101")));
-        // The masters of masterdata.json, as the title's master update takes them.
+        // The masters of masterdata.json (wave 2 of this quest scene, its enemy's pattern, the party's cross talk, the
+        // support skill and the sword), as the title's master update takes them.
         var updated = false;
         RequestHelper.CommonGetMasterUpdateDate(new RequestHelper.Listeners.CommonGetMasterUpdateDate { OnSucceeded = response => updated = true });
         Assert.True(Host.RunUntil(() => updated));
