@@ -77,13 +77,13 @@ public sealed class ChallengeTests : IDisposable
     }
 
     /// <summary>
-    /// A row of a reached achievement claims its reward: the server gives it, a message names it,
-    /// and after OK the list is fetched again and shows it taken.
+    /// A row of a reached achievement claims its reward: the server gives it, the user data holds
+    /// the gold at once, a message names it, and after OK the list is fetched again and shows it taken.
     /// </summary>
     [Fact]
     public void AnAchievementRowClaimsItsRewardAndTheListIsRenewed()
     {
-        server.ClearAchievement(userKey, 101);
+        server.ClearAchievement(userKey, 102);
         var row = new GameObject("Row");
         row.SetActive(false);
         var item = row.AddComponent<AchivementItemCtrl>();
@@ -91,24 +91,26 @@ public sealed class ChallengeTests : IDisposable
         row.SetActive(true);
         var manager = Host.Add("Achievements", typeof(AchievementManager)).GetComponent<AchievementManager>();
         Assert.True(Host.RunUntil(() => manager.AchievementList != null));
-        var reached = manager.AchievementList.First(x => x.Id == 101);
+        var reached = manager.AchievementList.First(x => x.Id == 102);
         Assert.Equal(1, reached.ClearFlg);
         Assert.Equal(0, reached.RewardFlg);
 
         Model.Master.ParsedAchievement master = null;
-        Network.RequestHelper.GetParsedAchievementListVer2(new Network.RequestHelper.Listeners.Achievement { OnGot = list => master = list[0] }, new long[] { 101 });
+        Network.RequestHelper.GetParsedAchievementListVer2(new Network.RequestHelper.Listeners.Achievement { OnGot = list => master = list[0] }, new long[] { 102 });
         Assert.True(Host.RunUntil(() => master != null));
-        var reward = new Model.Master.ParsedAchievementReward { Type = (long)Constant.ObjectType.TYPE_CURRENCY, Count = 10 };
+        var reward = new Model.Master.ParsedAchievementReward { Type = (long)Constant.ObjectType.TYPE_GOLD, Count = 500 };
         item.setMgr(manager);
         item.setInfo(master, reward, reached);
         var receive = (UIButton)Scene.Get(item, "btnReceive");
         Assert.True(receive.isEnabled);
         Assert.Equal(manager.RewardCaption(reward), ((UILabel)Scene.Get(item, "lblReward")).text);
 
+        long gold = UniqueComponent<gv>.Instance.UserData.Gold;
         item.onReceiveTap();
         Assert.Equal(string.Format(Localization.Get("Label_Achv_GetMsg"), manager.RewardCaption(reward)), Scene.Message());
+        Assert.Equal(gold + 500, UniqueComponent<gv>.Instance.UserData.Gold);
         Scene.Ok();
-        Assert.True(Host.RunUntil(() => manager.AchievementList.First(x => x.Id == 101).RewardFlg == 1));
+        Assert.True(Host.RunUntil(() => manager.AchievementList.First(x => x.Id == 102).RewardFlg == 1));
     }
 
     static string[] Nodes(UIChallengeWindow window)

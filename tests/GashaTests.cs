@@ -66,6 +66,12 @@ public sealed class GashaTests : IDisposable
         confirm.OnClickYes();
         Assert.True(Host.RunUntil(() => Navigator.CurrentScene == "GashaPlay"));
         Assert.Equal(2, UniqueComponent<gv>.Instance.SelectedGasha.Id);
+
+        // The shop button opens the shop once the server finds it out of maintenance.
+        Navigator.GoToPrevious();
+        gasha.OnClick_ShopButton();
+        Assert.True(Host.RunUntil(() => Navigator.CurrentScene == "Shop"));
+        Assert.Single(errors);
     }
 
     /// <summary>

@@ -126,6 +126,8 @@ public sealed class ItemBoxTests : System.IDisposable
         var skill = new GameObject("Skill").AddComponent<UISkillInformationItem>();
         OrganiseHost.Widgets(skill);
         var keep = new GameObject("Keep").AddComponent<EquipmentKeepButton>();
+        // The lock starts on; the screen sets it from the user data before any tap.
+        keep.GetComponent<UIToggle>().value = true;
         var detail = OrganiseHost.Screen<EquipmetDetailManager>("EquipmentDetail", "charaPartsLoader", new GameObject("Model").AddComponent<Next.Character.CharacterPartsLoader>(),
             "charaPartsLoader2", new GameObject("Model2").AddComponent<Next.Character.CharacterPartsLoader>(), "skill", skill, "slider", new GameObject("Exp").AddComponent<UISlider>(),
             "btnEquipmentKeep", keep, "Cam3d", new GameObject("Camera3D").AddComponent<Camera>(), "peer", new GameObject("Peer").AddComponent<Peering>(),
@@ -139,6 +141,12 @@ public sealed class ItemBoxTests : System.IDisposable
         Assert.Equal(new[] { "A_UI_Cｍｎ_Icon_Attack_02", "A_UI_Cｍｎ_Icon_Attack_02", "A_UI_Cｍｎ_Icon_Attack_01" },
             ((GameObject)OrganiseHost.Get(detail, "posTimes")).GetComponentsInChildren<UISprite>().Select(mark => mark.spriteName));
         Assert.False(keep.GetComponent<UIToggle>().value);
+
+        // The lock is kept by the server: it is on in the user data, and still after a new login.
+        keep.GetComponent<UIToggle>().value = true;
+        Assert.True(Host.RunUntil(() => game.Global.UserData.EquipmentList.Find(x => x.Id == 22).KeepFlg == 1));
+        game.LogIn();
+        Assert.Equal(1, game.Global.UserData.EquipmentList.Find(x => x.Id == 22).KeepFlg);
     }
 
     [Fact]
@@ -197,6 +205,14 @@ public sealed class ItemBoxTests : System.IDisposable
         gift.Show();
         Assert.False(badge.activeSelf);
         Assert.Equal(new[] { "OnHomeEnter", "OnTakeGift", "OnTakeGift", "OnHomeEnter" }, calls.ToArray());
+
+        // A gift taken before is refused: the message says why, and the home screen stays.
+        var errors = Scene.Errors();
+        RequestHelper.TakeGift(calls, "1");
+        Assert.True(Host.RunUntil(() => errors.Count > 0));
+        PlayerLoop.RunFrames(5);
+        Assert.Equal(new[] { "This gift is no longer in the present box." }, errors);
+        Assert.Equal("Home", Navigator.CurrentScene);
     }
 
     /// <summary>An item box list as its scene holds it; answers once its list is built.</summary>

@@ -25,29 +25,8 @@ public sealed class JukeboxAndSoundTests : IDisposable
     [Fact]
     public void TheJukeboxListsTheTracksAndPlaysAndStopsOne()
     {
-        Scene.Login(server, "Town");
-        Navigator.Navigate("Jukebox");
-        Scene.BootAssetBundles();
-        var initializer = new GameObject("Sound").AddComponent<SoundInitializer>();
-        var common = initializer.IsLoadedCommonData();
-        Assert.True(Host.RunUntil(() => !common.MoveNext()));
-
-        var go = new GameObject("Jukebox");
-        go.SetActive(false);
-        var jukebox = go.AddComponent<Jukebox>();
-        var list = Scene.Child<JukeboxList>(go, "List");
-        var label = Scene.Child<JukeboxLabel>(go, "LabelTemplate");
-        label.gameObject.SetActive(false);
-        Scene.Set(label, "jukeboxMain", jukebox);
-        Scene.Wire(label, label.gameObject);
-        Scene.Set(list, "soundLabelObject", label);
-        Scene.Wire(list, list.gameObject);
-        ((UIScrollView)Scene.Get(list, "soundScrollView")).gameObject.AddComponent<UIPanel>();
-        Scene.Set(jukebox, "jukeboxList", list);
-        Scene.Set(jukebox, "jukeboxSound", Scene.Child<JukeboxSound>(go, "Sound"));
-        Scene.Wire(jukebox, go);
-        go.SetActive(true);
-        Assert.True(Host.RunUntil(() => (bool)Scene.Get(jukebox, "readyFlag")));
+        var jukebox = OpenJukebox();
+        var list = (JukeboxList)Scene.Get(jukebox, "jukeboxList");
 
         Assert.Equal(new[] { "Victory", "Town theme" }, Enumerable.Range(0, list.GetListCount()).Select(i => ((UILabel)Scene.Get(list.GetList(i), "bgmName")).text));
         Assert.True(Sound.IsLoadedBGM(3) && Sound.IsLoadedBGM(2));
@@ -73,8 +52,64 @@ public sealed class JukeboxAndSoundTests : IDisposable
         Assert.Equal("Town", Navigator.CurrentScene);
         Assert.True(Host.RunUntil(() => Playing().Contains("bgm_0000002")));
         // The scene is left: its labels let their banks go while the sound engine stays.
-        UnityEngine.Object.Destroy(go);
+        UnityEngine.Object.Destroy(jukebox.gameObject);
         PlayerLoop.Frame();
+    }
+
+    /// <summary>
+    /// A track switched to from another and then stopped: the stop ends, and the track buttons
+    /// are unlocked again (their colliders hidden).
+    /// </summary>
+    [Fact]
+    public void StoppingATrackSwitchedToUnlocksTheButtons()
+    {
+        var jukebox = OpenJukebox();
+        var list = (JukeboxList)Scene.Get(jukebox, "jukeboxList");
+        var sound = (JukeboxSound)Scene.Get(jukebox, "jukeboxSound");
+        var victory = list.GetList(0);
+        var town = list.GetList(1);
+        ((UIToggle)Scene.Get(victory, "toggleObj")).value = true;
+        victory.OnTapButton();
+        Assert.True(Host.RunUntil(() => sound.IsPlaying() && sound.CueName == 3));
+        ((UIToggle)Scene.Get(town, "toggleObj")).value = true;
+        town.OnTapButton();
+        Assert.True(Host.RunUntil(() => !sound.Busy && sound.IsPlaying() && sound.CueName == 2));
+
+        ((UIToggle)Scene.Get(town, "toggleObj")).value = false;
+        town.OnTapButton();
+        Assert.True(Host.RunUntil(() => !sound.Busy));
+        Assert.False(sound.IsPlaying());
+        Assert.All(new[] { victory, town }, label => Assert.False(((GameObject)Scene.Get(label, "colliderObj")).activeSelf));
+    }
+
+    /// <summary>The jukebox screen as its scene holds it, opened from the town and ready.</summary>
+    Jukebox OpenJukebox()
+    {
+        Scene.Login(server, "Town");
+        Navigator.Navigate("Jukebox");
+        Scene.BootAssetBundles();
+        var initializer = new GameObject("Sound").AddComponent<SoundInitializer>();
+        var common = initializer.IsLoadedCommonData();
+        Assert.True(Host.RunUntil(() => !common.MoveNext()));
+
+        var go = new GameObject("Jukebox");
+        go.SetActive(false);
+        var jukebox = go.AddComponent<Jukebox>();
+        var list = Scene.Child<JukeboxList>(go, "List");
+        var label = Scene.Child<JukeboxLabel>(go, "LabelTemplate");
+        label.gameObject.SetActive(false);
+        Scene.Set(label, "jukeboxMain", jukebox);
+        Scene.Wire(label, label.gameObject);
+        ((GameObject)Scene.Get(label, "colliderObj")).AddComponent<UISprite>();
+        Scene.Set(list, "soundLabelObject", label);
+        Scene.Wire(list, list.gameObject);
+        ((UIScrollView)Scene.Get(list, "soundScrollView")).gameObject.AddComponent<UIPanel>();
+        Scene.Set(jukebox, "jukeboxList", list);
+        Scene.Set(jukebox, "jukeboxSound", Scene.Child<JukeboxSound>(go, "Sound"));
+        Scene.Wire(jukebox, go);
+        go.SetActive(true);
+        Assert.True(Host.RunUntil(() => (bool)Scene.Get(jukebox, "readyFlag")));
+        return jukebox;
     }
 
     /// <summary>The clips the sound engine's audio sources are playing.</summary>

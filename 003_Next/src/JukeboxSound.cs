@@ -113,9 +113,10 @@ namespace Next
 			if(cueName != null)
 			{
 				Sound.StopJukeboxBGM((int)cueName);
-				if (ctrlId != null)
+				int? id = ctrlId;
+				if (id != null)
 				{
-					while (Sound.IsPlaying((int)ctrlId))
+					while (Sound.IsPlaying((int)id))
 					{
 						yield return null;
 					}

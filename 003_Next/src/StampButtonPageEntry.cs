@@ -86,13 +86,11 @@ namespace Next
 			for (int i = 0; i < StampMaxCountInOnePage; ++i)
 			{
 				//スタンプが10および足りない場合は処理を抜ける
-				if (i >= (StampFavoriteMaxCount - (StampMaxCountInOnePage * PageIndex)))
+				if (i >= (StampFavoriteMaxCount - (StampMaxCountInOnePage * PageIndex)) || StampMaxCountInOnePage * PageIndex + i >= StampMasterList.Count)
 				{
 					break;
 				}
 
-				// This page's favourites start at StampMaxCountInOnePage * PageIndex; a favourite
-				// list shorter than the limit would go past its end.
 				var stamp = StampMasterList[StampMaxCountInOnePage * PageIndex + i];
 				string name = ChatUtility.GetStampId(stamp).ToString();
 

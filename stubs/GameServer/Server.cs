@@ -13,15 +13,16 @@
 // that action fail with HTTP 503 (the client reports E9999 and retries).
 // UsersFile (the start sets it) keeps the users in a file across restarts, as the game's server
 // keeps its accounts; else they live in memory.
-// Parties, equipping, selling, room purchases, gifts and drain tree nodes change the user's data
-// (E1301-E1311 when asked for something the user lacks); SetUserRow/SetUserValue put a test's
-// units, equipment, items, gifts or currency into a user. The end of a single battle is kept as
-// the user's "single_battle_end" record (the params as sent), which UserRows reads back; a co-op
-// battle's end likewise as "multi_battle_end".
+// Parties, equipping, selling, equipment keeps, item use, room purchases, gifts and drain tree
+// nodes change the user's data (E1301-E1312 when asked for something the user lacks);
+// SetUserRow/SetUserValue put a test's units, equipment, items, gifts or currency into a user.
+// The end of a single battle is kept as the user's "single_battle_end" record (the params as
+// sent), which UserRows reads back; a co-op battle's end likewise as "multi_battle_end".
 // Gasha draws (E1800-E1802), currency purchases with the age check and receipt settlement
 // (E1401-E1403), exchanges (E1501-E1503), challenge tiers and achievements (E1601-E1603), quest
 // ranking rewards and special presents (E1701-E1702) keep their state per user;
-// ClearAchievement marks an achievement reached. /file/getAssetSignedUrl points at /assets/.
+// ClearAchievement marks an achievement reached. /file/getAssetSignedUrl points at /assets/;
+// /common/checkMaintenanceStatus finds no part under maintenance.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -108,6 +109,7 @@ namespace GameServer
 				{ "/profile/editProfile", WithSession(EditProfile) },
 				{ "/common/getMasterUpdateDate", WithSession((user, body) => new Reply(Success) { WithMasterUpdateDate = true }) },
 				{ "/common/getMasterData", WithSession(GetMasterData) },
+				{ "/common/checkMaintenanceStatus", WithSession((user, body) => new Reply(Success, new Dictionary<string, object> { { "maintenance_no", 0L } })) },
 				{ "/ws/getTownUrl", WithSession(GetTownUrl) },
 				{ "/room/make", WithSession(RoomMake) },
 				{ "/room/enter", WithSession(RoomEnter) },
@@ -116,6 +118,9 @@ namespace GameServer
 				{ "/party/selectCharacter", WithSession(PartySelectCharacter) },
 				{ "/equipment/select", WithSession(EquipmentSelect) },
 				{ "/equipment/sell", WithSession(EquipmentSell) },
+				{ "/equipment/keep", WithSession(EquipmentKeep) },
+				{ "/item/getlist", WithSession((user, body) => new Reply(Success, new Dictionary<string, object> { { "item", Rows(user, "item").Cast<object>().ToList() } })) },
+				{ "/item/useItem", WithSession(UseItem) },
 				{ "/character/sell", WithSession(CharacterSell) },
 				{ "/shop/useCurrency", WithSession(ShopUseCurrency) },
 				{ "/gift/takeGift", WithSession(TakeGift) },
@@ -990,6 +995,54 @@ namespace GameServer
 			});
 		}
 
+		/// <summary>Turns the keep (lock) mark of an equipment on or off.</summary>
+		private Reply EquipmentKeep(User user, Dictionary<string, object> body)
+		{
+			var item = Find(Rows(user, "equipment"), "id", Number(body, "user_equipment_id"));
+			if (item == null)
+			{
+				return new Reply("E1303");
+			}
+			item["keep_flg"] = Number(item, "keep_flg") == 0 ? 1L : 0L;
+			return new Reply(Success, new Dictionary<string, object> { { "equipment", new List<object> { item } } });
+		}
+
+		/// <summary>
+		/// Uses count of an item the user holds (E1311 too few); given to a unit (E1702 not the
+		/// user's), its affection grows by the item's power.
+		/// </summary>
+		private Reply UseItem(User user, Dictionary<string, object> body)
+		{
+			var item = Find(Rows(user, "item"), "item_id", Number(body, "item_id"));
+			long count = Number(body, "count");
+			if (item == null || count <= 0 || Number(item, "count") < count)
+			{
+				return new Reply("E1311");
+			}
+			long characterId = Number(body, "user_character_id");
+			var character = characterId == 0 ? null : Find(Rows(user, "character"), "id", characterId);
+			if (characterId != 0 && character == null)
+			{
+				return new Reply("E1702");
+			}
+			item["count"] = Number(item, "count") - count;
+			var characters = new List<object>();
+			if (character != null)
+			{
+				var master = MasterRow("item", Number(item, "item_id"));
+				character["friendly_exp"] = Number(character, "friendly_exp") + (master == null ? 0 : Number(master, "power")) * count;
+				characters.Add(character);
+			}
+			var parameter = Rows(user, "parameter")[0];
+			var maxValue = Rows(user, "max_value")[0];
+			return new Reply(Success, new Dictionary<string, object>
+			{
+				{ "item", new List<object> { item } }, { "character", characters }, { "gold", user.Gold }, { "user_currency", Value(user, "currency") },
+				{ "wp", parameter["wp"] }, { "max_wp", maxValue["max_wp"] }, { "wp_update_date", parameter["wp_update_date"] },
+				{ "dp", parameter["dp"] }, { "max_dp", maxValue["max_dp"] }, { "dp_update_date", parameter["dp_update_date"] },
+			});
+		}
+
 		/// <summary>
 		/// Spends premium currency at the price of the type (constant TYPE_PAYMENT, else the amount
 		/// asked). The unit and equipment room types add 5 places, up to the LIMIT_*_COUNT constants.
@@ -1621,15 +1674,21 @@ namespace GameServer
 				Give(user, Number(reward, "type"), Number(reward, "object_id"), Number(reward, "count"), changes);
 			}
 			Mark(user, "rewarded_group", id);
-			// The user's values as they are now, and the rows the rewards changed.
-			return new Reply(Success, new Dictionary<string, object>
+			var reply = RewardReply(user, changes);
+			reply["achievement_group"] = AchievementGroups(user);
+			reply["open_quest_scene_list"] = new List<object>();
+			return new Reply(Success, reply);
+		}
+
+		/// <summary>The user's values as they are now, and the rows the rewards changed, as a reward reply's merge reads them.</summary>
+		private static Dictionary<string, object> RewardReply(User user, Dictionary<string, List<object>> changes)
+		{
+			return new Dictionary<string, object>
 			{
-				{ "achievement_group", AchievementGroups(user) },
 				{ "gold", user.Gold }, { "currency", Value(user, "currency") }, { "friend_point", Value(user, "friend_point") },
 				{ "character_form_piece", Value(user, "character_form_piece") }, { "equipment_piece", Value(user, "equipment_piece") }, { "arena_medal", Value(user, "arena_medal") },
 				{ "item", changes["item"] }, { "skill", new List<object>() }, { "equipment", changes["equipment"] }, { "character", new List<object>() },
-				{ "open_quest_scene_list", new List<object>() },
-			});
+			};
 		}
 
 		private Reply AchievementGetList(User user, Dictionary<string, object> body)
@@ -1645,15 +1704,18 @@ namespace GameServer
 			{
 				return new Reply("E1603");
 			}
+			var changes = Changes();
 			foreach (long id in ids)
 			{
 				foreach (var reward in Master("achievement_reward").Where(row => Number(row, "achivement_id") == id))
 				{
-					Give(user, Number(reward, "type"), Number(reward, "object_id"), Number(reward, "count"), Changes());
+					Give(user, Number(reward, "type"), Number(reward, "object_id"), Number(reward, "count"), changes);
 				}
 				Mark(user, "rewarded_achievement", id);
 			}
-			return new Reply(Success, new Dictionary<string, object> { { "achievement", ids.Select(id => (object)Achievement(user, MasterRow("achievement", id) ?? new Dictionary<string, object> { { "id", id } })).ToList() } });
+			var reply = RewardReply(user, changes);
+			reply["achievement"] = ids.Select(id => (object)Achievement(user, MasterRow("achievement", id) ?? new Dictionary<string, object> { { "id", id } })).ToList();
+			return new Reply(Success, reply);
 		}
 
 		/// <summary>
