@@ -173,11 +173,8 @@ namespace Next
 				yield return null;
 			}
 			RequestHelper.GetParsedSkillEffectListVer2(this, skills.SelectMany(skill => skill.SkillEffectIds.StringToInt64List()));
-			while (enemies == null || characterForms == null || skillEffects == null)
-			{
-				yield return null;
-			}
-			while (patternSequences == null || patterns == null || actions == null || conditions == null || enemySkills == null
+			while (enemies == null || characterForms == null || skillEffects == null
+				|| patternSequences == null || patterns == null || actions == null || conditions == null || enemySkills == null
 				|| resistGroups == null || resists == null || crosstalks == null || crosstalkConditions == null)
 			{
 				yield return null;
