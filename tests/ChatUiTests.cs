@@ -23,7 +23,8 @@ public sealed class ChatUiTests : IDisposable
 
     /// <summary>
     /// The chat's button pages: two stamp pages of the favourites the constant lists (their
-    /// stamps named by image id, five a page), then two one-tap pages (six a page, four on the last).
+    /// stamps named by image id, five a page, only two shown on the last), then two one-tap pages
+    /// (six a page, four on the last).
     /// </summary>
     [Fact]
     public void ButtonPagesShowTheFavouriteStampsThenTheOneTapMessages()
@@ -37,7 +38,7 @@ public sealed class ChatUiTests : IDisposable
         }).ToList();
         var favourites = new Dictionary<string, object>
         {
-            { "id", "1" }, { "category", "chat" }, { "name", ChatUtility.FavorStampIdListName }, { "value", "3,4,5,6,7,8,9,10,11,12" }, { "memo", "" },
+            { "id", "1" }, { "category", "chat" }, { "name", ChatUtility.FavorStampIdListName }, { "value", "3,4,5,6,7,8,9" }, { "memo", "" },
             { "insert_date", "2016-01-01 00:00:00" }, { "update_date", "2016-01-01 00:00:00" },
         };
         var committed = false;
@@ -45,7 +46,7 @@ public sealed class ChatUiTests : IDisposable
         Assert.True(Host.RunUntil(() => committed));
 
         var pages = Host.Add("ChatButtons", typeof(OneTapAndStampButtonPageInitializer)).transform;
-        Assert.True(Host.RunUntil(() => Names(pages.Find("1")).SequenceEqual(new[] { "108", "109", "110", "111", "112" })));
+        Assert.True(Host.RunUntil(() => Names(pages.Find("1")).SequenceEqual(new[] { "108", "109" })));
         Assert.Equal(new[] { "103", "104", "105", "106", "107" }, Names(pages.Find("0")));
 
         var lastOneTapPage = pages.Find("3").GetComponent<OneTapChatButtonPageEntry>().RefOneTapChatButton;

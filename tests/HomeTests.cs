@@ -169,7 +169,7 @@ public class HomeTests : SignedInUser
     /// The user's unit (form 1001: model 1, personality 1) is made from the template at the move
     /// point and asked to come in with its home controllers. Once it stands (the stand-in's
     /// animator has no controller to leave the entrance by, so the test plays the standing state),
-    /// a tap on its head opens its profile and its talk turns it to the camera.
+    /// a tap on its body opens its profile and its talk turns it to the camera.
     /// </summary>
     [Fact]
     public void AUnitStandsInTheHomeAndATapOnItTurnsItsTalkToTheCamera()
@@ -210,8 +210,10 @@ public class HomeTests : SignedInUser
 
         body.Play("home-stand");
         Assert.True(Host.RunUntil(() => unit.ReadyFlag));
-        camera3d.transform.LookAt(unit.HeadObject.transform.position);
-        TapOn(camera3d, unit.HeadObject.transform.position);
+        // Above its middle, clear of the head.
+        var onBody = unit.GetComponentInChildren<CapsuleCollider>().transform.position + Vector3.up * 0.8f;
+        camera3d.transform.LookAt(onBody);
+        TapOn(camera3d, onBody);
         Assert.True(profile.GetProfileActivate());
         Assert.Equal(1, profile.UnitId);
         PlayerLoop.Frame();

@@ -23,13 +23,14 @@ namespace Next
 
 		private void Awake()
 		{
-			// Made by code, the page makes its own stamp buttons.
+			// Made by code, the page makes its own stamp buttons, hidden until a favourite is set on them.
 			if (this.RefStampButton == null)
 			{
 				this.RefStampButton = new UITexture[StampMaxCountInOnePage];
 				for (int i = 0; i < StampMaxCountInOnePage; ++i)
 				{
 					this.RefStampButton[i] = NGUITools.AddChild(this.gameObject, null).AddComponent<StampFavorIconDraw>().GetComponent<UITexture>();
+					this.RefStampButton[i].gameObject.SetActive(false);
 				}
 			}
 		}

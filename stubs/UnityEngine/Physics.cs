@@ -1,6 +1,6 @@
 // Part of a stand-in of the Unity engine for running the game's scripts headless: physics and
 // navigation. There is no simulation: bodies, colliders, joints and agents hold the values set
-// on them. Physics.Raycast answers the nearest enabled box or sphere collider on an active object
+// on them. Physics.Raycast answers the nearest enabled box, sphere or capsule collider on an active object
 // that the ray meets (other colliders and 2D raycasts hit nothing). A NavMeshAgent with a destination moves its transform
 // straight toward it at its speed, one step a frame, after Update.
 using System;
@@ -130,7 +130,7 @@ namespace UnityEngine
 
     public static class Physics
     {
-        /// <summary>The nearest box or sphere collider met within maxDistance.</summary>
+        /// <summary>The nearest box, sphere or capsule collider met within maxDistance.</summary>
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
         {
             hitInfo = new RaycastHit();
@@ -160,12 +160,36 @@ namespace UnityEngine
             {
                 var scale = transform.lossyScale;
                 float radius = sphere.radius * Mathf.Max(Mathf.Abs(scale.x), Mathf.Max(Mathf.Abs(scale.y), Mathf.Abs(scale.z)));
-                var toCenter = transform.TransformPoint(sphere.center) - ray.origin;
-                float along = Vector3.Dot(toCenter, ray.direction);
-                float inside = radius * radius - (toCenter.sqrMagnitude - along * along);
-                if (inside < 0f) return -1f;
-                float root = Mathf.Sqrt(inside);
-                return along - root >= 0f ? along - root : along + root >= 0f ? 0f : -1f;
+                return Distance(ray, transform.TransformPoint(sphere.center), radius);
+            }
+            var capsule = collider as CapsuleCollider;
+            if (capsule != null)
+            {
+                // The segment joining the centres of its end spheres, in world space; its side is
+                // the cylinder around that segment.
+                var scale = transform.lossyScale;
+                float[] scales = { Mathf.Abs(scale.x), Mathf.Abs(scale.y), Mathf.Abs(scale.z) };
+                int axis = capsule.direction;
+                float radius = capsule.radius * Mathf.Max(scales[(axis + 1) % 3], scales[(axis + 2) % 3]);
+                float length = Mathf.Max(capsule.height * scales[axis] - 2f * radius, 0f);
+                var up = transform.TransformDirection(axis == 0 ? Vector3.right : axis == 1 ? Vector3.up : Vector3.forward);
+                var bottom = transform.TransformPoint(capsule.center) - up * (length / 2f);
+                var start = ray.origin - bottom;
+                var startSide = start - Vector3.Dot(start, up) * up;
+                var dSide = ray.direction - Vector3.Dot(ray.direction, up) * up;
+                float a = dSide.sqrMagnitude, b = Vector3.Dot(startSide, dSide), c = startSide.sqrMagnitude - radius * radius;
+                float best = -1f;
+                if (a > 0f && b * b - a * c >= 0f)
+                {
+                    float t = Mathf.Max((-b - Mathf.Sqrt(b * b - a * c)) / a, 0f);
+                    float height = Vector3.Dot(start + ray.direction * t, up);
+                    if ((t > 0f || c <= 0f) && height >= 0f && height <= length) best = t;
+                }
+                foreach (float t in new[] { Distance(ray, bottom, radius), Distance(ray, bottom + up * length, radius) })
+                {
+                    if (t >= 0f && (best < 0f || t < best)) best = t;
+                }
+                return best;
             }
             var box = collider as BoxCollider;
             if (box == null) return -1f;
@@ -189,6 +213,17 @@ namespace UnityEngine
                 exit = Mathf.Min(exit, Mathf.Max(near, far));
             }
             return enter <= exit ? enter : -1f;
+        }
+
+        /// <summary>How far along the ray it meets a sphere; -1 when it does not.</summary>
+        private static float Distance(Ray ray, Vector3 center, float radius)
+        {
+            var toCenter = center - ray.origin;
+            float along = Vector3.Dot(toCenter, ray.direction);
+            float inside = radius * radius - (toCenter.sqrMagnitude - along * along);
+            if (inside < 0f) return -1f;
+            float root = Mathf.Sqrt(inside);
+            return along - root >= 0f ? along - root : along + root >= 0f ? 0f : -1f;
         }
     }
 
