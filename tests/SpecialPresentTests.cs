@@ -17,7 +17,7 @@ public sealed class SpecialPresentTests : IDisposable
     public SpecialPresentTests()
     {
         // The user's player (a woman of body size 50), her unit Aria (form 502 of character 501,
-        // master 1001) and a flower to give.
+        // master 1001) and two flowers to give.
         Scene.Login(server, "SpecialPresent", userKey =>
         {
             server.SetUserRow(userKey, "player", Row("user_character_form_id", 602L, "user_player_character_model_id", 701L));
@@ -25,7 +25,7 @@ public sealed class SpecialPresentTests : IDisposable
             server.SetUserRow(userKey, "character", Row("id", 501L, "character_id", 1001L, "friendly_level", 1L, "max_friendly_level", 2L, "friendly_exp", 0L));
             server.SetUserRow(userKey, "character_form", Row("id", 502L, "user_character_id", 501L, "character_form_id", 1001L, "level", 1L));
             server.SetUserRow(userKey, "character_form", Row("id", 602L, "user_character_id", 0L, "character_form_id", 1001L, "level", 1L));
-            server.SetUserRow(userKey, "item", Row("id", 801L, "item_id", 40L, "count", 1L));
+            server.SetUserRow(userKey, "item", Row("id", 801L, "item_id", 40L, "count", 2L));
         });
         global = UniqueComponent<gv>.Instance;
         errors = Scene.Errors();
@@ -93,6 +93,33 @@ public sealed class SpecialPresentTests : IDisposable
         Assert.Equal(50, global.UserData.CharacterList.Find(x => x.Id == 501).FriendlyExp);
         Assert.True(((GameObject)Scene.Get(Scene.Get(manager, "physicalContactFinishDemoUI"), "FaildEffect")).activeSelf);
         Assert.True(string.IsNullOrEmpty(((UILabel)Scene.Get(Scene.Get(manager, "specialMessageUI"), "SpecialMessageLabel")).text));
+    }
+
+    /// <summary>
+    /// On the hearty scene each flower given is spent, raises the unit's affection by its power
+    /// (50) and opens her words for the flower from her liking rows.
+    /// </summary>
+    [Fact]
+    public void AFlowerGivenOnTheHeartySceneRaisesTheAffectionAndShowsTheWords()
+    {
+        var scene = new GameObject("HeartyScene");
+        scene.SetActive(false);
+        var hearty = scene.AddComponent<Hearty>();
+        Scene.Wire(hearty, scene);
+        Scene.Wire(hearty.HeartyMessage, hearty.HeartyMessage.gameObject);
+        hearty.HeartyMessage.gameObject.SetActive(false);
+        scene.SetActive(true);
+        Assert.True(Host.RunUntil(() => hearty.HeartyItemList.transform.Find("40") != null && hearty.SelectCharacter != null));
+        for (int given = 1; given <= 2; given++)
+        {
+            hearty.HeartyItemList.transform.Find("40").SendMessage("OnClick");
+            Assert.True(Host.RunUntil(() => hearty.HeartyMessage.IsOpen));
+            Assert.Equal("A flower, for me?", ((UILabel)Scene.Get(hearty.HeartyMessage, "label")).text);
+            Assert.Equal(2 - given, global.UserData.ItemList.Find(x => x.ItemId == 40).Count);
+            Assert.Equal(50 * given, global.UserData.CharacterList.Find(x => x.Id == 501).FriendlyExp);
+            hearty.HeartyMessage.SendMessage("OnClick");
+        }
+        Assert.Empty(errors);
     }
 
     /// <summary>Waits until the scene has loaded (the back key works), then gives the flower of the item list.</summary>

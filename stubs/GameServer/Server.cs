@@ -1009,7 +1009,8 @@ namespace GameServer
 
 		/// <summary>
 		/// Uses count of an item the user holds (E1311 too few); given to a unit (E1702 not the
-		/// user's), its affection grows by the item's power.
+		/// user's), its affection grows by the item's power. The reply carries the user's skills and
+		/// chat stamps as they are; an item use makes no unit, equipment or quest.
 		/// </summary>
 		private Reply UseItem(User user, Dictionary<string, object> body)
 		{
@@ -1040,6 +1041,8 @@ namespace GameServer
 				{ "item", new List<object> { item } }, { "character", characters }, { "gold", user.Gold }, { "user_currency", Value(user, "currency") },
 				{ "wp", parameter["wp"] }, { "max_wp", maxValue["max_wp"] }, { "wp_update_date", parameter["wp_update_date"] },
 				{ "dp", parameter["dp"] }, { "max_dp", maxValue["max_dp"] }, { "dp_update_date", parameter["dp_update_date"] },
+				{ "skill", Rows(user, "skill").Cast<object>().ToList() }, { "chat_stamp", Rows(user, "chat_stamp").Cast<object>().ToList() },
+				{ "new_character", new List<object>() }, { "new_equipment", new List<object>() }, { "quest_list", new List<object>() }, { "open_quest_list", new List<object>() },
 			});
 		}
 

@@ -31,6 +31,16 @@ namespace Next
 			heartyItemList.UseItemEvent += OnUseItem;
 		}
 
+		/// <summary>Loads the selected unit's liking data and status, as SpecialPresentManager does.</summary>
+		private void Start()
+		{
+			HeartyObjectDataLoader.LoadObjectData(UniqueComponent<gv>.Instance.UserData.CharacterFormList, loader =>
+			{
+				SetLoadedHeartyObjectData(loader);
+				UpdateHeartyStatus();
+			});
+		}
+
 		private void OnUseItem(UIHeartyItem item, UseItemResponse response)
 		{
 			HeartyReaction(item, (word, likingType, voiceControlId) => heartyMessage.Open(word));
