@@ -160,45 +160,55 @@ public class TownActionTests : TownScene
 
     /// <summary>
     /// Training at an experience find (town_find_material 2: three hits, 10 exp): the user agrees,
-    /// taps three times a second and a half apart, and the claim shows the experience; a tap on
-    /// the map then asks to end the training.
+    /// the figure walks to the spot, taps three times a second and a half apart, and the claim
+    /// shows the experience; a tap on the map then asks to end the training.
     /// </summary>
     [Fact]
     public void PlacementExpClaimsAfterTheHitsAndEndsOnAMapTap()
     {
         OpenTown();
-        var homeEnter = new Calls();
-        Network.RequestHelper.HomeEnter(homeEnter, "0");
-        Assert.True(Host.RunUntil(() => homeEnter.Done));
-        var find = Global.ExtraUserData.TownFindList.Single(each => each.TownFindMaterialId == 2);
-        var point = new GameObject("Point").AddComponent<PlacementPanelDraw>();
-        point.gameObject.SetActive(false);
-        var training = new GameObject("PlacementExp").AddComponent<ActionPlacementExp>();
-        Wire(training, "pointLabel", point);
-        Wire(training, "placementExpRoot", new GameObject("ExpRoot"));
-        var data = new ActionData { PurposeId = ActionData.PurposeType.Placement, Arg1 = find.Id, Target = new Vector3(3, 0, 0) };
-
-        training.SetData(OwnFigure.gameObject, data);
-        Assert.Equal(Localization.Get("TownTrainingConfirm"), Scene.Message());
-        Scene.Tap(UIMessageBox.Instance, "YesButton");
-        Assert.True(Host.RunUntil(() => !UIMessageBox.Instance.IsOpen()));
+        var (training, data) = StartTraining();
         for (int hit = 0; hit < 3; hit++)
         {
             PlayerLoop.RunFrames(100);
             Assert.True(training.UpdateData(data));
         }
+        Assert.InRange(Vector3.Distance(OwnFigure.transform.position, data.Target), 0f, 0.8f);
         Assert.True(Host.RunUntil(() => GameObject.Find("Point(Clone)") != null));
         Assert.Equal("[b] +10[/b]", GameObject.Find("Point(Clone)").GetComponentInChildren<UILabel>().text);
-        Assert.DoesNotContain(Global.ExtraUserData.TownFindList, each => each.Id == find.Id);
+        Assert.DoesNotContain(Global.ExtraUserData.TownFindList, each => each.Id == data.Arg1);
 
-        // The map under the camera, which looks down on the figure's target.
-        var map = new GameObject("Map").AddComponent<BoxCollider>();
-        map.size = new Vector3(100, 1, 100);
-        map.center = new Vector3(0, -0.5f, 0);
-        TapOn(TownCamera2.Get3DCamera(), new Vector3(3, 0, 0));
+        TapOn(TownCamera2.Get3DCamera(), data.Target);
         Assert.Equal(Localization.Get("TownTrainingEndConfirm"), Scene.Message());
         Scene.Tap(UIMessageBox.Instance, "YesButton");
         Assert.True(Host.RunUntil(() => !training.gameObject.activeSelf));
+    }
+
+    /// <summary>
+    /// The user leaves the town during a training (the scene's objects go, the cameras before the
+    /// training; the town connection is dropped so that the town is joined afresh) and comes back:
+    /// a tap on the map asks nothing, and a new training starts and takes the taps.
+    /// </summary>
+    [Fact]
+    public void LeavingTheTownDuringATrainingLeavesNoTrainingTapBehind()
+    {
+        OpenTown();
+        StartTraining();
+        foreach (var name in new[] { "Cameras", "PlacementExp", "Town", "Players", "Viewer", "CommandReceive", "GlobalMenu" })
+        {
+            Object.Destroy(GameObject.Find(name));
+        }
+        PlayerLoop.Frame();
+        RealTimeDataControl.Instance.Disconnect();
+        Assert.True(Host.RunUntil(() => RealTimeDataControl.Instance.GetUserList().Count == 0));
+        OpenTown();
+
+        TapOn(TownCamera2.Get3DCamera(), new Vector3(3, 0, 0));
+        PlayerLoop.RunFrames(30);
+        Assert.False(UIMessageBox.Instance.IsOpen());
+        StartTraining();
+        TapOn(TownCamera2.Get3DCamera(), new Vector3(3, 0, 0));
+        Assert.Equal(Localization.Get("TownTrainingEndConfirm"), Scene.Message());
     }
 
     /// <summary>
@@ -241,6 +251,34 @@ public class TownActionTests : TownScene
         PlayerLoop.Frame();
         root2d.transform.Find("PlacementCollider").gameObject.SendMessage("OnClick");
         return tap;
+    }
+
+    /// <summary>
+    /// A training at the user's experience find (town_find_material 2, placed by the home enter
+    /// reply) at (3, 0, 0), started and agreed to; with the map under the camera, which looks down
+    /// on the figure's target.
+    /// </summary>
+    (ActionPlacementExp, ActionData) StartTraining()
+    {
+        var homeEnter = new Calls();
+        Network.RequestHelper.HomeEnter(homeEnter, "0");
+        Assert.True(Host.RunUntil(() => homeEnter.Done));
+        var find = Global.ExtraUserData.TownFindList.Single(each => each.TownFindMaterialId == 2);
+        var point = new GameObject("Point").AddComponent<PlacementPanelDraw>();
+        point.gameObject.SetActive(false);
+        var training = new GameObject("PlacementExp").AddComponent<ActionPlacementExp>();
+        Wire(training, "pointLabel", point);
+        Wire(training, "placementExpRoot", new GameObject("ExpRoot"));
+        var map = new GameObject("Map").AddComponent<BoxCollider>();
+        map.size = new Vector3(100, 1, 100);
+        map.center = new Vector3(0, -0.5f, 0);
+        var data = new ActionData { PurposeId = ActionData.PurposeType.Placement, Arg1 = find.Id, Target = new Vector3(3, 0, 0) };
+
+        training.SetData(OwnFigure.gameObject, data);
+        Assert.Equal(Localization.Get("TownTrainingConfirm"), Scene.Message());
+        Scene.Tap(UIMessageBox.Instance, "YesButton");
+        Assert.True(Host.RunUntil(() => !UIMessageBox.Instance.IsOpen()));
+        return (training, data);
     }
 
     PlacementGoldRoot counter;

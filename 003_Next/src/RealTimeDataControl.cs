@@ -22,6 +22,8 @@ namespace Next
 		public long Motion;
 		/// <summary>This user has already had a yell from us.</summary>
 		public bool YellFlag;
+		/// <summary>The moves received for the user, a move sent again to the same spot too.</summary>
+		public int MoveCount;
 	}
 
 	/// <summary>
@@ -248,6 +250,7 @@ namespace Next
 			data.TargetPositionZ = moveData.TargetPosition.z;
 			data.MoveSpeed = moveData.MoveSpeed;
 			data.Motion = moveData.ActionNumber;
+			data.MoveCount++;
 		}
 	}
 

@@ -51,7 +51,7 @@ namespace Next
 		}
 
 		private NavigationController navigation;
-		private Vector3 walkingTo;
+		private int moveCount;
 		private long motion;
 
 		public long UserId { get; private set; }
@@ -67,9 +67,9 @@ namespace Next
 		public void Initialize(RealtimePlayerAllControl allControl, RealTimeData data, bool detailFlag)
 		{
 			UserId = data.UserId;
-			walkingTo = new Vector3(data.TargetPositionX, data.TargetPositionY, data.TargetPositionZ);
+			moveCount = data.MoveCount;
 			motion = data.Motion;
-			transform.position = walkingTo;
+			transform.position = new Vector3(data.TargetPositionX, data.TargetPositionY, data.TargetPositionZ);
 			SetCharacterInfo(new TownCharacterData
 			{
 				UniqId = TownUtility.GetUniqId(TownUtility.TownCharacterType.PLAYER, data.UserId),
@@ -92,9 +92,10 @@ namespace Next
 				return;
 			}
 			var target = new Vector3(data.TargetPositionX, data.TargetPositionY, data.TargetPositionZ);
-			if (target != walkingTo)
+			// Each move sent starts the walk, also one sent again to the spot of a walk stopped short.
+			if (data.MoveCount != moveCount)
 			{
-				walkingTo = target;
+				moveCount = data.MoveCount;
 				NavigationCtrl.navAgentStart(target, data.MoveSpeed > 0f ? data.MoveSpeed : 1f);
 			}
 			if (data.Motion != motion)

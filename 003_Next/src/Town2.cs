@@ -105,6 +105,10 @@ namespace Next
 	/// </summary>
 	public class TownCamera2 : MonoBehaviour
 	{
+		/// <summary>
+		/// The last one awoken, kept when it is destroyed (it then reads as null), so the actions
+		/// torn down with the town after it still reset the camera and their taps.
+		/// </summary>
 		public static TownCamera2 Instance { get; private set; }
 
 		[SerializeField]
@@ -139,14 +143,6 @@ namespace Next
 		private void OnDisable()
 		{
 			IT_Gesture.onShortTapE -= TownTap.OnTap;
-		}
-
-		private void OnDestroy()
-		{
-			if (Instance == this)
-			{
-				Instance = null;
-			}
 		}
 
 		public static Camera Get3DCamera()
