@@ -45,7 +45,7 @@ public sealed class BattleFlowTests : IDisposable
     [Fact]
     public void ABattleIsFoughtToItsResultAndTheServerTakesItsEnd()
     {
-        StartBattle(300);
+        StartBattle(1000);
         Assert.True(Host.RunUntil(() => PhaseManager.Instance != null && PhaseManager.Instance.NowPhaseType == Constant.PhaseType.Active));
         // The member's support skill (HP+50) and its sword's ability (HP+100) raise the party's hit points.
         Assert.Equal(1150, BattleParty.Instance.Status.HitPoint.MaxValue);
@@ -59,9 +59,15 @@ public sealed class BattleFlowTests : IDisposable
         Assert.Equal(enemyHp - 250, enemy.Status.HP.Value);
 
         var phases = new List<Constant.PhaseType>();
+        var acts = new List<string>();
         Assert.True(Host.RunUntil(() =>
         {
             var now = PhaseManager.Instance != null ? PhaseManager.Instance.NowPhaseType : Constant.PhaseType.Initialize;
+            var act = enemy.Command.CurrentType + ":" + BattleParty.Instance.Status.HitPoint.Value;
+            if (acts.Count == 0 || acts[acts.Count - 1] != act)
+            {
+                acts.Add(act);
+            }
             if (phases.Count == 0 || phases[phases.Count - 1] != now)
             {
                 phases.Add(now);
@@ -69,6 +75,8 @@ public sealed class BattleFlowTests : IDisposable
             return now == Constant.PhaseType.Result;
         }));
         Assert.Equal(new[] { Constant.PhaseType.Active, Constant.PhaseType.NextWavePhase, Constant.PhaseType.Active, Constant.PhaseType.NextWavePhase, Constant.PhaseType.DropChancePhase, Constant.PhaseType.Result }, phases);
+        // Wave 1's enemy used the skill its action row names (its damage reached the party), attacked for its one cool-down turn, then used it again.
+        Assert.Equal("Neutral:1150 NormalSkill:1099 Neutral:1099 NormalAttack:1099 Neutral:1098 NormalSkill:1047", string.Join(" ", acts.Take(6)));
         // Wave 2's enemy came with its resist group and skill rows; it attacked on its pattern and the party took damage.
         var goblin = WaveSetting.Instance.Waves[1].QuestWaveEnemyList[0].Enemy;
         Assert.Equal(0.5f, goblin.ResistGroup.ResistList.Single().BaseAmount);
@@ -84,7 +92,7 @@ public sealed class BattleFlowTests : IDisposable
         var screen = UnityEngine.Object.FindObjectOfType<ResultPhaseUiContainer>();
         Assert.True(Host.RunUntil(() => screen.NowStep == ResultPhaseUiContainer.Step.Score));
         var end = server.UserRows(global.UserKey, "single_battle_end").Single();
-        Assert.Equal("51/1/2/6/1025/850/100/100", string.Join("/", new[] { "quest_scene_id", "battle_result", "result_rank", "result_score", "rest_hp", "enemy_damage", "base_exp", "exp" }.Select(key => end[key])));
+        Assert.Equal("51/1/2/6/922/1450/100/100", string.Join("/", new[] { "quest_scene_id", "battle_result", "result_rank", "result_score", "rest_hp", "enemy_damage", "base_exp", "exp" }.Select(key => end[key])));
         Assert.Equal("31:1 32:1", string.Join(" ", Entries(end, "enemy").Select(row => row["enemy_id"] + ":" + row["count"])));
         Assert.Equal("31 32", string.Join(" ", Entries(end, "finish_info").Select(row => row["enemy_id"])));
         Assert.Equal("21:1:1", Entries(end, "skill").Select(row => row["skill_id"] + ":" + row["count"] + ":" + row["success_count"]).Single());
@@ -126,8 +134,8 @@ public sealed class BattleFlowTests : IDisposable
 
     /// <summary>
     /// Logs in, commits the masters of wave 1 of a quest scene (wave 2 is masterdata.json's), one enemy of these hit
-    /// points, puts one member with an active skill, a support skill and a sword in the selected
-    /// party and starts the battle.
+    /// points whose action uses its skill (cool-down 1 turn), puts one member with an active skill, a support skill
+    /// and a sword in the selected party and starts the battle.
     /// </summary>
     void StartBattle(int enemyHp)
     {
@@ -136,8 +144,12 @@ public sealed class BattleFlowTests : IDisposable
         Commit(new Dictionary<string, object>
         {
             { "character_form", Rows(Row("id", "11", "character_id", "1", "name", "Hero", "active_time", "1")) },
-            { "skill", Rows(Row("id", "21", "name", "Slash", "category", "0", "use_sp", "3", "sp_recover_pace", "2", "skill_effect_ids", "601")) },
-            { "enemy", Rows(Row("id", "31", "name", "Slime", "hp", enemyHp.ToString(), "atk", "10", "def", "0", "active_time", "3")) },
+            { "skill", Rows(Row("id", "21", "name", "Slash", "category", "0", "use_sp", "3", "sp_recover_pace", "2", "skill_effect_ids", "601"), Row("id", "22", "name", "Bite", "category", "0", "skill_effect_ids", "601")) },
+            { "enemy", Rows(Row("id", "31", "name", "Slime", "hp", enemyHp.ToString(), "atk", "10", "def", "0", "active_time", "1", "pattern_group_no", "2")) },
+            { "enemy_pattern_sequence", Rows(Row("id", "2", "group_no", "2", "enemy_pattern_id", "2", "priority", "1")) },
+            { "enemy_pattern", Rows(Row("id", "2", "enemy_action_id", "2")) },
+            { "enemy_action", Rows(Row("id", "2", "script_code", "self.EnemyProperty.ActionType = 2;", "skill_id", "22", "skill_cool_turn", "1")) },
+            { "enemy_skill", Rows(Row("id", "2", "enemy_id", "31", "skill_id", "22", "level", "1")) },
             { "quest_wave", Rows(Row("id", "41", "quest_scene_id", "51", "name", "Wave")) },
             { "quest_wave_enemy", Rows(Row("id", "61", "quest_wave_id", "41", "enemy_id", "31", "enemy_base_exp", "40")) },
             { "quest_result_rank", Rows(Row("id", "71", "quest_scene_id", "51", "result_rank", "2", "clear_time", "60", "rengeki_count", "0", "combo_count", "1")) },

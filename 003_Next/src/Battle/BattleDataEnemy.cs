@@ -157,7 +157,9 @@ namespace Next
 	}
 
 	/// <summary>
-	/// 行動: a script that sets the enemy's next action (EnemyProperty.ActionType and so on).
+	/// 行動: a script that sets the enemy's next action (EnemyProperty.ActionType and so on); the
+	/// skill the row names (of the enemy's skill set) becomes its next skill, used again after
+	/// SkillCoolTurn turns of normal attacks.
 	/// </summary>
 	public class BattleDataEnemyAction
 	{
@@ -166,6 +168,8 @@ namespace Next
 
 		public long Id { get; set; }
 		public string Script { get; set; }
+		public long SkillId { get; set; }
+		public int SkillCoolTurn { get; set; }
 
 		public void Initialize(BattleScripbelleRo.EnemyEngine engine)
 		{
@@ -178,6 +182,12 @@ namespace Next
 			if (program != null)
 			{
 				engine.Run(character, program);
+			}
+			if (SkillId != 0)
+			{
+				var property = character.EnemyProperty;
+				property.NextNormalSkillData = character.Status.NormalSkillData = property.EnemySkillSet.Find(x => x.Id == SkillId);
+				property.SkillCoolTurnMax = SkillCoolTurn;
 			}
 		}
 	}

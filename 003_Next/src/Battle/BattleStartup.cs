@@ -448,7 +448,7 @@ namespace Next
 			sequence.Pattern.ConditionId = patternMaster.EnemyConditionId;
 			sequence.Pattern.ActionId = patternMaster.EnemyActionId;
 			sequence.Pattern.Condition = condition != null ? new BattleDataEnemyCondition { Id = condition.Id, Script = condition.ScriptCode } : null;
-			sequence.Pattern.Action = action != null ? new BattleDataEnemyAction { Id = action.Id, Script = action.ScriptCode } : null;
+			sequence.Pattern.Action = action != null ? new BattleDataEnemyAction { Id = action.Id, Script = action.ScriptCode, SkillId = action.SkillId, SkillCoolTurn = (int)action.SkillCoolTurn } : null;
 			return sequence;
 		}
 

@@ -230,18 +230,12 @@ namespace Next
 		}
 
 		/// <summary>
-		/// 行動ゲージが満ちた(one turn): the passive skills act and an enemy's skill cool-down counts
-		/// down; a command of its own (a guard) takes the turn, otherwise the gauge stays full until
-		/// the auto battle lets the unit act.
+		/// 行動ゲージが満ちた(one turn): the passive skills act; a command of its own (a guard) takes
+		/// the turn, otherwise the gauge stays full until the auto battle lets the unit act.
 		/// </summary>
 		protected virtual void OnActivated()
 		{
 			ExecutePassiveSkills();
-			if (EnemyProperty != null && 0 < EnemyProperty.SkillCoolTurn)
-			{
-				EnemyProperty.SkillCoolTurn--;
-			}
-
 			var enemyCommand = commandBehaviour as EnemyCmdBase;
 			if (enemyCommand != null)
 			{

@@ -3,13 +3,18 @@ using UnityEngine;
 namespace Next
 {
 	/// <summary>
-	/// 敵の通常攻撃: the owner's normal attack on its target.
+	/// 敵の通常攻撃: the owner's normal attack on its target; each one waits out a turn of its
+	/// skill's cool-down.
 	/// </summary>
 	public class EnemyNormalAttackEvent : MonoBehaviour, IAttackEvent
 	{
 		public void OnExecute()
 		{
 			var owner = GetComponent<CharacterCtrl>();
+			if (0 < owner.EnemyProperty.SkillCoolTurn)
+			{
+				owner.EnemyProperty.SkillCoolTurn--;
+			}
 			owner.StartCoroutine(owner.NormalAttack());
 		}
 	}
