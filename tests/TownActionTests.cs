@@ -186,7 +186,7 @@ public class TownActionTests : TownScene
 
     /// <summary>
     /// The user leaves the town during a training (the scene's objects go, the cameras before the
-    /// training; the town connection is dropped so that the town is joined afresh) and comes back:
+    /// training; the town connection stays up) and comes back:
     /// a tap on the map asks nothing, and a new training starts and takes the taps.
     /// </summary>
     [Fact]
@@ -199,8 +199,6 @@ public class TownActionTests : TownScene
             Object.Destroy(GameObject.Find(name));
         }
         PlayerLoop.Frame();
-        RealTimeDataControl.Instance.Disconnect();
-        Assert.True(Host.RunUntil(() => RealTimeDataControl.Instance.GetUserList().Count == 0));
         OpenTown();
 
         TapOn(TownCamera2.Get3DCamera(), new Vector3(3, 0, 0));

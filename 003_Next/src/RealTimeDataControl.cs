@@ -140,13 +140,14 @@ namespace Next
 			}
 		}
 
-		/// <summary>Replaces a user's look (the user's own after the town client has sent it).</summary>
+		/// <summary>Replaces a user's look (the user's own after the town client has sent it) and puts its figure anew.</summary>
 		public void Refresh(long userId, TownUserData userData)
 		{
 			var data = GetUserData(userId);
 			if (data != null)
 			{
 				data.UserData = userData;
+				addCharacter(data);
 			}
 		}
 
@@ -224,7 +225,13 @@ namespace Next
 			var data = new RealTimeData { UserId = userId, UserData = allData.UserData };
 			setMove(data, allData.MoveData ?? new TownUserMoveData());
 			users[userId] = data;
+			addCharacter(data);
+		}
 
+		/// <summary>Puts the user's figure in the town's viewer, anew in a town opened again on a live session.</summary>
+		private void addCharacter(RealTimeData data)
+		{
+			long userId = data.UserId;
 			bool own = userId == UniqueComponent<gv>.Instance.UserData.UserId;
 			Hashtable command = new Hashtable();
 			command.Add("Cmd", "TownCharAdd");
