@@ -153,7 +153,14 @@ namespace Next
         {
             if (widgetList.Remove(widget))
             {
-                Restart();
+                if (widgetList.Count > 0)
+                {
+                    Restart();
+                }
+                else
+                {
+                    enabled = false;
+                }
             }
         }
 
