@@ -488,12 +488,12 @@ public class ArenaPartyManager : OrganizeManager
 		// This keeps two forms from the same evolution line out of one party. Example: if A
 		// evolves into B and A is picked first, B is skipped and the next one down the sorted list
 		// is tried.
-		while(ri < 7) {//7人用
+		while(ri < 7 && rj < list.Count) {//7人用
 			recommended[ri] = new Model.User.CharacterForm();
 			if(familieList.Contains(list[rj].MasterId)) {
 				rj++;
-				// When the sorted list runs out, stop. The slots not filled stay null, and only
-				// slots 3 to 6 are null-checked below.
+				// When the sorted list runs out, stop. The slots not filled stay null; below, slots
+				// 0 to 2 then get an empty form and slots 3 to 6 are left as they are.
 				if(rj >= list.Count) break;
 				continue;
 			}
@@ -518,11 +518,10 @@ public class ArenaPartyManager : OrganizeManager
 		// Position 1 always holds the player's own form. Positions 2 to 8 are filled in rank
 		// order.
 		getCurrentParty().CharacterList[0] = createPartyCharacter(ThisPartyPlayer.UserCharacterFormId, 1);
-		// Slots 0 to 2 are read without a null check, so this step needs at least three candidates
-		// to have been picked.
-		getCurrentParty().CharacterList[1] = createPartyCharacter(recommended[0].Id, 2);
-		getCurrentParty().CharacterList[2] = createPartyCharacter(recommended[1].Id, 3);
-		getCurrentParty().CharacterList[3] = createPartyCharacter(recommended[2].Id, 4);
+		// Slots 0 to 2 are always written; a slot left unfilled gets an empty form.
+		getCurrentParty().CharacterList[1] = createPartyCharacter((recommended[0] ?? new Model.User.CharacterForm()).Id, 2);
+		getCurrentParty().CharacterList[2] = createPartyCharacter((recommended[1] ?? new Model.User.CharacterForm()).Id, 3);
+		getCurrentParty().CharacterList[3] = createPartyCharacter((recommended[2] ?? new Model.User.CharacterForm()).Id, 4);
 		
 		if(recommended[3] != null)
 			getCurrentParty().CharacterList[4] = createPartyCharacter(recommended[3].Id, 5);
@@ -737,7 +736,7 @@ public class ArenaPartyManager : OrganizeManager
 	}
 
 	public void OnSelectPartyCharacterFailed(string errorCode, SelectPartyCharacterResponse response) {
-		
+		if(bWaitResponse) nWaitResponse--;
 	}
 
 	public void OnSelectEquipment(SelectEquipmentResponse response) {

@@ -655,9 +655,9 @@ namespace Next
 			// Position 1 always holds this party's player. The recommended units fill positions 2
 			// to 8.
 			party.CharacterList[0] = createPartyCharacter(ThisPartyPlayer.UserCharacterFormId, 1);
-			party.CharacterList[1] = createPartyCharacter(recommended[0].Id, 2);
-			party.CharacterList[2] = createPartyCharacter(recommended[1].Id, 3);
-			party.CharacterList[3] = createPartyCharacter(recommended[2].Id, 4);
+			party.CharacterList[1] = createPartyCharacter((recommended[0] == null)? 0 : recommended[0].Id, 2);
+			party.CharacterList[2] = createPartyCharacter((recommended[1] == null)? 0 : recommended[1].Id, 3);
+			party.CharacterList[3] = createPartyCharacter((recommended[2] == null)? 0 : recommended[2].Id, 4);
 			party.CharacterList[4] = createPartyCharacter((recommended[3] == null)? 0 : recommended[3].Id, 5);
 			party.CharacterList[5] = createPartyCharacter((recommended[4] == null)? 0 : recommended[4].Id, 6);
 			party.CharacterList[6] = createPartyCharacter((recommended[5] == null)? 0 : recommended[5].Id, 7);
