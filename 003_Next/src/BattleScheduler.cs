@@ -81,9 +81,9 @@ namespace Next{
             foreach( BattleDataEnemyPatternSequence pSeq in patternSequenceList ) {
                 if( pSeq.Priority == firstActionPriority ) continue;    //2回行動のパターンはスキップ
 
-                // Equal priorities go through, so among ties the last sequence in the list that
-                // yields an action wins, not the first.
-                if( pSeq.Priority < currentPriority ) continue;
+                // Once an action is chosen, equal priorities are skipped, so among ties the first
+                // sequence in the list that yields an action wins.
+                if( pSeq.Priority < currentPriority || ( act_enemy != null && pSeq.Priority == currentPriority ) ) continue;
                 
                 BattleDataEnemyAction act = pSeq.GetAction( character );
                 // A sequence that yields no action does not raise currentPriority.
