@@ -202,7 +202,7 @@ namespace Next
             get
             {
                 if (IsArenaHistory)
-                    return BattleUtility.Instance.Recorder.History.players[1].userName;
+                    return RivalInformation.userName;
 
                 return UniqueComponent<gv>.Instance.SelectArenaHistory.Name;
             }
