@@ -12,6 +12,8 @@ namespace Next.Character
 
 		private bool isDone;
 
+		private int loadId;
+
 		public PartsInformation PartsInformation { get { return this.information; } }
 
 		public PartsLoader PartsLoader { get { return this.partsloader; } }
@@ -62,13 +64,17 @@ namespace Next.Character
 				this.partsloader.Information = this.PartsInformation;
 			}
 			this.isDone = false;
+			var id = ++this.loadId;
 			// Stepped by hand once per frame; isDone stays false until the parts routine has fully
 			// run.
 			for (var routine = this.partsloader.LoadAsync(this.transform, onSucceed, onFailed); routine.MoveNext();)
 			{
 				yield return null;
 			}
-			this.isDone = true;
+			if (id == this.loadId)
+			{
+				this.isDone = true;
+			}
 		}
 	}
 }
