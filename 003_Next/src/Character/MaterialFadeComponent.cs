@@ -98,6 +98,8 @@ namespace Next.Character
             bucket.TrimExcess();
 
             instances = bucket;
+
+            initialized = true;
         }
     }
 }
