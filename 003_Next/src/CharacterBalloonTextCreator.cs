@@ -56,10 +56,10 @@ namespace Next
 		protected override void AddInstantView(BalloonTextParameter Param)
 		{
 			// listUnit is filled only after the master list response arrives, so a balloon with a
-			// character id before then would hit a null list.
+			// character id before then finds no character.
 			if (Param.CharacterId != 0)
 			{
-				ParsedCharacterForm unit = this.listUnit.Find((node) => node.Id == Param.CharacterId);
+				ParsedCharacterForm unit = this.listUnit == null ? null : this.listUnit.Find((node) => node.Id == Param.CharacterId);
 				// An unknown character gets an empty icon id, which makes the entry show the navi
 				// image.
 				Param.ImageIconId = unit == null ? string.Empty : unit.IconImageId;
