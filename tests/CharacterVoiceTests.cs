@@ -123,6 +123,31 @@ public sealed class CharacterVoiceTests : IDisposable
     }
 
     [Fact]
+    public void TwoCharactersAnsweringEachOtherTalkOneRoundAndStop()
+    {
+        MasterRows.Commit(new Dictionary<string, object>
+        {
+            { "constant_property", MasterRows.Of(new Dictionary<string, object> { { "id", "1" }, { "name", "ENABLE_CHARACTER_CROSSTALK" }, { "value", "1" } }) },
+        });
+        bool loaded = false;
+        UniqueComponent<Network.MasterLinkage>.Instance.Load(() => loaded = true);
+        Assert.True(Host.RunUntil(() => loaded));
+        Host.Add("Battle", typeof(BattleUtility), typeof(BattleParty), typeof(BattleOptionSetting), typeof(PhaseManager));
+        Unit(101, true);
+        Unit(102, true);
+        var wave = Constant.CrossTalkTiming.NormalWaveStart;
+        BattleUtility.Instance.Crosstalk.CrosstalkSetList.AddRange(new[] { Line(101, wave, 0, 1, "A opens"), Line(102, wave, 101, 1, "B answers A"), Line(101, wave, 102, 1, "A answers B") });
+        var talk = Host.Add("Crosstalk", typeof(CharacterCrosstalkCtrl)).GetComponent<CharacterCrosstalkCtrl>();
+        var balloon = talk.transform.Find("Balloon");
+        var text = balloon.Find("Text").GetComponent<UILabel>();
+
+        talk.StartCoroutine(talk.TalkStart(wave, BattleParty.Instance.PlayerUnits));
+        Assert.Equal("A opens", text.text);
+        Assert.True(Host.RunUntil(() => text.text == "A answers B"));
+        Assert.True(Host.RunUntil(() => !balloon.gameObject.activeSelf));
+    }
+
+    [Fact]
     public void TheNaviCharacterAddsABalloonTextOnceForATimingLimitedToOne()
     {
         Host.Add("Battle", typeof(BattleViewData));

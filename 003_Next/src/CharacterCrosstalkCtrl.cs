@@ -269,9 +269,10 @@ namespace Next
             {
                 var data = crosstalkDataQueue.Dequeue();
                 // A failed chance roll or a missing speaker ends the whole chain, not just this
-                // line; remaining queued replies stay queued for the next talk.
+                // line; remaining queued replies are discarded.
                 if (data.talkPlayer == null || !SetupCrosstalkMessage(data.messageSet))
                 {
+                    crosstalkDataQueue.Clear();
                     break;
                 }
 
@@ -367,10 +368,15 @@ namespace Next
             // 優先度順に並び替え
             var targetData = crosstalkDataList.OrderByDescending(data => data.messageSet.crosstalk.Priority).FirstOrDefault();
 
+            if (crosstalkDataQueue.Any(data => data.messageSet == targetData.messageSet))
+            {
+                return;
+            }
+
             crosstalkDataQueue.Enqueue(targetData);
 
-            // Recurses on the chosen speaker; if table entries answer each other in a cycle this
-            // has no depth limit.
+            // Recurses on the chosen speaker; a line already in the chain ends it, so entries
+            // answering each other in a cycle stop after one round.
             FindChainCrosstalk(timing, targetData.talkPlayer);
         }
 
