@@ -46,6 +46,7 @@ namespace Next
 		public System.Collections.IEnumerator LoadGeneAsset()
 		{
 			IsEndModelLoad = false;
+			IsReady = false;
 
 			LoadHairModel();
 			LoadFaceModel();
@@ -104,7 +105,7 @@ namespace Next
 				m_charAppendDic.Clear();
 			}
 			
-			m_charObj = LoadModel(CharaInfo.BaseType) as GameObject;
+			m_charObj = GameObject.Instantiate(LoadModel(CharaInfo.BaseType)) as GameObject;
 
 			// 自分がSkinnedMeshRenderer持っていて、子オブジェクトにもSkinnedMeshRendererが
 			// ある場合はそれを取得する
@@ -344,12 +345,12 @@ namespace Next
 		}
 		private Object LoadApnd1(int apnd1Id)
 		{
-			string path = "Model/custom_append/mdl_ap_" + apnd1Id.ToString("d4") + "_001.";
+			string path = "Model/custom_append/mdl_ap_" + apnd1Id.ToString("d4") + "_001";
 			return Resources.Load(path);
 		}
 		private Object LoadApnd2(int apnd2Id)
 		{
-			string path = "Model/custom_append/mdl_ap_" + apnd2Id.ToString("d4") + "_001.";
+			string path = "Model/custom_append/mdl_ap_" + apnd2Id.ToString("d4") + "_001";
 			return Resources.Load(path);
 		}
 		//====================================================================
@@ -443,12 +444,20 @@ namespace Next
 			}
 
 			if (CharaInfo.ApendId1 >= 0)
-				m_apndGObjTbl[0] = LoadApnd1(CharaInfo.ApendId1) as GameObject;
+			{
+				Object apndPref = LoadApnd1(CharaInfo.ApendId1);
+				if (apndPref != null) m_apndGObjTbl[0] = GameObject.Instantiate(apndPref) as GameObject;
+			}
+			LinkAppendParts(CustomAppendCoordId.Back);
 		}
 		void LoadApend2Model()
 		{
 			if (CharaInfo.ApendId2 >= 0)
-				m_apndGObjTbl[1] = LoadApnd2(CharaInfo.ApendId2) as GameObject;
+			{
+				Object apndPref = LoadApnd2(CharaInfo.ApendId2);
+				if (apndPref != null) m_apndGObjTbl[1] = GameObject.Instantiate(apndPref) as GameObject;
+			}
+			LinkAppendParts(CustomAppendCoordId.Head);
 		}
 		//====================================================================
 		private Transform FindTransform(List<Transform> TransList, string Name)
@@ -762,7 +771,7 @@ namespace Next
 			
 			foreach (Rigidbody t in rigidBodyArray)
 			{
-				if (t.name == src.connectedBody.name)
+				if (src.connectedBody != null && t.name == src.connectedBody.name)
 				{
 					dst.connectedBody = t;
 					break;
