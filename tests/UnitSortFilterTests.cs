@@ -68,6 +68,30 @@ public sealed class UnitSortFilterTests : System.IDisposable
         Assert.Equal(new long[] { 4, 3, 1 }, Shown(grid));
     }
 
+    [Fact]
+    public void ANewUnitListAfterAResortGetsAnIconForEachUnit()
+    {
+        var sort = OrganiseHost.Screen<CustomizeSort>("Sort", "sortTypeArray", new[] { CustomizeSort.SortType.Level });
+        var view = new GameObject("View");
+        view.AddComponent<UIPanel>();
+        var grid = OrganiseHost.Child(view, "Grid").AddComponent<UIGrid>();
+        var prefabs = new GameObject("Prefabs");
+        prefabs.SetActive(false);
+        var icon = OrganiseHost.Child(prefabs, "Icon");
+        OrganiseHost.Widgets(icon.AddComponent<CustomizeIconDrawer>());
+        icon.AddComponent<UIDragScrollView>();
+        var list = OrganiseHost.Screen<CustomizeList>("List", "viewGrid", grid, "scrollView", view.AddComponent<UIScrollView>(), "unitObjectParts", icon,
+            "customizeSort", sort, "customizeSortWindowDrawer", OrganiseHost.Screen<CustomizeSortWindowDrawer>("SortWindow", "customizeSort", sort));
+        list.Set(Units().Take(2).ToList());
+        Assert.True(Host.RunUntil(() => grid.transform.childCount == 2));
+        list.ReSortFilterList();
+        PlayerLoop.RunFrames(2);
+
+        list.Set(Units());
+        Assert.True(Host.RunUntil(() => grid.transform.childCount == 4));
+        Assert.Equal(new long[] { 2, 3, 1, 4 }, Shown(grid));
+    }
+
     /// <summary>Ascending by level then book number, party members first when asked; each figure filters on its own.</summary>
     [Fact]
     public void SortAndFilterOrdersAscendingPutsPartyMembersFirstAndFiltersEachFigure()

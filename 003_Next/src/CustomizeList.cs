@@ -88,6 +88,7 @@ namespace Next
         {
             this.unitList = unitList;
             unitListAll = unitList;
+            sortFilterFlag = false;
             // Party membership is captured when Set is called; later changes to the party list are
             // not seen until Set is called again.
             partyInfoList = createPartyInfo(gv.Instance.UserData.PartyList);
