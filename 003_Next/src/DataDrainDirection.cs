@@ -79,9 +79,6 @@ namespace Next
 				stateMachine.AddState( new StateFinish() );
 			}
 
-			// 操作キャラクターをセットする
-			CharacterVoicePlayer.DirectionPlayer	= player;
-
 			stateMachine.ChangeState( "Init" );
 		}
 
@@ -120,6 +117,9 @@ namespace Next
 					case Constant.BattleType.Single: owner.player = SingleBattleParty.Instance.PlayerUnit; break;
 					case Constant.BattleType.Multi:  owner.player = MultiBattleParty.Instance.PlayerUnit; break;
 				}
+
+				// 操作キャラクターをセットする
+				CharacterVoicePlayer.DirectionPlayer	= owner.player;
 
 				if( owner.player.gameObject.activeSelf == false )
 				{
