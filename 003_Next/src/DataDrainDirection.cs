@@ -110,11 +110,11 @@ namespace Next
 			{
 				base.Enter( owner );
 
-				// Any battle type other than Single or Multi leaves player unassigned, and the
-				// next line then fails on it.
+				// Every battle type other than Multi (Single, Arena, Tutorial) plays on the single
+				// battle party, as BattleStartup sets it up.
 				switch( BattleOptionSetting.Instance.BattleType )
 				{
-					case Constant.BattleType.Single: owner.player = SingleBattleParty.Instance.PlayerUnit; break;
+					default: owner.player = SingleBattleParty.Instance.PlayerUnit; break;
 					case Constant.BattleType.Multi:  owner.player = MultiBattleParty.Instance.PlayerUnit; break;
 				}
 

@@ -194,6 +194,10 @@ namespace Next
 
             // Any battle type other than Single, Arena or Multi leaves effObject null at this
             // point.
+            if (effObject == null)
+            {
+                yield break;
+            }
             effObject.transform.SetParent(RefFullChargeAddBlendObj.transform);
             effObject.transform.localPosition = Vector3.zero;
             // Scales the effect to match the UI root's large units; for example, a 1-unit effect
