@@ -46,7 +46,7 @@ namespace Next
 			{
 				//デモ演出
 				Theater engine = owner.TheaterEngine;
-				if (engine != null)
+				if (engine != null && !String.IsNullOrEmpty(WaveSetting.Instance.NowWave.Story))
 				{
 					// The engine is reused across phases, so it is reactivated here; the wait loop
 					// below relies on the script deactivating this object when it finishes.
