@@ -128,9 +128,9 @@ namespace Next.Effect
 				
 				if (inst.Enabled && inst.UseLifeTime)
 				{
-					// A zero lifetime returns from the whole Update, which also skips the
-					// remaining entries and the time increment, so time stops advancing.
-					if (inst.LifeTime == 0.0f) { return; } // 0 殺し防止
+					// A zero lifetime skips only this entry, so it is never destroyed by its
+					// own lifetime.
+					if (inst.LifeTime == 0.0f) { continue; } // 0 殺し防止
 					
 					if ((time - inst.DelayTime) >= inst.LifeTime)
 					{
@@ -139,12 +139,9 @@ namespace Next.Effect
 				}
 			}
 			
-			if (useLifeTime && time > lifeTime)
+			// A zero overall lifetime never destroys the object, and time keeps advancing.
+			if (useLifeTime && lifeTime != 0 && time > lifeTime) // 0 殺し防止
 			{
-				// A zero overall lifetime likewise returns before time advances, freezing the
-				// timer and never destroying the object.
-				if (lifeTime == 0) { return;} // 0 殺し防止
-				
 				instanceList.ForEach(inst => inst.DestroyInstance());
 				Destroy(this.gameObject);
 			}
