@@ -47,6 +47,7 @@ namespace Next.Effect {
 
         private void
         Update () {
+            if (refParticleSystem == null) return;
             refParticleSystem.startSize = baseSize * GetLossyScale ();
         }
 
