@@ -48,6 +48,19 @@ public sealed class PartyOrganiseTests : System.IDisposable
         Assert.Equal(new long[] { 11, 12, 0, 0, 0, 13, 0, 0 }, Members());
     }
 
+    /// <summary>A party the server refuses (a unit it does not know): leaving still goes on to the town.</summary>
+    [Fact]
+    public void APartyTheServerRefusesStillLeavesTheScreen()
+    {
+        OpenScreen(out _);
+        var errors = Scene.Errors();
+        game.Global.UserData.PartyList[0].CharacterList[1].userCharacterFormId = 99;
+        OrganizeManager.isDirtyList[0] = true;
+        UniqueComponent<UIGlobalMenu>.Instance.OnClickDetailButton(UIGlobalMenu.GlobalMenuButtonDetailIndex.DETAIL_MAIN_BUTTON);
+        Assert.True(Host.RunUntil(() => game.Scenes.Contains("Town")));
+        Assert.Single(errors);
+    }
+
     [Fact]
     public void RecommendFillsThePartyStrongestFirstAndDissolveKeepsOnlyThePlayer()
     {

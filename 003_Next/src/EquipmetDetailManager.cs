@@ -922,7 +922,7 @@ namespace Next
 
 		public void OnSelectPartyCharacterFailed(string errorCode,SelectPartyCharacterResponse response)
 		{
-
+			OrganizeManager.isDirtyList[requestingNo] = false;
 		}
 
 		// 反映対象のパーティの選択情報を変更するAPI

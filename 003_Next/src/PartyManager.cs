@@ -976,6 +976,8 @@ namespace Next
 
         public void OnSelectPartyCharacterFailed(string errorCode, SelectPartyCharacterResponse response)
         {
+            if( bWaitResponse )	nWaitResponse--;
+            OrganizeManager.isDirtyList[requestingNo] = false;
         }
 
 		public void OnSelectEquipment(SelectEquipmentResponse response)
