@@ -28,7 +28,7 @@ namespace Next
                 camera.rect = new Rect(0f, (1f - num3) / 2f, 1f, num3);
                 // Orthographic size is set from screen pixels, so one world unit maps to about one
                 // pixel.
-                camera.orthographicSize = (float)Screen.width / 2f;
+                camera.orthographicSize = (float)Screen.height * num3 / 2f;
             }
             else
             {
