@@ -72,7 +72,11 @@ namespace Next {
 						//既にメモリキャッシュにあったら次へ
 						done = true;
 					} else {
-						Character.AnimationLoader.LoadAnimatorController(info).Then(controller => done = true);
+						Character.AnimationLoader.LoadAnimatorController(info).Then(controller => done = true)
+							.Catch(ex => {
+								//エラーでも次へ
+								done = true;
+							});
 					}
 
 					return loaded;
