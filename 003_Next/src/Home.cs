@@ -134,6 +134,10 @@ namespace Next
 
 		IEnumerator homeBoot ()
 		{
+			while (!checkUserData()) {
+				yield return null;
+			}
+
 			// After the final tutorial step the notice popup must be closed before home setup
 			// continues.
 			if (UniqueComponent<gv>.Instance.UserData.TutorialStatus == (long)UserInfo.TutorialStatusCode.FINAL_TUTORIAL)
