@@ -166,6 +166,23 @@ public class HomeTests : SignedInUser
     }
 
     /// <summary>
+    /// The home objects switched off (as the present screen does over the home) and on again: the
+    /// furniture of the first pass is taken away, so it stands once, not twice.
+    /// </summary>
+    [Fact]
+    public void FurnitureStandsOnceAfterTheHomeObjectsAreSwitchedOffAndOn()
+    {
+        Scene.BootAssetBundles();
+        OpenHome();
+        Transform first = null;
+        Assert.True(Host.RunUntil(() => (first = objects.transform.Find("2")) != null));
+        objects.enabled = false;
+        objects.enabled = true;
+        Assert.True(Host.RunUntil(() => objects.transform.Cast<Transform>().Any(child => child.name == "2" && child != first)));
+        Assert.Single(objects.transform.Cast<Transform>(), child => child.name == "2");
+    }
+
+    /// <summary>
     /// The user's unit (form 1001: model 1, personality 1) is made from the template at the move
     /// point and asked to come in with its home controllers. Once it stands (the stand-in's
     /// animator has no controller to leave the entrance by, so the test plays the standing state),

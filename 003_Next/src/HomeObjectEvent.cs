@@ -342,11 +342,11 @@ namespace Next
 		{
 			for (int itr = 0; itr < objectList.Count; itr++)
 			{
-				if (objectList[itr] == null)
+				if (objectList[itr] != null)
 				{
 					UnityEngine.Object.Destroy(objectList[itr]);
 				}
-				// ここでは破棄しない（モデルの破棄で破棄される）
+				// 破棄済み（null）の要素はスキップする
 			}
 			objectList.Clear();
 		}
