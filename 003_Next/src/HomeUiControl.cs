@@ -119,6 +119,8 @@ namespace Next
 					if (!Home.CharacterPause) {
 						activeFlag = !activeFlag;
 						ChangeUIActive(activeFlag, durationTime);
+					}else {
+						busyFlag = false;
 					}
 
 					changeTrgFlag = false;
