@@ -146,9 +146,9 @@ namespace Next
 
 			float diff = nowMoveSpeed * TimeCtrl.GetDeltaTime(timeScaleGroup);
 			this.toTarget = (GetTargetWorldPosition() - this.transform.position);
-			// Only the x component is compared, so switching to the straight homing phase depends
-			// on the world x axis and not on the full distance.
-			if(toTarget.x <= nearDistance)
+			// The full distance is compared, so switching to the straight homing phase does not
+			// depend on any single world axis.
+			if(toTarget.magnitude <= nearDistance)
 			{
 				isHoming = true;
 			}
