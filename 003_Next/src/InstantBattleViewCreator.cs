@@ -76,7 +76,7 @@ namespace Next
 		void OnEnable()
 		{
 			// Views whose time has already run out are disabled when the creator is re-enabled.
-			foreach ( var iter in listDrawer )
+			foreach ( var iter in listDrawer.ToArray() )
 			{
 				if ( iter.IsExist )
 				{
@@ -176,11 +176,12 @@ namespace Next
 			// 不要な奴は削除
 			if ( isNeedToClear )
 			{
+				var rejectDrawers = listDrawer.ToArray();
 				foreach ( var iter in rejectDrawerIndexes )
 				{
 					// Disabled views each call DrawNext, which can remove and enable items while
 					// this loop is still running.
-					listDrawer[ iter ].Disable();
+					rejectDrawers[ iter ].Disable();
 				}
 				// The whole queue is emptied whenever any view is rejected, including views that
 				// were not rejected.
