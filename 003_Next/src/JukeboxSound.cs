@@ -105,6 +105,7 @@ namespace Next
 			else
 			{
 				clearData();
+				PlayButtonColliderEvent(false);
 			}
 		}
 
