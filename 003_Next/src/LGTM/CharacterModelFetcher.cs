@@ -141,9 +141,9 @@ namespace Next.LGTM
       }
       return fetchedCharacter.Then(character =>
       {
-        // This inner chain is not returned, so the outer promise resolves with the character
-        // before the controller and clips are applied.
-        fetchedRuntimeAnimatorController.Then(runtimeAnimatorController =>
+        // This inner chain is returned, so the outer promise resolves with the character
+        // only after the controller and clips are applied.
+        return fetchedRuntimeAnimatorController.Then(runtimeAnimatorController =>
         {
           // The Animator is looked up in children because the armature is attached beneath the
           // target rather than on it.
@@ -176,8 +176,6 @@ namespace Next.LGTM
         ).Catch(onRejected =>
           BattleStartup.OnError(onRejected)
         );
-        // Returned right away, without waiting for the animation setup above.
-        return character;
       }).Catch(onRejected =>
         BattleStartup.OnError(onRejected)
       );
