@@ -584,15 +584,15 @@ namespace Next
 		private void UpdateEnchant(UpdateEnchantArgument Argument)
 		{
 			CharacterCtrl targetCharacter = null;
-			// Looked up before the switch for either target type; the Player case reads it with no
-			// null check.
+			// Looked up before the switch for either target type; the Player case skips the live
+			// character lookup when it is null.
 			MultiBattleUserStatus.PartyMemberInformation targetMember = GetMember(Argument.UpdateEnchant.TargetIdentifier);
 			var enemy = GetEnemy(Argument.UpdateEnchant.TargetIdentifier, MultiBattleParty.Instance.User.UserId);
 			switch (Argument.UpdateEnchant.TargetType)
 			{
 				case BattleIdentifierType.Player:
 					var invoker = MultiBattleParty.Instance.PartyStatusList.Find(x => x.UserId == MultiBattleParty.Instance.User.UserId);
-					if (invoker != null)
+					if (invoker != null && targetMember != null)
 					{
 						foreach (var member in invoker.PartyMember)
 						{
