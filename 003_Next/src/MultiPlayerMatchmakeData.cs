@@ -241,12 +241,12 @@ namespace Next
             // ここでListに入れるのはマッチングに成功したプレイヤー（UserData）
             // その際それぞれの人数によって、ユーザーのMessageAnchor座標を残しておく
             userList.Add(UserData);
-            // The anchor slot is the count of entries already in the dictionary, so the Nth user
-            // added gets refMessageAnchor[N]. The MultiBattlePartyNumMax check above only keeps
-            // this in range if refMessageAnchor has at least that many elements. Dictionary.Add
+            // The anchor is the first refMessageAnchor slot not held by another user. The
+            // MultiBattlePartyNumMax check above only keeps a free slot available if
+            // refMessageAnchor has at least that many elements. Dictionary.Add
             // throws if the same UserId is added twice, and that happens after userList.Add, so a
             // duplicate leaves the two collections out of step.
-            userMessageAnchorList.Add(UserData.UserId, refMessageAnchor[userMessageAnchorList.Count]);
+            userMessageAnchorList.Add(UserData.UserId, Array.Find(refMessageAnchor, (anchor) => !userMessageAnchorList.ContainsValue(anchor)));
 
             if (AddUserListener != null)
             {
@@ -269,10 +269,8 @@ namespace Next
                 RemoveUserListener(UserId, user);
             }
 
-            // Removing a user frees its anchor, but the remaining users keep their slots. A user
-            // added later takes slot Count, which can be the same anchor another user still holds.
-            // For example, with users on slots 0, 1 and 2, removing slot 1 leaves a count of 2, so
-            // the next user gets slot 2 again.
+            // Removing a user frees its anchor for a user added later, and the remaining users
+            // keep their slots.
             userMessageAnchorList.Remove(UserId);
             userList.RemoveAll((node) => node.UserId == UserId);
         }
