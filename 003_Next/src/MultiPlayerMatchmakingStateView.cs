@@ -290,8 +290,9 @@ namespace Next
 
         private IEnumerator PlayCharacterVoice(Constant.BaseModelType BaseModel, Constant.CharacterVoice.Timing PlayTiming, int PlayerIndex)
         {
+            ParticipatingPlayerInfo playerInfo = listPlayerInfo[PlayerIndex];
             // No voice is played for the local player's own character.
-            if (IsMyUser(listPlayerInfo[PlayerIndex].UserId))
+            if (IsMyUser(playerInfo.UserId))
             {
                 yield break;
             }
@@ -305,7 +306,7 @@ namespace Next
             {
                 yield return null;
             }
-            CharacterVoice.CharacterVoicePlayer.PlayVoice(null, voiceSetId, listPlayerInfo[PlayerIndex].RefModelObject, PlayTiming);
+            CharacterVoice.CharacterVoicePlayer.PlayVoice(null, voiceSetId, playerInfo.RefModelObject, PlayTiming);
             yield break;
         }
 
@@ -321,8 +322,8 @@ namespace Next
 			refPlayerInfo[Index].gameObject.SetActive(true);
 			refPlayerInfo[Index].SetPlayerInfo(userData, leaderCharacterForm.IconImageId, leaderCharacterForm.JobId);
             refPlayerName[Index].SetEnable(true);
-            // Indexes the list by slot number, which relies on slot and list position agreeing.
-            refPlayerName[Index].SetPlayerInfo(userData, listPlayerInfo[Index].RefModelObject);
+            // Uses the entry found for this slot, so slot and list position need not agree.
+            refPlayerName[Index].SetPlayerInfo(userData, info.RefModelObject);
         }
 
 		private IEnumerator InitializeCharacterModel(MultiBattleCharacterLoader ModelInfo, int Index, float DrawDelay)
@@ -346,10 +347,10 @@ namespace Next
                 // Incremented once here and once more elsewhere; the entry voice plays only on
                 // reaching exactly 2, so each model greets just once even if this callback runs
                 // again.
-                listPlayerInfo[Index].ModelLoadedState++;
-                if (listPlayerInfo[Index].ModelLoadedState == 2)
+                info.ModelLoadedState++;
+                if (info.ModelLoadedState == 2)
                 {
-                    StartCoroutine(PlayCharacterVoice((Constant.BaseModelType)userData.BaseType, Constant.CharacterVoice.Timing.BattleAssistEntry, Index));
+                    StartCoroutine(PlayCharacterVoice((Constant.BaseModelType)userData.BaseType, Constant.CharacterVoice.Timing.BattleAssistEntry, listPlayerInfo.IndexOf(info)));
                 }
             });
 			yield return new WaitForSeconds(DrawDelay);
