@@ -311,6 +311,7 @@ namespace Next
 			homeUnitAllControl.SetNotRemoveCharacter(0);
 
 			homeTap.SetTapUserCharacterFormId(0);
+			homeObjectEvent.enabled = true;
 
 			if (pointer != null)
 			{
