@@ -1,6 +1,6 @@
 // Issue 15: the popups (UIMessageBox, UINonclosableWindow, UIChargesWarningWindow on
 // UITitlePopupBase) and the UI and scene helpers (ObjectMoveCtrl, WireFrameRenderer,
-// UISpriteNumber, DotIndicator).
+// UISpriteNumber, NumDrawer, DotIndicator).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -183,6 +183,20 @@ public sealed class PopupAndHelperTests : IDisposable
         spriteNumber.Number = 0;
         Assert.Equal("Num_0", sprites[0].spriteName);
         Assert.Equal(new[] { true, false, false, false }, sprites.Select(sprite => sprite.gameObject.activeSelf));
+    }
+
+    /// <summary>The three places of a level number: a shorter number turns off the places it leaves blank.</summary>
+    [Fact]
+    public void NumDrawerTurnsOffThePlacesAShorterNumberLeavesBlank()
+    {
+        var level = new GameObject("Level");
+        level.SetActive(false);
+        var drawer = Host.Wire(level.AddComponent<NumDrawer>());
+        level.SetActive(true);
+        drawer.setNum(120);
+        drawer.setNum(7);
+        Assert.Equal(new[] { false, false, true }, new[] { "Num0", "Num1", "Num2" }.Select(place => level.transform.Find(place).gameObject.activeSelf));
+        Assert.Equal("A_UI_Cmn_Text_Lv_Num_7", Host.Field<UISprite>(drawer, "Num2").spriteName);
     }
 
     /// <summary>A dot a page of the scroll view; the dot of the centred page is lit.</summary>

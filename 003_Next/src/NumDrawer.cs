@@ -15,12 +15,15 @@ namespace Next
 		}
 		/// <summary>
 		/// Right-aligns n into three characters and shows one digit sprite per filled place; for
-		/// example 7 becomes "  7" and lights only Num2. Digits switched on are never switched off
+		/// example 7 becomes "  7" and lights only Num2. Sprites for blank places are switched off
 		/// here.
 		/// </summary>
 		public void setNum(long	n)
 		{
 			string	l = string.Format("{0, 3}", n);
+			Num0.gameObject.SetActive(l[0] != ' ');
+			Num1.gameObject.SetActive(l[1] != ' ');
+			Num2.gameObject.SetActive(l[2] != ' ');
 			if (l[0] != ' ')
 			{
 				Num0.gameObject.SetActive(true);
