@@ -218,10 +218,11 @@ namespace Next
 			if ( CallBack == null)
 			{	return;	}
 
-			// The callback is cleared after it runs, so a Stop() after arrival, or arrival after
+			// The callback is cleared before it runs, so a Stop() after arrival, or arrival after
 			// Stop(), fires it at most once per move.
-			CallBack.Invoke( RefTrans.gameObject);
+			MoveEndCallBack	callBack	= CallBack;
 			CallBack	= null;
+			callBack.Invoke( RefTrans.gameObject);
 		}
 	}
 }
