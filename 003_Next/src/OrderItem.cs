@@ -30,11 +30,10 @@ namespace Next
         /// </summary>
         public int Id { get { return (int)charaForm.Id; } }         //キャラ種類
         /// <summary>
-        /// Parses InsertDate with DateTime.Parse, so an unparseable or null date throws. The cast
-        /// keeps only the low 32 bits of Ticks, so the value can wrap and its order need not follow
-        /// acquisition time.
+        /// Parses InsertDate with DateTime.Parse, so an unparseable or null date throws. The value
+        /// is the whole seconds elapsed since 1970-01-01, so its order follows acquisition time.
         /// </summary>
-        public int Get { get { return (int)DateTime.Parse(charaForm.InsertDate).Ticks; } }  //取得順
+        public int Get { get { return (int)(DateTime.Parse(charaForm.InsertDate) - new DateTime(1970, 1, 1)).TotalSeconds; } }  //取得順
         public int Rarity { get { return OrganizeProperty.getRarity(charaForm); } }  //キャラレアリティ
         public int Level { get { return (int)charaForm.Level; } }          //キャラレベル
         public int Atk { get { return (int)charaForm.Atk; } }            //キャラ攻撃力
