@@ -115,6 +115,17 @@ public sealed class BattleCharacterTests : IDisposable
         Assert.Equal(30, BattleParty.Instance.Status.Defense);
     }
 
+    /// <summary>An ability with an effect that no passive kind stands for (guts) readies all the same.</summary>
+    [Fact]
+    public void AnAbilityWithAGutsEffectReadies()
+    {
+        var skill = new BattleDataSkill();
+        skill.SkillEffects.Add(new BattleDataSkillEffect { EnchantType = Constant.EnchantType.Guts });
+        var passive = new PassiveSkillCollection();
+        passive.Initialize(skill, new CharacterStatus(), null);
+        Assert.Equal(Constant.EnchantType.Guts, passive.NormalPattern[0].Effect.SkillEffectData.EnchantType);
+    }
+
     [Fact]
     public void TheGuardScriptHalvesTheDamageForTwoTurns()
     {

@@ -30,7 +30,7 @@ namespace Next
             conditionType = skill.ConditionType;
             // Replaces the instance created at field initialisation, so Effect reflects the
             // skill's EnchantType only after Initialize.
-            this.effect = CreatePassiveSkillEffect(skill.EnchantType);
+            this.effect = CreatePassiveSkillEffect(skill.EnchantType) ?? new PassiveSkillEffect();
             condition.Initialize(skill, status);
             effect.Initialize(skill, status, property);
         }
