@@ -25,6 +25,7 @@ namespace Next
 		//入力情報
 		private Next.Character.Information custom_charInfo = new Next.Character.Information();
 		private Next.Character.CharacterLoader customCharaLoader;
+		private Coroutine							loadCoroutine;
 		
 		
 		
@@ -100,6 +101,11 @@ namespace Next
 						// A load still in progress is torn down before a new one starts.
 						if (busyFlag)
 						{
+							if (loadCoroutine != null)
+							{
+								StopCoroutine(loadCoroutine);
+								loadCoroutine = null;
+							}
 							DestroyCustomCharacter();
 						}
 						
@@ -168,8 +174,8 @@ namespace Next
 		 */
 		public bool LoadedCustomCharacterWait()
 		{
-			// Returning false releases the queue; hiding the model during a load also releases it.
-			if(loadedFlag || activeFlag == false)
+			// Returning false releases the queue; hiding the model during a load, or a failed load, also releases it.
+			if(loadedFlag || activeFlag == false || busyFlag == false)
 			{
 				return false;
 			}
@@ -207,7 +213,7 @@ namespace Next
 		 */
 		private bool CreateCustomCharacter()
 		{
-			StartCoroutine(LoadDetailCharacter());
+			loadCoroutine = StartCoroutine(LoadDetailCharacter());
 			// False tells the queue that this entry needs no more polling.
 			return false;
 		}

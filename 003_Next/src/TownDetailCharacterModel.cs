@@ -22,6 +22,7 @@ public class TownDetailCharacterModel : TownCharacterModelBase {
 	private byte   characterType;
 
 	private Next.Character.CharacterLoader customCharaLoader;
+	private Coroutine loadCoroutine;
 	private Next.Character.Information customCharInfo = new Next.Character.Information();
 
     void Awake()
@@ -62,6 +63,10 @@ public class TownDetailCharacterModel : TownCharacterModelBase {
 					}
 					if(busyFlag)
 					{
+						if(loadCoroutine != null)
+						{
+							StopCoroutine(loadCoroutine);
+						}
 						DestroyCustomCharacter();
 					}
 					busyFlag    = true;
@@ -145,7 +150,7 @@ public class TownDetailCharacterModel : TownCharacterModelBase {
 
 	private bool CreateCustomCharacter()
 	{
-        StartCoroutine(LoadDetailCharacter());
+        loadCoroutine = StartCoroutine(LoadDetailCharacter());
         return false;
 	}
 
