@@ -102,8 +102,8 @@ public class SizeCorrectionSetting : MonoBehaviour {
 
 		bool isFinish = false;
 
-		// The tween runs from zero, so its value is written as an absolute height, not an offset.
-		CameraHeightMoveTween.from = Vector3.zero;
+		// The tween runs from the current height, so its value is written as an absolute height, not an offset.
+		CameraHeightMoveTween.from = new Vector3(0, MoveParentTarget.localPosition.y, 0);
 		CameraHeightMoveTween.to = new Vector3(0, TargetHeight, 0);
 		// Finishes 0.2 seconds before correctionTime; a correctionTime at or below 0.2 gives a
 		// zero or negative duration.
