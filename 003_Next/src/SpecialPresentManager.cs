@@ -408,7 +408,7 @@ namespace Next
                 || !Sound.IsLoaded("SpecialPresentAB") || Sound.IsLoadError("SpecialPresentAB")
                 || IsLoadFailed)
             {
-                if (IsLoadFailed)
+                if (IsLoadFailed || Sound.IsLoadError("SpecialPresentAB"))
                 {
                     // An N9999 failure shows no message box here. The scene only hides the filter
                     // and stops.
@@ -567,7 +567,7 @@ namespace Next
 
             // Waits for the soul model's "action_00" to finish one full pass. normalizedTime
             // reaching 1 marks the end of the first loop.
-            while (soulModel.CharacterAnimator.GetCurrentAnimatorStateInfo(0).normalizedTime < 1)
+            while (!soulModel.CharacterAnimator.GetCurrentAnimatorStateInfo(0).IsName("action_00") || soulModel.CharacterAnimator.GetCurrentAnimatorStateInfo(0).normalizedTime < 1)
             {
                 yield return new WaitForEndOfFrame();
             }
