@@ -174,8 +174,12 @@ namespace Next
 				.Then(container =>{
 						//	コンポーネントが削除されているかどうかをチェックする。
 						//	実は途中でキャンセルされててコンポーネントが削除されていたら、もう処理しない
-						if ( this != null )
-							this.OnMapContainerLoaded(container);
+						if ( this != null ) {
+							if ( id == this.mapId )
+								this.OnMapContainerLoaded(container);
+							else
+								UnityEngine.Object.Destroy(container);
+						}
 						return container;
 					})
 				.Then(result =>{
