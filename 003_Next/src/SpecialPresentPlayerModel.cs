@@ -86,8 +86,11 @@ namespace Next
 					this.characterObject = character;
 
 					// Succeed runs before layer and transform setup; if it finds no Animator it
-					// calls Failed, yet the code below still runs and onSuccess is invoked too.
+					// calls Failed and the code below is skipped.
+					this.SpecialPresentAnimator = null;
 					this.Succeed(animator);
+					if (this.SpecialPresentAnimator == null)
+						return character;
 					var layer = this.createPersonModel.gameObject.layer;
 					NGUITools.SetChildLayer(character.transform, layer);
 					character.transform.localPosition = Vector3.zero;
