@@ -95,7 +95,10 @@ namespace Next
 				{
 					this.characterObject = character;
 					
+					this.CharacterAnimator = null;
 					this.Succeed(controller);
+					if (this.CharacterAnimator == null)
+						return;
 					var layer = this.createPersonModel.gameObject.layer;
 					NGUITools.SetChildLayer(character.transform, layer);
 					character.transform.localPosition = Vector3.zero;
