@@ -50,6 +50,7 @@ namespace Next
 
 		void OnEnable(){
 			IT_Gesture.onSwipeStartE += Gesture_onSwipeStartE;
+			IT_Gesture.onSwipingE += Gesture_onSwipingE;
 			IT_Gesture.onSwipeEndE += Gesture_onSwipeEndE;
 			IT_Gesture.onPinchE += Gesture_onPinchE;
 		}
@@ -57,6 +58,7 @@ namespace Next
 		void OnDisable(){
 			
 			IT_Gesture.onSwipeStartE -= Gesture_onSwipeStartE;
+			IT_Gesture.onSwipingE -= Gesture_onSwipingE;
 			IT_Gesture.onSwipeEndE -= Gesture_onSwipeEndE;
 			IT_Gesture.onPinchE -= Gesture_onPinchE;
 			// Re-enable the tween here in case the object is disabled while the gesture timer is

@@ -25,6 +25,8 @@ public class IT_Gesture : MonoBehaviour
 
     public static event Action<SwipeInfo> onSwipeStartE;
 
+    public static event Action<SwipeInfo> onSwipingE;
+
     public static event Action<SwipeInfo> onSwipeEndE;
 
     public static event Action<PinchInfo> onPinchE;
