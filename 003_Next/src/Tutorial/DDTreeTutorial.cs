@@ -162,13 +162,13 @@ namespace Next.Tutorial
             using (Utils.DisposableCollector dc = new Utils.DisposableCollector())
             {
                 // Blocks the back button for the whole walkthrough. OnEnd turns it off on normal
-                // completion, and the dispose action turns it back on.
+                // completion, and the dispose action turns it off on any exit.
                 var backButtonObstructor = NEScreen.Append(this, true);
                 dc.Add(() =>
                 {
                     if (backButtonObstructor != null)
                     {
-                        backButtonObstructor.enabled = true;
+                        backButtonObstructor.enabled = false;
                     }
                 });
 
