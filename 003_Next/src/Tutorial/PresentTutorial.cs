@@ -334,6 +334,7 @@ namespace Next.Tutorial
             while (!yielder.IsYielded) { yield return null; }
 
             closeListButtonEnable = true;
+            heartyController.HeartyItemList.IsTutorialMode = false;
 
             Done();
        }
