@@ -111,6 +111,42 @@ public sealed class TutorialTests : IDisposable
     }
 
     /// <summary>
+    /// The assistant choice lesson: once its script yields, the first assistant's button is
+    /// guided; the tap on it unlocks the menu and records the topic as read.
+    /// </summary>
+    [Fact]
+    public void AssistantChoiceTutorialEndsOnTheTapAndIsRecordedRead()
+    {
+        LogIn(2);
+        new GameObject("GlobalMenu").AddComponent<UIGlobalMenu>();
+        var scroll = new GameObject("Assistants").AddComponent<UIPanel>().gameObject.AddComponent<UIScrollView>();
+        var item = Host.Child(scroll.gameObject, "Assistant").AddComponent<UIAssistantItem>();
+        Host.Child(item.gameObject, "Leader").AddComponent<UITexture>().gameObject.AddComponent<BoxCollider2D>();
+        var button = Host.Child(item.gameObject, "Button");
+        button.AddComponent<UIWidget>();
+        button.AddComponent<UIButton>();
+        var input = new GameObject("GuideDialogueInput");
+        input.AddComponent<UIGuideDialogueInput>();
+
+        var tutorialObject = new GameObject("SingleQuestAssistantChoiceTutorial");
+        tutorialObject.SetActive(false);
+        var tutorial = tutorialObject.AddComponent(typeof(Theater).Assembly.GetType("Next.Tutorial.SingleQuestAssistantChoiceTutorial"));
+        Host.Set(tutorial, "targetScrollView", scroll);
+        Host.Set(tutorial, "panelForBlackout", new GameObject("Panel").AddComponent<UIPanel>());
+        Host.Set(tutorial, "refGuideDialogueInput", input);
+        Host.Set(tutorial, "refRoot", new GameObject("Root"));
+        Host.Set(tutorial, "mainScript", Script("Yield();"));
+        tutorialObject.SetActive(true);
+
+        Assert.True(Host.RunUntil(() => TutorialSystem.Instance.FocusTarget == item.transform));
+        Assert.True(UniqueComponent<UIGlobalMenu>.Instance.IsLockButton);
+        button.SendMessage("OnClick");
+        Assert.True(Host.RunUntil(() => !tutorialObject.activeSelf));
+        Assert.False(UniqueComponent<UIGlobalMenu>.Instance.IsLockButton);
+        Assert.Equal('1', global.UserData.TutorialInfoList[(int)Constant.OptionalTutorial.Topic.SingleQuest - 1]);
+    }
+
+    /// <summary>
     /// The script path most tutorials take: the script text queues its commands on the engine,
     /// CommandQueueUpdater runs them one a frame; a message waits until read, a Yield() until
     /// the game's Return.
@@ -162,9 +198,9 @@ public sealed class TutorialTests : IDisposable
     {
         string folder = Path.Combine(Path.GetTempPath(), "scripts-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(folder);
-        File.WriteAllText(Path.Combine(folder, "Script.txt"), text);
+        File.WriteAllText(Path.Combine(folder, Path.GetFileName(folder) + ".txt"), text);
         Resources.AddSearchPath(folder);
-        return Resources.Load<TextAsset>("Script");
+        return Resources.Load<TextAsset>(Path.GetFileName(folder));
     }
 
     /// <summary>Starts the game server stand-in; registers and logs in a new user whose introduction stands at the given status.</summary>

@@ -175,6 +175,19 @@ namespace Next.Tutorial
 				{
 					yield return null;
 				}
+				pointer.gameObject.SetActive(false);
+				enclosure.gameObject.SetActive(false);
+				UniqueComponent<UIGlobalMenu>.Instance.IsLockButton = false;
+				bool finishing = true;
+				OptionalTutorial.Finish(tutorial).Then(delegate
+				{
+					finishing = false;
+				});
+				while (finishing)
+				{
+					yield return null;
+				}
+				this.Done();
 			}
 		}
 	}
