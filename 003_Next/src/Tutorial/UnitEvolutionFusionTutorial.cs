@@ -460,9 +460,10 @@ namespace Next.Tutorial
                         yield return null;
                     }
                 }
-                //フラグを立てる
-                gv.Instance.EndEvolutionFusionTutorialMessage = true;
             }
+            Takamagahara.gameObject.GetComponent<Android.BackButtonEventTrigger>().enabled = true;
+            //フラグを立てる
+            gv.Instance.EndEvolutionFusionTutorialMessage = true;
         }
 
         /// <summary>
