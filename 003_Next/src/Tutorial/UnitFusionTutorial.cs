@@ -701,10 +701,10 @@ namespace Next.Tutorial
                             yield return null;
                     }
                 }
-                // Set only when the confirm button object exists. Start reads it on the next load
-                // of this screen to play the closing script.
-                UniqueComponent<gv>.Instance.EndFusionTutorialMessage = true;
             }
+            Takamagahara.gameObject.GetComponent<Next.Android.BackButtonEventTrigger>().enabled = true;
+            // Start reads it on the next load of this screen to play the closing script.
+            UniqueComponent<gv>.Instance.EndFusionTutorialMessage = true;
         }
 
     /// <summary>
