@@ -40,11 +40,13 @@ namespace Next
         {
             // 時間経過検査
             var timeSpan = System.DateTime.Now.Subtract(lastOpenTime);
-            // Called every frame once the time has passed, so the callback can fire repeatedly
-            // until the window is gone.
-            if (timeSpan.Seconds >= displaySec)
+            // Checked every frame once the time has passed; the callback fires once and is then
+            // cleared.
+            if (timeSpan.Seconds >= displaySec && OnClose != null)
             {
-                OnClose?.Invoke();
+                var onClose = OnClose;
+                OnClose = null;
+                onClose();
             }
         }
 
