@@ -233,4 +233,30 @@ public sealed class PopupAndHelperTests : IDisposable
         Assert.Equal(new[] { "0", "1", "2" }, dots.Select(sprite => sprite.name));
         Assert.Equal(new[] { "A_UI_Cmn_Page_01", "A_UI_Cmn_Page_02", "A_UI_Cmn_Page_01" }, dots.Select(sprite => sprite.spriteName));
     }
+
+    /// <summary>The loading screen's arrows page on even with only two entries to show.</summary>
+    [Fact]
+    public void LoadingDemoPagesOnWithTwoEntries()
+    {
+        var holder = new GameObject("Holder");
+        Host.Wire(Host.Child(holder, "Introduction").AddComponent<UILoadingIntroduction>());
+        var data = new GameObject("Data");
+        Host.Child(data, "A").AddComponent<LoadingIntroductionData>();
+        Host.Child(data, "B").AddComponent<LoadingIntroductionData>();
+        var view = new GameObject("ScrollView").AddComponent<UIPanel>().gameObject.AddComponent<UIScrollView>();
+        var grid = Host.Child(view.gameObject, "Grid").AddComponent<UIGrid>();
+        grid.cellWidth = 400;
+        var demoObject = new GameObject("LoadingDemo");
+        demoObject.SetActive(false);
+        var demo = demoObject.AddComponent<UILoadingDemo>();
+        Scene.Set(demo, "refCharacterObject", holder);
+        Scene.Set(demo, "dataObject", data);
+        Scene.Set(demo, "grid", grid);
+        Scene.Set(demo, "scrollview", view);
+        demoObject.SetActive(true);
+        PlayerLoop.RunFrames(2);
+
+        demo.OnClick_ArrowR();
+        Assert.Equal(-400, view.GetComponent<SpringPanel>().target.x);
+    }
 }

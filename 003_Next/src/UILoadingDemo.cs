@@ -129,6 +129,10 @@ namespace Next
 				}
 				newIndexs.Add(index);
 			}
+			if (newIndexs.Count == 0)
+			{
+				return;
+			}
 			randIndex = newIndexs[randIndex];
 			UILoadingIntroduction newObj1 = introductionParentList[index1].GetComponentInChildren<UILoadingIntroduction>();
 			UILoadingIntroduction newObj2 =  introductionParentList[randIndex].GetComponentInChildren<UILoadingIntroduction>();
