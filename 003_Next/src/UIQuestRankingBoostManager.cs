@@ -32,6 +32,7 @@ namespace Next
 		private GameObject boostTargetObject;
 
 		private List<ParsedQuestBoost> questBoostList;
+		private List<ParsedQuestBoost> receivedQuestBoostList;
 		private ParsedQuestBoost curBoost;
 		private ParticleSystem boostEffect;
 		private Vector3 defaultPanelPosition;
@@ -112,7 +113,7 @@ namespace Next
 			else
 			{
 				// クエストブーストリストを退避
-				questBoostList = list;
+				receivedQuestBoostList = list;
 
 				// ランキング情報取得指示
 				RequestHelper.GetParsedQuestRankingListVer2(this, new List<long> { UniqueComponent<GameValue>.Instance.MyQuestRankingScore.QuestRankingId });
@@ -141,7 +142,7 @@ namespace Next
 			var now = UniqueComponent<GameValue>.Instance.Now.DateTimeNow;
 
 			// インスタンスに退避しているクエストブーストリストから抽出（ソートは開始日の昇順）
-			questBoostList = questBoostList
+			questBoostList = receivedQuestBoostList
 				.Where(x => x.QuestCategoryId == questCategoryId)
 				.Where(x => x.EndDateAsDateTime > now)
 				.OrderBy(x => x.StartDate)
