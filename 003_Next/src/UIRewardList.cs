@@ -413,7 +413,7 @@ namespace Next
 		public void OnGetParsedQuestRewardList(List<Model.Master.ParsedQuestReward> list) {
 			// Only the first reward is shown. Simple currency types are filled in at once, while
 			// object types wait for a second request whose callback sets the label.
-			if(list != null && list[0] != null) {
+			if(list != null && list.Count > 0 && list[0] != null) {
 				questReward = list[0];
 				firstRewardSpecialSkillIcon.SetActive(false);
 				var type = (Constant.ObjectType)list[0].Type;
