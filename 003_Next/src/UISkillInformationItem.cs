@@ -76,7 +76,7 @@ namespace Next
 		{
 			// スキル詳細ボタンの初期化 ※遅延実行MonoBehaviour対策
 			updateSkillDetailButton();
-			initializedDetailButton = false;
+			cacheClear();
 
 			string color = bChangeColor ? "[00B050]" : string.Empty;
 
