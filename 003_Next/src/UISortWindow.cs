@@ -27,10 +27,11 @@ public class UISortWindow : UIPopupBase {
 		#region virtual
 		public override void Setup()
 		{
-			// sortFilterGrid3 is not cleared here, so calling Setup again adds duplicates to it.
+			// Every grid is cleared here, so calling Setup again adds no duplicates.
 			base.destroyAllChilds(sortTypeGrid.gameObject);
 			base.destroyAllChilds(sortFilterGrid1.gameObject);
 			base.destroyAllChilds(sortFilterGrid2.gameObject);
+			base.destroyAllChilds(sortFilterGrid3.gameObject);
 
 			sortTypeItemList = new List<UISortTypeItem>();
 			for (int i = 0; i < grid.GetSortTypeNum(); i++)
@@ -101,9 +102,10 @@ public class UISortWindow : UIPopupBase {
 
 			UISortTypeItem target_type_item = sortTypeItemList.Find(x => x.SortType == grid.SortInfoData.Type1);
 			// If the stored type has no matching item, the previous selection stays. The old item
-			// is not deselected here.
+			// is deselected before the new one is marked.
 			if(target_type_item != null)
 			{
+				this.selectSortType.IsSelect = false;
 				this.selectSortType = target_type_item;
 				this.selectSortType.IsSelect = true;
 			}
