@@ -87,6 +87,11 @@ namespace Next
                 this.intervalGauge.value = 1f;
                 this.disableSprite.fillAmount = this.intervalGauge.value;
 
+                if (this.assistantButton.enabled)
+                {
+                    this.assistantButton.enabled = false;
+                }
+
                 return;
             }
 
@@ -107,8 +112,8 @@ namespace Next
             {
                 return;
             }
-            // Clicks are ignored while the cool-down or the leave interval is still running.
-            if (isInterval)
+            // Clicks are ignored while the cool-down or the leave interval is still running, or while forcibly disabled.
+            if (isInterval || isForceDisableMode)
             {
                 return;
             }
