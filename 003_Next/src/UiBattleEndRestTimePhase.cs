@@ -39,10 +39,11 @@ namespace Next
 			UpdateRestTime();
 
 			// Only reached after counting starts, since the timer never goes down before that.
-			// Once below zero it is clamped to 0, so the next frame does not re-enter and
-			// GotoNextPhase runs once.
+			// Once below zero it is clamped to 0 and counting stops, so the next frame does not
+			// re-enter and GotoNextPhase runs once.
 			if(restTimeCount < 0)
 			{
+				isEnableCount = false;
 				restTimeCount = 0;
 				refRestTimeNum.Value = 0;
 				OnEndRestTime();
