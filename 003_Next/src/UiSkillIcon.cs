@@ -175,9 +175,8 @@ namespace Next
             {
                 return;
             }
-            // Uses index 1 for the player side here, while PlayTween and CheckAbleToSkill use
-            // index 0 for the player side.
-            var is_rengeki = BattleOptionSetting.Instance.AutoBattle.RengekiState[this.Owner.Status.IsPlayerSide ? 1 : 0].State != Constant.RengekiStateType.PlayRengekiFinish;
+            // Uses index 0 for the player side, as PlayTween and CheckAbleToSkill do.
+            var is_rengeki = BattleOptionSetting.Instance.AutoBattle.RengekiState[this.Owner.Status.IsPlayerSide ? 0 : 1].State != Constant.RengekiStateType.PlayRengekiFinish;
 
             if (!is_rengeki)
             {
