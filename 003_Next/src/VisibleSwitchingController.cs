@@ -32,7 +32,7 @@ namespace Next {
 
         public void SetCurrentIndex(int index) {
             // Out-of-range indices are ignored, leaving the visible target unchanged.
-            if(index < targets.Count) {
+            if(index >= 0 && index < targets.Count) {
                 oldIndex = currentIndex;
                 currentIndex = index;
 
