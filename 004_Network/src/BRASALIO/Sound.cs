@@ -1000,7 +1000,12 @@ namespace Sound
 					m_TargetBus			= -1,
 				};
 			}
-			return Play(cueName, parentObj, 1.0f, 1.0f, 0.0f, Engine.BypassFXType.UseCueParameter, prg2D3D, prgDucking);
+			int	ctrlID	= Play(cueName, parentObj, 1.0f, 1.0f, 0.0f, Engine.BypassFXType.UseCueParameter, prg2D3D, prgDucking);
+			if(isForceBypassFX == true)
+			{
+				m_Engine.SetCueBypassEffect(cueName, true);
+			}
+			return ctrlID;
 		}
 
 		/// <summary>
