@@ -343,13 +343,18 @@ namespace BRASALIO.Sound
                 return false;
             }
 
-            // Empty rows are not skipped in the FX tables, so a trailing newline makes int.Parse
-            // or float.Parse throw on the last row.
+            // Empty rows, such as the one after a trailing newline, are skipped in the FX tables,
+            // leaving null slots.
             string[] row = body.Replace("\r", string.Empty).Split('\n');
             m_ReverbNum = row.Length;
             m_Reverbs = new FX.Reverb[m_ReverbNum];
             for (int i = 0; i < m_ReverbNum; ++i)
             {
+                if (string.IsNullOrEmpty(row[i]))
+                {
+                    continue;
+                }
+
                 string[] param = row[i].Split(',');
 
                 // A single-column row selects a built-in Unity reverb preset by its enum value;
@@ -397,6 +402,11 @@ namespace BRASALIO.Sound
             m_Choruses = new FX.Chorus[m_ChorusNum];
             for (int i = 0; i < m_ChorusNum; ++i)
             {
+                if (string.IsNullOrEmpty(row[i]))
+                {
+                    continue;
+                }
+
                 string[] param = row[i].Split(',');
                 m_Choruses[i] = new FX.Chorus();
                 m_Choruses[i].m_DryMix = float.Parse(param[0]);
@@ -424,6 +434,11 @@ namespace BRASALIO.Sound
             m_Echos = new FX.Echo[m_EchoNum];
             for (int i = 0; i < m_EchoNum; ++i)
             {
+                if (string.IsNullOrEmpty(row[i]))
+                {
+                    continue;
+                }
+
                 string[] param = row[i].Split(',');
                 m_Echos[i] = new FX.Echo();
 
@@ -449,6 +464,11 @@ namespace BRASALIO.Sound
             m_Distortions = new FX.Distortion[m_DistortionNum];
             for (int i = 0; i < m_DistortionNum; ++i)
             {
+                if (string.IsNullOrEmpty(row[i]))
+                {
+                    continue;
+                }
+
                 string[] param = row[i].Split(',');
                 m_Distortions[i] = new FX.Distortion();
 
@@ -471,6 +491,11 @@ namespace BRASALIO.Sound
             m_EQs = new FX.EQ[m_EQNum];
             for (int i = 0; i < m_EQNum; ++i)
             {
+                if (string.IsNullOrEmpty(row[i]))
+                {
+                    continue;
+                }
+
                 string[] param = row[i].Split(',');
                 m_EQs[i] = new FX.EQ();
 
@@ -827,8 +852,8 @@ namespace BRASALIO.Sound
                 }
             }
 
-            // Waits until every file reports loaded. A failed file sets Error but the loop keeps
-            // waiting, so a failed bank never leaves this loop.
+            // Waits until every file reports loaded. A failed file sets Error and ends the load,
+            // leaving the bank in that state.
             bankLoadInfo.m_LoadedFileNum = 0;
 
             //ロード決定が下ったファイルを外側から登録。
@@ -858,6 +883,10 @@ namespace BRASALIO.Sound
                             bankLoadInfo.m_State = BankLoadInfo.State.Error;
                         }
                     }
+                }
+                if (bankLoadInfo.m_State == BankLoadInfo.State.Error)
+                {
+                    yield break;
                 }
                 yield return null;
             }
