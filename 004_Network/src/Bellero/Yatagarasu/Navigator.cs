@@ -361,6 +361,10 @@ namespace Bellero.Yatagarasu {
             int index = history.Count - 1;
             string removedScene = history[index];
             history.RemoveAt(index);
+            // At the last position the current scene is removed, so position moves to the new end.
+            if (position == index) {
+                position--;
+            }
             return removedScene;
         }
 
