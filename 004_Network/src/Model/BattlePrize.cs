@@ -15,7 +15,7 @@ namespace Model
 	{
 		public static class Constants
 		{
-			public const string TableName	= "LOWER(LEFT(B1,1))&MID(B1,2,LEN(B1))";
+			public const string TableName	= "battlePrize";
 		}
 		
 		public BattlePrize(){}
@@ -27,7 +27,7 @@ namespace Model
 			{
 				// Must stay identical to Constants.TableName, since both are used to name the
 				// table.
-				return "LOWER(LEFT(B1,1))&MID(B1,2,LEN(B1))";
+				return Constants.TableName;
 			}
 		}
 		

@@ -71,7 +71,7 @@ namespace Model{
 
 
 		public static class Constants {
-			public const string TableName = "LOWER(LEFT(B1,1))&MID(B1,2,LEN(B1))";
+			public const string TableName = "userBook";
 		}
 	}
 }
