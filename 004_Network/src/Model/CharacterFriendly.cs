@@ -23,7 +23,7 @@ namespace Model {
 		/// 初期化時の定数
 		/// </summary>
 		public static class Constants {
-			public const string TableName = "LOWER(LEFT(B1,1))&MID(B1,2,LEN(B1))";
+			public const string TableName = "characterFriendly";
 		}
 
 		/// <summary>友好度管理ID</summary>
