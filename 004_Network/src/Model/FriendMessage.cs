@@ -133,6 +133,7 @@ public class FriendMessage : ModelBase
 		foreach (var elm in MiniJSON.Json.Deserialize((string)param["profile"]) as List<object>)
 		{
 			var profile = new Friend();
+			profile.deserialize(new Hashtable(elm as IDictionary));
 			Profile.Add(profile);
 		}
 	}
