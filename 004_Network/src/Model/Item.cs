@@ -58,11 +58,11 @@ namespace Model
 
         protected override void setSchema(List<Schema> Param)
         {
-            // The primary key is item_id, not id, so two records sharing an item_id collide in the
-            // table even when their ids differ.
+            // The primary key is id, not item_id, so two records sharing an item_id are kept as
+            // separate rows when their ids differ.
             List<Schema> schemaList = new List<Schema>() {
-                new Schema("TEXT", "id"),
-                new Schema("TEXT", "item_id", new []{Schema.Attribute.Primary_Key}),
+                new Schema("TEXT", "id", new []{Schema.Attribute.Primary_Key}),
+                new Schema("TEXT", "item_id"),
                 new Schema("TEXT", "count"),
                 new Schema("TEXT", "expire_date")
             };
