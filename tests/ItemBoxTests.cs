@@ -215,6 +215,21 @@ public sealed class ItemBoxTests : System.IDisposable
         Assert.Equal("Home", Navigator.CurrentScene);
     }
 
+    [Fact]
+    public void ARefusedSaleKeepsTheGold()
+    {
+        game.Row("gift", "id", 1L, "type", 2L, "object_id", 0L, "count", 500L, "message_id", 0L, "caption", "Welcome", "expire_date", "", "insert_date", "2016-01-01 00:00:00");
+        game.LogIn();
+        var calls = new Calls();
+        RequestHelper.TakeGift(calls, "1");
+        // The reply to a sale of equipment the user lacks carries no gold.
+        Scene.Errors();
+        RequestHelper.SellEquipment(calls, "99");
+        Assert.True(Host.RunUntil(() => calls.Count == 2));
+        Assert.Equal("OnSellEquipmentFailed E1305", calls[1]);
+        Assert.Equal(500, game.Global.UserData.Gold);
+    }
+
     /// <summary>An item box list as its scene holds it; answers once its list is built.</summary>
     T OpenList<T>() where T : UIItemBoxListBase
     {
@@ -276,11 +291,13 @@ public sealed class ItemBoxTests : System.IDisposable
         return script;
     }
 
-    sealed class Calls : List<string>, HomeEnterListener.IEventListener, TakeGiftListener.IEventListener
+    sealed class Calls : List<string>, HomeEnterListener.IEventListener, TakeGiftListener.IEventListener, SellEquipmentListener.IEventListener
     {
         public void OnHomeEnter(HomeEnterResponse response) { Add("OnHomeEnter"); }
         public void OnHomeEnterFailed(string errorCode) { Add("OnHomeEnterFailed " + errorCode); }
         public void OnTakeGift(TakeGiftResponse response) { Add("OnTakeGift"); }
         public void OnTakeGiftFailed(string errorCode) { Add("OnTakeGiftFailed " + errorCode); }
+        public void OnSellEquipment(SellEquipmentResponse response) { Add("OnSellEquipment"); }
+        public void OnSellEquipmentFailed(string errorCode, SellEquipmentResponse response) { Add("OnSellEquipmentFailed " + errorCode); }
     }
 }

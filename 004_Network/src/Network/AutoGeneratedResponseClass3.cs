@@ -459,7 +459,7 @@ namespace Network
 	    /// </summary>
 	    public override void error(HttpRequestCompleteCallback complete, string resultCode, DefaultHttpRequest.DefaultField field, Dictionary<string, object> response)
 		{
-			UniqueComponent<gv>.Instance.UserData.SetGold(Convert.ToInt64(response.TryGetValue("gold"))).MergeItemByMove(Utils.ModelUserMethods.ParseToItemList("item", response));
+			UniqueComponent<gv>.Instance.UserData.SetGold(Convert.ToInt64(response.TryGetValue("gold") ?? UniqueComponent<gv>.Instance.UserData.Gold)).MergeItemByMove(Utils.ModelUserMethods.ParseToItemList("item", response));
 				
 		// Counters that are missing from an error reply become 0 instead of keeping earlier
 		// values.

@@ -84,7 +84,9 @@ namespace Network
 					OptionallySetItemList (	     // オプションでアイテムリストを更新
 						ModelUtilsExtensionMethodsAtGeneratedCode.
 						OptionallySetCharacterFormList (    // オプションでキャラクターリストを更新
-							ModelUtilsExtensionMethodsAtGeneratedCode.
+							ModelsUtil.ModelsHelper.TryGetValue<string, object> (response, "gold") == null
+							? UniqueComponent<gv>.Instance.UserData
+							: ModelUtilsExtensionMethodsAtGeneratedCode.
 							SetGold (      // ゴールドを設定
 								UniqueComponent<gv>.Instance.UserData, 
 								System.Convert.ToInt64 (

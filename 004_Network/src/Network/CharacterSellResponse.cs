@@ -54,10 +54,10 @@ namespace Network
 		/// </summary>
 		public override void error (HttpRequestCompleteCallback complete, string errorCode, DefaultHttpRequest.DefaultField field, Dictionary<string, object> response)
 		{
-			// Unlike the other error handlers there is no null check on the reply. Gold falls back
-			// to 0 when the key is absent, which overwrites local gold with 0.
+			// Unlike the other error handlers there is no null check on the reply. Gold keeps its
+			// local value when the key is absent.
 			UniqueComponent<gv>.Instance.UserData.
-                    SetGold (ModelsUtil.ModelsHelper.OptionallyGetValue<long>((response), "gold", 0)).
+                    SetGold (ModelsUtil.ModelsHelper.OptionallyGetValue<long>((response), "gold", UniqueComponent<gv>.Instance.UserData.Gold)).
                     OptionallySetCharacterFormList (ModelUserMethods.ParseToCharacterFormList ("character_form", response));
 
 			// 処理終了を外部に通知

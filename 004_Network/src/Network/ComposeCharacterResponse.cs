@@ -77,8 +77,7 @@ namespace Network
 				// プレイヤー情報を更新
 				if (response.TryGetValue ("gold", out obj))
 				{
-					// A missing "gold" key leaves local gold untouched here, unlike SetGold-based
-					// handlers that write 0.
+					// A missing "gold" key leaves local gold untouched here.
 					UniqueComponent<gv>.Instance.UserData.Gold = (long)obj;
 				}
 

@@ -47,9 +47,9 @@ public class SellEquipmentResponse : ResponseBase
 	/// <param name="response">レスポンステーブル</param>
 	public override void error(HttpRequestCompleteCallback complete, string errorCode, DefaultHttpRequest.DefaultField field, Dictionary<string, object> response)
 	{
-		// On error only gold and the equipment list are restored; a missing gold key sets gold to
-		// 0.
-		UniqueComponent<gv>.Instance.UserData.SetGold( ModelsHelper.OptionallyGetValue(response, "gold", 0L, true) ).OptionallySetEquipmentList( ModelUserMethods.ParseToEquipmentList("equipment", response) );
+		// On error only gold and the equipment list are restored; a missing gold key keeps the
+		// local gold.
+		UniqueComponent<gv>.Instance.UserData.SetGold( ModelsHelper.OptionallyGetValue(response, "gold", UniqueComponent<gv>.Instance.UserData.Gold, true) ).OptionallySetEquipmentList( ModelUserMethods.ParseToEquipmentList("equipment", response) );
 		complete();
 	}
 }
