@@ -19,6 +19,7 @@ namespace Network
             public PartyCharacter()
             {
                 Character = new Character();
+                FormList = new List<PartyCharacterForm>();
             }
 
             /// <summary>
