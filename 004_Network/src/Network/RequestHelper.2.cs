@@ -464,8 +464,8 @@ namespace Network
 				{
 					parsedResult.Add(new ParsedGashaGroup(model));
 				}
-				// This callback contains no IsDestroyedObject check before calling the listener.
-				listener.OnGetParsedGashaGroupList(parsedResult);
+				// The listener is called only while it still exists.
+				if (!Utils.Methods.IsDestroyedObject(listener)) listener.OnGetParsedGashaGroupList(parsedResult);
 			}, conds);
 		}
 
