@@ -322,9 +322,8 @@ namespace Network
                 List<Column> columns = new List<Column>();
                 foreach (var scenId in questId)
                 {
-                    // Each id gets its own condition with ConjuctionType.None, unlike the list
-                    // lookups above, which join their ids with Or.
-                    columns.Add(new Column("quest_id", scenId.ToString(), Column.ConditionType.Eq, Column.ConjuctionType.None));
+                    // Each id gets its own condition joined with Or, like the list lookups above.
+                    columns.Add(new Column("quest_id", scenId.ToString(), Column.ConditionType.Eq, Column.ConjuctionType.Or));
                 }
                 conditions = columns.ToArray();
             }
