@@ -1942,11 +1942,11 @@ namespace RealtimeCommunication.Battle
     {
       base.OnMessage(Message);
 
-      // A result other than success closes the connection and skips the dispatch. No battle or
-      // chat handler below is ever given a failed message.
-      if (!Message.Result.IsSuccess())
+      // A result other than success closes the connection and skips the dispatch. Chat send
+      // replies are the exception and go to their handlers with the failure result.
+      if (!Message.Result.IsSuccess() && Message.Type != SvTypeCode.SvTypeCodeSendPublicChat && Message.Type != SvTypeCode.SvTypeCodeSendPrivateChat)
       {
-        // A failure on any message type, not only authentication, ends the session.
+        // A failure on any other message type, not only authentication, ends the session.
         Disconnect();
         return;
       }
@@ -2020,8 +2020,8 @@ namespace RealtimeCommunication.Battle
         // The chat cases hand the raw protobuf payloads directly to ChatClient, without converting
         // them to client models.
         case SvTypeCode.SvTypeCodeUpdateChatMessage: Chat.ChatClient.Methods.HandleUpdateChatMessage     (Message.UpdateChatMessage);               break;  // チャットメッセージを受信
-        // Result, ErrorAction and ErrorMessage are forwarded as they are. Because of the check
-        // above, Result is always a success value when this line runs.
+        // Result, ErrorAction and ErrorMessage are forwarded as they are, including failure
+        // results, so the chat handlers can react to them.
         case SvTypeCode.SvTypeCodeSendPublicChat: Chat.ChatClient.Methods.HandleSendBattleChat        (Message.Result, Message.ErrorAction, Message.ErrorMessage, Message.SendPublicChat); break;  // バトルチャットの全体チャットを送信
         case SvTypeCode.SvTypeCodeSendPrivateChat:   Chat.ChatClient.Methods.HandleSendPrivateChat       (Message.Result, Message.ErrorAction, Message.ErrorMessage, Message.SendPrivateChat); break;  // バトルチャットの個人チャットを送信
       }
