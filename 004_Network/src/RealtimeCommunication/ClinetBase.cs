@@ -177,6 +177,9 @@ namespace RealtimeCommunication
 			}
 			catch
 			{
+			}
+			finally
+			{
 				this.OptionalCallBaseClassMethod("OnDestroy");
 			}
 		}
