@@ -78,6 +78,17 @@ public sealed class RealtimeClientTests : IDisposable
     }
 
     [Fact]
+    public void AnOlderTownClientGoingAwayLeavesTheNewerOneInCharge()
+    {
+        var older = Host.Add("A", typeof(TownClient));
+        Host.Add("B", typeof(TownClient));
+        EnterTown(2, "Bob");
+        UnityEngine.Object.Destroy(older);
+        PlayerLoop.Frame();
+        Assert.True(TownClient.Methods.IsConnected());
+    }
+
+    [Fact]
     public void ChatReachesTownAndRoomMembersAndPrivateChatComesWithThePoll()
     {
         var scripts = new[] { typeof(TownClient), typeof(BattleClient), typeof(BattleWorks), typeof(ChatClient) };

@@ -691,8 +691,8 @@ call();
 }
 
 /// <summary>
-/// Unregisters before clearing the static instance. The base OnDestroy runs even if unregistering
-/// throws.
+/// Unregisters before clearing the static instance when it is still this one. The base OnDestroy
+/// runs even if unregistering throws.
 /// </summary>
 private void OnDestroy()
 {
@@ -700,7 +700,10 @@ try
 {
 BattleClient.Methods.RemoveCallbackTarget(this);
 
+if (ReferenceEquals(instance, this))
+{
 instance = null;
+}
 }
 finally { this.OptionalCallBaseClassMethod("OnDestroy"); }
 }

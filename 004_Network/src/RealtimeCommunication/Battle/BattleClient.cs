@@ -934,14 +934,14 @@ namespace RealtimeCommunication.Battle
     }
 
     /// <summary>
-    /// Clears the static instance before the base teardown. The finally block makes the base
-    /// OnDestroy run even if clearing throws.
+    /// Clears the static instance, when it is still this client, before the base teardown. The
+    /// finally block makes the base OnDestroy run even if clearing throws.
     /// </summary>
     private void OnDestroy()
     {
       try
       {
-        instance = null;
+        if (ReferenceEquals(instance, this)) instance = null;
       }
       finally
       {

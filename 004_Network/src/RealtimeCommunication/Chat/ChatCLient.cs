@@ -362,8 +362,11 @@ namespace RealtimeCommunication.Chat
 			{
 				TownClient.Methods.RemoveCallbackTarget(this);
 				BattleClient.Methods.RemoveCallbackTarget(this);
-				// Cleared after unregistering, so later calls through Methods see null.
-				instance = null;
+				// Cleared after unregistering, only while it is still this client.
+				if (ReferenceEquals(instance, this))
+				{
+					instance = null;
+				}
 			}
 			finally
 			{

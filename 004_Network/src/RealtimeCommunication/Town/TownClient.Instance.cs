@@ -12,7 +12,7 @@ namespace RealtimeCommunication.Town
     {
         /// <summary>
         /// A single static instance is used: the most recent Awake replaces it and OnDestroy clears
-        /// it.
+        /// it when it still refers to the client being destroyed.
         /// </summary>
         private static TownClient instance;
 
@@ -29,7 +29,10 @@ namespace RealtimeCommunication.Town
             try
             {
                 // The base OnDestroy runs even if clearing the instance throws.
-                instance = null;
+                if (ReferenceEquals(instance, this))
+                {
+                    instance = null;
+                }
             }
             finally
             {
