@@ -65,7 +65,7 @@ public class SqlGenerator
         {
             value = Convert.ToInt32(value);
         }
-        return value.ToString();
+        return Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
     }
 
     /// <summary>
