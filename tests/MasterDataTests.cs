@@ -75,6 +75,17 @@ public sealed class MasterDataTests : IDisposable
     }
 
     [Fact]
+    public void AReadPendingWhileTheCacheIsClearedIsStillAnswered()
+    {
+        Commit(new Dictionary<string, object> { { "result_code", Rows(ResultCodeRow("1", "E1001", "0")) } });
+        var reader = new Reader();
+        RequestHelper.GetParsedResultCodeList(reader, new[] { "1" });
+        UniqueComponent<MasterLinkage>.Instance.Clear();
+        Assert.True(Host.RunUntil(() => reader.Parsed != null));
+        Assert.Equal(new long[] { 1 }, reader.Parsed.Select(row => row.Id));
+    }
+
+    [Fact]
     public void ConstantPropertiesAnswerByNameAfterTheMasterTablesAreLoaded()
     {
         Commit(new Dictionary<string, object>

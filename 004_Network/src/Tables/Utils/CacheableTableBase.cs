@@ -274,11 +274,14 @@ namespace Tables.Utils{
             Methods.Get<TParsedModel>(
                 idList,
                 (a) => {
-                    foreach (var s in a)
-                        InsertOrReplaceInto(s);
+                    // Clear may run before this completes; null data skips caching the records.
+                    var cleared = (data == null);
+                    if (!cleared)
+                        foreach (var s in a)
+                            InsertOrReplaceInto(s);
 
                     // 全取得を求められていたら完了フラグを上げておく
-                    if (allGet) {
+                    if (allGet && !cleared) {
                         // allGot is raised only by a request for every record.
                         allGot = true;
                     }
