@@ -45,7 +45,7 @@ public static class Methods
 /// <include file='doc/UnityLibs_Network_Methods.cs.doc' path='doc/member[@name="METHODS:TextToBinary(TextField)"]/*' />
 	internal static byte[] TextToBinary(string Body)
 	{
-		return Encoding.UTF8.GetBytes(Cipher.Instance.decode(Body));
+		return Encoding.UTF8.GetBytes(Cipher.Instance.encode(Body));
 	}
 }
 
