@@ -21,7 +21,7 @@ namespace Next
 			this.skillMaster = skillMaster;
 			this.specialSkillMaster = specialSkillMaster;
 			this.equipmentOptionMaster = null;
-			ShowSkill(skillMaster, specialSkillMaster, userSkill != null ? userSkill.Level : 0, bChange, dsc);
+			ShowSkill(skillMaster, specialSkillMaster, userSkill != null ? userSkill.Level : 0, bChange, OpenCharacterSkillDetail);
 		}
 
 		/// <summary>Shows an equipment option's skill at the given level.</summary>
@@ -31,7 +31,7 @@ namespace Next
 			this.skillMaster = skillMaster;
 			this.specialSkillMaster = specialSkillMaster;
 			this.equipmentOptionMaster = equipmentOptionMaster;
-			ShowSkill(skillMaster, specialSkillMaster, level, false, dsd);
+			ShowSkill(skillMaster, specialSkillMaster, level, false, OpenEquipmentOptionDetail);
 		}
 
 		private void ShowSkill(ParsedSkill skillMaster, ParsedSkill specialSkillMaster, long level, bool bChange, System.Action onClickDetail)

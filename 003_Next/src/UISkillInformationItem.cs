@@ -261,13 +261,11 @@ namespace Next
 
 		#region
 
-		void dsc()
+		void OpenCharacterSkillDetail()
 		{
-			// Opens the detail popup for a character skill; dsd does the same for an equipment
-			// option.
 			UISpecialSkillWindow.Instance.Open(skillMaster,characterSkillMaster,Skilllevel,specialSkillMaster);
 		}
-		void dsd()
+		void OpenEquipmentOptionDetail()
 		{
 			UISpecialSkillWindow.Instance.Open(skillMaster,equipmentOptionMaster,Skilllevel,specialSkillMaster);
 		}
