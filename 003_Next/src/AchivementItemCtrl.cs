@@ -210,8 +210,8 @@ namespace Next
                 }
                 this.sprReceived.gameObject.SetActive(false);
                 this.sldRate.gameObject.SetActive(true);
-                float num3 = ((float) step) / ((float) maxstep);
-                this.sldRate.value = num3;
+                float rate = ((float) step) / ((float) maxstep);
+                this.sldRate.value = rate;
                 this.lblRateNum.gameObject.SetActive(true);
                 this.lblRateNum.text = string.Format(Localization.Get("Label_Achv_Progress"), step, maxstep);
             }

@@ -20,20 +20,20 @@ namespace Next
 		private void Update()
 		{
 			// Width and height must be nonzero, otherwise the ratio divides by zero.
-			float num = width / height;
-			float num2 = (float)Screen.width * 1f / (float)Screen.height;
-			float num3 = num2 / num;
-            if (1f > num3)
+			float targetAspect = width / height;
+			float screenAspect = (float)Screen.width * 1f / (float)Screen.height;
+			float scale = screenAspect / targetAspect;
+            if (1f > scale)
             {
-                camera.rect = new Rect(0f, (1f - num3) / 2f, 1f, num3);
+                camera.rect = new Rect(0f, (1f - scale) / 2f, 1f, scale);
                 // Orthographic size is set from screen pixels, so one world unit maps to about one
                 // pixel.
-                camera.orthographicSize = (float)Screen.height * num3 / 2f;
+                camera.orthographicSize = (float)Screen.height * scale / 2f;
             }
             else
             {
-                num3 = 1f / num3;
-                camera.rect = new Rect((1f - num3) / 2f, 0f, num3, 1f);
+                scale = 1f / scale;
+                camera.rect = new Rect((1f - scale) / 2f, 0f, scale, 1f);
                 camera.orthographicSize = (float)Screen.height / 2f;
             }
 		}

@@ -328,17 +328,17 @@ namespace Next
         /// </summary>
         private bool isnotFiltered(Model.User.Equipment ei)
         {
-            bool flag = false;
+            bool passes = false;
             Model.Master.Equipment equipmentMaster = getEquipmentMaster(ei);
             Array values = Enum.GetValues(typeof(EquipmentSelectManager.eFilterBy));
             foreach (EquipmentSelectManager.eFilterBy eFilterBy in values)
             {
                 if ((SortSettings.equipFilter & eFilterBy) != 0)
                 {
-                    flag |= this.checkInfo(ei, eFilterBy);
+                    passes |= this.checkInfo(ei, eFilterBy);
                 }
             }
-            return flag;
+            return passes;
         }
         
         private void createItems()
@@ -354,36 +354,36 @@ namespace Next
             }
             HideGrid.Reposition();
             
-            int num = 1;
-            int num2 = 0;
+            int pageNo = 1;
+            int countOnPage = 0;
             childGrids = new List<Transform>();
             // Page "1" is reused if it exists. Later pages are always newly added.
-            Transform transform = Grid.transform.FindChild("1");
-            if (transform == null)
+            Transform page = Grid.transform.FindChild("1");
+            if (page == null)
             {
-                GameObject gameObject = NGUITools.AddChild(Grid.gameObject, prefabPage);
-                gameObject.name = num.ToString();
-                transform = gameObject.transform;
+                GameObject pageObject = NGUITools.AddChild(Grid.gameObject, prefabPage);
+                pageObject.name = pageNo.ToString();
+                page = pageObject.transform;
             }
-            Transform transform2 = transform.FindChild("Grid");
-            childGrids.Add(transform2);
-            foreach (Transform transform3 in HideGrid.GetChildList())
+            Transform pageGrid = page.FindChild("Grid");
+            childGrids.Add(pageGrid);
+            foreach (Transform item in HideGrid.GetChildList())
             {
-                transform3.parent = transform2;
-                num2++;
+                item.parent = pageGrid;
+                countOnPage++;
                 // Each page holds 18 items. After the 18th, the counter resets and a new page is
                 // made before the next item moves. Example: 40 items give pages 1, 2 and 3 holding
                 // 18, 18 and 4.
-                if (num2 > 17)
+                if (countOnPage > 17)
                 {
-                    num++;
-                    num2 = 0;
-                    GameObject gameObject2 = NGUITools.AddChild(Grid.gameObject, prefabPage);
-                    transform2 = gameObject2.transform.FindChild("Grid");
-                    childGrids.Add(transform2);
-                    gameObject2.name = num.ToString();
+                    pageNo++;
+                    countOnPage = 0;
+                    GameObject newPageObject = NGUITools.AddChild(Grid.gameObject, prefabPage);
+                    pageGrid = newPageObject.transform.FindChild("Grid");
+                    childGrids.Add(pageGrid);
+                    newPageObject.name = pageNo.ToString();
                 }
-                this.childList.Add(transform3.gameObject);
+                this.childList.Add(item.gameObject);
             }
             this.Grid.Reposition();
         }
@@ -515,82 +515,82 @@ namespace Next
         
         private int OrderByID(Transform a, Transform b)
         {
-            UIITemBoxThumbnailItemCtrl component = a.GetComponent<UIITemBoxThumbnailItemCtrl>();
-            UIITemBoxThumbnailItemCtrl component2 = b.GetComponent<UIITemBoxThumbnailItemCtrl>();
+            UIITemBoxThumbnailItemCtrl itemA = a.GetComponent<UIITemBoxThumbnailItemCtrl>();
+            UIITemBoxThumbnailItemCtrl itemB = b.GetComponent<UIITemBoxThumbnailItemCtrl>();
             // A positive result puts a after b. Multiplying by -1 turns the same difference into
             // descending order.
-            int num = (int)(component.equipInfo.MasterId - component2.equipInfo.MasterId) * ((!SortSettings.isEquipAscending) ? (-1) : 1);
+            int num = (int)(itemA.equipInfo.MasterId - itemB.equipInfo.MasterId) * ((!SortSettings.isEquipAscending) ? (-1) : 1);
             return num;
         }
         
         private int OrderByGet(Transform a, Transform b)
         {
-            UIITemBoxThumbnailItemCtrl component = a.GetComponent<UIITemBoxThumbnailItemCtrl>();
-            UIITemBoxThumbnailItemCtrl component2 = b.GetComponent<UIITemBoxThumbnailItemCtrl>();
-            return (int)(component.equipInfo.Get - component2.equipInfo.Get) * ((!SortSettings.isEquipAscending) ? (-1) : 1);
+            UIITemBoxThumbnailItemCtrl itemA = a.GetComponent<UIITemBoxThumbnailItemCtrl>();
+            UIITemBoxThumbnailItemCtrl itemB = b.GetComponent<UIITemBoxThumbnailItemCtrl>();
+            return (int)(itemA.equipInfo.Get - itemB.equipInfo.Get) * ((!SortSettings.isEquipAscending) ? (-1) : 1);
         }
         
         private int OrderByRarity(Transform a, Transform b)
         {
-            UIITemBoxThumbnailItemCtrl component = a.GetComponent<UIITemBoxThumbnailItemCtrl>();
-            UIITemBoxThumbnailItemCtrl component2 = b.GetComponent<UIITemBoxThumbnailItemCtrl>();
-            return (int)(component.equipInfo.Rarity - component2.equipInfo.Rarity) * ((!SortSettings.isEquipAscending) ? (-1) : 1);
+            UIITemBoxThumbnailItemCtrl itemA = a.GetComponent<UIITemBoxThumbnailItemCtrl>();
+            UIITemBoxThumbnailItemCtrl itemB = b.GetComponent<UIITemBoxThumbnailItemCtrl>();
+            return (int)(itemA.equipInfo.Rarity - itemB.equipInfo.Rarity) * ((!SortSettings.isEquipAscending) ? (-1) : 1);
         }
         
         private int OrderByLevel(Transform a, Transform b)
         {
-            UIITemBoxThumbnailItemCtrl component = a.GetComponent<UIITemBoxThumbnailItemCtrl>();
-            UIITemBoxThumbnailItemCtrl component2 = b.GetComponent<UIITemBoxThumbnailItemCtrl>();
-            return (int)(component.equipInfo.Level - component2.equipInfo.Level) * ((!SortSettings.isEquipAscending) ? (-1) : 1);
+            UIITemBoxThumbnailItemCtrl itemA = a.GetComponent<UIITemBoxThumbnailItemCtrl>();
+            UIITemBoxThumbnailItemCtrl itemB = b.GetComponent<UIITemBoxThumbnailItemCtrl>();
+            return (int)(itemA.equipInfo.Level - itemB.equipInfo.Level) * ((!SortSettings.isEquipAscending) ? (-1) : 1);
         }
         
         private int OrderByAtk(Transform a, Transform b)
         {
-            UIITemBoxThumbnailItemCtrl component = a.GetComponent<UIITemBoxThumbnailItemCtrl>();
-            UIITemBoxThumbnailItemCtrl component2 = b.GetComponent<UIITemBoxThumbnailItemCtrl>();
-            return (int)(component.equipInfo.Atk - component2.equipInfo.Atk) * ((!SortSettings.isEquipAscending) ? (-1) : 1);
+            UIITemBoxThumbnailItemCtrl itemA = a.GetComponent<UIITemBoxThumbnailItemCtrl>();
+            UIITemBoxThumbnailItemCtrl itemB = b.GetComponent<UIITemBoxThumbnailItemCtrl>();
+            return (int)(itemA.equipInfo.Atk - itemB.equipInfo.Atk) * ((!SortSettings.isEquipAscending) ? (-1) : 1);
         }
         
         private int OrderByPhysDef(Transform a, Transform b)
         {
-            UIITemBoxThumbnailItemCtrl component = a.GetComponent<UIITemBoxThumbnailItemCtrl>();
-            UIITemBoxThumbnailItemCtrl component2 = b.GetComponent<UIITemBoxThumbnailItemCtrl>();
-            return (int)(component.equipInfo.Def - component2.equipInfo.Def) * ((!SortSettings.isEquipAscending) ? (-1) : 1);
+            UIITemBoxThumbnailItemCtrl itemA = a.GetComponent<UIITemBoxThumbnailItemCtrl>();
+            UIITemBoxThumbnailItemCtrl itemB = b.GetComponent<UIITemBoxThumbnailItemCtrl>();
+            return (int)(itemA.equipInfo.Def - itemB.equipInfo.Def) * ((!SortSettings.isEquipAscending) ? (-1) : 1);
         }
         
         private int OrderByMgcDef(Transform a, Transform b)
         {
-            UIITemBoxThumbnailItemCtrl component = a.GetComponent<UIITemBoxThumbnailItemCtrl>();
-            UIITemBoxThumbnailItemCtrl component2 = b.GetComponent<UIITemBoxThumbnailItemCtrl>();
-            return (int)(component.equipInfo.Mdef - component2.equipInfo.Mdef) * ((!SortSettings.isEquipAscending) ? (-1) : 1);
+            UIITemBoxThumbnailItemCtrl itemA = a.GetComponent<UIITemBoxThumbnailItemCtrl>();
+            UIITemBoxThumbnailItemCtrl itemB = b.GetComponent<UIITemBoxThumbnailItemCtrl>();
+            return (int)(itemA.equipInfo.Mdef - itemB.equipInfo.Mdef) * ((!SortSettings.isEquipAscending) ? (-1) : 1);
         }
         
         private int OrderByAgl(Transform a, Transform b)
         {
-            UIITemBoxThumbnailItemCtrl component = a.GetComponent<UIITemBoxThumbnailItemCtrl>();
-            UIITemBoxThumbnailItemCtrl component2 = b.GetComponent<UIITemBoxThumbnailItemCtrl>();
-            return (int)(component.equipInfo.Speed - component2.equipInfo.Speed) * ((!SortSettings.isEquipAscending) ? (-1) : 1);
+            UIITemBoxThumbnailItemCtrl itemA = a.GetComponent<UIITemBoxThumbnailItemCtrl>();
+            UIITemBoxThumbnailItemCtrl itemB = b.GetComponent<UIITemBoxThumbnailItemCtrl>();
+            return (int)(itemA.equipInfo.Speed - itemB.equipInfo.Speed) * ((!SortSettings.isEquipAscending) ? (-1) : 1);
         }
         
         private int OrderByHP(Transform a, Transform b)
         {
-            UIITemBoxThumbnailItemCtrl component = a.GetComponent<UIITemBoxThumbnailItemCtrl>();
-            UIITemBoxThumbnailItemCtrl component2 = b.GetComponent<UIITemBoxThumbnailItemCtrl>();
-            return (int)(component.equipInfo.Hp - component2.equipInfo.Hp) * ((!SortSettings.isEquipAscending) ? (-1) : 1);
+            UIITemBoxThumbnailItemCtrl itemA = a.GetComponent<UIITemBoxThumbnailItemCtrl>();
+            UIITemBoxThumbnailItemCtrl itemB = b.GetComponent<UIITemBoxThumbnailItemCtrl>();
+            return (int)(itemA.equipInfo.Hp - itemB.equipInfo.Hp) * ((!SortSettings.isEquipAscending) ? (-1) : 1);
         }
         
         private int OrderByInEquiped(Transform a, Transform b)
         {
-            UIITemBoxThumbnailItemCtrl component = a.GetComponent<UIITemBoxThumbnailItemCtrl>();
-            UIITemBoxThumbnailItemCtrl component2 = b.GetComponent<UIITemBoxThumbnailItemCtrl>();
-            return (int)(component.equipInfo.IsEquiped - component2.equipInfo.IsEquiped) * ((!SortSettings.isEquipAscending) ? (-1) : 1);
+            UIITemBoxThumbnailItemCtrl itemA = a.GetComponent<UIITemBoxThumbnailItemCtrl>();
+            UIITemBoxThumbnailItemCtrl itemB = b.GetComponent<UIITemBoxThumbnailItemCtrl>();
+            return (int)(itemA.equipInfo.IsEquiped - itemB.equipInfo.IsEquiped) * ((!SortSettings.isEquipAscending) ? (-1) : 1);
         }
         
         private int OrderByFavorites(Transform a, Transform b)
         {
-            UIITemBoxThumbnailItemCtrl component = a.GetComponent<UIITemBoxThumbnailItemCtrl>();
-            UIITemBoxThumbnailItemCtrl component2 = b.GetComponent<UIITemBoxThumbnailItemCtrl>();
-            return (int)(component.equipInfo.Favorites - component2.equipInfo.Favorites) * ((!SortSettings.isEquipAscending) ? (-1) : 1);
+            UIITemBoxThumbnailItemCtrl itemA = a.GetComponent<UIITemBoxThumbnailItemCtrl>();
+            UIITemBoxThumbnailItemCtrl itemB = b.GetComponent<UIITemBoxThumbnailItemCtrl>();
+            return (int)(itemA.equipInfo.Favorites - itemB.equipInfo.Favorites) * ((!SortSettings.isEquipAscending) ? (-1) : 1);
         }
     }
     

@@ -119,9 +119,9 @@ namespace Next.Tutorial
                 // The message counts as finished only when the label already shows the full
                 // processed text; otherwise EndMessage(true) is asked to complete it and false
                 // keeps the input waiting for another tap.
-                var flag = guideMessage.MessageLabel.processedText == message;
-                guideMessage.EndMessage(!flag);
-                return flag;
+                var shownFully = guideMessage.MessageLabel.processedText == message;
+                guideMessage.EndMessage(!shownFully);
+                return shownFully;
             };
 
             var commandQueue = new TheaterScript.Engine.CommandQueue();
@@ -267,9 +267,9 @@ namespace Next.Tutorial
             };
             dialogueInput.EndMessage += delegate(string message)
             {
-                var flag = guideMessage.MessageLabel.processedText == message;
-                guideMessage.EndMessage(!flag);
-                return flag;
+                var shownFully = guideMessage.MessageLabel.processedText == message;
+                guideMessage.EndMessage(!shownFully);
+                return shownFully;
             };
 
             //スクリプトエンジンの初期化と、実行結果を格納
