@@ -104,51 +104,51 @@ namespace Model
             // Every nested createTable writes numbers as decimal strings. This is the form the
             // matching deserialize methods expect, because they cast each value to string before
             // long.Parse.
-            var list = new List<object>();
+            var characterForms = new List<object>();
             foreach(var d in CharacterFormList)
             {
-                list.Add(d.createTable());
+                characterForms.Add(d.createTable());
             }
-            var list1 = new List<object>();
+            var equipments = new List<object>();
             foreach(var d in EquipmentList)
             {
-                list1.Add(d.createTable());
+                equipments.Add(d.createTable());
             }
-            var list2 = new List<object>();
+            var playerModels = new List<object>();
             foreach(var d in PlayerModelList)
             {
-                list2.Add(d.createTable());
+                playerModels.Add(d.createTable());
             }
-            var list3 = new List<object>();
+            var parties = new List<object>();
             foreach(var d in PartyList)
             {
-                list3.Add(d.createTable());
+                parties.Add(d.createTable());
             }
-            var list4 = new List<object>();
+            var characters = new List<object>();
             foreach(var d in CharacterList)
             {
-                list4.Add(d.createTable());
+                characters.Add(d.createTable());
             }
-            var list5 = new List<object>();
+            var skills = new List<object>();
             foreach(var d in SkillList)
             {
-                list5.Add(d.createTable());
+                skills.Add(d.createTable());
             }
-            var list6 = new List<object>();
+            var players = new List<object>();
             foreach(var d in PlayerList)
             {
-                list6.Add(d.createTable());
+                players.Add(d.createTable());
             }
             var columns = new List<Column>();
             // Each value is a JSON string, not a nested array. Party and Character rows carry
             // their own inner lists as JSON strings too, so those columns hold JSON within JSON.
-            columns.Add(new Column("character_form", MiniJSON.Json.Serialize(list)));
-            columns.Add(new Column("equipment", MiniJSON.Json.Serialize(list1)));
-            columns.Add(new Column("player_model", MiniJSON.Json.Serialize(list2)));
-            columns.Add(new Column("party", MiniJSON.Json.Serialize(list3)));
-            columns.Add(new Column("character", MiniJSON.Json.Serialize(list4)));
-            columns.Add(new Column("skill", MiniJSON.Json.Serialize(list5)));
-            columns.Add(new Column("player", MiniJSON.Json.Serialize(list6)));
+            columns.Add(new Column("character_form", MiniJSON.Json.Serialize(characterForms)));
+            columns.Add(new Column("equipment", MiniJSON.Json.Serialize(equipments)));
+            columns.Add(new Column("player_model", MiniJSON.Json.Serialize(playerModels)));
+            columns.Add(new Column("party", MiniJSON.Json.Serialize(parties)));
+            columns.Add(new Column("character", MiniJSON.Json.Serialize(characters)));
+            columns.Add(new Column("skill", MiniJSON.Json.Serialize(skills)));
+            columns.Add(new Column("player", MiniJSON.Json.Serialize(players)));
             return base.serialize(columns);
         }
         /// <summary>
@@ -219,49 +219,49 @@ namespace Model
         public Dictionary<string, object> createTable()
         {
             var table = new Dictionary<string, object>();
-            var list = new List<object>();
+            var characterForms = new List<object>();
             foreach(var d in CharacterFormList)
             {
-                list.Add(d.createTable());
+                characterForms.Add(d.createTable());
             }
-            var list1 = new List<object>();
+            var equipments = new List<object>();
             foreach(var d in EquipmentList)
             {
-                list1.Add(d.createTable());
+                equipments.Add(d.createTable());
             }
-            var list2 = new List<object>();
+            var playerModels = new List<object>();
             foreach(var d in PlayerModelList)
             {
-                list2.Add(d.createTable());
+                playerModels.Add(d.createTable());
             }
-            var list3 = new List<object>();
+            var parties = new List<object>();
             foreach(var d in PartyList)
             {
-                list3.Add(d.createTable());
+                parties.Add(d.createTable());
             }
-            var list4 = new List<object>();
+            var characters = new List<object>();
             foreach(var d in CharacterList)
             {
-                list4.Add(d.createTable());
+                characters.Add(d.createTable());
             }
-            var list5 = new List<object>();
+            var skills = new List<object>();
             foreach(var d in SkillList)
             {
-                list5.Add(d.createTable());
+                skills.Add(d.createTable());
             }
-            var list6 = new List<object>();
+            var players = new List<object>();
             foreach(var d in PlayerList)
             {
-                list6.Add(d.createTable());
+                players.Add(d.createTable());
             }
             // Dictionary.Add throws on a repeated key, so each column name must appear only once.
-            table.Add("character_form", MiniJSON.Json.Serialize(list));
-            table.Add("equipment", MiniJSON.Json.Serialize(list1));
-            table.Add("player_model", MiniJSON.Json.Serialize(list2));
-            table.Add("party", MiniJSON.Json.Serialize(list3));
-            table.Add("character", MiniJSON.Json.Serialize(list4));
-            table.Add("skill", MiniJSON.Json.Serialize(list5));
-            table.Add("player", MiniJSON.Json.Serialize(list6));
+            table.Add("character_form", MiniJSON.Json.Serialize(characterForms));
+            table.Add("equipment", MiniJSON.Json.Serialize(equipments));
+            table.Add("player_model", MiniJSON.Json.Serialize(playerModels));
+            table.Add("party", MiniJSON.Json.Serialize(parties));
+            table.Add("character", MiniJSON.Json.Serialize(characters));
+            table.Add("skill", MiniJSON.Json.Serialize(skills));
+            table.Add("player", MiniJSON.Json.Serialize(players));
             return table;
         }
 

@@ -114,12 +114,12 @@ namespace Network
 				}
 				// This runs after all forms are parsed, so every form gets the parent's Id. If the
 				// character has no Id, the forms get null, which is stored as 0.
-				using (List<AcquiredCharacterForm>.Enumerator enumerator2 = this.FormList.GetEnumerator())
+				using (List<AcquiredCharacterForm>.Enumerator formEnumerator = this.FormList.GetEnumerator())
 				{
-					while (enumerator2.MoveNext())
+					while (formEnumerator.MoveNext())
 					{
-						AcquiredCharacterForm current2 = enumerator2.Current;
-						current2.UserCharacterId = this.Id;
+						AcquiredCharacterForm form = formEnumerator.Current;
+						form.UserCharacterId = this.Id;
 					}
 				}
 			}

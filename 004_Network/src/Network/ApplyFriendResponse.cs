@@ -27,22 +27,22 @@ namespace Network
         /// </summary>
         private List<Friend> ParseFriendList(string key)
         {
-            List<Friend> list = new List<Friend>();
+            List<Friend> friends = new List<Friend>();
             object value;
             if (response.TryGetValue(key, out value))
             {
-                List<object> list2 = value as List<object>;
-                if (list2 != null)
+                List<object> entries = value as List<object>;
+                if (entries != null)
                 {
-                    foreach (object item in list2)
+                    foreach (object item in entries)
                     {
                         // An entry that is not a dictionary is still passed on, as null, to
                         // Friend.createFriend.
-                        list.Add(Friend.createFriend(item as Dictionary<string, object>));
+                        friends.Add(Friend.createFriend(item as Dictionary<string, object>));
                     }
                 }
             }
-            return list;
+            return friends;
         }
 
 

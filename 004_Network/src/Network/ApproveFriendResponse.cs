@@ -20,9 +20,9 @@ namespace Network
                 FriendList.Add(Friend.createFriend(item as Dictionary<string, object>));
             }
             RequestList = new List<Friend>();
-            foreach (object item2 in response["request_list"] as List<object>)
+            foreach (object item in response["request_list"] as List<object>)
             {
-                RequestList.Add(Friend.createFriend(item2 as Dictionary<string, object>));
+                RequestList.Add(Friend.createFriend(item as Dictionary<string, object>));
             }
             complete();
         }

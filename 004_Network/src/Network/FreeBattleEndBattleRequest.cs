@@ -25,16 +25,16 @@ public class FreeBattleEndBattleRequest : ContainerHttpRequest
 		// A non-null empty list is still sent, as an empty array.
 		if (resultRankInfo != null)
 		{
-			List<Dictionary<string, object>> list = new List<Dictionary<string, object>>();
+			List<Dictionary<string, object>> resultRankInfoTables = new List<Dictionary<string, object>>();
 			using (List<FreeBattleEndBattleResultRankInfo>.Enumerator enumerator = resultRankInfo.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
 					FreeBattleEndBattleResultRankInfo current = enumerator.Current;
-					list.Add(current.createTable());
+					resultRankInfoTables.Add(current.createTable());
 				}
 			}
-			Body["result_rank_info"] = (object)list;
+			Body["result_rank_info"] = (object)resultRankInfoTables;
 		}
 		if (clearTime != null)
 		{
@@ -83,16 +83,16 @@ public class FreeBattleEndBattleRequest : ContainerHttpRequest
 		// Enemy entries are serialised the same way as the rank info above.
 		if (enemy != null)
 		{
-			List<Dictionary<string, object>> list2 = new List<Dictionary<string, object>>();
-			using (List<FreeBattleEndBattleEnemy>.Enumerator enumerator2 = enemy.GetEnumerator())
+			List<Dictionary<string, object>> enemyTables = new List<Dictionary<string, object>>();
+			using (List<FreeBattleEndBattleEnemy>.Enumerator enumerator = enemy.GetEnumerator())
 			{
-				while (enumerator2.MoveNext())
+				while (enumerator.MoveNext())
 				{
-					FreeBattleEndBattleEnemy current2 = enumerator2.Current;
-					list2.Add(current2.createTable());
+					FreeBattleEndBattleEnemy current = enumerator.Current;
+					enemyTables.Add(current.createTable());
 				}
 			}
-			Body["enemy"] = (object)list2;
+			Body["enemy"] = (object)enemyTables;
 		}
 		if (baseExp != null)
 		{
@@ -112,29 +112,29 @@ public class FreeBattleEndBattleRequest : ContainerHttpRequest
 		}
 		if (party != null)
 		{
-			List<Dictionary<string, object>> list3 = new List<Dictionary<string, object>>();
-			using (List<FreeBattleEndBattleParty>.Enumerator enumerator3 = party.GetEnumerator())
+			List<Dictionary<string, object>> partyTables = new List<Dictionary<string, object>>();
+			using (List<FreeBattleEndBattleParty>.Enumerator enumerator = party.GetEnumerator())
 			{
-				while (enumerator3.MoveNext())
+				while (enumerator.MoveNext())
 				{
-					FreeBattleEndBattleParty current3 = enumerator3.Current;
-					list3.Add(current3.createTable());
+					FreeBattleEndBattleParty current = enumerator.Current;
+					partyTables.Add(current.createTable());
 				}
 			}
-			Body["party"] = (object)list3;
+			Body["party"] = (object)partyTables;
 		}
 		if (skill != null)
 		{
-			List<Dictionary<string, object>> list4 = new List<Dictionary<string, object>>();
-			using (List<FreeBattleEndBattleSkill>.Enumerator enumerator4 = skill.GetEnumerator())
+			List<Dictionary<string, object>> skillTables = new List<Dictionary<string, object>>();
+			using (List<FreeBattleEndBattleSkill>.Enumerator enumerator = skill.GetEnumerator())
 			{
-				while (enumerator4.MoveNext())
+				while (enumerator.MoveNext())
 				{
-					FreeBattleEndBattleSkill current4 = enumerator4.Current;
-					list4.Add(current4.createTable());
+					FreeBattleEndBattleSkill current = enumerator.Current;
+					skillTables.Add(current.createTable());
 				}
 			}
-			Body["skill"] = (object)list4;
+			Body["skill"] = (object)skillTables;
 		}
 		if (userDrainTreeId != null)
 		{
@@ -143,29 +143,29 @@ public class FreeBattleEndBattleRequest : ContainerHttpRequest
 		// Drop discharge entries are serialised the same way as the rank info above.
 		if (dropDischarge != null)
 		{
-			List<Dictionary<string, object>> list5 = new List<Dictionary<string, object>>();
-			using (List<DropDischarge>.Enumerator enumerator5 = dropDischarge.GetEnumerator())
+			List<Dictionary<string, object>> dropDischargeTables = new List<Dictionary<string, object>>();
+			using (List<DropDischarge>.Enumerator enumerator = dropDischarge.GetEnumerator())
 			{
-				while (enumerator5.MoveNext())
+				while (enumerator.MoveNext())
 				{
-					DropDischarge current5 = enumerator5.Current;
-					list5.Add(current5.createTable());
+					DropDischarge current = enumerator.Current;
+					dropDischargeTables.Add(current.createTable());
 				}
 			}
-			Body["drop_discharge"] = (object)list5;
+			Body["drop_discharge"] = (object)dropDischargeTables;
 		}
 		if (finishInfo != null)
 		{
-			List<Dictionary<string, object>> list6 = new List<Dictionary<string, object>>();
-			using (List<FreeBattleEndBattleFinishInfo>.Enumerator enumerator6 = finishInfo.GetEnumerator())
+			List<Dictionary<string, object>> finishInfoTables = new List<Dictionary<string, object>>();
+			using (List<FreeBattleEndBattleFinishInfo>.Enumerator enumerator = finishInfo.GetEnumerator())
 			{
-				while (enumerator6.MoveNext())
+				while (enumerator.MoveNext())
 				{
-					FreeBattleEndBattleFinishInfo current6 = enumerator6.Current;
-					list6.Add(current6.createTable());
+					FreeBattleEndBattleFinishInfo current = enumerator.Current;
+					finishInfoTables.Add(current.createTable());
 				}
 			}
-			Body["finish_info"] = (object)list6;
+			Body["finish_info"] = (object)finishInfoTables;
 		}
 		if (isArenaFlg != null)
 		{

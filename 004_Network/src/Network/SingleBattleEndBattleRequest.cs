@@ -32,42 +32,42 @@ namespace Network
             base.Body["result_score"] = resultScore;
             // Each entry is flattened with createTable so Body holds only dictionaries and lists,
             // not the entry objects.
-            List<Dictionary<string, object>> value = new List<Dictionary<string, object>>();
+            List<Dictionary<string, object>> enemyTables = new List<Dictionary<string, object>>();
             // A null list throws here before the request is built; an empty list still sends an
             // empty array under its key.
             foreach (SingleBattleEndBattleEnemy item in enemy)
             {
-                value.Add(item.createTable());
+                enemyTables.Add(item.createTable());
             }
-            base.Body["enemy"] = value;
+            base.Body["enemy"] = enemyTables;
             base.Body["base_exp"] = baseExp;
             base.Body["exp"] = exp;
             base.Body["gold"] = gold;
-            List<Dictionary<string, object>> value2 = new List<Dictionary<string, object>>();
-            foreach (SingleBattleEndBattleParty item2 in party)
+            List<Dictionary<string, object>> partyTables = new List<Dictionary<string, object>>();
+            foreach (SingleBattleEndBattleParty item in party)
             {
-                value2.Add(item2.createTable());
+                partyTables.Add(item.createTable());
             }
-            base.Body["party"] = value2;
-            List<Dictionary<string, object>> value3 = new List<Dictionary<string, object>>();
-            foreach (SingleBattleEndBattleSkill item3 in skill)
+            base.Body["party"] = partyTables;
+            List<Dictionary<string, object>> skillTables = new List<Dictionary<string, object>>();
+            foreach (SingleBattleEndBattleSkill item in skill)
             {
-                value3.Add(item3.createTable());
+                skillTables.Add(item.createTable());
             }
-            base.Body["skill"] = value3;
-            List<Dictionary<string, object>> value4 = new List<Dictionary<string, object>>();
-            foreach (SingleBattleEndBattleDrop item4 in drop)
+            base.Body["skill"] = skillTables;
+            List<Dictionary<string, object>> dropTables = new List<Dictionary<string, object>>();
+            foreach (SingleBattleEndBattleDrop item in drop)
             {
-                value4.Add(item4.createTable());
+                dropTables.Add(item.createTable());
             }
-            base.Body["drop"] = value4;
+            base.Body["drop"] = dropTables;
             base.Body["battle_result"] = battleResult;
-            List<Dictionary<string, object>> value5 = new List<Dictionary<string, object>>();
-            foreach (SingleBattleEndBattleFinishInfo item5 in finishInfo)
+            List<Dictionary<string, object>> finishInfoTables = new List<Dictionary<string, object>>();
+            foreach (SingleBattleEndBattleFinishInfo item in finishInfo)
             {
-                value5.Add(item5.createTable());
+                finishInfoTables.Add(item.createTable());
             }
-            base.Body["finish_info"] = value5;
+            base.Body["finish_info"] = finishInfoTables;
             // The arena keys are always written, so callers must pass values for them even when
             // the battle is not in the arena.
             base.Body["is_arena_flg"] = isArenaFlg;
