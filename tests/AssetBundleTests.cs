@@ -1,4 +1,4 @@
-// Issue 7: asset bundles from the game server stand-in, the system set up by the program's own
+// Asset bundles from the game server stand-in, the system set up by the program's own
 // boot step (Boot.AssetBundleInitializer through Booter).
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Issue 14: the exchange shop (InventoryManager over the barter masters) against the game server stand-in.
+// The exchange shop (InventoryManager over the barter masters) against the game server stand-in.
 using System;
 using System.Collections.Generic;
 using Next.Barter.Data;

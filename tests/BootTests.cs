@@ -1,4 +1,4 @@
-// Issue 3: the boot sequence through Booter on the engine stand-in, and the promise helpers.
+// The boot sequence through Booter on the engine stand-in, and the promise helpers.
 using System;
 using System.Collections;
 using System.Linq;

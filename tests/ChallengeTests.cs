@@ -1,4 +1,4 @@
-// Issue 14: the challenge tiers (Challenge, UIChallengeWindow) and the achievement list row
+// The challenge tiers (Challenge, UIChallengeWindow) and the achievement list row
 // (AchivementItemCtrl) against the game server stand-in.
 using System;
 using System.Linq;

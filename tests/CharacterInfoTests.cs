@@ -1,4 +1,4 @@
-// Issue 11: the builders of a character's parts record from the user's data or another user's
+// The builders of a character's parts record from the user's data or another user's
 // profile (CreatePlayerCharacterInfo, CreateUnitCharacterInfo, CreateProfileCharacterInfo,
 // CreateProfileUnitCharacterInfo) handing it to their listener, and CreatePlayer building the
 // player's model from it.

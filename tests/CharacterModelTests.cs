@@ -1,4 +1,4 @@
-// Issue 11: character models - the parts record built from the master rows
+// Character models - the parts record built from the master rows
 // (CharacterModelInitializer), the model assembled from the asset bundles of the game server
 // stand-in (CharacterLoader, Generator), pooling, and the parts, colour and equipment rules.
 using System;

@@ -1,4 +1,4 @@
-// Issue 11: character voices (CharacterVoicePlayer through the Sound facade, the voice bundles of
+// Character voices (CharacterVoicePlayer through the Sound facade, the voice bundles of
 // the game server stand-in) and the battle cross-talk (CharacterCrosstalkCtrl's balloon,
 // BattleNaviCharacter's balloon texts).
 using System;

@@ -1,4 +1,4 @@
-// Issue 15: the chat UI (stamp and one-tap pages, the one-tap list, the chat log, the rate limit).
+// The chat UI (stamp and one-tap pages, the one-tap list, the chat log, the rate limit).
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Issue 15: the battle debug tools (BattleDevelopViewer drawing BattleDevelopTools' enemy skill
+// The battle debug tools (BattleDevelopViewer drawing BattleDevelopTools' enemy skill
 // tool on the developer tool widgets).
 using System.Collections.Generic;
 using System.Reflection;

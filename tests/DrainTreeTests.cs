@@ -1,4 +1,4 @@
-// Issue 13: the drain tree (DDTree, DDTreeNode and its Data's unlock rules) and opening a node
+// The drain tree (DDTree, DDTreeNode and its Data's unlock rules) and opening a node
 // on the game server stand-in.
 using System.Linq;
 using Model.Master;

@@ -1,4 +1,4 @@
-// Issue 13: equipping a party member (ConfirmManager, ConfirmSlotCtrl, DifferEquipCtrl) against
+// Equipping a party member (ConfirmManager, ConfirmSlotCtrl, DifferEquipCtrl) against
 // the game server stand-in, and the stat difference list (DifferenceRec).
 using System.Linq;
 using Next;

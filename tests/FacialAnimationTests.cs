@@ -1,4 +1,4 @@
-// Issue 11: facial animation - FacialAnimator blending the face parts' Animator parameters over
+// Facial animation - FacialAnimator blending the face parts' Animator parameters over
 // frames (keys, delayed tracks, the defaults' constraints) and FacialAutoAnimator's blink.
 using System.Collections.Generic;
 using Next.Character;

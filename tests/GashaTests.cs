@@ -1,4 +1,4 @@
-// Issue 14: the gasha screen (UIGasha, its cards and confirm box), the play scene (GashaPlayManager)
+// The gasha screen (UIGasha, its cards and confirm box), the play scene (GashaPlayManager)
 // and the gasha windows, against the game server stand-in.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Issue 13: the item box (unit and equipment lists with the saved sort and filter, selling),
+// The item box (unit and equipment lists with the saved sort and filter, selling),
 // the room extension bought with premium currency, and gifts, against the game server stand-in.
 using System.Collections.Generic;
 using System.Linq;

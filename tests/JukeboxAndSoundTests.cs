@@ -1,4 +1,4 @@
-// Issue 14: the sound facade of the game (SoundInitializer's banks, MenuBGMController, the static
+// The sound facade of the game (SoundInitializer's banks, MenuBGMController, the static
 // Sound over SoundManager) and the jukebox (Jukebox, JukeboxList, JukeboxLabel, JukeboxSound),
 // on the sound parameter files of 004_Network/Resources and the engine stand-in's audio.
 using System;

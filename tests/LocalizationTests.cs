@@ -1,4 +1,4 @@
-// Issue 21: every text key the code hands to Localization has its line in 003_Next/Resources/Localization.txt.
+// Every text key the code hands to Localization has its line in 003_Next/Resources/Localization.txt.
 using System;
 using System.Collections.Generic;
 using System.IO;

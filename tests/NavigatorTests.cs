@@ -1,4 +1,4 @@
-// Issue 7: scene navigation with history (Bellero.Yatagarasu.Navigator).
+// Scene navigation with history (Bellero.Yatagarasu.Navigator).
 using System.Collections;
 using System.Collections.Generic;
 using Bellero.Yatagarasu;

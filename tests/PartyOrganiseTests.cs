@@ -1,4 +1,4 @@
-// Issue 13: the party organise screen (PartyManager on OrganizeManager) against the game server stand-in.
+// The party organise screen (PartyManager on OrganizeManager) against the game server stand-in.
 using System.Linq;
 using Bellero.Yatagarasu;
 using Next;

@@ -1,4 +1,4 @@
-// Issue 15: the popups (UIMessageBox, UINonclosableWindow, UIChargesWarningWindow on
+// The popups (UIMessageBox, UINonclosableWindow, UIChargesWarningWindow on
 // UITitlePopupBase) and the UI and scene helpers (ObjectMoveCtrl, WireFrameRenderer,
 // UISpriteNumber, NumDrawer, DotIndicator).
 using System;

@@ -1,4 +1,4 @@
-// Issue 14: the pop-up notices (PopupNotice with its window): banners downloaded from the game
+// The pop-up notices (PopupNotice with its window): banners downloaded from the game
 // server stand-in, the notices dismissed today kept in the cookie file and left out.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Issue 14: quests and their rankings (banners, boost, my score, ranking rewards, quest order, the
+// Quests and their rankings (banners, boost, my score, ranking rewards, quest order, the
 // reward list) against the game server stand-in and the master rows it serves.
 using System;
 using System.Collections.Generic;

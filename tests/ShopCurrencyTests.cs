@@ -1,4 +1,4 @@
-// Issue 14: the currency shop (UICurrencyWindow -> CurrencyDealer -> Purchase.Purchase) against the
+// The currency shop (UICurrencyWindow -> CurrencyDealer -> Purchase.Purchase) against the
 // game server stand-in and the billing stand-in, which answers unpaid unless the test pays.
 using System;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Issue 7: sound through BRASALIO.Sound.Manager on the parameter files of 004_Network/Resources,
+// Sound through BRASALIO.Sound.Manager on the parameter files of 004_Network/Resources,
 // played through the engine stand-in's AudioSource.
 using System.IO;
 using BRASALIO.Sound;

@@ -1,4 +1,4 @@
-// Issue 14: the special present scene (SpecialPresentManager), its coroutine chain from Start to
+// The special present scene (SpecialPresentManager), its coroutine chain from Start to
 // the result sent with EndSpecialPresent, against the game server stand-in and its asset bundles.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Issue 8: the title screen and its login flow (UITitle, LoginFlow, UIInheritingWindow, the game's
+// The title screen and its login flow (UITitle, LoginFlow, UIInheritingWindow, the game's
 // error UI Next.ErrorHelper) on GameObjects as the scene holds them, against the game server
 // stand-in; SequentialLoaderList; the shared message box.
 using System;

@@ -1,4 +1,4 @@
-// Issue 15: optional tutorials (OptionalTutorial against the game server stand-in) and the
+// Optional tutorials (OptionalTutorial against the game server stand-in) and the
 // scripted ones (TutorialCommand, the Theater script engine).
 using System;
 using System.Collections.Generic;

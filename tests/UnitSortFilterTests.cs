@@ -1,4 +1,4 @@
-// Issue 13: the customise unit list (CustomizeList, CustomizeSort, CustomizeSortDrawer) and the
+// The customise unit list (CustomizeList, CustomizeSort, CustomizeSortDrawer) and the
 // sort window (UISortWindow, UISortTypeItem, UISortFilterItem).
 using System.Collections.Generic;
 using System.Linq;
