@@ -56,7 +56,7 @@ namespace Next
 		{
 			// Made by code (no prefab, no parent), a page is an empty object under this one, which
 			// InitializePage gives its entry.
-			var obj = Prefab != null ? GameObject.Instantiate(Prefab) as GameObject : new GameObject(PageIndex.ToString());
+			var obj = Prefab != null ? GameObject.Instantiate(Prefab) : new GameObject(PageIndex.ToString());
 			obj.transform.parent = (this.RefPagesParent ?? this.gameObject).transform;
 
 			// Pages are laid out side by side; with a width of 740, page 2 sits at x 1480.

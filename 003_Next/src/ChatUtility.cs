@@ -19,7 +19,7 @@ namespace Next
 		/// <summary>Pages of the stamp list: the favourites, StampMaxCountInOnePage a page.</summary>
 		public static int MaxCategoryCount
 		{
-			get { return Mathf.CeilToInt((float)StampButtonPageEntry.StampFavoriteMaxCount / (float)StampButtonPageEntry.StampMaxCountInOnePage); }
+			get { return Mathf.CeilToInt((float)StampButtonPageEntry.StampFavoriteMaxCount / StampButtonPageEntry.StampMaxCountInOnePage); }
 		}
 
 		/// <summary>

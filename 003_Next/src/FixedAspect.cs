@@ -21,14 +21,14 @@ namespace Next
 		{
 			// Width and height must be nonzero, otherwise the ratio divides by zero.
 			float targetAspect = width / height;
-			float screenAspect = (float)Screen.width * 1f / (float)Screen.height;
+			float screenAspect = (float)Screen.width / (float)Screen.height;
 			float scale = screenAspect / targetAspect;
             if (1f > scale)
             {
                 camera.rect = new Rect(0f, (1f - scale) / 2f, 1f, scale);
                 // Orthographic size is set from screen pixels, so one world unit maps to about one
                 // pixel.
-                camera.orthographicSize = (float)Screen.height * scale / 2f;
+                camera.orthographicSize = Screen.height * scale / 2f;
             }
             else
             {

@@ -23,7 +23,7 @@ namespace Next
 
 		static Rect? BadgeUV(long specialSkillId, string start, string end)
 		{
-			return IsInPeriod(specialSkillId, start, end) ? new Rect(0f, 0f, 1f, 1f) : (Rect?)null;
+			return IsInPeriod(specialSkillId, start, end) ? new Rect(0f, 0f, 1f, 1f) : null;
 		}
 
 		/// <summary>The special skill is set and now (the server's time, else the device's) is within its period.</summary>

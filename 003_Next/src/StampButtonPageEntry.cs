@@ -100,7 +100,7 @@ namespace Next
 
 				var slotUI = this.RefStampButton[i].gameObject.GetComponent<StampFavorIconDraw>();
 
-				slotUI.SetData((int)PageIndex, stamp);
+				slotUI.SetData(PageIndex, stamp);
 			}
 
 			this.isInitialized = true;

@@ -519,8 +519,7 @@ namespace Next
             UIITemBoxThumbnailItemCtrl itemB = b.GetComponent<UIITemBoxThumbnailItemCtrl>();
             // A positive result puts a after b. Multiplying by -1 turns the same difference into
             // descending order.
-            int num = (int)(itemA.equipInfo.MasterId - itemB.equipInfo.MasterId) * ((!SortSettings.isEquipAscending) ? (-1) : 1);
-            return num;
+            return (int)(itemA.equipInfo.MasterId - itemB.equipInfo.MasterId) * ((!SortSettings.isEquipAscending) ? (-1) : 1);
         }
         
         private int OrderByGet(Transform a, Transform b)

@@ -89,7 +89,7 @@ namespace Next
 		{
 			Debug.LogException(error);
 			var phaseManager = PhaseManager.Instance;
-			ShowPopupWindow(phaseManager != null ? (Action)phaseManager.PhaseProcedure.OnBattleEnd : () => Navigator.Relocate("Home"), ErrorMessageKey);
+			ShowPopupWindow(phaseManager != null ? phaseManager.PhaseProcedure.OnBattleEnd : () => Navigator.Relocate("Home"), ErrorMessageKey);
 		}
 
 		/// <summary>Tells the player the battle has ended; onClose runs once the message is closed.</summary>

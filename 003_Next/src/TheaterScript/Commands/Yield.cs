@@ -57,7 +57,7 @@ namespace Next.TheaterScript.Commands
 			var trigger = arguments.Length > 0 ? arguments[0] as Action<string> : null;
 			var check = arguments.Length > 0 ? arguments[0] as Func<bool> : null;
 			var parameter = arguments.Length > 1 ? arguments[1] as string : null;
-			return new Yield(trigger == null ? null : (Action)(() => trigger(parameter)), null, check ?? (() => true));
+			return new Yield(trigger == null ? null : () => trigger(parameter), null, check ?? (() => true));
 		}
 
 		public void Execute()
