@@ -101,6 +101,22 @@ public sealed class MasterDataTests : IDisposable
         Assert.Equal(1L, Tables.ConstantProperty.Instance.GetInt64("ITEM_ID_CURRENCY"));
     }
 
+    [Fact]
+    public void AnEquipmentOptionKeepsEveryTriggerTargetItLists()
+    {
+        Commit(new Dictionary<string, object> { { "equipment_option", Rows(new Dictionary<string, object>
+        {
+            { "id", "5" }, { "name", "Guard" }, { "special_skill_id", "7" }, { "special_trigering_type", "1" },
+            { "special_trigering_object_id", "3,4" }, { "delete_flg", "0" },
+            { "insert_date", "2016-01-01 00:00:00" }, { "update_date", "2016-01-01 00:00:00" },
+        }) } });
+
+        var reader = new Reader();
+        RequestHelper.GetParsedEquipmentOptionList(reader, new[] { "5" });
+        Assert.True(Host.RunUntil(() => reader.Options != null));
+        Assert.Equal("3,4", Assert.Single(reader.Options).SpecialTrigeringObjectId.ToString());
+    }
+
     static void Commit(Dictionary<string, object> tables)
     {
         var committed = false;
@@ -141,12 +157,14 @@ public sealed class MasterDataTests : IDisposable
         };
     }
 
-    class Reader : IGetParsedResultCodeListListener, IGetConstantPropertyListListener
+    class Reader : IGetParsedResultCodeListListener, IGetConstantPropertyListListener, IGetParsedEquipmentOptionListListener
     {
         public List<ParsedResultCode> Parsed;
         public List<Model.Master.ConstantProperty> Raw;
+        public List<ParsedEquipmentOption> Options;
 
         public void OnGetParsedResultCodeList(List<ParsedResultCode> list) { Parsed = list; }
         public void OnGetConstantPropertyList(List<Model.Master.ConstantProperty> list) { Raw = list; }
+        public void OnGetParsedEquipmentOptionList(List<ParsedEquipmentOption> list) { Options = list; }
     }
 }

@@ -126,7 +126,7 @@ namespace Model.Master
 		/// 4: 属性ID
 		/// 8: プレイヤー情報：パーティー装備の数
 		/// </summary>
-		public long SpecialTrigeringObjectId { get; set; }
+		public string SpecialTrigeringObjectId { get; set; }
 
 		/// <summary>
 		/// 削除フラグ（1：削除済み（マスタからは削除する））
@@ -192,7 +192,7 @@ namespace Model.Master
 				SpecialEndDate = model.SpecialEndDate;
 				PermanentSpecialSkillFlg = ModelsUtil.ModelsHelper.ToInt64(model.PermanentSpecialSkillFlg);
 				SpecialTrigeringType = ModelsUtil.ModelsHelper.ToInt64(model.SpecialTrigeringType);
-				SpecialTrigeringObjectId = ModelsUtil.ModelsHelper.ToInt64(model.SpecialTrigeringObjectId);
+				SpecialTrigeringObjectId = model.SpecialTrigeringObjectId;
 				DeleteFlg = ModelsUtil.ModelsHelper.ToInt64(model.DeleteFlg);
 				InsertDate = model.InsertDate;
 				UpdateDate = model.UpdateDate;
@@ -219,8 +219,9 @@ namespace Model.Master
 				SpecialSkillId = ModelsUtil.ModelsHelper.ToInt64((string)param["special_skill_id"]);
 				SpecialStartDate = (string)param["special_start_date"];
 				SpecialEndDate = (string)param["special_end_date"];
+				PermanentSpecialSkillFlg = ModelsUtil.ModelsHelper.ToInt64((string)param["permanent_special_skill_flg"]);
 				SpecialTrigeringType = ModelsUtil.ModelsHelper.ToInt64((string)param["special_trigering_type"]);
-				SpecialTrigeringObjectId = ModelsUtil.ModelsHelper.ToInt64((string)param["special_trigering_object_id"]);
+				SpecialTrigeringObjectId = (string)param["special_trigering_object_id"];
 				DeleteFlg = ModelsUtil.ModelsHelper.ToInt64((string)param["delete_flg"]);
 				InsertDate = (string)param["insert_date"];
 				UpdateDate = (string)param["update_date"];
