@@ -732,6 +732,7 @@ namespace Model.Master
             SpecialSkillId=ModelsUtil.ModelsHelper.ToInt64((string)param["special_skill_id"]);
             SpecialStartDate=(string)param["special_start_date"];
             SpecialEndDate=(string)param["special_end_date"];
+            PermanentSpecialSkillFlg=ModelsUtil.ModelsHelper.ToInt64((string)param["permanent_special_skill_flg"]);
             SpecialTrigeringType=ModelsUtil.ModelsHelper.ToInt64((string)param["special_trigering_type"]);
             SpecialTrigeringObjectId=(string)param["special_trigering_object_id"];
             DeleteFlg=ModelsUtil.ModelsHelper.ToInt64((string)param["delete_flg"]);
