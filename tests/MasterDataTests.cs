@@ -117,6 +117,21 @@ public sealed class MasterDataTests : IDisposable
         Assert.Equal("3,4", Assert.Single(reader.Options).SpecialTrigeringObjectId.ToString());
     }
 
+    [Fact]
+    public void ALongColumnOfAGeneratedTableKeepsALargeIdWhole()
+    {
+        var db = DatabaseConnection.Instance.getConnection(Database.DatabaseName);
+        using (var create = new SQLiteQueryHelper(SqlGenerator.createInstance("generated").create(new System.Collections.Hashtable { { "uid", "long" } }).createQuery(db)))
+        using (var insert = new SQLiteQueryHelper(SqlGenerator.createInstance("generated").insert(new System.Collections.Hashtable { { "uid", 9007199254740993L } }).createQuery(db)))
+        using (var query = new SQLiteQueryHelper(SqlGenerator.createInstance("generated").select().createQuery(db)))
+        {
+            create.Query.Step();
+            insert.Query.Step();
+            Assert.True(query.Query.Step());
+            Assert.Equal("9007199254740993", query.Query.GetString("uid"));
+        }
+    }
+
     static void Commit(Dictionary<string, object> tables)
     {
         var committed = false;

@@ -93,13 +93,12 @@ public class SqlGenerator
     }
 
     /// <summary>
-    /// This mapping is fixed: "double" maps to INTEGER and "long" maps to REAL; any other name
-    /// throws.
+    /// "int" and "long" map to INTEGER, "float" and "double" to REAL; any other name throws.
     /// </summary>
     string getTypeText(string type)
     {
-        if (type == "int" || type == "double") { return "INTEGER"; }
-        if (type == "float" || type == "long") { return "REAL"; }
+        if (type == "int" || type == "long") { return "INTEGER"; }
+        if (type == "float" || type == "double") { return "REAL"; }
         if (type == "string") { return "TEXT"; }
         if (type == "bool") { return "NUMERIC"; }
         throw new Exception("[SqlGenerator] Logic_error - type not found : " + type);
