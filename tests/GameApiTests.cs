@@ -104,6 +104,17 @@ public sealed class GameApiTests : IDisposable
         Assert.Equal(new[] { "OnLoginFailed E0020", "OnLoginFailed N0101", "OnRegister" }, calls.Lines);
     }
 
+    [Fact]
+    public void TheCipherGivesBackAMessageWithoutItsZeroPadding()
+    {
+        // The other side encrypts with the key this side decrypts with: AES-128 ECB, zero padded.
+        var aes = System.Security.Cryptography.Aes.Create();
+        aes.Key = System.Text.Encoding.UTF8.GetBytes("Key for decoding");
+        var message = Convert.ToBase64String(aes.EncryptEcb(System.Text.Encoding.UTF8.GetBytes("{\"result_code\":\"0\"}"), System.Security.Cryptography.PaddingMode.Zeros));
+
+        Assert.Equal("{\"result_code\":\"0\"}", Cipher.Instance.Crypt.decrypt(message));
+    }
+
     List<Model.Master.ConstantProperty> ReadConstantProperties()
     {
         List<Model.Master.ConstantProperty> rows = null;

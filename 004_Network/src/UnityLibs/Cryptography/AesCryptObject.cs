@@ -61,7 +61,8 @@ namespace UnityLibs.Cryptography
 			try {
 				byte[] data = Convert.FromBase64String(source);
 				byte[] be = cipher (data, this.Decrypt.CreateDecryptor (this.Decrypt.Key, this.Decrypt.IV));
-				result = Encoding.UTF8.GetString(be);
+				// Zero padding is not removed by the decryptor, so it is cut off here.
+				result = Encoding.UTF8.GetString(be).TrimEnd('\0');
 			} catch (System.FormatException) {
 				result = source;
 			}
