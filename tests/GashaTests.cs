@@ -75,6 +75,37 @@ public sealed class GashaTests : IDisposable
     }
 
     /// <summary>
+    /// Leaving the screen after its list has come but before the master data has loaded: when
+    /// the masters load, nothing is started on the screen that is gone.
+    /// </summary>
+    [Fact]
+    public void LeavingBeforeTheMastersHaveLoadedStartsNothingOnTheScreenThatIsGone()
+    {
+        var logged = new List<string>();
+        Application.RegisterLogCallback((text, stackTrace, type) => { if (type != LogType.Log) logged.Add(text); });
+        try
+        {
+            // The masters of the scene, not woken yet: their load has not begun.
+            var holder = new GameObject("GashaMasters");
+            holder.SetActive(false);
+            var masters = holder.AddComponent<Next.Gasha.Data.Masters>();
+            Next.Gasha.Data.Masters.Instance = masters;
+            var gasha = UIGashaScreen(null);
+            Assert.True(Host.RunUntil(() => Scene.Get(gasha, "gashaGetListResponse") != null));
+            UnityEngine.Object.Destroy(gasha.gameObject);
+            PlayerLoop.Frame();
+            holder.SetActive(true);
+            Assert.True(Host.RunUntil(() => masters.IsLoaded));
+            PlayerLoop.RunFrames(2);
+            Assert.Empty(logged);
+        }
+        finally
+        {
+            Application.RegisterLogCallback(null);
+        }
+    }
+
+    /// <summary>
     /// The play scene shows each prize on its stage (equipment or unit) in order; a tap moves on,
     /// skip ends them all and the scene goes back to the gasha screen.
     /// </summary>

@@ -141,7 +141,6 @@ namespace Next
 						: UniqueComponent<gv>.Instance.Now.DateTimeNow;
 					
 					// Parsing needs the master data, so everything from here on waits for it.
-					// createItem starts even if the screen was destroyed inside this wait.
 					Gasha.Data.Masters.Instance.Wait (delegate
 					{
 						if (Methods.IsDestroyedObject(this) == false)
@@ -170,9 +169,9 @@ namespace Next
 								UniqueComponent<gv>.Instance.NextFreeGashaChargeTime = GashaUtils.GetNextFreeChargeTime (fpGasha, UniqueComponent<gv>.Instance.FreeFpGashaList);
 								break;
 							}
-						}
 
-						StartCoroutine (createItem ());
+							StartCoroutine (createItem ());
+						}
 					});
 
 					// Announce badges are shown as soon as the response arrives, before the master
