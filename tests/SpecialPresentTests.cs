@@ -11,6 +11,7 @@ using Xunit;
 public sealed class SpecialPresentTests : IDisposable
 {
     readonly GameServer.Server server = new GameServer.Server();
+    readonly string userKey;
     readonly List<string> errors;
     readonly gv global;
 
@@ -18,7 +19,7 @@ public sealed class SpecialPresentTests : IDisposable
     {
         // The user's player (a woman of body size 50), her unit Aria (form 502 of character 501,
         // master 1001) and two flowers to give.
-        Scene.Login(server, "SpecialPresent", userKey =>
+        userKey = Scene.Login(server, "SpecialPresent", userKey =>
         {
             server.SetUserRow(userKey, "player", Row("user_character_form_id", 602L, "user_player_character_model_id", 701L));
             server.SetUserRow(userKey, "player_model", Row("id", 701L, "base_type", 1L, "body_size", 50L, "hair_model_id", 2101L, "face_model_id", 2102L, "top_armor_id", 2103L, "bottom_armor_id", 2104L));
@@ -93,6 +94,21 @@ public sealed class SpecialPresentTests : IDisposable
         Assert.Equal(50, global.UserData.CharacterList.Find(x => x.Id == 501).FriendlyExp);
         Assert.True(((GameObject)Scene.Get(Scene.Get(manager, "physicalContactFinishDemoUI"), "FaildEffect")).activeSelf);
         Assert.True(string.IsNullOrEmpty(((UILabel)Scene.Get(Scene.Get(manager, "specialMessageUI"), "SpecialMessageLabel")).text));
+    }
+
+    /// <summary>
+    /// The server refuses the end (the flower is no longer held): after its message the result
+    /// shows no affection gained and the scene goes back.
+    /// </summary>
+    [Fact]
+    public void APresentTheServerRefusesStillEndsAndGoesBack()
+    {
+        var manager = SpecialPresentScene();
+        GiveTheFlower(manager);
+        server.SetUserRow(userKey, "item", Row("id", 801L, "item_id", 40L, "count", 0L));
+        Assert.True(Host.RunUntil(() => Navigator.CurrentScene == "HeartyScene"));
+        Assert.Equal(new[] { "You do not have this present." }, errors);
+        Assert.Equal(0, ((UiNumber)Scene.Get(Scene.Get(manager, "resultUI"), "ExpNumber")).Value);
     }
 
     /// <summary>

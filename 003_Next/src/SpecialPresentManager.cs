@@ -1309,6 +1309,7 @@ namespace Next
         }
         public void OnEndSpecialPresentFailed(string errorCode)
         {
+            IsFinishPhysicalContactCommunication = true;
         }
 
     }
