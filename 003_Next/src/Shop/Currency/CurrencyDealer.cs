@@ -322,6 +322,10 @@ namespace Next.Shop.Currency
 								// 購入は可能と言ったけど、購入可能な一覧がなかった場合です
 								this.OpenOkOnly("Text_PurchaseNot", () =>
 								{
+									if (CurrencyDealer.IsDead(this))
+									{
+										return;
+									}
 									// ServerValidationフィルタを非表示にします
 									this.HideFilterForCreateList();
 									// 失敗したことを通知します
