@@ -78,6 +78,16 @@ public sealed class PartyOrganiseTests : System.IDisposable
         Assert.True(OrganizeManager.isDirtyList[0]);
     }
 
+    /// <summary>One party's total power: the totals at once, the reference lists in it once they have loaded.</summary>
+    [Fact]
+    public void TotalPowerOfOnePartyHoldsItsReferenceListsOnceLoaded()
+    {
+        var power = Next.Quest.Data.PartyTotalPower.GetTotalPower(game.Global.UserData.PartyList[0]);
+        Assert.Equal((100L, 10, 10), (power.Hp, power.TotalAttack, power.TotalDefense));
+        Assert.True(Host.RunUntil(() => power.masterPartyCharacterForm != null && power.masterPartyCharacter != null));
+        Assert.Equal(1001, power.masterPartyCharacterForm.Single().Id);
+    }
+
     long[] Members()
     {
         return game.Global.UserData.PartyList[0].CharacterList.OrderBy(c => c.position).Select(c => c.userCharacterFormId).ToArray();

@@ -29,7 +29,8 @@ namespace Next.Quest.Data
 
 		/// <summary>
 		/// Gathers the form ids and equipment ids for one party, then requests the matching
-		/// reference data before totalling.
+		/// reference data. The totals do not wait for it; lists that load after the return are
+		/// put into the returned result when they arrive.
 		/// </summary>
 		public static PartyTotalPower GetTotalPower(Model.User.Party party)
 		{
@@ -39,6 +40,7 @@ namespace Next.Quest.Data
 			List<ParsedEquipmentOption> masterPartyEquipmentOption = null;
 			List<long>	CharaFormIdList;
 			HashSet<long>	EquipmentIdList;
+			PartyTotalPower partyTotalPower = null;
 
 			CharaFormIdList = new List<long>();
 			// A set, so a piece of gear worn by several characters is requested only once.
@@ -70,13 +72,14 @@ namespace Next.Quest.Data
 				new RequestHelper.Listeners.CharacterForm( a =>
 				{
 					masterPartyCharacterForm = a;
+					if (partyTotalPower != null) { partyTotalPower.masterPartyCharacterForm = a; }
 					HashSet<long> characterIdList = new HashSet<long>();
 					foreach(var a2 in masterPartyCharacterForm)
 					{
 						characterIdList.Add(a2.CharacterId);
 					}
 					RequestHelper.GetParsedCharacterListVer2(
-						new RequestHelper.Listeners.Character( b => {masterPartyCharacter = b;}),
+						new RequestHelper.Listeners.Character( b => {masterPartyCharacter = b; if (partyTotalPower != null) { partyTotalPower.masterPartyCharacter = b; }}),
 						characterIdList);
 				}),
 				CharaFormIdList);
@@ -86,18 +89,19 @@ namespace Next.Quest.Data
 				new RequestHelper.Listeners.Equipment( a =>
 				{
 					masterPartyEquipment = a;
+					if (partyTotalPower != null) { partyTotalPower.masterPartyEquipment = a; }
 					HashSet<long> equipmentOptionIdList = new HashSet<long>();
 					foreach(var a2 in masterPartyEquipment)
 					{
 						equipmentOptionIdList.Add(a2.EquipmentOptionId);
 					}
 					RequestHelper.GetParsedEquipmentOptionListVer2(
-						new RequestHelper.Listeners.EquipmentOption( a3 => { masterPartyEquipmentOption = a3; }),
+						new RequestHelper.Listeners.EquipmentOption( a3 => { masterPartyEquipmentOption = a3; if (partyTotalPower != null) { partyTotalPower.masterPartyEquipmentOption = a3; } }),
 						equipmentOptionIdList);
 				}),
 				EquipmentIdList);
 
-			return GetTotalPower(
+			return partyTotalPower = GetTotalPower(
 				party, 
 				masterPartyCharacter, 
 				masterPartyCharacterForm, 
