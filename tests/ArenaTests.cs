@@ -54,44 +54,14 @@ public sealed class ArenaTests : IDisposable
     [Fact]
     public void DefencePartyHideSettingsAreSentAndShown()
     {
-        Host.Commit("character_form", Host.Row("id", "11", "character_id", "1", "name", "Knight"), Host.Row("id", "12", "character_id", "2", "name", "Mage"), Host.Row("id", "13", "character_id", "3", "name", "Archer"));
-        var members = new List<object>();
-        var rows = new List<(string, Dictionary<string, object>)>();
-        for (long i = 1; i <= 3; i++)
-        {
-            members.Add(new Dictionary<string, object> { { "position", i }, { "user_character_form_id", 100 + i } });
-            rows.Add(("character_form", new Dictionary<string, object> { { "id", 100 + i }, { "character_form_id", 10 + i }, { "level", 1L }, { "hp", 100L } }));
-        }
-        rows.Add(("party", new Dictionary<string, object> { { "id", 2L }, { "leader", 1L }, { "defense_party_flg", 1L }, { "character", members } }));
-        LogIn(rows.ToArray());
+        LogInWithParty(2, 1);
         // The hide settings the user made before.
         var changed = new HideCalls();
         RequestHelper.ChangeHideStatus(changed, "2", "0,0,0", "0", "0");
         Assert.True(Host.RunUntil(() => changed.Done));
 
         // The arena's party screen opens on the defence party (the second).
-        new GameObject("GlobalMenu").AddComponent<UIGlobalMenu>();
-        var screen = new GameObject("ArenaParty");
-        screen.SetActive(false);
-        var manager = screen.AddComponent<ArenaPartyManager>();
-        var sum = Host.Child(screen, "Sum").AddComponent<SumParamCtrl>();
-        Host.Set(sum, "mgr", manager);
-        Host.Set(manager, "sumCtrl", Host.Wire(sum));
-        var skills = Host.Child(Host.Child(screen, "SkillView"), "Skills");
-        skills.transform.parent.gameObject.AddComponent<UIPanel>();
-        skills.transform.parent.gameObject.AddComponent<UIScrollView>();
-        skills.AddComponent<UICenterOnChild>();
-        Host.Set(manager, "gridSkill", skills.AddComponent<UIGrid>());
-        Host.Set(manager, "skillScrButton", new[] { Host.Child(screen, "Left").AddComponent<PartyScrollViewButton>(), Host.Child(screen, "Right").AddComponent<PartyScrollViewButton>() });
-        var slot = Host.Field<GameObject>(Host.Wire(manager), "prefabOrganizeSlot");
-        slot.AddComponent<ActivateSlot>();
-        Host.Child(slot, "Ctrl").AddComponent<PartyInfoCtrl>();
-        var window = Host.Field<UIArenaPartyHideSettingWindow>(manager, "hideSettingWindow");
-        var thumbnails = Enumerable.Range(0, 3).Select(i => Host.Wire(Host.Child(window.gameObject, "Unit" + i).AddComponent<UIArenaPartyThumbnail>())).ToList();
-        Host.Set(window, "unitThumbnails", thumbnails);
-        Host.Wire(window);
-        screen.SetActive(true);
-        Assert.True(Host.RunUntil(() => manager.PartyGrid.transform.childCount == 1 && skills.transform.Find("0") != null && !Host.Field<bool>(manager, "bUpdatingPartyInfo")));
+        var manager = OpenPartyScreen(out var window, out var thumbnails);
         Assert.Equal(1, OrganizeDataHolder.curParty);
 
         // Its hide settings: the second member is hidden, the names shown, and the server keeps it.
@@ -114,6 +84,68 @@ public sealed class ArenaTests : IDisposable
         thumbnails[1].OnClickThumbnail();
         thumbnails[2].OnClickThumbnail();
         Assert.Equal(new[] { true, false, true }, thumbnails.Select(x => x.IsHide));
+    }
+
+    /// <summary>
+    /// Hide settings never stored: the popup opens with every member shown, and closing it stores
+    /// them for the defence party, or stores nothing when no party is the defence party.
+    /// </summary>
+    [Theory]
+    [InlineData(1L, 1)]
+    [InlineData(0L, 0)]
+    public void HideSettingsOpenAndCloseWithNoneStoredBefore(long defensePartyFlg, int stored)
+    {
+        LogInWithParty(1, defensePartyFlg);
+        var manager = OpenPartyScreen(out var window, out var thumbnails);
+        manager.OnClickHideSetting();
+        Assert.True(Host.RunUntil(() => window.IsOpen()));
+        Assert.Equal(new[] { false, false, false }, thumbnails.Select(x => x.IsHide));
+        window.OnClickClose();
+        Assert.True(Host.RunUntil(() => !window.IsOpen() && global.UserData.ArenaHideList.Count == stored));
+        Assert.All(global.UserData.ArenaHideList, hide => Assert.Equal("0,0,0", hide.PartyMenberHideFlg));
+    }
+
+    /// <summary>A new user with three units (forms 11 to 13) in the party of this id, marked as the defence party or not.</summary>
+    void LogInWithParty(long partyId, long defensePartyFlg)
+    {
+        Host.Commit("character_form", Host.Row("id", "11", "character_id", "1", "name", "Knight"), Host.Row("id", "12", "character_id", "2", "name", "Mage"), Host.Row("id", "13", "character_id", "3", "name", "Archer"));
+        var members = new List<object>();
+        var rows = new List<(string, Dictionary<string, object>)>();
+        for (long i = 1; i <= 3; i++)
+        {
+            members.Add(new Dictionary<string, object> { { "position", i }, { "user_character_form_id", 100 + i } });
+            rows.Add(("character_form", new Dictionary<string, object> { { "id", 100 + i }, { "character_form_id", 10 + i }, { "level", 1L }, { "hp", 100L } }));
+        }
+        rows.Add(("party", new Dictionary<string, object> { { "id", partyId }, { "leader", 1L }, { "defense_party_flg", defensePartyFlg }, { "character", members } }));
+        LogIn(rows.ToArray());
+    }
+
+    /// <summary>The arena's party screen as its scene holds it, with a hide setting window of three thumbnails, once its party is shown.</summary>
+    static ArenaPartyManager OpenPartyScreen(out UIArenaPartyHideSettingWindow window, out List<UIArenaPartyThumbnail> thumbnails)
+    {
+        new GameObject("GlobalMenu").AddComponent<UIGlobalMenu>();
+        var screen = new GameObject("ArenaParty");
+        screen.SetActive(false);
+        var manager = screen.AddComponent<ArenaPartyManager>();
+        var sum = Host.Child(screen, "Sum").AddComponent<SumParamCtrl>();
+        Host.Set(sum, "mgr", manager);
+        Host.Set(manager, "sumCtrl", Host.Wire(sum));
+        var skills = Host.Child(Host.Child(screen, "SkillView"), "Skills");
+        skills.transform.parent.gameObject.AddComponent<UIPanel>();
+        skills.transform.parent.gameObject.AddComponent<UIScrollView>();
+        skills.AddComponent<UICenterOnChild>();
+        Host.Set(manager, "gridSkill", skills.AddComponent<UIGrid>());
+        Host.Set(manager, "skillScrButton", new[] { Host.Child(screen, "Left").AddComponent<PartyScrollViewButton>(), Host.Child(screen, "Right").AddComponent<PartyScrollViewButton>() });
+        var slot = Host.Field<GameObject>(Host.Wire(manager), "prefabOrganizeSlot");
+        slot.AddComponent<ActivateSlot>();
+        Host.Child(slot, "Ctrl").AddComponent<PartyInfoCtrl>();
+        var hideSetting = window = Host.Field<UIArenaPartyHideSettingWindow>(manager, "hideSettingWindow");
+        thumbnails = Enumerable.Range(0, 3).Select(i => Host.Wire(Host.Child(hideSetting.gameObject, "Unit" + i).AddComponent<UIArenaPartyThumbnail>())).ToList();
+        Host.Set(window, "unitThumbnails", thumbnails);
+        Host.Wire(window);
+        screen.SetActive(true);
+        Assert.True(Host.RunUntil(() => manager.PartyGrid.transform.childCount == 1 && skills.transform.Find("0") != null && !Host.Field<bool>(manager, "bUpdatingPartyInfo")));
+        return manager;
     }
 
     [Fact]

@@ -99,8 +99,11 @@ namespace Next
                     }
                 }
 
-                // This indexes ArenaHideList[0] without the count check that Setup makes.
-                var isHide = UniqueComponent<GameManager>.Instance.UserData.ArenaHideList[0].PartyMenberHideFlg.Split(',');
+                // With no stored hide entry yet, no flags are read and every thumbnail keeps its
+                // current state.
+                var isHide = (0 < UniqueComponent<GameManager>.Instance.UserData.ArenaHideList.Count)
+                    ? UniqueComponent<GameManager>.Instance.UserData.ArenaHideList[0].PartyMenberHideFlg.Split(',')
+                    : new string[0];
                 for (int i = 0; i < this.unitThumbnails.Count; ++i)
                 {
                     // The flags are a comma list by thumbnail order, e.g. "0,1,0" hides only the
@@ -181,6 +184,18 @@ namespace Next
         public void RequestHideState()
         {
             var defParty = UniqueComponent<GameManager>.Instance.UserData.PartyList.Find(x => x.DefensePartyFlg == 1);
+            // With no defence party there is nothing to hide, so nothing is sent and the popup is
+            // done at once.
+            if (null == defParty)
+            {
+                if (this.onClose != null)
+                {
+                    this.onClose();
+                }
+
+                return;
+            }
+
             var positionList = new List<string>();
             // The thumbnail order gives the flag order, e.g. second of three hidden gives "0,1,0",
             // matching the order read back in UpdateUnitThumbnails.
@@ -235,8 +250,8 @@ namespace Next
         /// </summary>
         public void OnClickClose()
         {
-            // The popup closes before the request; onClose runs only on a successful response,
-            // never on failure.
+            // The popup closes before the request; onClose runs only on a successful response
+            // (or at once when there is no defence party), never on failure.
             this.PopupClose();
 
             this.RequestHideState();
