@@ -71,4 +71,18 @@ public class AssetBundleTests : IDisposable
         Assert.True(Host.RunUntil(() => done));
         Assert.Contains("404", failure.Message);
     }
+
+    [Fact]
+    public void AManifestUpdateKeepsTheNewManifestWhenAnEarlierRequesterLeaves()
+    {
+        var stale = Takamagahara.assetBundles.Manifest;
+        var leaving = Host.Add("leaving", typeof(Next.AssetBundlePreLoader)).GetComponent<Next.AssetBundlePreLoader>();
+        var staying = Host.Add("staying", typeof(Next.AssetBundlePreLoader)).GetComponent<Next.AssetBundlePreLoader>();
+        leaving.DownLoadAssetBundle();
+        staying.DownLoadAssetBundle();
+        UnityEngine.Object.Destroy(leaving.gameObject);
+
+        Assert.True(Host.RunUntil(() => staying.IsEndLoad()));
+        Assert.NotSame(stale, Takamagahara.assetBundles.Manifest);
+    }
 }

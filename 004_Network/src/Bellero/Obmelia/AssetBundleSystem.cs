@@ -193,8 +193,10 @@ namespace Bellero.Obmelia
 				{
 					Continuation = new Continuation<AssetBundleManifest>()
 					{
-						OnSucceeded = _ =>
+						OnSucceeded = result =>
 						{
+							manifest = result;
+
 							if (onSucceeded != null)
 							{
 								onSucceeded();
