@@ -73,6 +73,19 @@ public class AssetBundleTests : IDisposable
     }
 
     [Fact]
+    public void UpdatingTheManifestAgainAnswersOnlyTheNewCaller()
+    {
+        int firstAnswers = 0;
+        bool secondDone = false;
+        Takamagahara.assetBundles.UpdateAssetBundleManifest(new Hash128(), onSucceeded: () => firstAnswers++, onDone: () => firstAnswers++);
+        Assert.True(Host.RunUntil(() => firstAnswers > 0));
+        Takamagahara.assetBundles.UpdateAssetBundleManifest(new Hash128(), onDone: () => secondDone = true);
+
+        Assert.True(Host.RunUntil(() => secondDone));
+        Assert.Equal(2, firstAnswers);
+    }
+
+    [Fact]
     public void AManifestUpdateKeepsTheNewManifestWhenAnEarlierRequesterLeaves()
     {
         var stale = Takamagahara.assetBundles.Manifest;

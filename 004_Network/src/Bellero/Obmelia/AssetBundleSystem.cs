@@ -95,6 +95,8 @@ namespace Bellero.Obmelia
 				{
 					observer.Continuation.OnDone();
 				}
+				// A finished request keeps no observers, so a later update does not answer them again.
+				Observers.Clear();
 			}
 			#endregion
 
