@@ -62,6 +62,19 @@ public class AssetBundleTests : IDisposable
     }
 
     [Fact]
+    public void ALoadAfterACancelledOneForTheSameBundleStartsAfresh()
+    {
+        bool cancelled = false;
+        AssetBundle loaded = null;
+        Takamagahara.assetBundles.Load("title", new Continuation<AssetBundle> { OnCancelled = () => cancelled = true });
+        Takamagahara.assetBundles.Cancel("title");
+        Takamagahara.assetBundles.Load("title", new Continuation<AssetBundle> { OnSucceeded = bundle => loaded = bundle });
+
+        Assert.True(Host.RunUntil(() => cancelled && loaded != null));
+        Assert.True(Takamagahara.assetBundles.IsMemoryCached("title"));
+    }
+
+    [Fact]
     public void ABundleTheServerDoesNotHaveReachesOnFailed()
     {
         Exception failure = null;

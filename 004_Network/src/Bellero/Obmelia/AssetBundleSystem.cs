@@ -625,8 +625,8 @@ namespace Bellero.Obmelia
 		private ScheduleItem FindFromSchedule(string assetBundleName)
 		{
 			// Searches active, then prepared, then queued items and returns the first match by
-			// name.
-			return AllScheduleItems.FirstOrDefault(x => x.AssetBundleName == assetBundleName);
+			// name that is not cancelled.
+			return AllScheduleItems.FirstOrDefault(x => x.AssetBundleName == assetBundleName && ((ICancellation)x).IsCancellationRequested == false);
 		}
 		private bool IsScheduled(ScheduleItem item)
 		{
