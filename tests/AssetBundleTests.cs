@@ -111,4 +111,16 @@ public class AssetBundleTests : IDisposable
         Assert.True(Host.RunUntil(() => staying.IsEndLoad()));
         Assert.NotSame(stale, Takamagahara.assetBundles.Manifest);
     }
+
+    [Fact]
+    public void AManifestThatCannotBeDownloadedIsFailedAndDone()
+    {
+        Exception failure = null;
+        bool done = false;
+        server.Stop();
+        Takamagahara.assetBundles.UpdateAssetBundleManifest(new Hash128(), onFailed: exception => failure = exception, onDone: () => done = true);
+
+        Assert.True(Host.RunUntil(() => done));
+        Assert.NotNull(failure);
+    }
 }

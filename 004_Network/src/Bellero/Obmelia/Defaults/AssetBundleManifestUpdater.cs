@@ -26,7 +26,7 @@ namespace Bellero.Obmelia.Defaults
         {
             Uri url = null;
             // Failure and cancellation from the resolver go straight to the caller's OnFailed and
-            // OnCancelled, without OnDone. Success only records the address.
+            // OnCancelled; OnDone follows when the routine stops. Success only records the address.
             IEnumerator resolving = UrlResolver.Resolving(assetBundleManifestName, new Continuation<Uri>
             {
                 OnSucceeded = result =>
@@ -63,9 +63,10 @@ namespace Bellero.Obmelia.Defaults
             }
 
             // No address means the resolver reported failure or cancellation, or reported nothing.
-            // The routine stops without sending another notification.
+            // The routine stops with OnDone.
             if (url == null)
             {
+                continuation.OnDone();
                 yield break;
             }
 
@@ -95,9 +96,10 @@ namespace Bellero.Obmelia.Defaults
                 }
             }
 
-            // Same rule as above: a null bundle ends the routine with no further notification.
+            // Same rule as above: a null bundle ends the routine with OnDone.
             if (bundle == null)
             {
+                continuation.OnDone();
                 yield break;
             }
 
