@@ -130,6 +130,21 @@ public sealed class CoopBattleTests : IDisposable
         Assert.Equal(roomId.ToString(), game.UserRows(global.UserKey, "multi_battle_end").Single()["room_id"].ToString());
     }
 
+    [Fact]
+    public void AllMembersHaveWonOnlyWhenEachHasReportedItsWin()
+    {
+        EnterLobby(null);
+        var heard = new RoomLog();
+        BattleWorks.Methods.AddCallbackTarget(heard);
+        SpeakAsOther(() => { BattleWorks.Methods.BattleWin(60); BattleWorks.Methods.BattleWin(60); });
+        Assert.True(Host.RunUntil(() => heard.Count($"BattleWin {OtherId}") == 2));
+        Assert.False(MultiPlayerMatchmakeData.IsAllUserBattleWin());
+
+        BattleWorks.Methods.BattleWin(60);
+        Assert.True(Host.RunUntil(() => heard.Has($"BattleWin {localId}")));
+        Assert.True(MultiPlayerMatchmakeData.IsAllUserBattleWin());
+    }
+
     /// <summary>
     /// The lobby's view as the scene wires it: a player info panel and a name tag a member, the
     /// model anchors, the model loader and the camera, with the asset bundles ready.
@@ -236,13 +251,19 @@ public sealed class CoopBattleTests : IDisposable
         return member;
     }
 
-    class RoomLog : BattleWorks.IDamageListener, BattleWorks.IAddDataDrainGaugeListener, BattleWorks.IAddContributedPointListener, BattleWorks.IToBattleListener, BattleWorks.IUpdateEnchantListener
+    class RoomLog : BattleWorks.IDamageListener, BattleWorks.IAddDataDrainGaugeListener, BattleWorks.IAddContributedPointListener, BattleWorks.IToBattleListener, BattleWorks.IUpdateEnchantListener,
+        BattleWorks.IBattleWinListener
     {
         readonly List<string> lines = new List<string>();
 
         public bool Has(string line)
         {
             lock (lines) return lines.Contains(line);
+        }
+
+        public int Count(string line)
+        {
+            lock (lines) return lines.Count(each => each == line);
         }
 
         void Add(string line)
@@ -255,6 +276,7 @@ public sealed class CoopBattleTests : IDisposable
         public void OnAddContributedPoint(AddContributedPointArgument Argument) { Add($"AddContributedPoint {Argument.AddContributedPoint.UserId} {Argument.AddContributedPoint.ContributedPoint}"); }
         public void OnUpdateEnchant(UpdateEnchantArgument Argument) { Add($"UpdateEnchant {Argument.UpdateEnchant.TargetType} {Argument.UpdateEnchant.TargetIdentifier}"); }
         public void OnToBattle(ToBattleArgument Argument) { Add("ToBattle"); }
+        public void OnBattleWin(BattleWinArgument Argument) { Add("BattleWin " + Argument.UserId); }
     }
 
     class Connected : BattleClient.IConnectedListener

@@ -153,10 +153,9 @@ namespace Next
         /// </summary>
         public static bool IsAllUserBattleWin()
         {
-            // Compares counts only. battleWinUserList is not de-duplicated, so repeated reports
-            // from one user count again and can reach the total before every user has reported. It
-            // is cleared only on reset.
-            if (battleWinUserList.Count < GetMatchmakedCount())
+            // Every user still matchmade must have a report of its own; repeated reports and those
+            // of users who have left do not count. battleWinUserList is cleared only on reset.
+            if (!userList.TrueForAll((user) => battleWinUserList.Exists((win) => win.UserId == user.UserId)))
             {
                 return false;
             }
