@@ -118,6 +118,25 @@ public sealed class RealtimeClientTests : IDisposable
     }
 
     [Fact]
+    public void PrivateChatIsSentAndPolledOverTheBattleConnectionAlone()
+    {
+        var scripts = new[] { typeof(TownClient), typeof(BattleClient), typeof(BattleWorks), typeof(ChatClient) };
+        var a = new ChatLog();
+        var b = new ChatLog();
+        Host.Add("A", scripts);
+        ChatClient.Methods.AddCallbackTarget(a);
+        EnterRoom(1, true);
+        Assert.True(ChatClient.Methods.CanSendPrivateChat());
+        ChatClient.Methods.SendPrivateChat(2, "Ann", "F1", 1, 3, "psst", null);
+        Assert.True(Host.RunUntil(() => a.Has("PrivateChatResponse SvResultCodeSuccess") && a.Has("PrivateChat 1>2 psst")));
+
+        Host.Add("B", scripts);
+        ChatClient.Methods.AddCallbackTarget(b);
+        EnterRoom(2, false);
+        Assert.True(Host.RunUntil(() => b.Has("PrivateChat 1>2 psst")));
+    }
+
+    [Fact]
     public void RoomIsCreatedJoinedAndHandedOverWhenTheHostLeaves()
     {
         var a = new RoomLog();

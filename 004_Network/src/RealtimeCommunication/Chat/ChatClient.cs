@@ -551,7 +551,8 @@ namespace RealtimeCommunication.Chat
 		}
 
 		/// <summary>
-		/// Sent only while the town connection is up. ChatData is omitted when no stamp is given.
+		/// Sent through the first connected sender, town before battle. ChatData is omitted when no
+		/// stamp is given.
 		/// </summary>
 		private void SendPrivateChat(long UserId, string Name, string FriendId, long BaseType, long JobId, string Message, long? StampId)
 		{
@@ -578,9 +579,13 @@ namespace RealtimeCommunication.Chat
 				m.Data = null;
 			}
 			
-			if (TownClient.Methods.IsConnected() == true)
+			foreach (PrivateChatSender Sender in PrivateChatSenders)
 			{
-				TownClient.Methods.SendPrivateChat(m);
+				if (Sender.IsConnected() == true)
+				{
+					Sender.SendChatMessage(m);
+					return;
+				}
 			}
 		}
 
