@@ -82,6 +82,25 @@ public sealed class JukeboxAndSoundTests : IDisposable
         Assert.All(new[] { victory, town }, label => Assert.False(((GameObject)Scene.Get(label, "colliderObj")).activeSelf));
     }
 
+    /// <summary>
+    /// A track whose bank has gone cannot play: its tap does not lock the buttons for good, and
+    /// the list goes on to the next track.
+    /// </summary>
+    [Fact]
+    public void ATrackThatCannotPlayLetsTheListGoOn()
+    {
+        var jukebox = OpenJukebox();
+        var list = (JukeboxList)Scene.Get(jukebox, "jukeboxList");
+        var sound = (JukeboxSound)Scene.Get(jukebox, "jukeboxSound");
+        var victory = list.GetList(0);
+        Sound.Unload((string)Scene.Get(victory, "bankName") ?? "Battle");
+        Assert.True(Host.RunUntil(() => !Sound.IsLoadedBGM(3)));
+
+        ((UIToggle)Scene.Get(victory, "toggleObj")).value = true;
+        victory.OnTapButton();
+        Assert.True(Host.RunUntil(() => !sound.Busy && sound.IsPlaying() && sound.CueName == 2));
+    }
+
     /// <summary>The jukebox screen as its scene holds it, opened from the town and ready.</summary>
     Jukebox OpenJukebox()
     {

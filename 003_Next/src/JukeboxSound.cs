@@ -68,6 +68,13 @@ namespace Next
 		private IEnumerator playBgm(int cue)
 		{
 			var cId = Sound.PlayJukeboxBGM(cue);
+			// A track that cannot play unlocks the buttons at once, as after its end.
+			if (cId == BRASALIO.Sound.Constant.InvalidControlID)
+			{
+				clearData();
+				PlayButtonColliderEvent(false);
+				yield break;
+			}
 			// Cue and control id are recorded only once playback has actually started.
 			while (Sound.IsPlaying(cId) == false)
 			{
