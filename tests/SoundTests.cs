@@ -29,4 +29,56 @@ public class SoundTests
         manager.Stop(bgm);
         Assert.True(Host.RunUntil(() => !manager.IsPlayingCue(bgm)));
     }
+
+    /// <summary>
+    /// A release-mode stop ends a looping cue at the end of its loop: one of several clips looping
+    /// endlessly (brought to playing by a pause and resume, as the stand-in's clips end at once),
+    /// and one clip looping three times.
+    /// </summary>
+    [Fact]
+    public void AReleaseStopEndsALoopingCue()
+    {
+        var manager = StartWithCues(
+            "Release_Clips,2,BGM_Battle_Win,SE_Cmn_Button_Default,0,1,false,false,0,1,500,-1,0,0,128,true,4,0,false,1,0,1,0,0,0,-1,1,0,0,false",
+            "Release_Three,1,BGM_Battle_Win,0,1,false,false,0,1,500,3,0,0,128,false,4,0,false,1,0,1,0,0,0,-1,1,0,0,false");
+        int clips = manager.Play("Release_Clips");
+        int three = manager.Play("Release_Three");
+        manager.Pause();
+        manager.Resume();
+        PlayerLoop.RunFrames(3);
+        Assert.True(manager.IsPlayingCue(clips) && manager.IsPlayingCue(three));
+
+        manager.Stop(clips);
+        manager.Stop(three);
+        Assert.True(Host.RunUntil(() => !manager.IsPlayingCue(clips) && !manager.IsPlayingCue(three)));
+    }
+
+    /// <summary>
+    /// A sound manager over the parameter files of 004_Network/Resources with these cue rows in
+    /// place of the cue file, its common bank loaded.
+    /// </summary>
+    static Manager StartWithCues(params string[] cues)
+    {
+        Host.Start();
+        var resources = Path.Combine(Host.RepositoryRoot(), "004_Network", "Resources");
+        Resources.AddSearchPath(resources);
+        var folder = Path.Combine(Path.GetTempPath(), "SoundTests");
+        var parameters = Path.Combine(folder, "Sound", "TestParameters");
+        Directory.CreateDirectory(parameters);
+        foreach (var file in Directory.GetFiles(Path.Combine(resources, "Sound", "Parameters")))
+        {
+            File.Copy(file, Path.Combine(parameters, Path.GetFileName(file)), true);
+        }
+        File.WriteAllText(Path.Combine(parameters, "cue.csv"), string.Join("\n", cues));
+        Resources.AddSearchPath(folder);
+
+        var go = new GameObject("Sound");
+        go.SetActive(false);
+        var manager = go.AddComponent<Manager>();
+        manager.ParameterFolder = "Sound/TestParameters/";
+        go.SetActive(true);
+        Assert.True(manager.Load("Common"));
+        Assert.True(Host.RunUntil(() => manager.IsLoaded("Common")));
+        return manager;
+    }
 }

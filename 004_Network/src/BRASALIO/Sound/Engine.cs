@@ -502,8 +502,8 @@ namespace BRASALIO.Sound
 			{
 				// On the last pass the loop flag is cleared, so the clip ends by itself. Example:
 				// with LoopNum 3, the count goes 0, 1, 2 and loop turns off at 2, so the clip
-				// plays three times.
-				if (ctrlBlk.m_LoopCount == ctrlBlk.m_Cue.m_LoopNum - 1)
+				// plays three times. A release-mode stop (count NoLoop) also makes this the last pass.
+				if (ctrlBlk.m_LoopCount == ctrlBlk.m_Cue.m_LoopNum - 1 || ctrlBlk.m_LoopCount == NoLoop)
 				{
 					audioSrcs[playSoundIndex].loop = false;
 				}
@@ -534,7 +534,8 @@ namespace BRASALIO.Sound
 			if (!IsPlayingAudioSource(ctrlBlk.m_ID))
 			{
 				// シーケンシャルループでLoopNumが無限ループの場合
-				if (ctrlBlk.m_Cue.m_AssetNum > 1 && ctrlBlk.m_Cue.m_LoopNum == NoLoop)
+				// Once a release-mode stop has released the loop, the cue ends as a one-shot.
+				if (ctrlBlk.m_Cue.m_AssetNum > 1 && ctrlBlk.m_Cue.m_LoopNum == NoLoop && ctrlBlk.m_LoopCount != NoLoop)
 				{
 					UpdateIsPlayingSeqLoop(ctrlBlk, audioSrcs);
 				}
