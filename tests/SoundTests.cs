@@ -54,6 +54,29 @@ public class SoundTests
     }
 
     /// <summary>
+    /// A cue stopped at once and then resumed, or paused and resumed, before its stop is done
+    /// still ends.
+    /// </summary>
+    [Fact]
+    public void AResumeDoesNotBringBackAStoppingCue()
+    {
+        var manager = StartWithCues("Pausable_Loop,1,BGM_Battle_Win,0,1,false,false,0,1,500,-1,-1,0,128,true,4,0,false,1,0,1,0,0,0,-1,1,0,0,false");
+        foreach (bool pause in new[] { false, true })
+        {
+            int loop = manager.Play("Pausable_Loop");
+            PlayerLoop.Frame();
+            Assert.True(manager.IsPlayingCue(loop));
+            manager.Stop(loop);
+            if (pause)
+            {
+                manager.Pause();
+            }
+            manager.Resume();
+            Assert.True(Host.RunUntil(() => !manager.IsPlayingCue(loop) && GameObject.Find("Pausable_Loop") == null));
+        }
+    }
+
+    /// <summary>
     /// A sound manager over the parameter files of 004_Network/Resources with these cue rows in
     /// place of the cue file, its common bank loaded.
     /// </summary>

@@ -1392,6 +1392,8 @@ namespace BRASALIO.Sound
 			if (ctrlBlk == null || ctrlBlk.m_ParentObject == null) return;
 			// Cues whose m_Pause is not set cannot be paused or resumed.
 			if (!ctrlBlk.m_Cue.m_Pause)	return;
+			// A cue already stopping finishes its stop instead of pausing.
+			if (ctrlBlk.m_State == CueControlBlock.State.Prestop || ctrlBlk.m_State == CueControlBlock.State.Stopping || ctrlBlk.m_State == CueControlBlock.State.Stopped) return;
 	
 			AudioSource[] audioSrcs = ctrlBlk.m_ParentObject.GetComponents<AudioSource>();
 			if (audioSrcs == null) return;
@@ -1476,9 +1478,9 @@ namespace BRASALIO.Sound
 						}
 					}
 				}
+				// Only a paused cue is set back to Playing; a stopping cue is left to finish.
+				ctrlBlk.m_State = CueControlBlock.State.Playing;
 			}
-			// The state is set to Playing even when the cue was not paused.
-			ctrlBlk.m_State = CueControlBlock.State.Playing;
 		}
 		
 		/// <summary>
