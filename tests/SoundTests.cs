@@ -1,6 +1,7 @@
 // Sound through BRASALIO.Sound.Manager on the parameter files of 004_Network/Resources,
 // played through the engine stand-in's AudioSource.
 using System.IO;
+using System.Linq;
 using BRASALIO.Sound;
 using UnityEngine;
 using Xunit;
@@ -33,24 +34,26 @@ public class SoundTests
     /// <summary>
     /// A release-mode stop ends a looping cue at the end of its loop: one of several clips looping
     /// endlessly (brought to playing by a pause and resume, as the stand-in's clips end at once),
-    /// and one clip looping three times.
+    /// a BGM of an intro and an endless loop, and one clip looping three times.
     /// </summary>
     [Fact]
     public void AReleaseStopEndsALoopingCue()
     {
         var manager = StartWithCues(
             "Release_Clips,2,BGM_Battle_Win,SE_Cmn_Button_Default,0,1,false,false,0,1,500,-1,0,0,128,true,4,0,false,1,0,1,0,0,0,-1,1,0,0,false",
+            "Release_Bgm,2,SE_Cmn_Button_Default,BGM_Battle_Win,3,1,false,false,0,1,500,-1,0,0,128,false,4,0,false,1,0,1,0,0,0,-1,1,0,0,false",
             "Release_Three,1,BGM_Battle_Win,0,1,false,false,0,1,500,3,0,0,128,false,4,0,false,1,0,1,0,0,0,-1,1,0,0,false");
-        int clips = manager.Play("Release_Clips");
-        int three = manager.Play("Release_Three");
+        int[] cues = { manager.Play("Release_Clips"), manager.Play("Release_Bgm"), manager.Play("Release_Three") };
         manager.Pause();
         manager.Resume();
         PlayerLoop.RunFrames(3);
-        Assert.True(manager.IsPlayingCue(clips) && manager.IsPlayingCue(three));
+        Assert.All(cues, cue => Assert.True(manager.IsPlayingCue(cue)));
 
-        manager.Stop(clips);
-        manager.Stop(three);
-        Assert.True(Host.RunUntil(() => !manager.IsPlayingCue(clips) && !manager.IsPlayingCue(three)));
+        foreach (int cue in cues)
+        {
+            manager.Stop(cue);
+        }
+        Assert.True(Host.RunUntil(() => !cues.Any(manager.IsPlayingCue)));
     }
 
     /// <summary>

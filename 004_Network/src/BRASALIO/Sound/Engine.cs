@@ -518,7 +518,11 @@ namespace BRASALIO.Sound
 			// 有限ループ数が0以下で指定されている
 			else if (ctrlBlk.m_Cue.m_LoopNum == NoLoop && ctrlBlk.m_LoopCount == NoLoop)
 			{
-				audioSrcs[playSoundIndex].loop = false;
+				// A release clears the loop of every source, so a BGM cue's looping body ends too.
+				foreach (AudioSource audioSrc in audioSrcs)
+				{
+					audioSrc.loop = false;
+				}
 			}
 		}
 		
