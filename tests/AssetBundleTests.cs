@@ -2,6 +2,7 @@
 // boot step (Boot.AssetBundleInitializer through Booter).
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using Bellero;
 using Bellero.Obmelia;
 using Boot;
@@ -26,6 +27,12 @@ public class AssetBundleTests : IDisposable
     public void Dispose()
     {
         server.Stop();
+    }
+
+    /// <summary>A private field of the asset bundle system.</summary>
+    private static T Field<T>(string name)
+    {
+        return (T)typeof(AssetBundleSystem).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Takamagahara.assetBundles);
     }
 
     [Fact]
@@ -122,5 +129,22 @@ public class AssetBundleTests : IDisposable
 
         Assert.True(Host.RunUntil(() => done));
         Assert.NotNull(failure);
+    }
+
+    [Fact]
+    public void ABundleReloadedForANewHashLeavesTheMemoryCacheWhenTheReloadIsCancelled()
+    {
+        bool loaded = false, cancelled = false;
+        Takamagahara.assetBundles.Load("common", new Continuation<AssetBundle> { OnDone = () => loaded = true });
+        Assert.True(Host.RunUntil(() => loaded));
+        // The cached bundle came with an earlier manifest.
+        var cached = Field<System.Collections.IDictionary>("memoryCache")["common"];
+        cached.GetType().GetProperty("Hash").SetValue(cached, new Hash128());
+        Takamagahara.assetBundles.Load("common", new Continuation<AssetBundle> { OnCancelled = () => cancelled = true });
+        Takamagahara.assetBundles.Cancel("common");
+
+        Assert.True(Host.RunUntil(() => cancelled));
+        Assert.False(Takamagahara.assetBundles.IsMemoryCached("common"));
+        Assert.False(Takamagahara.assetBundles.Unload("common"));
     }
 }

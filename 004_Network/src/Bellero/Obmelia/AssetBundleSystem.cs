@@ -421,8 +421,8 @@ namespace Bellero.Obmelia
 				else
 				{
 					// Unload(false) keeps assets already loaded from the stale bundle; the cache
-					// entry stays until AddCache replaces it.
-					cacheItem.AssetBundle.Unload(false);
+					// entry goes with it, so nothing acts on the unloaded bundle again.
+					RemoveCache(assetBundleName);
 				}
 			}
 
