@@ -93,6 +93,20 @@ public class AssetBundleTests : IDisposable
     }
 
     [Fact]
+    public void ABundleWhoseDependencyFailsIsFailedAndLeavesTheSchedule()
+    {
+        Exception failure = null;
+        bool done = false;
+        server.Stop();
+        Takamagahara.assetBundles.Load("title", new Continuation<AssetBundle> { OnFailed = exception => failure = exception, OnDone = () => done = true });
+
+        Assert.True(Host.RunUntil(() => done));
+        Assert.NotNull(failure);
+        Assert.Empty(Field<System.Collections.IList>("preparedScheduleItems"));
+        Assert.Empty(Field<System.Collections.IList>("queuedScheduleItems"));
+    }
+
+    [Fact]
     public void UpdatingTheManifestAgainAnswersOnlyTheNewCaller()
     {
         int firstAnswers = 0;

@@ -459,14 +459,17 @@ namespace Bellero.Obmelia
 					{
 						scheduleItem.Observers.ForEach(observer => observer.Continuation.Fail(exception));
 						scheduleItem.Observers.Clear();
+						queuedScheduleItems.Remove(scheduleItem);
+						preparedScheduleItems.Remove(scheduleItem);
 					},
 					OnCancelled = () =>
 					{
 						scheduleItem.Observers.ForEach(observer => observer.Continuation.Cancel());
-						// Clearing the observers makes this item report cancellation (no
-						// observers), so its dependencies stop protecting cached bundles and the
-						// loader sees it as cancelled.
+						// The item cannot start without this dependency, so it leaves the schedule
+						// with no observers, and its dependencies stop protecting cached bundles.
 						scheduleItem.Observers.Clear();
+						queuedScheduleItems.Remove(scheduleItem);
+						preparedScheduleItems.Remove(scheduleItem);
 					},
 				}, cancellation);
 			}
