@@ -93,15 +93,19 @@ public class AssetBundleTests : IDisposable
     }
 
     [Fact]
-    public void ABundleWhoseDependencyFailsIsFailedAndLeavesTheSchedule()
+    public void ABundleWhoseDependencyFailsIsFailedOnceForEachCallerAndLeavesTheSchedule()
     {
         Exception failure = null;
         bool done = false;
         server.Stop();
         Takamagahara.assetBundles.Load("title", new Continuation<AssetBundle> { OnFailed = exception => failure = exception, OnDone = () => done = true });
+        int secondFailures = 0, secondDone = 0;
+        Takamagahara.assetBundles.Load("Title", new Continuation<AssetBundle> { OnFailed = exception => secondFailures++, OnDone = () => secondDone++ });
 
         Assert.True(Host.RunUntil(() => done));
         Assert.NotNull(failure);
+        Assert.Equal(1, secondFailures);
+        Assert.Equal(1, secondDone);
         Assert.Empty(Field<System.Collections.IList>("preparedScheduleItems"));
         Assert.Empty(Field<System.Collections.IList>("queuedScheduleItems"));
     }

@@ -706,7 +706,9 @@ namespace Bellero.Obmelia
 				// ハッシュ値が同じならオブザーバを追加
 				if (item.Hash.Equals(scheduled.Hash))
 				{
+					// The merged observers are answered by the scheduled item alone.
 					scheduled.Observers.AddRange(item.Observers);
+					item.Observers.Clear();
 					return;
 				}
 				else
