@@ -78,6 +78,20 @@ public sealed class PartyOrganiseTests : System.IDisposable
         Assert.True(OrganizeManager.isDirtyList[0]);
     }
 
+    /// <summary>A recommended party the server refuses (a party it does not know): the recommend still ends.</summary>
+    [Fact]
+    public void ARecommendTheServerRefusesStillEnds()
+    {
+        var manager = OpenScreen(out _);
+        var errors = Scene.Errors();
+        game.Global.UserData.PartyList[0].Id = 99;
+        manager.onRecommendTap();
+        UIMessageBox.Instance.OnClickYes();
+        var message = (UILabel)OrganiseHost.Get(UIMessageBox.Instance, "messageLabel");
+        Assert.True(Host.RunUntil(() => message.text == Localization.Get("Label_Org_OrgEnd")));
+        Assert.Equal(2, errors.Count);
+    }
+
     /// <summary>One party's total power: the totals at once, the reference lists in it once they have loaded.</summary>
     [Fact]
     public void TotalPowerOfOnePartyHoldsItsReferenceListsOnceLoaded()

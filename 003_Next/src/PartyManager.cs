@@ -999,6 +999,7 @@ namespace Next
 
 		public void OnSelectPartyFailed(string errorCode, SelectPartyResponse response)
 		{
+			OrganizeManager.isDirtySelectParty = false;
 		}
 
         #endregion
