@@ -92,6 +92,19 @@ public sealed class PartyOrganiseTests : System.IDisposable
         Assert.Equal(2, errors.Count);
     }
 
+    [Fact]
+    public void ALongTapOnAnEmptyBannerLeavesTheNextOnAUnitOpeningItsDetail()
+    {
+        var manager = OpenScreen(out _);
+        var empty = new GameObject("MainSoul2").AddComponent<CharaBannerCtrl>();
+        empty.unitInfo = manager.CreateUnitInfo(0);
+        var unit = new GameObject("MainSoul1").AddComponent<CharaBannerCtrl>();
+        unit.unitInfo = manager.CreateUnitInfo(11);
+        manager.onLongTap(empty.gameObject);
+        manager.onLongTap(unit.gameObject);
+        Assert.True(Host.RunUntil(() => game.Scenes.Contains("UnitDetail")));
+    }
+
     /// <summary>One party's total power: the totals at once, the reference lists in it once they have loaded.</summary>
     [Fact]
     public void TotalPowerOfOnePartyHoldsItsReferenceListsOnceLoaded()

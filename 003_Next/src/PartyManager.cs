@@ -944,14 +944,14 @@ namespace Next
 
 			base.onLongTap(go);
 
-			// clickFlag is never cleared in this class, so only the first long tap here opens the
-			// unit detail.
+			// clickFlag is never cleared in this class, so only the first long tap on a unit here
+			// opens the unit detail.
 			if(clickFlag) return;
-			clickFlag = true;
 
 			CharaBannerCtrl ctrl = go.GetComponent<CharaBannerCtrl>();
 			UnitInfo ut = ctrl.unitInfo;
 			if (ut.user == null)	return;
+			clickFlag = true;
 			OrganizeDataHolder.unitInfo	=	ut;
 			CharaBannerCtrl.strSelected = string.Empty;
 			OrganizeDataHolder.bSoulCard = true;
