@@ -105,6 +105,21 @@ public sealed class ArenaTests : IDisposable
         Assert.All(global.UserData.ArenaHideList, hide => Assert.Equal("0,0,0", hide.PartyMenberHideFlg));
     }
 
+    [Fact]
+    public void ALongTapOnAnEmptyBannerLeavesTheNextOnAUnitOpeningItsDetail()
+    {
+        LogInWithParty(1, 0);
+        var manager = OpenPartyScreen(out _, out _);
+        var empty = new GameObject("MainSoul2").AddComponent<CharaBannerCtrl>();
+        empty.unitInfo = manager.CreateUnitInfo(0);
+        var unit = new GameObject("MainSoul1").AddComponent<CharaBannerCtrl>();
+        unit.unitInfo = manager.CreateUnitInfo(101);
+        Navigator.FirstStep("ArenaParty");
+        manager.onLongTap(empty.gameObject);
+        manager.onLongTap(unit.gameObject);
+        Assert.Equal("UnitDetail", Navigator.CurrentScene);
+    }
+
     /// <summary>A new user with three units (forms 11 to 13) in the party of this id, marked as the defence party or not.</summary>
     void LogInWithParty(long partyId, long defensePartyFlg)
     {

@@ -713,13 +713,13 @@ public class ArenaPartyManager : OrganizeManager
 			return;
 		}
 		base.onLongTap(go);
-		// Only the first long tap navigates. The flag is never reset here, so later long taps do
-		// nothing while this screen exists.
+		// Only the first long tap on a unit navigates. The flag is never reset here, so later long
+		// taps do nothing while this screen exists.
 		if(clickFlag) return;
-		clickFlag = true;
 		var ctrl = go.GetComponent<CharaBannerCtrl>();
 		UnitInfo us = ctrl.unitInfo;
 		if (us.user == null) return;
+		clickFlag = true;
 		OrganizeDataHolder.unitInfo = us;
 		CharaBannerCtrl.strSelected = string.Empty;
 		OrganizeDataHolder.bSoulCard = true;
