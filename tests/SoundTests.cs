@@ -32,6 +32,19 @@ public class SoundTests
     }
 
     /// <summary>
+    /// A cue key ending in the suffix marker, played by that key with nothing after it, plays its
+    /// clips by their plain names.
+    /// </summary>
+    [Fact]
+    public void ACueKeyEndingInTheSuffixMarkerPlaysWithoutASuffix()
+    {
+        var manager = StartWithCues("Suffixed[SUFFIX],1,BGM_Battle_Win,0,1,false,false,0,1,500,-1,-1,0,128,false,4,0,false,1,0,1,0,0,0,-1,1,0,0,false");
+        int cue = manager.Play("Suffixed" + BRASALIO.Sound.Constant.SUFFIX);
+        PlayerLoop.Frame();
+        Assert.True(manager.IsPlayingCue(cue));
+    }
+
+    /// <summary>
     /// A release-mode stop ends a looping cue at the end of its loop: one of several clips looping
     /// endlessly (brought to playing by a pause and resume, as the stand-in's clips end at once),
     /// a BGM of an intro and an endless loop, and one clip looping three times.

@@ -1023,7 +1023,7 @@ namespace BRASALIO.Sound
 			string suffix = string.Empty;
 			if (cueName.Contains(stringSeparators[0]))
 			{
-				string[] name = cueName.Split(stringSeparators, StringSplitOptions.RemoveEmptyEntries);
+				string[] name = cueName.Split(stringSeparators, StringSplitOptions.None);
 				cueName = name[0] + Constant.SUFFIX;
 				suffix = name[1];
 			}
