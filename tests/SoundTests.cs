@@ -45,6 +45,29 @@ public class SoundTests
     }
 
     /// <summary>
+    /// A cue of two clips played in turn, once and looping, started with a suffix plays its second
+    /// clip by the suffix too. As the stand-in's clips end at once, the loop flag keeps the first
+    /// clip sounding for a frame, so the cue is playing, and then the second one once started.
+    /// </summary>
+    [Fact]
+    public void ASuffixedCuePlaysItsLaterClipsByTheSuffix()
+    {
+        var manager = StartWithCues(
+            "Suffixed_Once[SUFFIX],2,BGM_Battle_,BGM_Battle_,4,1,false,false,0,1,500,0,-1,0,128,false,4,0,false,1,0,1,0,0,0,-1,1,0,0,false",
+            "Suffixed_Loop[SUFFIX],2,BGM_Battle_,BGM_Battle_,4,1,false,false,0,1,500,-1,-1,0,128,false,4,0,false,1,0,1,0,0,0,-1,1,0,0,false");
+        foreach (string cueName in new[] { "Suffixed_Once", "Suffixed_Loop" })
+        {
+            Assert.NotEqual(BRASALIO.Sound.Constant.InvalidControlID, manager.Play(cueName + BRASALIO.Sound.Constant.SUFFIX + "Win"));
+            AudioSource[] clips = GameObject.Find(cueName + BRASALIO.Sound.Constant.SUFFIX).GetComponents<AudioSource>();
+            clips[0].loop = true;
+            PlayerLoop.Frame();
+            clips[0].loop = false;
+            clips[1].loop = true;
+            Assert.True(Host.RunUntil(() => clips[1].isPlaying));
+        }
+    }
+
+    /// <summary>
     /// A release-mode stop ends a looping cue at the end of its loop: one of several clips looping
     /// endlessly (brought to playing by a pause and resume, as the stand-in's clips end at once),
     /// a BGM of an intro and an endless loop, and one clip looping three times.

@@ -178,6 +178,7 @@ namespace Sound
 		internal int								m_PlayPosition;		// PlayerがPlayしているファイルの相対位置
 		internal int								m_LoopCount;		// 何番Loop中かを保存する
 		internal float[]							m_Params			= new float[3];		// Vol, Pitch, Pan
+		internal string								m_Suffix			= string.Empty;		// PlayCueでキュー名に付いた接尾辞
 
 		public CueControlBlock(int id, GameObject parentObject, GameObject sourceObject, Cue cue)
 		{

@@ -610,7 +610,7 @@ namespace BRASALIO.Sound
 				{
 					if (nextFileIndex < 0 || i == nextFileIndex)
 					{
-						AudioClip clip = this.m_Data.GetAudioClip(ctrlBlk.m_Cue.m_AssetNames[i]);
+						AudioClip clip = this.m_Data.GetAudioClip(ctrlBlk.m_Cue.m_AssetNames[i] + ctrlBlk.m_Suffix);
 						if (clip != null)
 						{
 							audioSrcs[i].clip = clip;
@@ -637,7 +637,7 @@ namespace BRASALIO.Sound
 				// After that it falls through to the stop handling.
 				if (++ctrlBlk.m_CurrentFileIndex < ctrlBlk.m_Cue.m_AssetNum)
 				{
-					AudioClip clip = this.m_Data.GetAudioClip(ctrlBlk.m_Cue.m_AssetNames[ctrlBlk.m_CurrentFileIndex]);
+					AudioClip clip = this.m_Data.GetAudioClip(ctrlBlk.m_Cue.m_AssetNames[ctrlBlk.m_CurrentFileIndex] + ctrlBlk.m_Suffix);
 					if (clip != null)
 					{
 						audioSrcs[ctrlBlk.m_CurrentFileIndex].clip = clip;
@@ -1042,7 +1042,7 @@ namespace BRASALIO.Sound
 			int ctrlID = CueControlBlockManager.CreateControlID();
 			// The control block is registered before the playability check. IsPlayableCue looks it
 			// up by ID and must skip it when counting.
-			var ctrlBlk = new CueControlBlock(ctrlID, null, sourceObject, cue);
+			var ctrlBlk = new CueControlBlock(ctrlID, null, sourceObject, cue) { m_Suffix = suffix };
 			CueControlBlockManager.Add(ctrlBlk);
 
 			IsPlayableResult result = this.IsPlayableCue(cue, ctrlID, suffix, fadeInTime);
