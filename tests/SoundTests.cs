@@ -116,6 +116,22 @@ public class SoundTests
     }
 
     /// <summary>
+    /// A cue that ends under an echo that never decays (decay ratio 1) still stops, rather than
+    /// hanging the frame in the estimate of the echo tail (brought to playing by a pause and
+    /// resume, as the stand-in's clips end at once).
+    /// </summary>
+    [Fact]
+    public void ACueUnderAnEchoWithoutDecayStops()
+    {
+        var manager = StartWithCues("Echo_Shot,1,SE_Cmn_Button_Default,0,1,false,false,0,1,500,0,-1,0,128,true,4,0,false,1,0,1,0,0,0,-1,1,0,0,false");
+        int se = manager.Play("Echo_Shot");
+        GameObject.Find("Echo_Shot").AddComponent<AudioEchoFilter>().decayRatio = 1f;
+        manager.Pause();
+        manager.Resume();
+        Assert.True(System.Threading.Tasks.Task.Run(() => Host.RunUntil(() => !manager.IsPlayingCue(se))).Wait(20000));
+    }
+
+    /// <summary>
     /// A sound manager over the parameter files of 004_Network/Resources with these cue rows in
     /// place of the cue file, its common bank loaded.
     /// </summary>

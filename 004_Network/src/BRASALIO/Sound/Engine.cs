@@ -689,9 +689,9 @@ namespace BRASALIO.Sound
 						// 例 0.99 * 0.99 * 0.99 * 0.99 < StopWaitTime
 						float wetmix = echoComp.wetMix;
 						// Estimates how many echo repeats it takes to fall below 0.01. Example:
-						// wetMix 1.0, decayRatio 0.5, delay 500 ms gives 7 repeats, so 3.5 s. This
-						// needs decayRatio below 1 to end.
-						while (wetmix > StopWaitTime)
+						// wetMix 1.0, decayRatio 0.5, delay 500 ms gives 7 repeats, so 3.5 s. A
+						// decayRatio of 1 never decays, so the cue does not wait for the echo.
+						while (wetmix > StopWaitTime && echoComp.decayRatio < 1.0f)
 						{
 							wetmix *= echoComp.decayRatio;
 							echoWaitTime += echoComp.delay / 1000.0f;
