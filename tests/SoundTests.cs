@@ -132,6 +132,22 @@ public class SoundTests
     }
 
     /// <summary>
+    /// A cue played at half volume with a fade-in ends its fade at the same half volume as the
+    /// cue played at half volume without one.
+    /// </summary>
+    [Fact]
+    public void AFadeInEndsAtTheCallersVolume()
+    {
+        var manager = StartWithCues(
+            "Plain_Loop,1,BGM_Battle_Win,0,1,false,false,0,1,500,-1,-1,0,128,false,4,0,false,1,0,1,0,0,0,-1,1,0,0,false",
+            "Faded_Loop,1,BGM_Battle_Win,0,1,false,false,0,1,500,-1,-1,0,128,false,4,0,false,1,0,1,0,0,0,-1,1,0,0,false");
+        manager.Play("Plain_Loop", null, 0.5f);
+        manager.Play("Faded_Loop", null, 0.5f, fadeInTime: 0.1f);
+        PlayerLoop.RunFrames(30);
+        Assert.Equal(GameObject.Find("Plain_Loop").GetComponent<AudioSource>().volume, GameObject.Find("Faded_Loop").GetComponent<AudioSource>().volume);
+    }
+
+    /// <summary>
     /// A sound manager over the parameter files of 004_Network/Resources with these cue rows in
     /// place of the cue file, its common bank loaded.
     /// </summary>

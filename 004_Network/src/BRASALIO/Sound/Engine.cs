@@ -1097,10 +1097,10 @@ namespace BRASALIO.Sound
 			// フェードイン
 			if (fadeInTime > 0.0f)
 			{
-				// The fade-in starts from silence and rises to the cue's base volume. It does not
-				// rise to the randomised volume.
+				// The fade-in starts from silence and rises to the cue's base volume times the
+				// caller's multiplier. It does not rise to the randomised volume.
 				parameters[(int)Cue.RandomParamType.Volume] = Constant.MinVolume;
-				SetFade(ctrlID, Constant.MinVolume, cue.m_Volume.m_Value, fadeInTime);
+				SetFade(ctrlID, Constant.MinVolume, cue.m_Volume.m_Value * volumeMulti, fadeInTime);
 			}
 			
 			// 親オブジェクトにパラメータを設定
